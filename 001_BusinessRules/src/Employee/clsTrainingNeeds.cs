@@ -1,0 +1,33 @@
+using SystemSettings;
+using DataAccess.Common;
+
+using BusinessRules.Common;
+
+using DataAccess.Employee;
+using System.Data;
+
+namespace BusinessRules.Employee
+{
+    public class clsTrainingNeeds :clsBusinessBase
+    {
+        /// <summary>
+        /// Passes the request straight to clsTrainingNeedsDB. getCompleted is given as is, and
+        /// filtering happens in the data layer.
+        /// </summary>
+        public static DataTable GetTrainingNeeds(long empId, bool getCompleted)
+        {
+            clsTrainingNeedsDB vDb = new clsTrainingNeedsDB();
+            DataTable vTable = vDb.GetTrainingNeeds(empId, getCompleted);
+
+            return vTable;
+        }
+
+        public static DataTable GetTrainingNeed(long empId, string trainingNeed)
+        {
+            clsTrainingNeedsDB vDb = new clsTrainingNeedsDB();
+            DataTable vTable = vDb.GetTrainingNeed(empId, trainingNeed);
+
+            return vTable;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Calrinix.Data.Enums
+{
+    /// <summary>
+    /// Signed ARGB integers; GREEN and YELLOW share numbers with RiskRatingColour LOW and
+    /// NEGLIGIBLE.
+    /// </summary>
+    public enum TaskWarning : int
+    {
+        GREEN = -9322653,
+        YELLOW = -214764,
+        RED = -65536
+    }
+}

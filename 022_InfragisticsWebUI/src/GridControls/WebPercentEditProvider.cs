@@ -1,0 +1,36 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web;
+using System.Web.SessionState;
+using System.ComponentModel;
+using Infragistics.Web.UI;
+
+namespace Infragistics.Web.UI.GridControls
+{
+    #region WebPercentEditProvider Class
+
+    /// <summary>
+    /// Editor Provider class for WebPercentEdit editor control, that will be available at design-time in the 
+    /// Column EditorProvider property in the Client Object model of the <see cref="Infragistics.Web.UI.GridControls.WebDataGrid">WebDataGrid</see> 
+    /// control.
+    /// </summary>
+    public class WebPercentEditProvider : WebNumericEditProvider
+    {
+        /// <summary>
+        /// Returns value that means the name of editor control.
+        /// </summary>
+        public override string Name
+        {
+            get
+            {
+                // Shares all numeric options and accepted types with the numeric editor; only the
+                // editor name differs.
+                return "WebPercentEdit";
+            }
+        }
+    }
+
+    #endregion WebPercentEditProvider Class
+    
+}

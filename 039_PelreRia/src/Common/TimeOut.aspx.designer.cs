@@ -1,0 +1,7 @@
+namespace PelreRia.Common
+{
+    public partial class TimeOut
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm frmTimeOut;
+    }
+}

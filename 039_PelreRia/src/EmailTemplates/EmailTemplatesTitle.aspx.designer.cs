@@ -1,0 +1,8 @@
+namespace PelreRia.EmailTemplates
+{
+    public partial class EmailTemplatesTitle
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected TitleLabel titleLabel;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelreRia.Sys
+{
+    public partial class EditUserConfig
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm frmEditUserConfig;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelreRia.TrainingNeeds
+{
+    public partial class TrainingNeedsFrame
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}
