@@ -1945,7 +1945,7 @@ namespace Infragistics.Win
 			// Cleared after the arrays are set. colors is left null here, and colorScheme starts
 			// at None.
 			colors = null;
-			colorScheme = UltraColorScheme.None;
+			colorScheme = (int)UltraColorScheme.None;
 			// The lock object is created last, inside the static constructor, so it exists before
 			// any code that locks on it while the colour scheme changes.
 			colorSchemeChangedSynchLock = new object();

@@ -22,46 +22,46 @@ namespace Infragistics.Win
         /// Returns the color from the color scheme used for the dark portion of a button gradient
         /// when a pager button is hot tracked.
         /// </summary>
-        public Color PagerButtonHotTrackedGradientDark { get { return pagerButtonHotTrackedGradientDark[this.colorScheme]; } }
+        public Color PagerButtonHotTrackedGradientDark { get { return pagerButtonHotTrackedGradientDark[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for the second border color of a pager button
         /// in all states except disabled. 
         /// </summary>
-        public Color PagerButtonBorderColor2 { get { return pagerButtonBorderColor2[this.colorScheme]; } }
+        public Color PagerButtonBorderColor2 { get { return pagerButtonBorderColor2[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for the first border color of a pager button
         /// in all states except disabled. 
         /// </summary>
-        public Color PagerButtonBorderColor { get { return pagerButtonBorderColor[this.colorScheme]; } }
+        public Color PagerButtonBorderColor { get { return pagerButtonBorderColor[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for the light gradient color of a pager button
         /// in all states except disabled. 
         /// </summary>
-        public Color PagerButtonGradientLight { get { return pagerButtonGradientLight[this.colorScheme]; } }
+        public Color PagerButtonGradientLight { get { return pagerButtonGradientLight[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for the dark gradient color of a pager button
         /// in all states except disabled. 
         /// </summary>
-        public Color PagerButtonGradientDark { get { return pagerButtonGradientDark[this.colorScheme]; } }
+        public Color PagerButtonGradientDark { get { return pagerButtonGradientDark[colorScheme]; } }
 
         /// <summary>
         /// Used for pressed borders on a pager button.
         /// </summary>
-        public Color PagerButtonPressedBorderInner { get { return pagerButtonPressedBorderInner[this.colorScheme]; } }
+        public Color PagerButtonPressedBorderInner { get { return pagerButtonPressedBorderInner[colorScheme]; } }
 
         /// <summary>
         /// Used for hot-tracked borders on a pager button.
         /// </summary>
-        public Color PagerButtonHotTrackedBorderInner { get { return pagerButtonHotTrackedBorderInner[this.colorScheme]; } }
+        public Color PagerButtonHotTrackedBorderInner { get { return pagerButtonHotTrackedBorderInner[colorScheme]; } }
 
         /// <summary>
         /// Used for borders on a pager button.
         /// </summary>
-        public Color PagerButtonBorderInner { get { return pagerButtonBorderInner[this.colorScheme]; } }
+        public Color PagerButtonBorderInner { get { return pagerButtonBorderInner[colorScheme]; } }
 
         #endregion PagerButton...
 		
@@ -70,7 +70,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color from the color scheme used for the color on dark color border.
         /// </summary>
-        public Color ColorBoxBorder { get { return colorBoxBorder[this.colorScheme]; } }
+        public Color ColorBoxBorder { get { return colorBoxBorder[colorScheme]; } }
 
         #endregion ColorBoxBorder
 
@@ -79,12 +79,12 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color from the color scheme used for first color of hot tracked border.	
         /// </summary>
-        public Color ColorBoxHotTrackedBorder1 { get { return colorBoxHotTrackedBorder1[this.colorScheme]; } }
+        public Color ColorBoxHotTrackedBorder1 { get { return colorBoxHotTrackedBorder1[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for second color of hot tracked border.
         /// </summary>
-        public Color ColorBoxHotTrackedBorder2 { get { return colorBoxHotTrackedBorder2[this.colorScheme]; } }
+        public Color ColorBoxHotTrackedBorder2 { get { return colorBoxHotTrackedBorder2[colorScheme]; } }
 
         #endregion ColorBoxHotTracked...
 
@@ -93,12 +93,12 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color from the color scheme used for first color of selected border.
         /// </summary>
-        public Color ColorBoxSelectedBorder1 { get { return colorBoxSelectedBorder1[this.colorScheme]; } }
+        public Color ColorBoxSelectedBorder1 { get { return colorBoxSelectedBorder1[colorScheme]; } }
 
         /// <summary>
         /// Returns the color from the color scheme used for second color of selected border.
         /// </summary>
-        public Color ColorBoxSelectedBorder2 { get { return colorBoxSelectedBorder2[this.colorScheme]; } }
+        public Color ColorBoxSelectedBorder2 { get { return colorBoxSelectedBorder2[colorScheme]; } }
 
         #endregion ColorBoxSelected...
 
@@ -108,35 +108,35 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of a highlighted gradient
 		/// when a button is checked.
 		/// </summary>
-		public Color ButtonHighlightCheckedGradientDark { get { return buttonHighlightCheckedGradientDark[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedGradientDark { get { return buttonHighlightCheckedGradientDark[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the color from the color scheme used for the light portion of a highlighted gradient
 		/// when a button is checked.
 		/// </summary>		
-		public Color ButtonHighlightCheckedGradientLight { get { return buttonHighlightCheckedGradientLight[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedGradientLight { get { return buttonHighlightCheckedGradientLight[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the color from the color scheme used for the dark portion of a highlighted border gradient
 		/// when a button is checked.
 		/// </summary>
-		public Color ButtonHighlightCheckedBorderGradientDark { get { return buttonHighlightCheckedBorderGradientDark[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedBorderGradientDark { get { return buttonHighlightCheckedBorderGradientDark[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the color from the color scheme used for the light portion of a highlighted border gradient
 		/// when a button is checked.
 		/// </summary>		
-		public Color ButtonHighlightCheckedBorderGradientLight { get { return buttonHighlightCheckedBorderGradientLight[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedBorderGradientLight { get { return buttonHighlightCheckedBorderGradientLight[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the color from the color scheme used for the border when a button is checked.
 		/// </summary>
-		public Color ButtonHighlightCheckedBorderInner { get { return buttonHighlightCheckedBorderInner[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedBorderInner { get { return buttonHighlightCheckedBorderInner[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the color from the color scheme used for the glow line when a button is checked.
 		/// </summary>		
-		public Color ButtonHighlightCheckedGlow { get { return buttonHighlightCheckedGlow[this.colorScheme]; } }
+		public Color ButtonHighlightCheckedGlow { get { return buttonHighlightCheckedGlow[colorScheme]; } }
 
 		#endregion //ButtonHighlightChecked...
 
@@ -145,32 +145,32 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the first background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalBackColor { get { return scrollbarThumbVerticalBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalBackColor { get { return scrollbarThumbVerticalBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalBackColor2 { get { return scrollbarThumbVerticalBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalBackColor2 { get { return scrollbarThumbVerticalBackColor2[colorScheme]; } }
 
         /// <summary>
         /// Gets the first highlight ('hot tracked') background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalHighlightBackColor { get { return scrollbarThumbVerticalHighlightBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalHighlightBackColor { get { return scrollbarThumbVerticalHighlightBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second highlight ('hot tracked') background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalHighlightBackColor2 { get { return scrollbarThumbVerticalHighlightBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalHighlightBackColor2 { get { return scrollbarThumbVerticalHighlightBackColor2[colorScheme]; } }
 
         /// <summary>
         /// Gets the first pressed background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalPressedBackColor { get { return scrollbarThumbVerticalPressedBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalPressedBackColor { get { return scrollbarThumbVerticalPressedBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second pressed background color for the vertical scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbVerticalPressedBackColor2 { get { return scrollbarThumbVerticalPressedBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbVerticalPressedBackColor2 { get { return scrollbarThumbVerticalPressedBackColor2[colorScheme]; } }
 
         #endregion ScrollBar_ThumbVertical...
 
@@ -179,12 +179,12 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the first background color for the vertical scrollbar track.
         /// </summary>
-        public Color ScrollBarTrackVerticalBackColor { get { return scrollbarTrackVerticalBackColor[this.colorScheme]; } }
+        public Color ScrollBarTrackVerticalBackColor { get { return scrollbarTrackVerticalBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second background color for the vertical scrollbar track.
         /// </summary>
-        public Color ScrollBarTrackVerticalBackColor2 { get { return scrollbarTrackVerticalBackColor2[this.colorScheme]; } }
+        public Color ScrollBarTrackVerticalBackColor2 { get { return scrollbarTrackVerticalBackColor2[colorScheme]; } }
 
         #endregion ScrollBar_TrackVertical...
 
@@ -193,12 +193,12 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the border color for the scrollbar thumb (for both horizontal and vertical).
         /// </summary>
-        public Color ScrollbarThumbBorderColor { get { return scrollbarThumbBorderColor[this.colorScheme]; } }
+        public Color ScrollbarThumbBorderColor { get { return scrollbarThumbBorderColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the border color for the highlighted ('hot tracked') scrollbar thumb (for both horizontal and vertical).
         /// </summary>
-        public Color ScrollbarThumbHotTrackBorderColor { get { return scrollbarThumbHotTrackBorderColor[this.colorScheme]; } }
+        public Color ScrollbarThumbHotTrackBorderColor { get { return scrollbarThumbHotTrackBorderColor[colorScheme]; } }
 
         #endregion //ScrollbarThumbBorderColor, ScrollbarThumbHotTrackBorderColor
 
@@ -207,32 +207,32 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the first background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalBackColor { get { return scrollbarThumbHorizontalBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalBackColor { get { return scrollbarThumbHorizontalBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalBackColor2 { get { return scrollbarThumbHorizontalBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalBackColor2 { get { return scrollbarThumbHorizontalBackColor2[colorScheme]; } }
 
         /// <summary>
         /// Gets the first highlight ('hot tracked') background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalHighlightBackColor { get { return scrollbarThumbHorizontalHighlightBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalHighlightBackColor { get { return scrollbarThumbHorizontalHighlightBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second highlight ('hot tracked') background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalHighlightBackColor2 { get { return scrollbarThumbHorizontalHighlightBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalHighlightBackColor2 { get { return scrollbarThumbHorizontalHighlightBackColor2[colorScheme]; } }
 
         /// <summary>
         /// Gets the first pressed background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalPressedBackColor { get { return scrollbarThumbHorizontalPressedBackColor[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalPressedBackColor { get { return scrollbarThumbHorizontalPressedBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second pressed background color for the horizontal scrollbar thumb.
         /// </summary>
-        public Color ScrollBarThumbHorizontalPressedBackColor2 { get { return scrollbarThumbHorizontalPressedBackColor2[this.colorScheme]; } }
+        public Color ScrollBarThumbHorizontalPressedBackColor2 { get { return scrollbarThumbHorizontalPressedBackColor2[colorScheme]; } }
 
         #endregion ScrollBar_ThumbHorizontal...
 
@@ -241,12 +241,12 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the first background color for the horizontal scrollbar track.
         /// </summary>
-        public Color ScrollBarTrackHorizontalBackColor { get { return scrollbarTrackHorizontalBackColor[this.colorScheme]; } }
+        public Color ScrollBarTrackHorizontalBackColor { get { return scrollbarTrackHorizontalBackColor[colorScheme]; } }
 
         /// <summary>
         /// Gets the second background color for the horizontal scrollbar track.
         /// </summary>
-        public Color ScrollBarTrackHorizontalBackColor2 { get { return scrollbarTrackHorizontalBackColor2[this.colorScheme]; } }
+        public Color ScrollBarTrackHorizontalBackColor2 { get { return scrollbarTrackHorizontalBackColor2[colorScheme]; } }
 
         #endregion ScrollBar_TrackHorizontal...
 
@@ -255,37 +255,37 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the border color for the scrollbar button when pressed.
         /// </summary>
-        public Color ScrollBarButtonPressedBorderColor { get { return scrollbarButtonPressedBorderColor[this.colorScheme]; } }
+        public Color ScrollBarButtonPressedBorderColor { get { return scrollbarButtonPressedBorderColor[colorScheme]; } }
 
         /// <summary>
         /// Returns the border color for the highlighted ('hot tracked') scrollbar button.
         /// </summary>
-        public Color ScrollBarButtonHighlightBorderColor { get { return scrollbarButtonHighlightBorderColor[this.colorScheme]; } }
+        public Color ScrollBarButtonHighlightBorderColor { get { return scrollbarButtonHighlightBorderColor[colorScheme]; } }
 
 		/// <summary>
 		/// Returns the border color for the non-pressed state of the scrollbar button.
 		/// </summary>
-		public Color ScrollBarButtonBorderColor { get { return scrollbarButtonBorderColor[this.colorScheme]; } }
+		public Color ScrollBarButtonBorderColor { get { return scrollbarButtonBorderColor[colorScheme]; } }
 
 		/// <summary>
 		/// Gets the first color for the scrollbar track section background gradient
 		/// </summary>
-		public Color ScrollBarTrackSectionGradientDark { get { return scrollbarTrackSectionGradientDark[this.colorScheme]; } }
+		public Color ScrollBarTrackSectionGradientDark { get { return scrollbarTrackSectionGradientDark[colorScheme]; } }
 
 		/// <summary>
 		/// Gets the second color for the scrollbar track section background gradient
 		/// </summary>
-		public Color ScrollBarTrackSectionGradientLight { get { return scrollbarTrackSectionGradientLight[this.colorScheme]; } }
+		public Color ScrollBarTrackSectionGradientLight { get { return scrollbarTrackSectionGradientLight[colorScheme]; } }
 
         /// <summary>
         /// Returns the border color for the scrollbar.
         /// </summary>
-        public Color ScrollBarBorderColor { get { return scrollbarBorderColor[this.colorScheme]; } }
+        public Color ScrollBarBorderColor { get { return scrollbarBorderColor[colorScheme]; } }
 
         /// <summary>
         /// Returns the foreground color for the scrollbar buttons' arrows.
         /// </summary>
-        public Color ScrollBarButtonForeColor { get { return scrollbarButtonForeColor[this.colorScheme]; } }
+        public Color ScrollBarButtonForeColor { get { return scrollbarButtonForeColor[colorScheme]; } }
 
         #endregion ScrollBar...
 
@@ -294,7 +294,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color from the color scheme used to fill submenu glyph in menus dropdown tool.
         /// </summary>
-        public Color ContextMenuGlyphColor { get { return contextMenuGlyphColor[this.colorScheme]; } }
+        public Color ContextMenuGlyphColor { get { return contextMenuGlyphColor[colorScheme]; } }
 
         #endregion ContextMenuGlyphColor
 
@@ -303,7 +303,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Gets the color from the color scheme used for text color of context menu items.
         /// </summary>
-        public Color ContextMenuForeColor { get { return contextMenuForeColor[this.colorScheme]; } }
+        public Color ContextMenuForeColor { get { return contextMenuForeColor[colorScheme]; } }
 
         #endregion ContextMenuForeColor
 
@@ -312,7 +312,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color from the color scheme used for image area background color.
         /// </summary>
-        public Color ContextMenuImageBackColor { get { return contextMenuImageAreaBackColor[this.colorScheme]; } }
+        public Color ContextMenuImageBackColor { get { return contextMenuImageAreaBackColor[colorScheme]; } }
 
         #endregion ContextMenuImageAreaBackColor
 
@@ -322,7 +322,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for dark color of status bar background color.
 		/// </summary>
-		public Color StatusBarGradientDark { get { return statusBarGradientDark[this.colorScheme]; } }
+		public Color StatusBarGradientDark { get { return statusBarGradientDark[colorScheme]; } }
 
 		#endregion
 
@@ -330,7 +330,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for light color of status bar background color.
 		/// </summary>
-		public Color StatusBarGradientLight { get { return statusBarGradientLight[this.colorScheme]; } }
+		public Color StatusBarGradientLight { get { return statusBarGradientLight[colorScheme]; } }
 
 		#endregion
 
@@ -339,7 +339,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Used as the default foreground color.
 		/// </summary>
-		public Color StatusBarForeColor { get { return statusBarForeColor[this.colorScheme]; } }
+		public Color StatusBarForeColor { get { return statusBarForeColor[colorScheme]; } }
 
 		#endregion
 
@@ -348,7 +348,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the border color of the control.
 		/// </summary>
-		public Color StatusBarBorderColor { get { return statusBarBorderColor[this.colorScheme]; } }
+		public Color StatusBarBorderColor { get { return statusBarBorderColor[colorScheme]; } }
 
 		#endregion
 
@@ -357,7 +357,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// The dark color of the square1 in the grab handle image. 
 		/// </summary>
-		public Color StatusBarGrabHandleDarkSquare { get { return statusBarGrabHandleDarkSquare[this.colorScheme]; } }
+		public Color StatusBarGrabHandleDarkSquare { get { return statusBarGrabHandleDarkSquare[colorScheme]; } }
 
 		#endregion
 
@@ -365,7 +365,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// The light color of the square2 in the grab handle image. 
 		/// </summary>
-		public Color StatusBarGrabHandleLightSquare { get { return statusBarGrabHandleLightSquare[this.colorScheme]; } }
+		public Color StatusBarGrabHandleLightSquare { get { return statusBarGrabHandleLightSquare[colorScheme]; } }
 
 		#endregion //GrabHandleColorSqaure2
 
@@ -374,7 +374,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns dark color of tab background gradient when tab is selected
 		/// </summary>
-		public Color TabSelectedGradientDark { get { return tabSelectedGradientDark[this.colorScheme]; } }
+		public Color TabSelectedGradientDark { get { return tabSelectedGradientDark[colorScheme]; } }
 
 		#endregion
 
@@ -383,7 +383,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns light color of tab background gradient when tab is selected
 		/// </summary>
-		public Color TabSelectedGradientLight { get { return tabSelectedGradientLight[this.colorScheme]; } }
+		public Color TabSelectedGradientLight { get { return tabSelectedGradientLight[colorScheme]; } }
 
 		#endregion 
 
@@ -392,7 +392,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns color of inner xp-styled border for selected tab
 		/// </summary>
-		public Color TabSelectedInnerBorderColor { get { return tabSelectedInnerBorderColor[this.colorScheme]; } }
+		public Color TabSelectedInnerBorderColor { get { return tabSelectedInnerBorderColor[colorScheme]; } }
 
 		#endregion 
 
@@ -401,7 +401,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns color of inner xp-styled border (light color) for selected tab
 		/// </summary>
-		public Color TabSelectedInnerBorderColorLight { get { return tabSelectedInnerBorderColorLight[this.colorScheme]; } }
+		public Color TabSelectedInnerBorderColorLight { get { return tabSelectedInnerBorderColorLight[colorScheme]; } }
 
 		#endregion 
 
@@ -410,7 +410,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for border for non selected hottracked tab and comboborder.
 		/// </summary>
-		public Color TabNonSelectedHotTrackedBorderColor { get { return tabNonSelectedHotTrackedBorderColor[this.colorScheme]; } }
+		public Color TabNonSelectedHotTrackedBorderColor { get { return tabNonSelectedHotTrackedBorderColor[colorScheme]; } }
 
 		#endregion
 
@@ -419,7 +419,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for border of tabarea.
 		/// </summary>
-		public Color TabBorderColor { get { return tabBorderColor[this.colorScheme]; } }
+		public Color TabBorderColor { get { return tabBorderColor[colorScheme]; } }
 
 		#endregion 
 
@@ -428,7 +428,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for border of Tab.
 		/// </summary>
-		public Color TabGlowBorderColor { get { return tabGlowBorderColor[this.colorScheme]; } } 
+		public Color TabGlowBorderColor { get { return tabGlowBorderColor[colorScheme]; } } 
 
 		#endregion 
 
@@ -437,7 +437,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns ForeColor of a selected Tab.
 		/// </summary>
-		public Color TabSelectedForeColor { get { return tabSelectedForeColor[this.colorScheme]; } }
+		public Color TabSelectedForeColor { get { return tabSelectedForeColor[colorScheme]; } }
 
 		#endregion 
 
@@ -446,7 +446,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns ForeColor of non selected tab.
 		/// </summary>
-		public Color TabNonSelectedForeColor { get { return tabNonSelectedForeColor[this.colorScheme]; } }
+		public Color TabNonSelectedForeColor { get { return tabNonSelectedForeColor[colorScheme]; } }
 
 		#endregion 
 
@@ -455,14 +455,14 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for nonselected tab.
 		/// </summary>
-		public Color TabNonSelectedHotTrackedBackColor { get { return tabNonSelectedHotTrackedBackColor[this.colorScheme]; } }
+		public Color TabNonSelectedHotTrackedBackColor { get { return tabNonSelectedHotTrackedBackColor[colorScheme]; } }
 
 		// Only for Office2007
 		#region TabNonSelectedHotTrackedBackColor2
 		/// <summary>
 		/// Returns the color from the color scheme used for non selected tabs.
 		/// </summary>
-		public Color TabNonSelectedHotTrackedBackColor2 { get { return tabNonSelectedHotTrackedBackColor2[this.colorScheme]; } }
+		public Color TabNonSelectedHotTrackedBackColor2 { get { return tabNonSelectedHotTrackedBackColor2[colorScheme]; } }
 
 		#endregion
 
@@ -473,7 +473,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for the glow of a non selected hot tracked tab.
 		/// </summary>
-		public Color TabNonSelectedHotTrackedGlowColor { get { return tabNonSelectedHotTrackedGlowColor[this.colorScheme]; } }
+		public Color TabNonSelectedHotTrackedGlowColor { get { return tabNonSelectedHotTrackedGlowColor[colorScheme]; } }
 
 		#endregion 
 
@@ -482,7 +482,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for header area of the tab
 		/// </summary>
-		public Color TabHeaderAreaBackColor { get { return tabHeaderAreaBackColor[this.colorScheme]; } }
+		public Color TabHeaderAreaBackColor { get { return tabHeaderAreaBackColor[colorScheme]; } }
 
 		#endregion 
 
@@ -491,7 +491,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color for inner glow border color.
         /// </summary>
-        public Color TabNonSelectedInnerGlowBorderColor { get { return tabNonSelectedInnerGlowBorderColor[this.colorScheme]; } }
+        public Color TabNonSelectedInnerGlowBorderColor { get { return tabNonSelectedInnerGlowBorderColor[colorScheme]; } }
 
         #endregion 
 
@@ -500,7 +500,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color for outer glow border color start.
         /// </summary>
-        public Color TabNonSelectedOuterGlowBorderColorStart { get { return tabNonSelectedOuterGlowBorderColorStart[this.colorScheme]; } }
+        public Color TabNonSelectedOuterGlowBorderColorStart { get { return tabNonSelectedOuterGlowBorderColorStart[colorScheme]; } }
 
         #endregion 
 
@@ -510,7 +510,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Returns the color for outer glow border color end.
         /// </summary>
-        public Color TabNonSelectedOuterGlowBorderColorEnd { get { return tabNonSelectedOuterGlowBorderColorEnd[this.colorScheme]; } }
+        public Color TabNonSelectedOuterGlowBorderColorEnd { get { return tabNonSelectedOuterGlowBorderColorEnd[colorScheme]; } }
 
         #endregion 
 
@@ -519,7 +519,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for active selected pane's caption gradient light color.
 		/// </summary>
-		public Color DockManagerCaptionActiveGradientLight { get { return dockManagerCaptionActiveGradientLight[this.colorScheme]; } }
+		public Color DockManagerCaptionActiveGradientLight { get { return dockManagerCaptionActiveGradientLight[colorScheme]; } }
 
 		#endregion
 		
@@ -528,7 +528,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for active selected pane's caption gradient dark color.
 		/// </summary>
-		public Color DockManagerCaptionActiveGradientDark { get { return dockManagerCaptionActiveGradientDark[this.colorScheme]; } }
+		public Color DockManagerCaptionActiveGradientDark { get { return dockManagerCaptionActiveGradientDark[colorScheme]; } }
 
 		#endregion
 
@@ -537,7 +537,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for inactive selected pane's caption gradient light color.
 		/// </summary>
-		public Color DockManagerCaptionInactiveGradientLight { get { return dockManagerCaptionInactiveGradientLight[this.colorScheme]; } }
+		public Color DockManagerCaptionInactiveGradientLight { get { return dockManagerCaptionInactiveGradientLight[colorScheme]; } }
 
 		#endregion
 		
@@ -546,7 +546,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Returns the color from the color scheme used for inactive selected pane's caption gradient dark color.
 		/// </summary>
-		public Color DockManagerCaptionInactiveGradientDark { get { return dockManagerCaptionInactiveGradientDark[this.colorScheme]; } }
+		public Color DockManagerCaptionInactiveGradientDark { get { return dockManagerCaptionInactiveGradientDark[colorScheme]; } }
 
 		#endregion
 
@@ -556,56 +556,56 @@ namespace Infragistics.Win
 		/// <summary>
 		/// The dark color of the paint edge drawn along the top and left of a group box's header.
 		/// </summary>
-		public Color GroupBoxBorderColorDark { get { return groupBoxBorderColorDark[this.colorScheme]; } }
+		public Color GroupBoxBorderColorDark { get { return groupBoxBorderColorDark[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxBorderColorLight
 		/// <summary>
 		/// The light color of the paint edge drawn along the right and bottom of a group box's header.
 		/// </summary>
-		public Color GroupBoxBorderColorLight { get { return groupBoxBorderColorLight[this.colorScheme]; } }
+		public Color GroupBoxBorderColorLight { get { return groupBoxBorderColorLight[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxContentAreaGradientDark
 		/// <summary>
 		/// An optional color added to a gradient when drawing a groupbox's content area.
 		/// </summary>
-		public Color GroupBoxContentAreaGradientDark { get { return groupBoxContentAreaGradientDark[this.colorScheme]; } } 
+		public Color GroupBoxContentAreaGradientDark { get { return groupBoxContentAreaGradientDark[colorScheme]; } } 
 		#endregion
 		
 		#region GroupBoxContentAreaGradientLight
 		/// <summary>
 		/// The first color for the gradient used to paint a groupbox's content area.
 		/// </summary>
-		public Color GroupBoxContentAreaGradientLight { get { return groupBoxContentAreaGradientLight[this.colorScheme]; } }
+		public Color GroupBoxContentAreaGradientLight { get { return groupBoxContentAreaGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxHeaderAreaGradientDark
 		/// <summary>
 		/// An optional color added to a gradient when drawing a groupbox's header area.
 		/// </summary>
-		public Color GroupBoxHeaderAreaGradientDark { get { return groupBoxHeaderAreaGradientDark[this.colorScheme]; } }
+		public Color GroupBoxHeaderAreaGradientDark { get { return groupBoxHeaderAreaGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxHeaderAreaGradientLight
 		/// <summary>
 		/// The first color for the gradient used to paint a groupbox's header area.
 		/// </summary>
-		public Color GroupBoxHeaderAreaGradientLight { get { return groupBoxHeaderAreaGradientLight[this.colorScheme]; } }
+		public Color GroupBoxHeaderAreaGradientLight { get { return groupBoxHeaderAreaGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxHotTrackedHeaderAreaGradientDark
 		/// <summary>
 		/// An optional color added to a gradient when drawing a groupbox's header area when the headerarea is hottracked.
 		/// </summary>
-		public Color GroupBoxHotTrackedHeaderAreaGradientDark { get { return groupBoxHotTrackedHeaderAreaGradientDark[this.colorScheme]; } }
+		public Color GroupBoxHotTrackedHeaderAreaGradientDark { get { return groupBoxHotTrackedHeaderAreaGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region GroupBoxHotTrackedHeaderAreaGradientLight
 		/// <summary>
 		/// The first color for the gradient used to paint a groupbox's header area when the headerarea is hottracked.
 		/// </summary>
-		public Color GroupBoxHotTrackedHeaderAreaGradientLight { get { return groupBoxHotTrackedHeaderAreaGradientLight[this.colorScheme]; } }
+		public Color GroupBoxHotTrackedHeaderAreaGradientLight { get { return groupBoxHotTrackedHeaderAreaGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonGroupBorderColor
@@ -615,7 +615,7 @@ namespace Infragistics.Win
 		/// group. Like every property here, it reads the entry for the current colorScheme on each
 		/// call, so the value follows a scheme change without being cached.
 		/// </summary>
-		public Color RibbonGroupBorderColor { get { return ribbonGroupBorderColor[this.colorScheme]; } }
+		public Color RibbonGroupBorderColor { get { return ribbonGroupBorderColor[colorScheme]; } }
 		#endregion
 
 		#region RibbonGroupBorderColor2
@@ -625,7 +625,7 @@ namespace Infragistics.Win
 		/// group. It is read separately from RibbonGroupBorderColor, so the two can differ per
 		/// scheme.
 		/// </summary>
-		public Color RibbonGroupBorderColor2 { get { return ribbonGroupBorderColor2[this.colorScheme]; } }
+		public Color RibbonGroupBorderColor2 { get { return ribbonGroupBorderColor2[colorScheme]; } }
 		#endregion
 
 		#region RibbonGroupHotTrackedBorderColor
@@ -634,7 +634,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the first border color of a hot tracked
 		/// ribbon group.
 		/// </summary>
-		public Color RibbonGroupHotTrackedBorderColor { get { return ribbonGroupHotTrackedBorderColor[this.colorScheme]; } }
+		public Color RibbonGroupHotTrackedBorderColor { get { return ribbonGroupHotTrackedBorderColor[colorScheme]; } }
 		#endregion
 
 		#region RibbonGroupHotTrackedBorderColor2
@@ -643,7 +643,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the second border color of a hot
 		/// tracked ribbon group.
 		/// </summary>
-		public Color RibbonGroupHotTrackedBorderColor2 { get { return ribbonGroupHotTrackedBorderColor2[this.colorScheme]; } }
+		public Color RibbonGroupHotTrackedBorderColor2 { get { return ribbonGroupHotTrackedBorderColor2[colorScheme]; } }
 		#endregion
 
 		#region RibbonGroupHotTrackedContentAreaGradientDark
@@ -652,7 +652,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the content area
 		/// gradient of a hot tracked ribbon group.
 		/// </summary>
-		public Color RibbonGroupHotTrackedContentAreaGradientDark { get { return ribbonGroupHotTrackedContentAreaGradientDark[this.colorScheme]; } }
+		public Color RibbonGroupHotTrackedContentAreaGradientDark { get { return ribbonGroupHotTrackedContentAreaGradientDark[colorScheme]; } }
 		#endregion
 
 		#region RibbonGroupHotTrackedContentAreaGradientLight
@@ -661,7 +661,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the content area
 		/// gradient of a hot tracked ribbon group.
 		/// </summary>
-		public Color RibbonGroupHotTrackedContentAreaGradientLight { get { return ribbonGroupHotTrackedContentAreaGradientLight[this.colorScheme]; } }
+		public Color RibbonGroupHotTrackedContentAreaGradientLight { get { return ribbonGroupHotTrackedContentAreaGradientLight[colorScheme]; } }
 		#endregion
 
 		#region RibbonTabAreaBackColorGradientDark
@@ -669,7 +669,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the ribbon tab area
 		/// background gradient.
 		/// </summary>
-		public Color RibbonTabAreaBackColorGradientDark { get { return ribbonTabAreaBackColorGradientDark[this.colorScheme]; } }
+		public Color RibbonTabAreaBackColorGradientDark { get { return ribbonTabAreaBackColorGradientDark[colorScheme]; } }
 		#endregion
 
 		#region RibbonTabAreaBackColorGradientLight
@@ -677,7 +677,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the ribbon tab
 		/// area background gradient.
 		/// </summary>
-		public Color RibbonTabAreaBackColorGradientLight { get { return ribbonTabAreaBackColorGradientLight[this.colorScheme]; } }
+		public Color RibbonTabAreaBackColorGradientLight { get { return ribbonTabAreaBackColorGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonTabItemSeparatorLight
@@ -685,7 +685,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light line of a separator between
 		/// ribbon tab items.
 		/// </summary>
-		public Color RibbonTabItemSeparatorLight { get { return ribbonTabItemSeparatorLight[this.colorScheme]; } }
+		public Color RibbonTabItemSeparatorLight { get { return ribbonTabItemSeparatorLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonTabItemSeparatorDark
@@ -693,7 +693,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark line of a separator between
 		/// ribbon tab items.
 		/// </summary>
-		public Color RibbonTabItemSeparatorDark { get { return ribbonTabItemSeparatorDark[this.colorScheme]; } }
+		public Color RibbonTabItemSeparatorDark { get { return ribbonTabItemSeparatorDark[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaBackColorGradientDark
@@ -701,7 +701,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the ribbon caption
 		/// area background gradient.
 		/// </summary>
-		public Color RibbonCaptionAreaBackColorGradientDark { get { return ribbonCaptionAreaBackColorGradientDark[this.colorScheme]; } }
+		public Color RibbonCaptionAreaBackColorGradientDark { get { return ribbonCaptionAreaBackColorGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaBackColorGradientLight
@@ -709,14 +709,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the ribbon caption
 		/// area background gradient.
 		/// </summary>
-		public Color RibbonCaptionAreaBackColorGradientLight { get { return ribbonCaptionAreaBackColorGradientLight[this.colorScheme]; } }
+		public Color RibbonCaptionAreaBackColorGradientLight { get { return ribbonCaptionAreaBackColorGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaForeColor
 		/// <summary>
 		/// Returns the color from the color scheme used for text in the ribbon caption area.
 		/// </summary>
-		public Color RibbonCaptionAreaForeColor { get { return ribbonCaptionAreaForeColor[this.colorScheme]; } }
+		public Color RibbonCaptionAreaForeColor { get { return ribbonCaptionAreaForeColor[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaBottomInnerBorder
@@ -724,7 +724,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the inner line of the bottom border of
 		/// the ribbon caption area.
 		/// </summary>
-		public Color RibbonCaptionAreaBottomInnerBorder { get { return ribbonCaptionAreaBottomInnerBorder[this.colorScheme]; } }
+		public Color RibbonCaptionAreaBottomInnerBorder { get { return ribbonCaptionAreaBottomInnerBorder[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaBottomOuterBorder
@@ -732,7 +732,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the outer line of the bottom border of
 		/// the ribbon caption area.
 		/// </summary>
-		public Color RibbonCaptionAreaBottomOuterBorder { get { return ribbonCaptionAreaBottomOuterBorder[this.colorScheme]; } }
+		public Color RibbonCaptionAreaBottomOuterBorder { get { return ribbonCaptionAreaBottomOuterBorder[colorScheme]; } }
 		#endregion
 		
 		#region RibbonCaptionAreaInactive
@@ -740,7 +740,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the ribbon caption area when it is
 		/// inactive.
 		/// </summary>
-		public Color RibbonCaptionAreaInactive { get { return ribbonCaptionAreaInactive[this.colorScheme]; } }
+		public Color RibbonCaptionAreaInactive { get { return ribbonCaptionAreaInactive[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATBottomBackColorGradientDark
@@ -748,7 +748,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the background
 		/// gradient of the QAT when shown at the bottom.
 		/// </summary>
-		public Color RibbonQATBottomBackColorGradientDark { get { return ribbonQATBottomBackColorGradientDark[this.colorScheme]; } }
+		public Color RibbonQATBottomBackColorGradientDark { get { return ribbonQATBottomBackColorGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATBottomBackColorGradientLight
@@ -756,7 +756,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the background
 		/// gradient of the QAT when shown at the bottom.
 		/// </summary>
-		public Color RibbonQATBottomBackColorGradientLight { get { return ribbonQATBottomBackColorGradientLight[this.colorScheme]; } }
+		public Color RibbonQATBottomBackColorGradientLight { get { return ribbonQATBottomBackColorGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATTopBackColorGradientDark
@@ -764,7 +764,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the background
 		/// gradient of the QAT when shown at the top.
 		/// </summary>
-		public Color RibbonQATTopBackColorGradientDark { get { return ribbonQATTopBackColorGradientDark[this.colorScheme]; } }
+		public Color RibbonQATTopBackColorGradientDark { get { return ribbonQATTopBackColorGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATTopBackColorGradientLight
@@ -772,42 +772,42 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the background
 		/// gradient of the QAT when shown at the top.
 		/// </summary>
-		public Color RibbonQATTopBackColorGradientLight { get { return ribbonQATTopBackColorGradientLight[this.colorScheme]; } }
+		public Color RibbonQATTopBackColorGradientLight { get { return ribbonQATTopBackColorGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATGlyphDark
 		/// <summary>
 		/// Returns the color from the color scheme used for the dark color of the QAT glyph.
 		/// </summary>
-		public Color RibbonQATGlyphDark { get { return ribbonQATGlyphDark[this.colorScheme]; } }
+		public Color RibbonQATGlyphDark { get { return ribbonQATGlyphDark[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATGlyphLight
 		/// <summary>
 		/// Returns the color from the color scheme used for the light color of the QAT glyph.
 		/// </summary>
-		public Color RibbonQATGlyphLight { get { return ribbonQATGlyphLight[this.colorScheme]; } }
+		public Color RibbonQATGlyphLight { get { return ribbonQATGlyphLight[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATBorderColor
 		/// <summary>
 		/// Returns the color from the color scheme used for the border of the QAT.
 		/// </summary>
-		public Color RibbonQATBorderColor { get { return ribbonQATBorderColor[this.colorScheme]; } }
+		public Color RibbonQATBorderColor { get { return ribbonQATBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATLowerBorderColor
 		/// <summary>
 		/// Returns the color from the color scheme used for the lower border of the QAT.
 		/// </summary>
-		public Color RibbonQATLowerBorderColor { get { return ribbonQATLowerBorderColor[this.colorScheme]; } }
+		public Color RibbonQATLowerBorderColor { get { return ribbonQATLowerBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region RibbonQATBottomBorderColor
 		/// <summary>
 		/// Returns the color from the color scheme used for the bottom border of the QAT.
 		/// </summary>
-		public Color RibbonQATBottomBorderColor { get { return ribbonQATBottomBorderColor[this.colorScheme]; } }
+		public Color RibbonQATBottomBorderColor { get { return ribbonQATBottomBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region RibbonGroupDialogBoxLauncherOuterBorderColor
@@ -815,7 +815,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the outer border of a ribbon group's
 		/// dialog box launcher.
 		/// </summary>
-		public Color RibbonGroupDialogBoxLauncherOuterBorderColor { get { return ribbonGroupDialogBoxLauncherOuterBorderColor[this.colorScheme]; } }
+		public Color RibbonGroupDialogBoxLauncherOuterBorderColor { get { return ribbonGroupDialogBoxLauncherOuterBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region RibbonGroupDialogBoxLauncherInnerBorderColor
@@ -823,14 +823,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the inner border of a ribbon group's
 		/// dialog box launcher.
 		/// </summary>
-		public Color RibbonGroupDialogBoxLauncherInnerBorderColor { get { return ribbonGroupDialogBoxLauncherInnerBorderColor[this.colorScheme]; } }
+		public Color RibbonGroupDialogBoxLauncherInnerBorderColor { get { return ribbonGroupDialogBoxLauncherInnerBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region ExplorerBarBorderColor
 		/// <summary>
 		/// Returns the color from the color scheme used for the border of the explorer bar.
 		/// </summary>
-		public Color ExplorerBarBorderColor { get { return explorerBarBorderColor[this.colorScheme]; } }
+		public Color ExplorerBarBorderColor { get { return explorerBarBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region DropdownResizeGrabHandleDarkSquare
@@ -838,7 +838,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark squares of the resize grab
 		/// handle on a dropdown.
 		/// </summary>
-		public Color DropdownResizeGrabHandleDarkSquare { get { return dropdownResizeGrabHandleDarkSquare[this.colorScheme]; } }
+		public Color DropdownResizeGrabHandleDarkSquare { get { return dropdownResizeGrabHandleDarkSquare[colorScheme]; } }
 		#endregion
 		
 		#region DropdownResizeGrabHandleLightSquare
@@ -846,63 +846,63 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light squares of the resize grab
 		/// handle on a dropdown.
 		/// </summary>
-		public Color DropdownResizeGrabHandleLightSquare { get { return dropdownResizeGrabHandleLightSquare[this.colorScheme]; } }
+		public Color DropdownResizeGrabHandleLightSquare { get { return dropdownResizeGrabHandleLightSquare[colorScheme]; } }
 		#endregion
 
 		#region RoundedFormBorderOuter
 		/// <summary>
 		/// The color of the outermost paint used to draw rounded corners for a form.
 		/// </summary>
-		public Color RoundedFormBorderOuter { get { return roundedFormBorderOuter[this.colorScheme]; } }
+		public Color RoundedFormBorderOuter { get { return roundedFormBorderOuter[colorScheme]; } }
 		#endregion //RoundedFormBorderOuter
 
 		#region RoundedFormBorderMiddle
 		/// <summary>
 		/// The color of the 2nd paint used to draw rounded corners for a form.
 		/// </summary>
-		public Color RoundedFormBorderMiddle { get { return roundedFormBorderMiddle[this.colorScheme]; } }
+		public Color RoundedFormBorderMiddle { get { return roundedFormBorderMiddle[colorScheme]; } }
 		#endregion //RoundedFormBorderMiddle
 
 		#region RoundedFormBorderInner
 		/// <summary>
 		/// The color of the 3rd paint used to draw rounded corners for a form.
 		/// </summary>
-		public Color RoundedFormBorderInner { get { return roundedFormBorderInner[this.colorScheme]; } }
+		public Color RoundedFormBorderInner { get { return roundedFormBorderInner[colorScheme]; } }
 		#endregion //RoundedFormBorderInner
 
 		#region RoundedFormBorderInnermost
 		/// <summary>
 		/// The color of the 4th paint used to draw rounded corners for a form.
 		/// </summary>
-		public Color RoundedFormBorderInnermost { get { return roundedFormBorderInnermost[this.colorScheme]; } }
+		public Color RoundedFormBorderInnermost { get { return roundedFormBorderInnermost[colorScheme]; } }
 		#endregion //RoundedFormBorderInnermost
 
 		#region RoundedFormBorderOuterInactive
 		/// <summary>
 		/// The color of the outermost paint used to draw rounded corners for an inactive form.
 		/// </summary>
-		public Color RoundedFormBorderOuterInactive { get { return roundedFormBorderOuterInactive[this.colorScheme]; } }
+		public Color RoundedFormBorderOuterInactive { get { return roundedFormBorderOuterInactive[colorScheme]; } }
 		#endregion //RoundedFormBorderOuterInactive
 
 		#region RoundedFormBorderMiddleInactive
 		/// <summary>
 		/// The color of the 2nd paint used to draw rounded corners for an inactive form.
 		/// </summary>
-		public Color RoundedFormBorderMiddleInactive { get { return roundedFormBorderMiddleInactive[this.colorScheme]; } }
+		public Color RoundedFormBorderMiddleInactive { get { return roundedFormBorderMiddleInactive[colorScheme]; } }
 		#endregion //RoundedFormBorderMiddleInactive
 
 		#region RoundedFormBorderInnerInactive
 		/// <summary>
 		/// The color of the 3rd paint used to draw rounded corners for an inactive form.
 		/// </summary>
-		public Color RoundedFormBorderInnerInactive { get { return roundedFormBorderInnerInactive[this.colorScheme]; } }
+		public Color RoundedFormBorderInnerInactive { get { return roundedFormBorderInnerInactive[colorScheme]; } }
 		#endregion //RoundedFormBorderInnerInactive
 
 		#region RoundedFormBorderInnermostInactive
 		/// <summary>
 		/// The color of the 4th paint used to draw rounded corners for an inactive form.
 		/// </summary>
-		public Color RoundedFormBorderInnermostInactive { get { return roundedFormBorderInnermostInactive[this.colorScheme]; } }
+		public Color RoundedFormBorderInnermostInactive { get { return roundedFormBorderInnermostInactive[colorScheme]; } }
 		#endregion //RoundedFormBorderInnermostInactive
 
 		#region ContextualTabGroupBackColorFirstDefault
@@ -911,7 +911,7 @@ namespace Infragistics.Win
 		/// contextual tab group. The six default colors are separate per-scheme tables, so each
 		/// slot can be changed on its own.
 		/// </summary>
-		public Color ContextualTabGroupBackColorFirstDefault { get { return contextualTabGroupBackColorFirstDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorFirstDefault { get { return contextualTabGroupBackColorFirstDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupBackColorSecondDefault
@@ -919,7 +919,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used as the second default back color for a
 		/// contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupBackColorSecondDefault { get { return contextualTabGroupBackColorSecondDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorSecondDefault { get { return contextualTabGroupBackColorSecondDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupBackColorThirdDefault
@@ -927,7 +927,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used as the third default back color for a
 		/// contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupBackColorThirdDefault { get { return contextualTabGroupBackColorThirdDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorThirdDefault { get { return contextualTabGroupBackColorThirdDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupBackColorFourthDefault
@@ -935,7 +935,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used as the fourth default back color for a
 		/// contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupBackColorFourthDefault { get { return contextualTabGroupBackColorFourthDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorFourthDefault { get { return contextualTabGroupBackColorFourthDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupBackColorFifthDefault
@@ -943,7 +943,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used as the fifth default back color for a
 		/// contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupBackColorFifthDefault { get { return contextualTabGroupBackColorFifthDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorFifthDefault { get { return contextualTabGroupBackColorFifthDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupBackColorSixthDefault
@@ -951,7 +951,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used as the sixth default back color for a
 		/// contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupBackColorSixthDefault { get { return contextualTabGroupBackColorSixthDefault[this.colorScheme]; } }
+		public Color ContextualTabGroupBackColorSixthDefault { get { return contextualTabGroupBackColorSixthDefault[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabSelectedBorderColor
@@ -959,7 +959,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of a selected contextual
 		/// tab.
 		/// </summary>
-		public Color ContextualTabSelectedBorderColor { get { return contextualTabSelectedBorderColor[this.colorScheme]; } }
+		public Color ContextualTabSelectedBorderColor { get { return contextualTabSelectedBorderColor[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabClientAreaGradientDark
@@ -967,7 +967,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the client area
 		/// gradient of a contextual tab.
 		/// </summary>
-		public Color ContextualTabClientAreaGradientDark { get { return contextualTabClientAreaGradientDark[this.colorScheme]; } }
+		public Color ContextualTabClientAreaGradientDark { get { return contextualTabClientAreaGradientDark[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabClientAreaGradientLight
@@ -975,7 +975,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the client area
 		/// gradient of a contextual tab.
 		/// </summary>
-		public Color ContextualTabClientAreaGradientLight { get { return contextualTabClientAreaGradientLight[this.colorScheme]; } }
+		public Color ContextualTabClientAreaGradientLight { get { return contextualTabClientAreaGradientLight[colorScheme]; } }
 		#endregion
 
 		#region ContextualTabGroupCaptionGradientDark
@@ -983,7 +983,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the caption
 		/// gradient of a contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupCaptionGradientDark { get { return contextualTabGroupCaptionGradientDark[this.colorScheme]; } }
+		public Color ContextualTabGroupCaptionGradientDark { get { return contextualTabGroupCaptionGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region ContextualTabGroupCaptionGradientLight
@@ -991,7 +991,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the caption
 		/// gradient of a contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupCaptionGradientLight { get { return contextualTabGroupCaptionGradientLight[this.colorScheme]; } }
+		public Color ContextualTabGroupCaptionGradientLight { get { return contextualTabGroupCaptionGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region ContextualTabGroupCaptionHotTrackGradientDark
@@ -999,7 +999,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the caption
 		/// gradient of a hot tracked contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupCaptionHotTrackGradientDark { get { return contextualTabGroupCaptionHotTrackGradientDark[this.colorScheme]; } }
+		public Color ContextualTabGroupCaptionHotTrackGradientDark { get { return contextualTabGroupCaptionHotTrackGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region ContextualTabGroupCaptionHotTrackGradientLight
@@ -1007,7 +1007,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the caption
 		/// gradient of a hot tracked contextual tab group.
 		/// </summary>
-		public Color ContextualTabGroupCaptionHotTrackGradientLight { get { return contextualTabGroupCaptionHotTrackGradientLight[this.colorScheme]; } }
+		public Color ContextualTabGroupCaptionHotTrackGradientLight { get { return contextualTabGroupCaptionHotTrackGradientLight[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarBorderColor
@@ -1015,7 +1015,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the Outlook-style
 		/// scrollbar. It reads its own table, apart from ScrollBarBorderColor.
 		/// </summary>
-		public Color OutlookScrollbarBorderColor { get { return outlookScrollbarBorderColor[this.colorScheme]; } }
+		public Color OutlookScrollbarBorderColor { get { return outlookScrollbarBorderColor[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarButtonHighlightGradientDark
@@ -1023,7 +1023,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the highlight
 		/// gradient of an Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonHighlightGradientDark { get { return outlookScrollbarButtonHighlightGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonHighlightGradientDark { get { return outlookScrollbarButtonHighlightGradientDark[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarButtonHotTrackBorderColor
@@ -1031,7 +1031,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of a hot tracked
 		/// Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonHotTrackBorderColor { get { return outlookScrollbarButtonHotTrackBorderColor[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonHotTrackBorderColor { get { return outlookScrollbarButtonHotTrackBorderColor[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarButtonSemiHighlightGradientDark
@@ -1039,7 +1039,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the semi-highlight
 		/// gradient of an Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonSemiHighlightGradientDark { get { return outlookScrollbarButtonSemiHighlightGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonSemiHighlightGradientDark { get { return outlookScrollbarButtonSemiHighlightGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarButtonSemiHighlightGradientLight
@@ -1047,7 +1047,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the semi-highlight
 		/// gradient of an Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonSemiHighlightGradientLight { get { return outlookScrollbarButtonSemiHighlightGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonSemiHighlightGradientLight { get { return outlookScrollbarButtonSemiHighlightGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarButtonHighlightGradientLight
@@ -1055,7 +1055,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the highlight
 		/// gradient of an Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonHighlightGradientLight { get { return outlookScrollbarButtonHighlightGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonHighlightGradientLight { get { return outlookScrollbarButtonHighlightGradientLight[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarButtonPressedGradientDark
@@ -1063,7 +1063,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gradient of a
 		/// pressed Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonPressedGradientDark { get { return outlookScrollbarButtonPressedGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonPressedGradientDark { get { return outlookScrollbarButtonPressedGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarButtonPressedGradientLight
@@ -1071,7 +1071,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gradient of a
 		/// pressed Outlook-style scrollbar button.
 		/// </summary>
-		public Color OutlookScrollbarButtonPressedGradientLight { get { return outlookScrollbarButtonPressedGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonPressedGradientLight { get { return outlookScrollbarButtonPressedGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbBorderColor
@@ -1079,7 +1079,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the Outlook-style
 		/// scrollbar thumb.
 		/// </summary>
-		public Color OutlookScrollbarThumbBorderColor { get { return outlookScrollbarThumbBorderColor[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbBorderColor { get { return outlookScrollbarThumbBorderColor[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbHotTrackBorderColor
@@ -1087,7 +1087,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the hot tracked
 		/// Outlook-style scrollbar thumb.
 		/// </summary>
-		public Color OutlookScrollbarThumbHotTrackBorderColor { get { return outlookScrollbarThumbHotTrackBorderColor[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHotTrackBorderColor { get { return outlookScrollbarThumbHotTrackBorderColor[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbHorizontalGradientDark
@@ -1095,7 +1095,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the horizontal
 		/// Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalGradientDark { get { return outlookScrollbarThumbHorizontalGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalGradientDark { get { return outlookScrollbarThumbHorizontalGradientDark[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbHorizontalGradientLight
@@ -1103,7 +1103,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the horizontal
 		/// Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalGradientLight { get { return outlookScrollbarThumbHorizontalGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalGradientLight { get { return outlookScrollbarThumbHorizontalGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbHorizontalHotTrackGradientDark
@@ -1111,7 +1111,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the hot tracked
 		/// horizontal Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalHotTrackGradientDark { get { return outlookScrollbarThumbHorizontalHotTrackGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalHotTrackGradientDark { get { return outlookScrollbarThumbHorizontalHotTrackGradientDark[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbHorizontalHotTrackGradientLight
@@ -1119,7 +1119,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the hot tracked
 		/// horizontal Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalHotTrackGradientLight { get { return outlookScrollbarThumbHorizontalHotTrackGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalHotTrackGradientLight { get { return outlookScrollbarThumbHorizontalHotTrackGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbHorizontalPressedGradientDark
@@ -1127,7 +1127,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the pressed
 		/// horizontal Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalPressedGradientDark { get { return outlookScrollbarThumbHorizontalPressedGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalPressedGradientDark { get { return outlookScrollbarThumbHorizontalPressedGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbHorizontalPressedGradientLight
@@ -1135,7 +1135,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the pressed
 		/// horizontal Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbHorizontalPressedGradientLight { get { return outlookScrollbarThumbHorizontalPressedGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbHorizontalPressedGradientLight { get { return outlookScrollbarThumbHorizontalPressedGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarTrackGradientDark
@@ -1143,7 +1143,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the Outlook-style
 		/// scrollbar track gradient.
 		/// </summary>
-		public Color OutlookScrollbarTrackGradientDark { get { return outlookScrollbarTrackGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarTrackGradientDark { get { return outlookScrollbarTrackGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarTrackGradientLight
@@ -1151,7 +1151,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the Outlook-style
 		/// scrollbar track gradient.
 		/// </summary>
-		public Color OutlookScrollbarTrackGradientLight { get { return outlookScrollbarTrackGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarTrackGradientLight { get { return outlookScrollbarTrackGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarTrackPressedGradientDark
@@ -1159,7 +1159,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the pressed
 		/// Outlook-style scrollbar track gradient.
 		/// </summary>
-		public Color OutlookScrollbarTrackPressedGradientDark { get { return outlookScrollbarTrackPressedGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarTrackPressedGradientDark { get { return outlookScrollbarTrackPressedGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarTrackPressedGradientLight
@@ -1167,7 +1167,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the pressed
 		/// Outlook-style scrollbar track gradient.
 		/// </summary>
-		public Color OutlookScrollbarTrackPressedGradientLight { get { return outlookScrollbarTrackPressedGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarTrackPressedGradientLight { get { return outlookScrollbarTrackPressedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbVerticalGradientDark
@@ -1175,7 +1175,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the vertical
 		/// Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalGradientDark { get { return outlookScrollbarThumbVerticalGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalGradientDark { get { return outlookScrollbarThumbVerticalGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbVerticalGradientLight
@@ -1183,7 +1183,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the vertical
 		/// Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalGradientLight { get { return outlookScrollbarThumbVerticalGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalGradientLight { get { return outlookScrollbarThumbVerticalGradientLight[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbVerticalHotTrackGradientDark
@@ -1191,7 +1191,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the hot tracked
 		/// vertical Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalHotTrackGradientDark { get { return outlookScrollbarThumbVerticalHotTrackGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalHotTrackGradientDark { get { return outlookScrollbarThumbVerticalHotTrackGradientDark[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbVerticalHotTrackGradientLight
@@ -1199,7 +1199,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the hot tracked
 		/// vertical Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalHotTrackGradientLight { get { return outlookScrollbarThumbVerticalHotTrackGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalHotTrackGradientLight { get { return outlookScrollbarThumbVerticalHotTrackGradientLight[colorScheme]; } }
 		#endregion
 		
 		#region OutlookScrollbarThumbVerticalPressedGradientDark
@@ -1207,7 +1207,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the pressed
 		/// vertical Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalPressedGradientDark { get { return outlookScrollbarThumbVerticalPressedGradientDark[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalPressedGradientDark { get { return outlookScrollbarThumbVerticalPressedGradientDark[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarThumbVerticalPressedGradientLight
@@ -1215,7 +1215,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the pressed
 		/// vertical Outlook-style scrollbar thumb gradient.
 		/// </summary>
-		public Color OutlookScrollbarThumbVerticalPressedGradientLight { get { return outlookScrollbarThumbVerticalPressedGradientLight[this.colorScheme]; } }
+		public Color OutlookScrollbarThumbVerticalPressedGradientLight { get { return outlookScrollbarThumbVerticalPressedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region OutlookScrollbarButtonForeColor
@@ -1223,7 +1223,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the arrows of Outlook-style scrollbar
 		/// buttons.
 		/// </summary>
-		public Color OutlookScrollbarButtonForeColor { get { return outlookScrollbarButtonForeColor[this.colorScheme]; } }
+		public Color OutlookScrollbarButtonForeColor { get { return outlookScrollbarButtonForeColor[colorScheme]; } }
 		#endregion
 
 
@@ -1231,14 +1231,14 @@ namespace Infragistics.Win
 		/// <summary>
 		/// The background color used for the header area of menus in menus dropdown tool.
 		/// </summary>
-		public Color MenuHeaderBackColor { get { return menuHeaderBackColor[this.colorScheme]; } }
+		public Color MenuHeaderBackColor { get { return menuHeaderBackColor[colorScheme]; } }
 		#endregion
 
 		#region MenuItemForeColor
 		/// <summary>
 		/// Returns the color from the color scheme used for text color of menu items.
 		/// </summary>		
-		public Color MenuItemForeColor { get { return menuItemForeColor[this.colorScheme]; } }
+		public Color MenuItemForeColor { get { return menuItemForeColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemHotTrackedGradientDark
@@ -1246,7 +1246,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gradient of a
 		/// hot tracked popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemHotTrackedGradientDark { get { return popupGalleryItemHotTrackedGradientDark[this.colorScheme]; } }
+		public Color PopupGalleryItemHotTrackedGradientDark { get { return popupGalleryItemHotTrackedGradientDark[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemHotTrackedGradientLight
@@ -1254,7 +1254,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gradient of a
 		/// hot tracked popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemHotTrackedGradientLight { get { return popupGalleryItemHotTrackedGradientLight[this.colorScheme]; } }
+		public Color PopupGalleryItemHotTrackedGradientLight { get { return popupGalleryItemHotTrackedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemHotTrackedBorderColor
@@ -1262,7 +1262,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of a hot tracked popup
 		/// gallery item.
 		/// </summary>
-		public Color PopupGalleryItemHotTrackedBorderColor { get { return popupGalleryItemHotTrackedBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryItemHotTrackedBorderColor { get { return popupGalleryItemHotTrackedBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemHotTrackedSelectedGradientDark
@@ -1270,7 +1270,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gradient of a
 		/// popup gallery item that is both selected and hot tracked.
 		/// </summary>
-		public Color PopupGalleryItemHotTrackedSelectedGradientDark { get { return popupGalleryItemHotTrackedSelectedGradientDark[this.colorScheme]; } }
+		public Color PopupGalleryItemHotTrackedSelectedGradientDark { get { return popupGalleryItemHotTrackedSelectedGradientDark[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemHotTrackedSelectedGradientLight
@@ -1278,7 +1278,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gradient of a
 		/// popup gallery item that is both selected and hot tracked.
 		/// </summary>
-		public Color PopupGalleryItemHotTrackedSelectedGradientLight { get { return popupGalleryItemHotTrackedSelectedGradientLight[this.colorScheme]; } }
+		public Color PopupGalleryItemHotTrackedSelectedGradientLight { get { return popupGalleryItemHotTrackedSelectedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemPressedGradientDark
@@ -1286,7 +1286,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gradient of a
 		/// pressed popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemPressedGradientDark { get { return popupGalleryItemPressedGradientDark[this.colorScheme]; } }
+		public Color PopupGalleryItemPressedGradientDark { get { return popupGalleryItemPressedGradientDark[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemPressedGradientLight
@@ -1294,7 +1294,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gradient of a
 		/// pressed popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemPressedGradientLight { get { return popupGalleryItemPressedGradientLight[this.colorScheme]; } }
+		public Color PopupGalleryItemPressedGradientLight { get { return popupGalleryItemPressedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemSelectedGradientDark
@@ -1302,7 +1302,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gradient of a
 		/// selected popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemSelectedGradientDark { get { return popupGalleryItemSelectedGradientDark[this.colorScheme]; } }
+		public Color PopupGalleryItemSelectedGradientDark { get { return popupGalleryItemSelectedGradientDark[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemSelectedGradientLight
@@ -1310,7 +1310,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gradient of a
 		/// selected popup gallery item.
 		/// </summary>
-		public Color PopupGalleryItemSelectedGradientLight { get { return popupGalleryItemSelectedGradientLight[this.colorScheme]; } }
+		public Color PopupGalleryItemSelectedGradientLight { get { return popupGalleryItemSelectedGradientLight[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemImageHighlightBackColor
@@ -1318,7 +1318,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background behind a highlighted
 		/// popup gallery item image.
 		/// </summary>
-		public Color PopupGalleryItemImageHighlightBackColor { get { return popupGalleryItemImageHighlightBackColor[this.colorScheme]; } }
+		public Color PopupGalleryItemImageHighlightBackColor { get { return popupGalleryItemImageHighlightBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemImageHighlightBorderColor
@@ -1326,7 +1326,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border around a highlighted popup
 		/// gallery item image.
 		/// </summary>
-		public Color PopupGalleryItemImageHighlightBorderColor { get { return popupGalleryItemImageHighlightBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryItemImageHighlightBorderColor { get { return popupGalleryItemImageHighlightBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryGroupHeaderBackColor
@@ -1334,7 +1334,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background of a popup gallery group
 		/// header.
 		/// </summary>
-		public Color PopupGalleryGroupHeaderBackColor { get { return popupGalleryGroupHeaderBackColor[this.colorScheme]; } }
+		public Color PopupGalleryGroupHeaderBackColor { get { return popupGalleryGroupHeaderBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryGroupHeaderBorderColor
@@ -1342,7 +1342,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the first border color of a popup
 		/// gallery group header.
 		/// </summary>
-		public Color PopupGalleryGroupHeaderBorderColor { get { return popupGalleryGroupHeaderBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryGroupHeaderBorderColor { get { return popupGalleryGroupHeaderBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryGroupHeaderBorderColor2
@@ -1350,14 +1350,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the second border color of a popup
 		/// gallery group header.
 		/// </summary>
-		public Color PopupGalleryGroupHeaderBorderColor2 { get { return popupGalleryGroupHeaderBorderColor2[this.colorScheme]; } }
+		public Color PopupGalleryGroupHeaderBorderColor2 { get { return popupGalleryGroupHeaderBorderColor2[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryGroupHeaderForeColor
 		/// <summary>
 		/// Returns the color from the color scheme used for text in a popup gallery group header.
 		/// </summary>
-		public Color PopupGalleryGroupHeaderForeColor { get { return popupGalleryGroupHeaderForeColor[this.colorScheme]; } }
+		public Color PopupGalleryGroupHeaderForeColor { get { return popupGalleryGroupHeaderForeColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryGroupAreaBackColor
@@ -1365,14 +1365,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background of a popup gallery group
 		/// area.
 		/// </summary>
-		public Color PopupGalleryGroupAreaBackColor { get { return popupGalleryGroupAreaBackColor[this.colorScheme]; } }
+		public Color PopupGalleryGroupAreaBackColor { get { return popupGalleryGroupAreaBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryPreviewBorderColor
 		/// <summary>
 		/// Returns the color from the color scheme used for the border of the gallery preview.
 		/// </summary>
-		public Color PopupGalleryPreviewBorderColor { get { return popupGalleryPreviewBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryPreviewBorderColor { get { return popupGalleryPreviewBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryControlBorderColor
@@ -1380,7 +1380,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the popup gallery
 		/// control.
 		/// </summary>
-		public Color PopupGalleryControlBorderColor { get { return popupGalleryControlBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryControlBorderColor { get { return popupGalleryControlBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryPreviewItemAreaBackColor
@@ -1388,7 +1388,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background of the preview item
 		/// area.
 		/// </summary>
-		public Color PopupGalleryPreviewItemAreaBackColor { get { return popupGalleryPreviewItemAreaBackColor[this.colorScheme]; } }
+		public Color PopupGalleryPreviewItemAreaBackColor { get { return popupGalleryPreviewItemAreaBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryFilterBarBackColor
@@ -1396,7 +1396,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background of the popup gallery
 		/// filter bar.
 		/// </summary>
-		public Color PopupGalleryFilterBarBackColor { get { return popupGalleryFilterBarBackColor[this.colorScheme]; } }
+		public Color PopupGalleryFilterBarBackColor { get { return popupGalleryFilterBarBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryFilterBarBorderColor
@@ -1404,14 +1404,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the popup gallery filter
 		/// bar.
 		/// </summary>
-		public Color PopupGalleryFilterBarBorderColor { get { return popupGalleryFilterBarBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryFilterBarBorderColor { get { return popupGalleryFilterBarBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryFilterBarForeColor
 		/// <summary>
 		/// Returns the color from the color scheme used for text in the popup gallery filter bar.
 		/// </summary>
-		public Color PopupGalleryFilterBarForeColor { get { return popupGalleryFilterBarForeColor[this.colorScheme]; } }
+		public Color PopupGalleryFilterBarForeColor { get { return popupGalleryFilterBarForeColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryFilterBarHotTrackedForeColor
@@ -1419,7 +1419,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for hot tracked text in the popup gallery
 		/// filter bar.
 		/// </summary>
-		public Color PopupGalleryFilterBarHotTrackedForeColor { get { return popupGalleryFilterBarHotTrackedForeColor[this.colorScheme]; } }
+		public Color PopupGalleryFilterBarHotTrackedForeColor { get { return popupGalleryFilterBarHotTrackedForeColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryResizeHandleGradientLight
@@ -1427,7 +1427,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the popup gallery
 		/// resize handle gradient.
 		/// </summary>
-		public Color PopupGalleryResizeHandleGradientLight { get { return popupGalleryResizeHandleGradientLight[this.colorScheme]; } }
+		public Color PopupGalleryResizeHandleGradientLight { get { return popupGalleryResizeHandleGradientLight[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryResizeHandleGradientDark
@@ -1435,7 +1435,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the popup gallery
 		/// resize handle gradient.
 		/// </summary>
-		public Color PopupGalleryResizeHandleGradientDark { get { return popupGalleryResizeHandleGradientDark[this.colorScheme]; } }
+		public Color PopupGalleryResizeHandleGradientDark { get { return popupGalleryResizeHandleGradientDark[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryResizeHandleBorderColor
@@ -1443,7 +1443,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the border of the popup gallery resize
 		/// handle.
 		/// </summary>
-		public Color PopupGalleryResizeHandleBorderColor { get { return popupGalleryResizeHandleBorderColor[this.colorScheme]; } }
+		public Color PopupGalleryResizeHandleBorderColor { get { return popupGalleryResizeHandleBorderColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryPreviewItemAreaHotTrackedBackColor
@@ -1451,14 +1451,14 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the background of the preview item area
 		/// when hot tracked.
 		/// </summary>
-		public Color PopupGalleryPreviewItemAreaHotTrackedBackColor { get { return popupGalleryPreviewItemAreaHotTrackedBackColor[this.colorScheme]; } }
+		public Color PopupGalleryPreviewItemAreaHotTrackedBackColor { get { return popupGalleryPreviewItemAreaHotTrackedBackColor[colorScheme]; } }
 		#endregion
 
 		#region PopupGalleryItemForeColor
 		/// <summary>
 		/// Returns the color from the color scheme used for text of popup gallery items.
 		/// </summary>
-		public Color PopupGalleryItemForeColor { get { return popupGalleryItemForeColor[this.colorScheme]; } }
+		public Color PopupGalleryItemForeColor { get { return popupGalleryItemForeColor[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonBorderColor
@@ -1466,7 +1466,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the first border color of a gallery
 		/// preview button.
 		/// </summary>
-		public Color GalleryPreviewButtonBorderColor { get { return galleryPreviewButtonBorderColor[this.colorScheme]; } }
+		public Color GalleryPreviewButtonBorderColor { get { return galleryPreviewButtonBorderColor[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonBorderColor2
@@ -1474,7 +1474,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the second border color of a gallery
 		/// preview button.
 		/// </summary>
-		public Color GalleryPreviewButtonBorderColor2 { get { return galleryPreviewButtonBorderColor2[this.colorScheme]; } }
+		public Color GalleryPreviewButtonBorderColor2 { get { return galleryPreviewButtonBorderColor2[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonForeColor
@@ -1482,7 +1482,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the first fore color of a gallery
 		/// preview button.
 		/// </summary>
-		public Color GalleryPreviewButtonForeColor { get { return galleryPreviewButtonForeColor[this.colorScheme]; } }
+		public Color GalleryPreviewButtonForeColor { get { return galleryPreviewButtonForeColor[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonForeColor2
@@ -1490,7 +1490,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the second fore color of a gallery
 		/// preview button.
 		/// </summary>
-		public Color GalleryPreviewButtonForeColor2 { get { return galleryPreviewButtonForeColor2[this.colorScheme]; } }
+		public Color GalleryPreviewButtonForeColor2 { get { return galleryPreviewButtonForeColor2[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonGradientDark
@@ -1498,7 +1498,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the gallery preview
 		/// button gradient.
 		/// </summary>
-		public Color GalleryPreviewButtonGradientDark { get { return galleryPreviewButtonGradientDark[this.colorScheme]; } }
+		public Color GalleryPreviewButtonGradientDark { get { return galleryPreviewButtonGradientDark[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonGradientLight
@@ -1506,7 +1506,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the gallery
 		/// preview button gradient.
 		/// </summary>
-		public Color GalleryPreviewButtonGradientLight { get { return galleryPreviewButtonGradientLight[this.colorScheme]; } }
+		public Color GalleryPreviewButtonGradientLight { get { return galleryPreviewButtonGradientLight[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonInnerGradientDark
@@ -1514,7 +1514,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the dark portion of the inner gallery
 		/// preview button gradient.
 		/// </summary>
-		public Color GalleryPreviewButtonInnerGradientDark { get { return galleryPreviewButtonInnerGradientDark[this.colorScheme]; } }
+		public Color GalleryPreviewButtonInnerGradientDark { get { return galleryPreviewButtonInnerGradientDark[colorScheme]; } }
 		#endregion
 
 		#region GalleryPreviewButtonInnerGradientLight
@@ -1522,7 +1522,7 @@ namespace Infragistics.Win
 		/// Returns the color from the color scheme used for the light portion of the inner gallery
 		/// preview button gradient.
 		/// </summary>
-		public Color GalleryPreviewButtonInnerGradientLight { get { return galleryPreviewButtonInnerGradientLight[this.colorScheme]; } }
+		public Color GalleryPreviewButtonInnerGradientLight { get { return galleryPreviewButtonInnerGradientLight[colorScheme]; } }
 		#endregion
 
         #endregion Properties
