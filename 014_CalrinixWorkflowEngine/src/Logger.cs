@@ -1,13 +1,14 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Configuration;
 
 namespace Calrinix.WorkflowEngine
 {
     public sealed class Logger
     {
-        //File to log message to
-        private static string filePath = "c:\\welog.txt";
+        //File to log message to: the appSetting WorkflowLogFile, else welog.txt in the temp folder
+        private static string filePath = ConfigurationManager.AppSettings["WorkflowLogFile"] ?? Path.Combine(Path.GetTempPath(), "welog.txt");
         /// <summary>
         /// Variable to ensure synchronization
         /// </summary>
