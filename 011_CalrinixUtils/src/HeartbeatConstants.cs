@@ -14,5 +14,6 @@ namespace Calrinix.Utils
         public const string AutoUpdateCancelled = "AutoUpdateCancelled";
         public const string SessionEnded            = "SessionEnded";
         public const string SageLinkStarted         = "SageLinkStarted";
+        public const string ProblemReported         = "ProblemReported";
     }
 }

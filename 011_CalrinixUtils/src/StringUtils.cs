@@ -28,7 +28,7 @@ namespace Calrinix.Utils
 
             // RemoveEmptyEntries drops empty pieces, so "a,,b" gives two items and a string of
             // only separators gives an empty list rather than null.
-            string[] splitResult = sIn.Split(Convert.ToChar(splitChar), StringSplitOptions.RemoveEmptyEntries);
+            string[] splitResult = sIn.Split(new char[] { Convert.ToChar(splitChar) }, StringSplitOptions.RemoveEmptyEntries);
             if (splitResult != null && splitResult.Length > 0)
             {
                 foreach (string split in splitResult)
