@@ -71,7 +71,7 @@ namespace Calrinix.Utils.ProductUpdate
         {
             Trace("Requesting " + url);
 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
 
             request.Timeout = 10000;
             request.CachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.NoCacheNoStore);
@@ -81,7 +81,7 @@ namespace Calrinix.Utils.ProductUpdate
                 request.Proxy.Credentials = proxyCredentials;
             }
 
-            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var response = request.GetResponse())
             {
                 using (Stream responseStream = response.GetResponseStream())
                 {
@@ -126,8 +126,9 @@ namespace Calrinix.Utils.ProductUpdate
             {
 
 
-                // Read the main releases page			
-                string url = "http://update.vendor.example/releases.xml";
+                // Read the main releases page; its address is the appSetting ProductUpdateReleasesUrl
+                // (http:// or file://), the vendor's page being http://update.vendor.example/releases.xml
+                string url = System.Configuration.ConfigurationManager.AppSettings["ProductUpdateReleasesUrl"] ?? "http://127.0.0.1/releases.xml";
                 string xmlPage;
 
                 try
