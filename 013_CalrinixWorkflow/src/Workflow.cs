@@ -196,7 +196,7 @@ namespace Calrinix.Workflow
 
 			string msg = "Calling IWEngine.SET_RESULT(\"{0}\", \"{1}\", {2}, {3}, \"{4}\", out \"{5}\", \"{6}\")";
 			Trace.WriteLine(String.Format(msg, "", instanceID, stage, task, status, "", ""));
-			wengine.SET_RESULT("", instanceID, stage, task, status, ref pathForTask, "");
+			wengine.SET_RESULT("", instanceID, stage, task, status, out pathForTask, "");
 			Trace.WriteLine(String.Format("IWEngine.SET_RESULT outputted path=\"{0}\"", pathForTask));
 		}
 
@@ -978,7 +978,7 @@ namespace Calrinix.Workflow
 				"", instanceID , stage, task, status, "", ""));
 			// The result is recorded for every step that reaches this point, including document
 			// and SQL steps whose errors were only shown in a message box.
-			wengine.SET_RESULT("", instanceID , stage, task, status, ref resultPath, "");
+			wengine.SET_RESULT("", instanceID , stage, task, status, out resultPath, "");
 			Trace.WriteLine(String.Format("IWEngine.SET_RESULT outputted \"{0}\"", resultPath));
 
 			Trace.WriteLine(String.Format("Calling IWEngine.GET_LC(\"{0}\", \"{1}\")", "", instanceID));

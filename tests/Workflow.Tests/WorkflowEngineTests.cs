@@ -1,0 +1,40 @@
+using System;
+using ADODB;
+using Calrinix.WorkflowEngine;
+using Xunit;
+
+namespace Workflow.Tests
+{
+	/// <summary>
+	/// The C# workflow engine (014) against the CALRINIX DSN: a disciplinary procedure from its
+	/// valid definition in WFValidLifeCycle / WFValidStage / WFValidTask.
+	/// </summary>
+	public class WorkflowEngineTests
+	{
+		[Fact]
+		public void StartLcfCopiesTasksAndPassingTheFirstTaskMovesToTheNextStage()
+		{
+			IWEngine engine = WEngineFactory.GetWEngineInstance("CALRINIX");
+
+			string instanceID = engine.START_LCF("SYSTEM", "DisciplinaryP", "");
+			Assert.False(String.IsNullOrEmpty(instanceID));
+
+			Recordset tasks = engine.GET_TASKS("", instanceID);
+			Assert.True(tasks.RecordCount > 1);
+
+			Recordset current = engine.GET_CURRENT_TASK("", instanceID);
+			Assert.False(current.EOF);
+			int stage = (int)current.Fields["StageID"].Value;
+			int task = (int)current.Fields["TaskID"].Value;
+
+			string path;
+			engine.SET_RESULT("SYSTEM", instanceID, stage, task, "PASSED", out path, "");
+
+			Assert.Equal("PASSED", engine.GET_TASK("", instanceID, stage, task).Fields["Status"].Value.ToString());
+			Recordset next = engine.GET_CURRENT_TASK("", instanceID);
+			Assert.False(next.EOF);
+			Assert.True((int)next.Fields["StageID"].Value > stage);
+			Assert.Equal("INSTAGE", engine.GET_LC("", instanceID).Fields["Status"].Value.ToString());
+		}
+	}
+}
