@@ -1,0 +1,50 @@
+// Stand-in for the Infragistics.WebUI.Design members the classic web controls name at run time
+// (attributes and design-time interfaces). Only the members the parts call.
+namespace Infragistics.WebUI.Design
+{
+	using System;
+	using System.ComponentModel;
+
+	/// <summary>Names the arguments a client-side event handler receives.</summary>
+	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
+	public sealed class ClientSideEventArgumentsAttribute : Attribute
+	{
+		private string arguments;
+		public ClientSideEventArgumentsAttribute(string arguments) { this.arguments = arguments; }
+		public string Arguments { get { return this.arguments; } }
+	}
+
+	/// <summary>XML namespace for the designer's intellisense schema.</summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
+	public sealed class IntellisenseTargetNamespaceAttribute : Attribute
+	{
+		private string ns;
+		public IntellisenseTargetNamespaceAttribute(string ns) { this.ns = ns; }
+		public string Namespace { get { return this.ns; } }
+	}
+
+	/// <summary>Marks a property whose change makes the designer switch to design view.</summary>
+	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
+	public sealed class SwitchToDesignViewAttribute : Attribute
+	{
+		public SwitchToDesignViewAttribute() { }
+	}
+
+	/// <summary>Converts the Tag property for the property grid.</summary>
+	public class TagConverter : TypeConverter
+	{
+	}
+
+	/// <summary>A control whose client-side events the designer lists.</summary>
+	public interface IGetClientSideEvents
+	{
+		string GetClientSideControlName();
+		object GetClientSideEvents();
+	}
+
+	/// <summary>A control that gives the designer its design-time HTML.</summary>
+	public interface IProvideDesignTimeHtml
+	{
+		string GetDesignTimeHtml();
+	}
+}

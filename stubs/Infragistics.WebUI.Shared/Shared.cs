@@ -1,0 +1,504 @@
+// Stand-in for the general members of the Infragistics.WebUI.Shared assembly that the classic web
+// controls (parts 018-026) call: keyed objects, state dictionaries, app-styling interfaces, images,
+// cursors and small enums. Only the members the parts call, written from the callers.
+namespace Infragistics.WebUI.Shared
+{
+	using System;
+	using System.Collections;
+	using System.ComponentModel;
+	using System.Text;
+	using System.Web.UI;
+
+	public enum DefaultableBoolean
+	{
+		NotSet = 0,
+		Default = 0,
+		True = 1,
+		False = 2
+	}
+
+	/// <summary>Kind of preset a control saves.</summary>
+	public enum PresetType
+	{
+		All = 0,
+		Appearance = 1,
+		Layout = 2
+	}
+
+	/// <summary>Cursors a style can ask for (css "cursor").</summary>
+	public enum Cursors
+	{
+		NotSet = 0,
+		Default,
+		Auto,
+		Crosshair,
+		Hand,
+		Pointer,
+		Move,
+		Text,
+		Wait,
+		Help,
+		EResize,
+		NEResize,
+		NWResize,
+		NResize,
+		SEResize,
+		SWResize,
+		SResize,
+		WResize
+	}
+
+	/// <summary>Stage of a control's initialisation.</summary>
+	public enum InitLifecycle
+	{
+		Unknown = 0,
+		PreInit = 1,
+		Init = 2,
+		Load = 3
+	}
+
+	public enum FileTypes
+	{
+		All = 0,
+		Image = 1,
+		Script = 2,
+		Style = 3
+	}
+
+	/// <summary>Names the kind of file a path property's editor browses for.</summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	public sealed class FileEditorTypeAttribute : Attribute
+	{
+		private FileTypes fileType;
+		public FileEditorTypeAttribute(FileTypes fileType) { this.fileType = fileType; }
+		public FileTypes FileType { get { return this.fileType; } }
+	}
+
+	#region Keyed objects
+	public interface IKeyedObject
+	{
+		string Key { get; set; }
+		void OnAddedToCollection(KeyedObjectCollectionBase primaryCollection);
+		void OnRemovedFromCollection(KeyedObjectCollectionBase primaryCollection);
+	}
+
+	/// <summary>An object with a key that knows the collection it was first added to.</summary>
+	public abstract class KeyedObjectBase : IKeyedObject
+	{
+		private string key;
+		private KeyedObjectCollectionBase primaryCollection;
+
+		protected KeyedObjectBase() { }
+
+		protected KeyedObjectBase(string key) { this.key = key; }
+
+		public virtual string Key
+		{
+			get { return this.key; }
+			set
+			{
+				if ((null != this.Key && !this.Key.Equals(value)) || (null == this.Key && null != value))
+					this.key = value;
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public virtual bool ShouldSerializeKey()
+		{
+			return null != this.Key && this.Key.Length > 0;
+		}
+
+		public virtual void ResetKey()
+		{
+			this.Key = null;
+		}
+
+		protected internal KeyedObjectCollectionBase PrimaryCollection
+		{
+			get { return this.primaryCollection; }
+			set { this.primaryCollection = value; }
+		}
+
+		protected virtual void OnRemovedFromCollection(KeyedObjectCollectionBase primaryCollection)
+		{
+			if (this.primaryCollection == primaryCollection)
+				this.primaryCollection = null;
+		}
+
+		protected virtual void OnAddedToCollection(KeyedObjectCollectionBase primaryCollection)
+		{
+			if (this.primaryCollection == null)
+				this.primaryCollection = primaryCollection;
+		}
+
+		void IKeyedObject.OnAddedToCollection(KeyedObjectCollectionBase primaryCollection)
+		{
+			this.OnAddedToCollection(primaryCollection);
+		}
+
+		void IKeyedObject.OnRemovedFromCollection(KeyedObjectCollectionBase primaryCollection)
+		{
+			this.OnRemovedFromCollection(primaryCollection);
+		}
+	}
+
+	/// <summary>A list of keyed objects, found by index or by key (case-insensitive).</summary>
+	public abstract class KeyedObjectCollectionBase : ICollection, IEnumerable
+	{
+		private ArrayList list;
+
+		protected KeyedObjectCollectionBase() { }
+
+		protected virtual ArrayList List
+		{
+			get
+			{
+				if (this.list == null)
+					this.list = new ArrayList(this.InitialCapacity);
+				return this.list;
+			}
+		}
+
+		protected virtual int InitialCapacity { get { return 5; } }
+
+		public virtual bool AllowDuplicateKeys { get { return true; } }
+
+		public int Count { get { return this.list == null ? 0 : this.list.Count; } }
+
+		public bool IsSynchronized { get { return false; } }
+
+		public object SyncRoot { get { return this; } }
+
+		public virtual bool IsReadOnly { get { return false; } }
+
+		public void CopyTo(Array array, int index)
+		{
+			this.List.CopyTo(array, index);
+		}
+
+		public virtual IEnumerator GetEnumerator()
+		{
+			return this.List.GetEnumerator();
+		}
+
+		protected virtual IKeyedObject GetItem(int index)
+		{
+			return (IKeyedObject)this.List[index];
+		}
+
+		protected virtual IKeyedObject GetItem(string key)
+		{
+			int index = this.IndexOf(key);
+			if (index < 0)
+				throw new ArgumentException("Key not found: " + key, "key");
+			return this.GetItem(index);
+		}
+
+		public virtual bool Exists(string key)
+		{
+			return this.IndexOf(key) >= 0;
+		}
+
+		public virtual int IndexOf(string key)
+		{
+			if (key == null || this.list == null)
+				return -1;
+			for (int i = 0; i < this.list.Count; i++)
+			{
+				IKeyedObject o = this.list[i] as IKeyedObject;
+				if (o != null && o.Key != null && string.Compare(o.Key, key, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
+					return i;
+			}
+			return -1;
+		}
+
+		public virtual int IndexOf(object obj)
+		{
+			return this.list == null ? -1 : this.list.IndexOf(obj);
+		}
+
+		public virtual bool Contains(object obj)
+		{
+			return this.IndexOf(obj) >= 0;
+		}
+
+		protected virtual int InternalAdd(IKeyedObject obj)
+		{
+			this.ValidateKeyDoesNotExist(obj.Key);
+			int index = this.List.Add(obj);
+			obj.OnAddedToCollection(this);
+			return index;
+		}
+
+		protected virtual void InternalInsert(int index, IKeyedObject obj)
+		{
+			this.ValidateKeyDoesNotExist(obj.Key);
+			this.List.Insert(index, obj);
+			obj.OnAddedToCollection(this);
+		}
+
+		protected virtual void InternalRemove(IKeyedObject obj)
+		{
+			int index = this.IndexOf(obj);
+			if (index >= 0)
+				this.InternalRemove(index);
+		}
+
+		protected virtual void InternalRemove(int index)
+		{
+			IKeyedObject obj = (IKeyedObject)this.List[index];
+			this.List.RemoveAt(index);
+			obj.OnRemovedFromCollection(this);
+		}
+
+		protected virtual void InternalClear()
+		{
+			if (this.list == null)
+				return;
+			ArrayList old = (ArrayList)this.list.Clone();
+			this.list.Clear();
+			foreach (IKeyedObject obj in old)
+				obj.OnRemovedFromCollection(this);
+		}
+
+		public virtual void ValidateKeyDoesNotExist(string key)
+		{
+			if (!this.AllowDuplicateKeys && key != null && key.Length > 0 && this.Exists(key))
+				throw new ArgumentException("Key already exists: " + key, "key");
+		}
+	}
+	#endregion
+
+	#region State dictionary
+	/// <summary>A view-state dictionary that can be tracked and flushed.</summary>
+	public interface IStatefulDictionary
+	{
+		bool IsTracking { get; }
+		void Track();
+		void Flush();
+		ICollection Keys { get; }
+		int Count { get; }
+		object this[string key] { get; set; }
+		void SetItemDirty(string key, bool dirty);
+		StateBag GetStateBag();
+	}
+
+	/// <summary>Creates the state dictionaries, each over a System.Web StateBag.</summary>
+	public sealed class StatefulDictionary : IStatefulDictionary
+	{
+		private StateBag bag = new StateBag();
+		private bool tracking;
+
+		private StatefulDictionary() { }
+
+		public static IStatefulDictionary Create()
+		{
+			return new StatefulDictionary();
+		}
+
+		public bool IsTracking { get { return this.tracking; } }
+
+		public void Track()
+		{
+			this.tracking = true;
+			((IStateManager)this.bag).TrackViewState();
+		}
+
+		public void Flush()
+		{
+			this.bag.Clear();
+		}
+
+		public ICollection Keys { get { return this.bag.Keys; } }
+
+		public int Count { get { return this.bag.Count; } }
+
+		public object this[string key]
+		{
+			get { return this.bag[key]; }
+			set { this.bag[key] = value; }
+		}
+
+		public void SetItemDirty(string key, bool dirty)
+		{
+			this.bag.SetItemDirty(key, dirty);
+		}
+
+		public StateBag GetStateBag()
+		{
+			return this.bag;
+		}
+	}
+	#endregion
+
+	#region App styling, images, css
+	/// <summary>A control that takes part in application styling.</summary>
+	public interface IProvideAppStyling
+	{
+		void DesignRefresh(bool enableAppStyling, string styleSetName, string styleSetPath);
+		void InitializeStyles();
+		ParsedStyleCollection ParsedStyles { get; set; }
+		string ResolveImageUrl(string url);
+		string StyleSetPathResolved { get; }
+		string StyleSheetFileName { get; }
+	}
+
+	/// <summary>Resolves image urls against a control's image directory.</summary>
+	public interface IProvideImageDirectoryResolution
+	{
+		string ResolveImageUrl(string url);
+		string ResolveImageResourceUrl(string path);
+		string ResolveImageResourceUrl(Type type, string path);
+	}
+
+	/// <summary>Style rules read from a style set, by class name.</summary>
+	public class ParsedStyleCollection : Hashtable
+	{
+		public ParsedStyleCollection() : base(StringComparer.OrdinalIgnoreCase) { }
+	}
+
+	/// <summary>A control that adds css rules to the page's shared style block.</summary>
+	public interface IGlobalCssRegistration
+	{
+		void GlobalCssAppend(StringBuilder cssItems);
+	}
+
+	/// <summary>
+	/// Collects the css rules of every IGlobalCssRegistration control of a page and writes them once,
+	/// in one style block, before the first such control.
+	/// </summary>
+	public sealed class GlobalCssHelper
+	{
+		private const string RenderedKey = "Infragistics.WebUI.Shared.GlobalCssHelper.Rendered";
+
+		private GlobalCssHelper() { }
+
+		public static bool OnInit(Control control, Page page)
+		{
+			return page != null && page.Items[RenderedKey] != null;
+		}
+
+		public static void OnPreRender(Control control, object state)
+		{
+		}
+
+		public static void OnRender(HtmlTextWriter output, Control control, object state)
+		{
+			Page page = control.Page;
+			if (page != null && page.Items[RenderedKey] != null)
+				return;
+			StringBuilder css = new StringBuilder();
+			IGlobalCssRegistration reg = control as IGlobalCssRegistration;
+			if (reg != null)
+				reg.GlobalCssAppend(css);
+			if (page != null)
+				page.Items[RenderedKey] = true;
+			if (css.Length == 0)
+				return;
+			output.Write("<style type=\"text/css\">");
+			output.Write(css.ToString());
+			output.WriteLine("</style>");
+		}
+	}
+
+	/// <summary>An image given by url, with an alternate text.</summary>
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class SimpleImage
+	{
+		private IProvideImageDirectoryResolution resolver;
+		private string url = string.Empty;
+		private string alternateText = string.Empty;
+
+		public SimpleImage(IProvideImageDirectoryResolution resolver)
+		{
+			this.resolver = resolver;
+		}
+
+		public SimpleImage(IProvideImageDirectoryResolution resolver, string url) : this(resolver)
+		{
+			this.url = url == null ? string.Empty : url;
+		}
+
+		[DefaultValue("")]
+		public string Url
+		{
+			get { return this.url; }
+			set { this.url = value == null ? string.Empty : value; }
+		}
+
+		[DefaultValue("")]
+		public string AlternateText
+		{
+			get { return this.alternateText; }
+			set { this.alternateText = value == null ? string.Empty : value; }
+		}
+
+		/// <summary>The url resolved by the owner's image directory.</summary>
+		public string ResolvedUrl
+		{
+			get { return this.resolver == null ? this.url : this.resolver.ResolveImageUrl(this.url); }
+		}
+
+		public bool ShouldSerialize()
+		{
+			return this.url.Length > 0 || this.alternateText.Length > 0;
+		}
+
+		public void Reset()
+		{
+			this.url = string.Empty;
+			this.alternateText = string.Empty;
+		}
+
+		public override string ToString()
+		{
+			return this.url;
+		}
+	}
+	#endregion
+
+	#region Editors embedded in other controls
+	/// <summary>A control that can edit the values of another control's cells.</summary>
+	public interface IProvidesEmbeddableEditor
+	{
+		string EditorID { get; }
+		string EditorClientID { get; }
+		bool CanEditType(Type type);
+		bool CanRenderType(Type type);
+		string RenderValue(object value);
+	}
+	#endregion
+
+	#region Events
+	/// <summary>Keeps the handlers of a control's events by event object.</summary>
+	public sealed class EventFactory
+	{
+		private Type eventType;
+		private EventHandlerList handlers = new EventHandlerList();
+
+		private EventFactory(Type eventType)
+		{
+			this.eventType = eventType;
+		}
+
+		public static EventFactory CreateFactory(Type eventType)
+		{
+			return new EventFactory(eventType);
+		}
+
+		public Type EventType { get { return this.eventType; } }
+
+		public void AddHandler(object key, Delegate handler)
+		{
+			this.handlers.AddHandler(key, handler);
+		}
+
+		public void RemoveHandler(object key, Delegate handler)
+		{
+			this.handlers.RemoveHandler(key, handler);
+		}
+
+		public Delegate this[object key] { get { return this.handlers[key]; } }
+	}
+	#endregion
+}

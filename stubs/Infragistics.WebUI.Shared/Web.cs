@@ -1,0 +1,455 @@
+// Stand-in for the rendering helpers of the Infragistics.WebUI.Shared assembly: WebAgent (the
+// control's style/app-styling agent; no app-style sets exist on this machine, so app styling is off
+// and class names come from the styles themselves), RendererBase, RenderPropsBase, ClientScript,
+// CallBackManager, AssemblyRef. Called members only, written from the callers.
+namespace Infragistics.WebUI.Shared.AppStyling
+{
+	/// <summary>Names of the style sets a control takes part in.</summary>
+	[System.Flags]
+	public enum StyleInfoNames
+	{
+		None = 0,
+		Border = 1,
+		Colors = 2,
+		Font = 4,
+		Calendar = 8,
+		UltraWebTab = 16
+	}
+}
+
+namespace Infragistics.WebUI.Shared
+{
+	using System;
+	using System.Collections;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Text;
+	using System.Web;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+	using Infragistics.WebUI.Shared.AppStyling;
+
+	internal sealed class AssemblyRef
+	{
+		// Names the Infragistics.WebUI.Shared assembly in type names of design-time attributes.
+		public const string AssemblyRefString = ", Version=8.3.20083.1009, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+	}
+
+	/// <summary>
+	/// The style agent of a control. Application styling (style sets on disk) is not installed here:
+	/// EnableAppStylingResolved is false, and the class of a style is its own CssClass.
+	/// </summary>
+	public class WebAgent
+	{
+		private Control owner;
+		private StyleInfoNames styleInfoName;
+
+		public WebAgent(Control owner, StyleInfoNames styleInfoName)
+		{
+			this.owner = owner;
+			this.styleInfoName = styleInfoName;
+		}
+
+		public Control Owner { get { return this.owner; } }
+
+		public StyleInfoNames StyleInfoName
+		{
+			get { return this.styleInfoName; }
+			set { this.styleInfoName = value; }
+		}
+
+		public static bool DefaultEnableAppStyling { get { return false; } }
+
+		public bool EnableAppStylingResolved { get { return false; } }
+
+		public string StyleSetPathResolved { get { return string.Empty; } }
+
+		public string StyleSetNameResolved { get { return string.Empty; } }
+
+		public static bool IsDesignMode(Control control)
+		{
+			return control != null && control.Site != null && control.Site.DesignMode;
+		}
+
+		public void InitializeStyleRole(System.Web.UI.WebControls.Style style, int role)
+		{
+		}
+
+		public void InitializeStyle(System.Web.UI.WebControls.Style style, int role)
+		{
+		}
+
+		/// <summary>The class attribute value of a style (empty when it has none).</summary>
+		public string GetStyleClassString(System.Web.UI.WebControls.Style style)
+		{
+			return style == null || style.CssClass == null ? string.Empty : style.CssClass;
+		}
+
+		public string ResolveImageUrl(string url)
+		{
+			if (url == null || url.Length == 0)
+				return string.Empty;
+			return Util.ClientScript.ResolveUrl(url, this.owner);
+		}
+
+		public HtmlTextWriter HandleInitRender(HtmlTextWriter output)
+		{
+			return output;
+		}
+
+		public void HandlePostRender()
+		{
+		}
+
+		public void HandleDesignRefresh(bool enableAppStyling, string styleSetName, string styleSetPath)
+		{
+		}
+
+		public void HandleAppStylingRender(HtmlTextWriter output)
+		{
+		}
+
+		public void HandleAppStylingPreRender()
+		{
+		}
+
+		public void HandleAppStylingOnInit(Control control)
+		{
+		}
+
+		public void HandleAppStylingInitializeStyles()
+		{
+		}
+	}
+
+	/// <summary>Base of the controls' html renderers: the writer and its helper methods.</summary>
+	public abstract class RendererBase
+	{
+		private int indentation = 3;
+		public string newLine = "\r\n";
+		public string inchar = "\t";
+		public HtmlTextWriter o;
+		public int _level = 0;
+
+		public int Indentation
+		{
+			get { return indentation; }
+			set { indentation = value; }
+		}
+
+		/// <summary>Writes the control's html.</summary>
+		public virtual void Render(HtmlTextWriter output)
+		{
+			o = output;
+			VisitObjects(output);
+		}
+
+		public abstract void VisitObjects(HtmlTextWriter o);
+
+		public void iw(string t) { wi(); o.Write(t); }
+		public void w(string t) { o.Write(t); }
+		public void wl(string t) { o.Write(t); o.Write(newLine); }
+		public void wl() { o.Write(newLine); }
+		public void iwl(string t) { wi(); wl(t); }
+		public void indent() { _level++; }
+		public void outdent() { _level--; }
+		public void wi() { for (int i = 0; i < _level; i++) o.Write(inchar); }
+
+		public string writeMargin(int level)
+		{
+			if (Indentation <= 0)
+				return string.Empty;
+			return "margin-left:" + (level * Indentation).ToString() + ";";
+		}
+
+		public string tohex(int val)
+		{
+			return (val & 0xFFFFFF).ToString("X6");
+		}
+
+		public string toWebColor(Color c)
+		{
+			if (c == Color.Transparent)
+				return c.Name;
+			return tohex(c.ToArgb());
+		}
+	}
+
+	/// <summary>Base of the render-property bags: the settings kept in view state.</summary>
+	public abstract class RenderPropsBase : IStateManager
+	{
+		private StateBag viewState;
+		private bool tracking;
+
+		protected internal StateBag ViewState
+		{
+			get
+			{
+				if (viewState == null)
+				{
+					viewState = new StateBag(false);
+					if (tracking)
+						((IStateManager)viewState).TrackViewState();
+				}
+				return viewState;
+			}
+		}
+
+		public virtual bool IsTrackingViewState { get { return tracking; } }
+
+		public virtual void TrackViewState()
+		{
+			tracking = true;
+			if (viewState != null)
+				((IStateManager)viewState).TrackViewState();
+		}
+
+		public virtual object SaveViewState()
+		{
+			return viewState == null ? null : ((IStateManager)viewState).SaveViewState();
+		}
+
+		public virtual void LoadViewState(object state)
+		{
+			if (state != null)
+				((IStateManager)ViewState).LoadViewState(state);
+		}
+
+		bool IStateManager.IsTrackingViewState { get { return IsTrackingViewState; } }
+		void IStateManager.TrackViewState() { TrackViewState(); }
+		object IStateManager.SaveViewState() { return SaveViewState(); }
+		void IStateManager.LoadViewState(object state) { LoadViewState(state); }
+	}
+
+	/// <summary>Renders the html parts of an asynchronous callback.</summary>
+	public interface ICallBackResponseRenderer
+	{
+		int GetNumberOfHtmls();
+		void RenderHtmlAtIndex(HtmlTextWriter writer, int index);
+	}
+
+	/// <summary>
+	/// Handles asynchronous (out-of-band) requests of a control. This stand-in has no callback
+	/// transport: every request is a full postback, so there is never a callback to answer.
+	/// </summary>
+	public class CallBackManager
+	{
+		private Control owner;
+
+		private CallBackManager(Control owner)
+		{
+			this.owner = owner;
+		}
+
+		public static CallBackManager Initialize(Control owner, HttpContext context)
+		{
+			return new CallBackManager(owner);
+		}
+
+		public static bool IsDummyRendering(Control control)
+		{
+			return false;
+		}
+
+		public bool IsCallBack { get { return false; } }
+
+		public void OnPreRender()
+		{
+		}
+
+		public void Destroy()
+		{
+			this.owner = null;
+		}
+	}
+}
+
+namespace Infragistics.WebUI.Shared.Util
+{
+	using System;
+	using System.IO;
+	using System.Web;
+	using System.Web.UI;
+
+	/// <summary>Script registration and url resolution for the controls.</summary>
+	public sealed class ClientScript
+	{
+		private ClientScript() { }
+
+		/// <summary>Default folder of the shared images and scripts of the controls.</summary>
+		public const string DefaultImageDirectory = "/ig_common/images/";
+
+		public static bool IsScriptDirectoryDefinedInConfig()
+		{
+			return System.Configuration.ConfigurationManager.AppSettings["Infragistics:JavaScriptDirectory"] != null;
+		}
+
+		/// <summary>The image folder of a control, resolved against the application ("~/"); ends with '/'.</summary>
+		public static string ResolveImageDirectory(string directory, Control control)
+		{
+			if (directory == null || directory.Length == 0)
+				return string.Empty;
+			string d = ResolveUrl(directory, control);
+			if (!d.EndsWith("/"))
+				d += "/";
+			return d;
+		}
+
+		/// <summary>Resolves "~/" urls against the application path.</summary>
+		public static string ResolveUrl(string url, Control control)
+		{
+			if (url == null || url.Length == 0)
+				return string.Empty;
+			if (url.StartsWith("~"))
+			{
+				if (control != null && control.Page != null)
+					return control.ResolveUrl(url);
+				if (HttpContext.Current != null)
+					return VirtualPathUtility.ToAbsolute(url);
+			}
+			return url;
+		}
+
+		/// <summary>
+		/// Adds the control's client script to the page once (by key): from scriptDirectory + fileName when
+		/// a directory is given, else inline from the resource of the assembly of type.
+		/// </summary>
+		public static void ResolveAndRegisterClientScriptInclude(string scriptDirectory, string resourceName,
+			string fileName, string shortName, Control control, string key, Type type)
+		{
+			Page page = control == null ? null : control.Page;
+			if (page == null)
+				return;
+			if (page.ClientScript.IsClientScriptBlockRegistered(type, key) || page.ClientScript.IsClientScriptIncludeRegistered(type, key))
+				return;
+			if (scriptDirectory != null && scriptDirectory.Length > 0)
+			{
+				string dir = ResolveImageDirectory(scriptDirectory, control);
+				page.ClientScript.RegisterClientScriptInclude(type, key, dir + (fileName != null && fileName.Length > 0 ? fileName : shortName));
+				return;
+			}
+			string script = ReadResource(type, resourceName);
+			if (script != null)
+				page.ClientScript.RegisterClientScriptBlock(type, key, "<script type=\"text/javascript\">\r\n" + script + "\r\n</script>\r\n");
+		}
+
+		/// <summary>Registers a script common to several controls, once per page, from the assembly of the control.</summary>
+		public static void RegisterCommonScriptResource(Control control, Page page, string resourceName)
+		{
+			if (page == null || control == null)
+				return;
+			Type type = control.GetType();
+			if (page.ClientScript.IsClientScriptBlockRegistered(typeof(ClientScript), resourceName))
+				return;
+			string script = ReadResource(type, resourceName);
+			if (script != null)
+				page.ClientScript.RegisterClientScriptBlock(typeof(ClientScript), resourceName, "<script type=\"text/javascript\">\r\n" + script + "\r\n</script>\r\n");
+		}
+
+		/// <summary>
+		/// Registers a script (a startup script when startup is true) under key; returns the script
+		/// block text.
+		/// </summary>
+		public static string RegisterScriptBlock(Control control, Type type, string key, string script, bool startup, int flags)
+		{
+			string block = "<script type=\"text/javascript\">\r\n" + script + "\r\n</script>\r\n";
+			Page page = control == null ? null : control.Page;
+			if (page == null)
+				return block;
+			if (startup)
+				page.ClientScript.RegisterStartupScript(type, key, block);
+			else
+				page.ClientScript.RegisterClientScriptBlock(type, key, block);
+			return block;
+		}
+
+		/// <summary>True when the control is asked to render nothing (no page and no html writer).</summary>
+		public static bool IsNullRendering(Control control, HtmlTextWriter output)
+		{
+			return output == null;
+		}
+
+		private static string ReadResource(Type type, string resourceName)
+		{
+			if (type == null || resourceName == null)
+				return null;
+			Stream s = type.Assembly.GetManifestResourceStream(resourceName);
+			if (s == null)
+				return null;
+			using (StreamReader r = new StreamReader(s))
+				return r.ReadToEnd();
+		}
+	}
+}
+
+namespace Infragistics.WebUI.WebControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI;
+
+	/// <summary>What the client browser can do, read from the request's browser capabilities.</summary>
+	public class ClientMachine
+	{
+		private bool ready;
+		private bool isIE, isFirefox, isNetscape, isMac, isUpLevel, isIE4;
+		private int majorVersion;
+
+		public ClientMachine() { }
+
+		public bool IsReady { get { return ready; } }
+		public bool IsIE { get { return isIE; } }
+		public bool IsIE4 { get { return isIE4; } }
+		public bool IsFirefox { get { return isFirefox; } }
+		public bool IsNetscape { get { return isNetscape; } }
+		public bool IsMac { get { return isMac; } }
+		public bool IsUpLevel { get { return isUpLevel; } }
+		public int MajorVersion { get { return majorVersion; } }
+
+		/// <summary>Reads the browser of the current request (none: an up-level browser is assumed).</summary>
+		public void FillValues(Control control)
+		{
+			ready = true;
+			HttpContext context = HttpContext.Current;
+			HttpBrowserCapabilities b = null;
+			try
+			{
+				if (context != null)
+					b = context.Request.Browser;
+			}
+			catch (HttpException)
+			{
+				b = null;
+			}
+			if (b == null)
+			{
+				isUpLevel = true;
+				majorVersion = 5;
+				return;
+			}
+			string name = b.Browser == null ? string.Empty : b.Browser;
+			isIE = name == "IE" || name == "InternetExplorer";
+			isFirefox = name == "Firefox";
+			isNetscape = name == "Netscape";
+			isMac = b.Platform != null && b.Platform.StartsWith("Mac");
+			majorVersion = b.MajorVersion;
+			isIE4 = isIE && majorVersion == 4;
+			isUpLevel = b.EcmaScriptVersion.Major >= 1 && b.W3CDomVersion.Major >= 1 || isIE && majorVersion >= 5 || isFirefox;
+		}
+
+		/// <summary>True when the request comes from a search engine's crawler.</summary>
+		public static bool IsWebCrawler(Page page)
+		{
+			if (page == null || page.Request == null)
+				return false;
+			try
+			{
+				return page.Request.Browser.Crawler;
+			}
+			catch (HttpException)
+			{
+				return false;
+			}
+		}
+	}
+}
