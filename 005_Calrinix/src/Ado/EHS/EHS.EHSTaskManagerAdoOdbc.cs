@@ -327,7 +327,7 @@ namespace Calrinix.Ado.EHS
                     firstWhere = false;
                 }
                 // Any other status value matches every status.
-                if ((status == ActionPlanStatus.PENDING) || (status == ActionPlanStatus.COMPLETED)
+                if ((status == ActionPlanStatus.ACTIVE) || (status == ActionPlanStatus.COMPLETED)
                     || (status == ActionPlanStatus.CANCELLED))
                 {
                     cmd.CommandText += (firstWhere ? " WHERE" : " AND");
@@ -418,7 +418,7 @@ namespace Calrinix.Ado.EHS
                     cmd.CommandText += " + [redWarning]";
                 // The status parameter must be added before the date one, to match the order of
                 // the "?" marks.
-                cmd.Parameters.Add("status", OdbcType.Int).Value = (int)ActionPlanStatus.PENDING;
+                cmd.Parameters.Add("status", OdbcType.Int).Value = (int)ActionPlanStatus.ACTIVE;
                 cmd.Parameters.Add("dueDate", OdbcType.DateTime).Value = date;
                 if (userID.Length > 0)
                 {

@@ -47,16 +47,4 @@ namespace Calrinix.Data.Enums
         }
     }//DocumentAttribute
 
-    /// <summary>
-    /// Internal, so only code inside this assembly can read the filter text.
-    /// </summary>
-    internal class DocumentFilterAttribute : DocumentAttribute
-    {
-
-        public DocumentFilterAttribute(String value)
-            : base(value)
-        {
-        }
-    }//DocumentFilterAttribute
-
 }//namespace

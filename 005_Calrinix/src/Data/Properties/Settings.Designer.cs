@@ -15,7 +15,7 @@ namespace Calrinix.Data.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://websvc.example/absencesafeservice.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8462/absencesafeservice.asmx")]
         public string Calrinix_Data_AbsenceSafe_Websvc_AbsenceSafeService {
             get {
                 return ((string)(this["Calrinix_Data_AbsenceSafe_Websvc_AbsenceSafeService"]));
@@ -25,7 +25,7 @@ namespace Calrinix.Data.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://websvc.example/Calrinix.WebServices.AbsenceEvents/EventService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8461/Calrinix.WebServices.AbsenceEvents/EventService.asmx")]
         public string Calrinix_Data_AbsenceEventsService_EventService {
             get {
                 return ((string)(this["Calrinix_Data_AbsenceEventsService_EventService"]));

@@ -1,0 +1,41 @@
+using System;
+
+namespace Calrinix.Data.EHS
+{
+	/// <summary>
+	/// One subtask of an EHS task ([EHSTaskSubtask] row).
+	/// </summary>
+	public class EHSTaskSubtaskData : BaseData
+	{
+		protected long taskID;
+		protected string description = string.Empty;
+		protected bool completed;
+
+		public EHSTaskSubtaskData() : base()
+		{
+		}
+
+		/// <summary>
+		/// Copies the base fields and then the fields of this class; a null target is ignored.
+		/// </summary>
+		public void CopyTo(EHSTaskSubtaskData data)
+		{
+			if (data != null)
+			{
+				base.CopyTo(data);
+				data.setTaskID(getTaskID());
+				data.setDescription(getDescription());
+				data.setCompleted(getCompleted());
+			}
+		}
+
+		public long getTaskID() { return taskID; }
+		public void setTaskID(long value) { taskID = value; }
+
+		public string getDescription() { return description; }
+		public void setDescription(string value) { description = value; }
+
+		public bool getCompleted() { return completed; }
+		public void setCompleted(bool value) { completed = value; }
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using Calrinix.Data.Interfaces;
+
+namespace Calrinix.Data
+{
+	/// <summary>
+	/// The e-mail templates of the self-service requests ([EmailTemplates]).
+	/// </summary>
+	public class EmailTemplatesManagerData
+	{
+		/// <summary>
+		/// Table that holds the e-mail templates.
+		/// </summary>
+		public const string TableName = "EmailTemplates";
+
+		private IEmailTemplatesManagerAdo mAdo;
+
+		public EmailTemplatesManagerData()
+		{
+		}
+
+		public void setEmailTemplatesManagerAdo(IEmailTemplatesManagerAdo m)
+		{
+			mAdo = m;
+		}
+
+		public IEmailTemplatesManagerAdo getEmailTemplatesManagerAdo()
+		{
+			return mAdo;
+		}
+	}
+}

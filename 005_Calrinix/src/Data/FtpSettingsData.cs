@@ -1,0 +1,46 @@
+using System;
+
+namespace Calrinix.Data
+{
+	/// <summary>
+	/// Upload settings ([ftpSettings] row): client id, last upload time and whether uploads are allowed.
+	/// </summary>
+	public class FtpSettingsData : BaseData
+	{
+		protected string clientID = string.Empty;
+		protected DateTime lastUpload = DateTime.MinValue;
+		protected bool allowUpload;
+		protected string password = string.Empty;
+
+		public FtpSettingsData() : base()
+		{
+		}
+
+		/// <summary>
+		/// Copies the base fields and then the fields of this class; a null target is ignored.
+		/// </summary>
+		public void CopyTo(FtpSettingsData data)
+		{
+			if (data != null)
+			{
+				base.CopyTo(data);
+				data.setClientID(getClientID());
+				data.setLastUpload(getLastUpload());
+				data.setAllowUpload(getAllowUpload());
+				data.setPassword(getPassword());
+			}
+		}
+
+		public string getClientID() { return clientID; }
+		public void setClientID(string value) { clientID = value; }
+
+		public DateTime getLastUpload() { return lastUpload; }
+		public void setLastUpload(DateTime value) { lastUpload = value; }
+
+		public bool getAllowUpload() { return allowUpload; }
+		public void setAllowUpload(bool value) { allowUpload = value; }
+
+		public string getPassword() { return password; }
+		public void setPassword(string value) { password = value; }
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using Calrinix.Data.Enums;
+
+namespace Calrinix.Data
+{
+	/// <summary>
+	/// One outstanding task shown in the task list: type, description, due date and warning colour.
+	/// </summary>
+	public class TaskListData
+	{
+		protected long taskID;
+		protected string taskType = string.Empty;
+		protected string description = string.Empty;
+		protected DateTime dueDate = DateTime.MinValue;
+		protected TaskWarning taskWarning;
+
+		public TaskListData()
+		{
+		}
+
+		/// <summary>
+		/// Copies the base fields and then the fields of this class; a null target is ignored.
+		/// </summary>
+		public void CopyTo(TaskListData data)
+		{
+			if (data != null)
+			{
+				data.setTaskID(getTaskID());
+				data.setTaskType(getTaskType());
+				data.setDescription(getDescription());
+				data.setDueDate(getDueDate());
+				data.setTaskWarning(getTaskWarning());
+			}
+		}
+
+		public long getTaskID() { return taskID; }
+		public void setTaskID(long value) { taskID = value; }
+
+		public string getTaskType() { return taskType; }
+		public void setTaskType(string value) { taskType = value; }
+
+		public string getDescription() { return description; }
+		public void setDescription(string value) { description = value; }
+
+		public DateTime getDueDate() { return dueDate; }
+		public void setDueDate(DateTime value) { dueDate = value; }
+
+		public TaskWarning getTaskWarning() { return taskWarning; }
+		public void setTaskWarning(TaskWarning value) { taskWarning = value; }
+	}
+}
