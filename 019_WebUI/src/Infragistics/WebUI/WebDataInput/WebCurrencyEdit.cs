@@ -19,7 +19,6 @@ using System.Globalization;
 
 using Infragistics.Shared;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.WebDataInput.Design;
 
 using Infragistics.WebUI.Util;
 
