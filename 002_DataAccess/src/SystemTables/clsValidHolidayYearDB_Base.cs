@@ -1,0 +1,230 @@
+using System;
+using System.Data;
+using System.Collections;
+using DataAccess.Common;
+
+namespace DataAccess.SystemTables
+{
+	/// <summary>
+	/// Abstract base class for reading and writing the holiday years of each holiday year profile.
+	/// </summary>
+	public abstract class clsValidHolidayYearDB_Base
+	{
+		#region Public Constants
+
+		/// <summary>Database column name constant.</summary>
+		public const string ProfileColumnName = "Profile";
+		/// <summary>Database column name constant.</summary>
+		public const string YearNoColumnName = "YearNo";
+		/// <summary>Database column name constant.</summary>
+		public const string StartDateColumnName = "StartDate";
+		/// <summary>Database column name constant.</summary>
+		public const string EndDateColumnName = "EndDate";
+
+		/// <summary>Database table name constant.</summary>
+		public const string _TableName = "validHolidayYear"; 
+
+		#endregion
+
+		private clsBaseDB _db;
+
+		/// <summary>The default constructor.</summary>
+		/// <param name="db">A Database object that will be used to communicate with the database.</param>
+		public clsValidHolidayYearDB_Base(clsBaseDB db)
+		{
+			_db = db;
+		}
+
+		/// <summary>Returns the database object.</summary>
+		protected clsBaseDB Database
+		{
+			get
+			{
+				return _db;
+			}
+		}
+
+		#region Standard Select Methods
+
+		/// <summary>Standard select functionality, returns first record only.</summary>
+		/// <param name="whereSql">SQL conditional statement.</param>
+		/// <returns>Row, or null when nothing matches</returns>
+		public clsValidHolidayYearRow GetRow(string whereSql)
+		{
+			return GetRow(_db.CreateGetCommand(_TableName, false, 0, string.Empty, whereSql, null));
+		} // End of GetRow()
+
+		/// <summary>Runs a ready-made select command (all columns of the table) and returns its first record.</summary>
+		/// <param name="command">The select command, made on this database's connection.</param>
+		/// <returns>Row, or null when nothing matches</returns>
+		public clsValidHolidayYearRow GetRow(IDbCommand command)
+		{
+			clsValidHolidayYearRow[] ret = MapRecords(command);
+			if (ret.Length > 0)
+				return ret[0];
+			return null;
+		} // End of GetRow()
+
+		/// <summary>Standard select functionality, returns all records, ordered by supplied SQL statement.</summary>
+		/// <param name="whereSql">SQL conditional statement.</param>
+		/// <param name="orderBySql">SQL order by statement.</param>
+		/// <returns>Row[]</returns>
+		public clsValidHolidayYearRow[] GetAsArray(string whereSql, string orderBySql)
+		{
+			return MapRecords(_db.CreateGetCommand(_TableName, false, 0, string.Empty, whereSql, orderBySql));
+		} // End of GetAsArray()
+
+		/// <summary>Standard select functionality, returns all records, ordered by supplied SQL statement.</summary>
+		/// <param name="whereSql">SQL conditional statement.</param>
+		/// <param name="orderBySql">SQL order by statement.</param>
+		/// <returns>DataTable with the database column names</returns>
+		public DataTable GetAsDataTable(string whereSql, string orderBySql)
+		{
+			return MapRecordsToDataTable(_db.CreateGetCommand(_TableName, false, 0, string.Empty, whereSql, orderBySql));
+		} // End of GetAsDataTable()
+
+		#endregion
+
+		/// <summary>Stadard insert functionality, inserts a record using a generated insert SQL statement.</summary>
+		/// <param name="value">A Row object containing the values to insert.</param>
+		/// <returns>The stored Row object.</returns>
+		public virtual clsValidHolidayYearRow Insert(clsValidHolidayYearRow value)
+		{
+			try
+			{
+				string sql = "INSERT INTO [validHolidayYear] ([Profile], [YearNo], [StartDate], [EndDate]) VALUES (?, ?, ?, ?)";
+
+				// Parameters are positional, so they follow the column list exactly.
+				IDbCommand cmd = _db.CreateCommand(sql);
+				AddParameter(cmd, ProfileColumnName, value.Profile);
+				AddParameter(cmd, YearNoColumnName, value.YearNo);
+				AddParameter(cmd, StartDateColumnName, (value.IsStartDateNull ? DBNull.Value : (object)value.StartDate));
+				AddParameter(cmd, EndDateColumnName, (value.IsEndDateNull ? DBNull.Value : (object)value.EndDate));
+				cmd.ExecuteNonQuery();
+
+				// Return the new values
+				return GetRow("Profile='" + EscapeSqlValue(value.Profile) + "'" + " AND " + "YearNo='" + EscapeSqlValue(value.YearNo) + "'");
+			}
+			catch(System.ApplicationException errorException)
+			{
+				throw errorException;
+			}
+		} // End of Insert()
+
+		/// <summary>Standard update functionality, updates the record with the row's key.</summary>
+		/// <param name="value">A Row object containing the values to update.</param>
+		/// <returns>An updated Row object, or null when no record has that key.</returns>
+		public virtual clsValidHolidayYearRow Update(clsValidHolidayYearRow value)
+		{
+			try
+			{
+				string sql = "UPDATE [validHolidayYear] SET [StartDate]=?, [EndDate]=? WHERE [Profile]=? AND [YearNo]=?";
+
+				// The SET values come first and the key last, to match the WHERE clause.
+				IDbCommand cmd = _db.CreateCommand(sql);
+				AddParameter(cmd, StartDateColumnName, (value.IsStartDateNull ? DBNull.Value : (object)value.StartDate));
+				AddParameter(cmd, EndDateColumnName, (value.IsEndDateNull ? DBNull.Value : (object)value.EndDate));
+				AddParameter(cmd, ProfileColumnName, value.Profile);
+				AddParameter(cmd, YearNoColumnName, value.YearNo);
+				cmd.ExecuteNonQuery();
+
+				// Return the new values
+				return GetRow("Profile='" + EscapeSqlValue(value.Profile) + "'" + " AND " + "YearNo='" + EscapeSqlValue(value.YearNo) + "'");
+			}
+			catch(System.ApplicationException errorException)
+			{
+				throw errorException;
+			}
+		} // End of Update()
+
+		/// <summary>Standard delete functionality, deletes a record using a generated delete SQL statement.</summary>
+		/// <param name="whereSql">SQL conditional statement.</param>
+		/// <returns>Status</returns>
+		public bool Delete(string whereSql)
+		{
+			try
+			{
+				_db.CreateDeleteCommand(whereSql, _TableName).ExecuteNonQuery();
+				return true;
+			}
+			catch 
+			{
+				return false;
+			}
+		} // End of Delete()
+
+		///<summary>Maps the records returned by a command to Row objects.</summary>
+		///<param name="command">A IDbCommand that returns records.</param>
+		///<returns>A Row[]</returns>
+		protected virtual clsValidHolidayYearRow[] MapRecords(IDbCommand command)
+		{
+			using (IDataReader reader = _db.ExecuteReader(command))
+			{
+				int ProfileColumn = reader.GetOrdinal(ProfileColumnName);
+				int YearNoColumn = reader.GetOrdinal(YearNoColumnName);
+				int StartDateColumn = reader.GetOrdinal(StartDateColumnName);
+				int EndDateColumn = reader.GetOrdinal(EndDateColumnName);
+
+				ArrayList recordList = new ArrayList();
+				while (reader.Read())
+				{
+					clsValidHolidayYearRow record = new clsValidHolidayYearRow();
+					recordList.Add(record);
+
+					if (!reader.IsDBNull(ProfileColumn))
+						record.Profile = Convert.ToString(reader.GetValue(ProfileColumn));
+					if (!reader.IsDBNull(YearNoColumn))
+						record.YearNo = Convert.ToString(reader.GetValue(YearNoColumn));
+					if (!reader.IsDBNull(StartDateColumn))
+						record.StartDate = Convert.ToDateTime(reader.GetValue(StartDateColumn));
+					if (!reader.IsDBNull(EndDateColumn))
+						record.EndDate = Convert.ToDateTime(reader.GetValue(EndDateColumn));
+				}
+
+				return (clsValidHolidayYearRow[])recordList.ToArray(typeof(clsValidHolidayYearRow));
+			}
+		} // End of MapRecords()
+
+		///<summary>Maps the records returned by a command to a DataTable named after the table.</summary>
+		///<param name="command">A IDbCommand that returns records.</param>
+		///<returns>A DataTable</returns>
+		protected DataTable MapRecordsToDataTable(IDbCommand command)
+		{
+			DataTable table = new DataTable();
+			table.TableName = _TableName;
+			using (IDataReader reader = _db.ExecuteReader(command))
+				table.Load(reader);
+			return table;
+		} // End of MapRecordsToDataTable()
+
+		///<summary>Adds a typed parameter to a database command object.</summary>
+		///<param name="cmd">The command to add the parameter to.</param>
+		///<param name="paramName">The name of the parameter.</param>
+		///<param name="value">An System.Object value.</param>
+		///<returns>An IDbDataParameter object.</returns>
+		protected virtual IDbDataParameter AddParameter(IDbCommand cmd, string paramName, object value)
+		{
+			switch(paramName)
+			{
+				case ProfileColumnName:
+				case YearNoColumnName:
+					return _db.AddParameter(cmd, paramName, DbType.String, value);
+				case StartDateColumnName:
+				case EndDateColumnName:
+					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
+				default:
+					throw(new ArgumentException("Unknown parameter name (" + paramName + ")."));
+			}
+		} // End of AddParameter()
+
+		#region "Utility Functions"
+
+		///<summary>Escapes a value for use inside a quoted SQL string literal.</summary>
+		private static string EscapeSqlValue(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		} // End of EscapeSqlValue()
+
+		#endregion
+	}
+}
