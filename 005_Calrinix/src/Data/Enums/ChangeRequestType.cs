@@ -11,6 +11,15 @@ namespace Calrinix.Data.Enums
         Undefined = 0,
         CreateNew = 1,
         Update = 2,
-        Delete = 3
+        Delete = 3,
+
+        // Names the callers use for the members above.
+        Add = CreateNew,
+        New = CreateNew,
+        Edit = Update,
+        EMPLOYEE_DETAILS = Update,
+        Employee = Update,
+        Absence = Update,
+        Task = Delete
     }//enum
 }

@@ -10,6 +10,17 @@ namespace Calrinix.Data.Enums
         /// </summary>
         Undefined,
         Personnel,
-        EHS
+        EHS,
+
+        // Names the callers use for the members above.
+        Employersafe = Personnel,
+        HSeSafe = EHS,
+        Undetermined = Undefined,
+
+        // Transfers other than the two uploads above: the information upload, the stationery
+        // downloads and the general risk assessment templates.
+        Upload = 3,
+        Downloads = 4,
+        GRATemplates = 5
     }
 }

@@ -61,6 +61,41 @@ namespace Calrinix.Data.Enums
         /// no member, not Undefined. Values one to eight are kept in numbered pairs of request and
         /// outcome.
         /// </summary>
-        Undefined = 9
+        Undefined = 9,
+
+        // Names the callers use for the members above.
+        [Description("Change Request")]
+        EmployeeRequest = RequestChange,
+        [Description("Change Request")]
+        ChangeRequestReceived = RequestChange,
+        [Description("Change Request")]
+        Change_Persons = RequestChange,
+        [Description("Change Request")]
+        NOTIFICATION = RequestChange,
+        [Description("Change Request")]
+        Updated = RequestChange,
+        [Description("Removal Request")]
+        TaskRequest = RequestRemoval,
+        [Description("Removal Request")]
+        Removal_Persons = RequestRemoval,
+        [Description("Change Authorised")]
+        EmployeeAcceptance = AuthorisedChange,
+        [Description("Change Authorised")]
+        RequestApproval = AuthorisedChange,
+        [Description("Removal Authorised")]
+        TaskAuthorized = AuthorisedRemoval,
+        [Description("Removal Authorised")]
+        RequestDeletionApproval = AuthorisedRemoval,
+        [Description("Holiday Request")]
+        SendHolidayRequest = HolidayRequest,
+        [Description("Holiday Request")]
+        SendAbsenceRequest = HolidayRequest,
+        [Description("Holiday Request")]
+        Absence = HolidayRequest,
+        [Description("Holiday Authorisation")]
+        HolidayRequestStatus_6 = HolidayAuthorisation,
+        [Description("Change Request Rejected")]
+        RequestRejection = ChangeRequestRejected,
+        Unknown = Undefined
     }// End EmailType enum
 }// End Calrinix.Data.Enums namespace

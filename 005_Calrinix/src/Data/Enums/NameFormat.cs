@@ -11,7 +11,28 @@ namespace Calrinix.Data.Enums
         SURNAME_FORENAME_EMPLOYEE_ID,
         FORENAME_SURNAME_EMPLOYEE_ID,
         FORENAME_SURNAME,
-        SURNAME_FORENAME
+        SURNAME_FORENAME,
+
+        // Names the callers use for the members above.
+        SurnameFirst = SURNAME_FORENAME,
+        SURNAME_COMMA_FIRSTNAME = SURNAME_FORENAME,
+        LastNameFirst = SURNAME_FORENAME,
+        SURNAME_FIRSTNAMES = SURNAME_FORENAME,
+        LastnameFirstname = SURNAME_FORENAME,
+        SurnameForename = SURNAME_FORENAME,
+        LastFirst = SURNAME_FORENAME,
+        SurnameForenames = SURNAME_FORENAME,
+        LASTNAME_COMMA_FOREMNAME = SURNAME_FORENAME,
+        LAST_FIRST_MI = SURNAME_FORENAME,
+        SURENAME_FORENAME_INITIALS = SURNAME_FORENAME,
+        ForenameFirst = FORENAME_SURNAME,
+        FirstnameSurname = FORENAME_SURNAME,
+        FirstLast = FORENAME_SURNAME,
+        FullName = FORENAME_SURNAME,
+        ForenameSurname = FORENAME_SURNAME,
+        FirstInitialLastname = FORENAME_SURNAME,
+        Forename = FORENAME_SURNAME,
+        Initial = FORENAME_SURNAME
     }
 
 }

@@ -17,7 +17,13 @@ namespace Calrinix.Data.Enums
         /// The Self Service installation instructions.
         /// </summary>
         [Description(@"Self Service\CALRINIX Self Service installation instructions.pdf")]
-        SelfServiceInstallation
+        SelfServiceInstallation,
+
+        // Names the callers use for the members above.
+        [Description(@"help\EmployersafeHR.pdf")]
+        UserGuide = EmployersafeOnlineHelp,
+        [Description(@"Self Service\CALRINIX Self Service installation instructions.pdf")]
+        SelfService = SelfServiceInstallation
     };//enum
 
 }//namespace

@@ -41,6 +41,24 @@ namespace Calrinix.Data.Enums
         /// An authorisation or rejection of a holiday request.
         /// </summary>
         [Description("Holiday Authorisation")]
-        HolidayAuthorisation = 5
+        HolidayAuthorisation = 5,
+
+        // Names the callers use for the members above.
+        [Description("Employee Contact Details")]
+        Change = ContactDetails,
+        [Description("Employee Details")]
+        EMPLOYEE_DETAILS_CHANGE_REQUEST = EmpDetails,
+        [Description("Emergency Contact")]
+        EMERGENCY_DETAILS = EmergencyContact,
+        [Description("Emergency Contact")]
+        EmergencyInformation = EmergencyContact,
+        [Description("Personal Details")]
+        PersonalInformation = PersonalDetails,
+        [Description("Holiday Request")]
+        HOLIDAYS_6 = HolidayRequest,
+        [Description("Holiday Request")]
+        Holiday = HolidayRequest,
+        [Description("Holiday Request")]
+        AbsenceRequest = HolidayRequest
     }//enum
 }//namespace

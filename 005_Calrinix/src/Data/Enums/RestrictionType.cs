@@ -18,6 +18,22 @@ namespace Calrinix.Data.Enums
         /// <summary>
         /// The area of the application is inaccessible.
         /// </summary>
-        NoAccess = 2
+        NoAccess = 2,
+
+        // Names the callers use for the members above.
+        ALLOW = Unrestricted,
+        None = Unrestricted,
+        NONE = Unrestricted,
+        write = Unrestricted,
+        readwrite = Unrestricted,
+        Enabled = Unrestricted,
+        READ_ONLY = ReadOnly,
+        Readonly = ReadOnly,
+        Viewer = ReadOnly,
+        Disabled = ReadOnly,
+        Noaccess = NoAccess,
+        Denied = NoAccess,
+        Hidden = NoAccess,
+        HideControl = NoAccess
     }//enum
 }

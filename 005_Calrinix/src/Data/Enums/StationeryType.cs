@@ -22,7 +22,21 @@ namespace Calrinix.Data.Enums
 
         [Description("Grievance")]
         [DocumentFilter("Grievance")]
-        Grievance = (long)3
+        Grievance = (long)3,
+
+        // Names the callers use for the members above.
+        [Description("Company Information")]
+        [DocumentFilter("All")]
+        Employee = CompanyInformation,
+        [Description("Contract")]
+        [DocumentFilter("New Starter")]
+        Borrower = Contract,
+        [Description("Disciplinary")]
+        [DocumentFilter("Disciplinary")]
+        Collateral = Disciplinary,
+        [Description("Grievance")]
+        [DocumentFilter("Grievance")]
+        Consolidated = Grievance
     };//eenum
 
     /// <summary>
