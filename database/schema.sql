@@ -679,6 +679,9 @@ CREATE TABLE [trainingNeed] (
     [trainingProfile] VARCHAR(255) COLLATE NOCASE,
     [courseID] INTEGER
 );
+CREATE TABLE [licence] (
+    [id] INTEGER
+);
 CREATE TABLE [version] (
     [versionNumber] VARCHAR(255) COLLATE NOCASE,
     [description] VARCHAR(255) COLLATE NOCASE

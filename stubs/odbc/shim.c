@@ -9,6 +9,7 @@
  *                               #m/d/yyyy [hh:mm[:ss] [AM|PM]]#, #yyyy-m-d#       ->  'yyyy-mm-dd hh:mm:ss.000'
  *                               {d'yyyy-mm-dd'}, {ts'yyyy-mm-dd hh:mm:ss[.f]'}  ->  'yyyy-mm-dd hh:mm:ss.fff'
  *                               (the text a bound DateTime parameter is stored as, so text order is date order).
+ *                               Access STR(x) (number to text)                  ->  TRIM(x)
  *                               Text inside '..', [..] and ".." is never touched.
  *   SQLColAttribute             reports BIGINT columns with the SQL type code SQL_BIGINT, not the C type code.
  *   SQLGetConnectAttr           gives the database file as SQL_ATTR_CURRENT_CATALOG (OdbcConnection.Database).
@@ -262,6 +263,19 @@ static char *rewrite(const char *sql, size_t len)
             if (q != NULL && q - p < 40 && access_date(p + 1, q, lit, sizeof lit)) {
                 put(&b, lit, strlen(lit));
                 p = q + 1;
+                changed = 1;
+                continue;
+            }
+        }
+        if ((p == body || !(isalnum((unsigned char)p[-1]) || p[-1] == '_' || p[-1] == '.'))
+            && end - p > 4 && strncasecmp(p, "STR", 3) == 0) {
+            const char *q = p + 3;
+            while (q < end && isspace((unsigned char)*q)) q++;
+            if (q < end && *q == '(') {
+                /* Access STR() gives the number as text with a leading space for the sign;
+                   every use in the code trims it, so TRIM() gives the same text */
+                put(&b, "TRIM", 4);
+                p += 3;
                 changed = 1;
                 continue;
             }
