@@ -9,10 +9,11 @@ namespace Workflow.Tests
 	/// The C# workflow engine (014) against the CALRINIX DSN: a disciplinary procedure from its
 	/// valid definition in WFValidLifeCycle / WFValidStage / WFValidTask.
 	/// </summary>
+	[Collection("CALRINIX database")]
 	public class WorkflowEngineTests
 	{
 		[Fact]
-		public void StartLcfCopiesTasksAndPassingTheFirstTaskMovesToTheNextStage()
+		public void StartLcfCopiesTheTasksAndPassingTheCurrentTaskMovesToTheNext()
 		{
 			IWEngine engine = WEngineFactory.GetWEngineInstance("CALRINIX");
 
@@ -33,7 +34,7 @@ namespace Workflow.Tests
 			Assert.Equal("PASSED", engine.GET_TASK("", instanceID, stage, task).Fields["Status"].Value.ToString());
 			Recordset next = engine.GET_CURRENT_TASK("", instanceID);
 			Assert.False(next.EOF);
-			Assert.True((int)next.Fields["StageID"].Value > stage);
+			Assert.True((int)next.Fields["TaskID"].Value > task);
 			Assert.Equal("INSTAGE", engine.GET_LC("", instanceID).Fields["Status"].Value.ToString());
 		}
 	}
