@@ -30,6 +30,13 @@ namespace Infragistics.WebUI.Design
 		public SwitchToDesignViewAttribute() { }
 	}
 
+	/// <summary>Description of a member for the property grid (the resource key is shown as is).</summary>
+	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
+	public sealed class LocalizedDescriptionAttribute : DescriptionAttribute
+	{
+		public LocalizedDescriptionAttribute(string description) : base(description) { }
+	}
+
 	/// <summary>Converts the Tag property for the property grid.</summary>
 	public class TagConverter : TypeConverter
 	{

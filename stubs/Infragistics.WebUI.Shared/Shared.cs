@@ -341,6 +341,7 @@ namespace Infragistics.WebUI.Shared
 		string ResolveImageUrl(string url);
 		string StyleSetPathResolved { get; }
 		string StyleSheetFileName { get; }
+		string StylePrefix { get; set; }
 	}
 
 	/// <summary>Resolves image urls against a control's image directory.</summary>

@@ -136,6 +136,44 @@ namespace Infragistics.WebUI.Shared
 
 		public Style(StateBag bag) : base(bag) { }
 
+		/// <summary>A style that starts tracking its view state at once when trackViewState is true.</summary>
+		public Style(bool trackViewState) : base()
+		{
+			if (trackViewState)
+				((IStateManager)this).TrackViewState();
+		}
+
+		private object designerOwner;
+		private string designerProperty;
+
+		/// <summary>The component and property a designer is told about when this style changes.</summary>
+		public void SetDesignerOwner(object owner, string propertyName)
+		{
+			designerOwner = owner;
+			designerProperty = propertyName;
+		}
+
+		/// <summary>Takes the values of s that this style does not set (designMode only matters to a designer).</summary>
+		public void Merge(System.Web.UI.WebControls.Style s, bool designMode)
+		{
+			if (s != null)
+				MergeWith(s);
+		}
+
+		/// <summary>Resets the style; notifies the designer owner when notify is true.</summary>
+		public void Reset(bool notify)
+		{
+			Reset();
+			if (notify && designerOwner != null)
+				UpdateDesigner(designerOwner, designerProperty);
+		}
+
+		/// <summary>True when the style is set to something (the flag only matters to a designer).</summary>
+		public static bool HasData(System.Web.UI.WebControls.Style style, bool checkDesigner)
+		{
+			return HasData(style);
+		}
+
 		public Cursors Cursor { get { return cursor; } set { cursor = value; } }
 
 		[DefaultValue("")]

@@ -29,8 +29,10 @@ namespace Infragistics.WebUI.Shared
 	using System.Web.UI.WebControls;
 	using Infragistics.WebUI.Shared.AppStyling;
 
-	internal sealed class AssemblyRef
+	public sealed class AssemblyRef
 	{
+		private AssemblyRef() { }
+
 		// Names the Infragistics.WebUI.Shared assembly in type names of design-time attributes.
 		public const string AssemblyRefString = ", Version=8.3.20083.1009, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 	}
@@ -162,6 +164,78 @@ namespace Infragistics.WebUI.Shared
 			return "margin-left:" + (level * Indentation).ToString() + ";";
 		}
 
+		/// <summary>Appends the css of a font ("font-family:..;font-size:..;" ...).</summary>
+		public void WriteFont(StringBuilder str, FontInfo font)
+		{
+			str.Append(WriteFont(font, string.Empty));
+		}
+
+		/// <summary>The css of a font; each rule is followed by newLine.</summary>
+		public string WriteFont(FontInfo font, string newLine)
+		{
+			StringBuilder sb = new StringBuilder();
+			if (font == null)
+				return string.Empty;
+			if (font.Names.Length > 0)
+				sb.Append("font-family:").Append(string.Join(",", font.Names)).Append(';').Append(newLine);
+			if (!font.Size.IsEmpty)
+				sb.Append("font-size:").Append(font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append(';').Append(newLine);
+			if (font.Bold)
+				sb.Append("font-weight:bold;").Append(newLine);
+			if (font.Italic)
+				sb.Append("font-style:italic;").Append(newLine);
+			if (font.Underline || font.Strikeout || font.Overline)
+			{
+				sb.Append("text-decoration:");
+				if (font.Underline) sb.Append("underline ");
+				if (font.Strikeout) sb.Append("line-through ");
+				if (font.Overline) sb.Append("overline ");
+				sb.Append(';').Append(newLine);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>Appends the border css of a style (and its per-side details); prefix is put before each rule.</summary>
+		public void WriteBorder(StringBuilder str, System.Web.UI.WebControls.Style style, string prefix, bool control)
+		{
+			if (style == null)
+				return;
+			if (prefix == null)
+				prefix = string.Empty;
+			if (!style.BorderColor.IsEmpty)
+				str.Append(prefix).Append("border-color:").Append(ColorTranslator.ToHtml(style.BorderColor)).Append(';');
+			if (style.BorderStyle != BorderStyle.NotSet)
+				str.Append(prefix).Append("border-style:").Append(style.BorderStyle.ToString().ToLowerInvariant()).Append(';');
+			if (!style.BorderWidth.IsEmpty)
+				str.Append(prefix).Append("border-width:").Append(style.BorderWidth.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append(';');
+			Style s = style as Style;
+			if (s != null && s.HasBorderDetails)
+				s.BorderDetails.Write(str);
+		}
+
+		/// <summary>Appends the padding or margin css of box; false when it has none.</summary>
+		public bool WriteRect(StringBuilder str, BoxSides box)
+		{
+			if (box == null || box.IsEmpty)
+				return false;
+			box.Write(str, box is Margin ? "margin" : "padding");
+			return true;
+		}
+
+		/// <summary>Appends the css of a control's own style attribute (its Style collection).</summary>
+		public void RenderAttributes(StringBuilder str, WebControl control)
+		{
+			if (control == null)
+				return;
+			string css = control.Style.Value;
+			if (css != null && css.Length > 0)
+			{
+				str.Append(css);
+				if (!css.EndsWith(";"))
+					str.Append(';');
+			}
+		}
+
 		public string tohex(int val)
 		{
 			return (val & 0xFFFFFF).ToString("X6");
@@ -197,6 +271,30 @@ namespace Infragistics.WebUI.Shared
 
 		public virtual bool IsTrackingViewState { get { return tracking; } }
 
+		/// <summary>Client id of the owning control.</summary>
+		public string Name = string.Empty;
+
+		/// <summary>Unique (post) id of the owning control.</summary>
+		public string UniqueID = string.Empty;
+
+		public string JavaScriptFileName
+		{
+			get { object o = ViewState["JavaScriptFileName"]; return o is string ? (string)o : string.Empty; }
+			set { ViewState["JavaScriptFileName"] = value == null ? string.Empty : value; }
+		}
+
+		public string JavaScriptFileNameCommon
+		{
+			get { object o = ViewState["JavaScriptFileNameCommon"]; return o is string ? (string)o : string.Empty; }
+			set { ViewState["JavaScriptFileNameCommon"] = value == null ? string.Empty : value; }
+		}
+
+		public bool CompactRendering
+		{
+			get { object o = ViewState["CompactRendering"]; return o is bool ? (bool)o : false; }
+			set { ViewState["CompactRendering"] = value; }
+		}
+
 		public virtual void TrackViewState()
 		{
 			tracking = true;
@@ -219,6 +317,16 @@ namespace Infragistics.WebUI.Shared
 		void IStateManager.TrackViewState() { TrackViewState(); }
 		object IStateManager.SaveViewState() { return SaveViewState(); }
 		void IStateManager.LoadViewState(object state) { LoadViewState(state); }
+	}
+
+	/// <summary>Names used by the designer of the controls.</summary>
+	public static class DesignerProxy
+	{
+		/// <summary>The attribute that marks a designer region in design-time html.</summary>
+		public static string GetDesignerRegionAttributeName()
+		{
+			return System.Web.UI.Design.DesignerRegion.DesignerRegionAttributeName;
+		}
 	}
 
 	/// <summary>Renders the html parts of an asynchronous callback.</summary>
@@ -268,6 +376,7 @@ namespace Infragistics.WebUI.Shared.Util
 {
 	using System;
 	using System.IO;
+	using System.Text;
 	using System.Web;
 	using System.Web.UI;
 
@@ -350,6 +459,11 @@ namespace Infragistics.WebUI.Shared.Util
 		/// Registers a script (a startup script when startup is true) under key; returns the script
 		/// block text.
 		/// </summary>
+		public static string RegisterScriptBlock(Control control, Type type, string key, StringBuilder script, bool startup, int flags)
+		{
+			return RegisterScriptBlock(control, type, key, script.ToString(), startup, flags);
+		}
+
 		public static string RegisterScriptBlock(Control control, Type type, string key, string script, bool startup, int flags)
 		{
 			string block = "<script type=\"text/javascript\">\r\n" + script + "\r\n</script>\r\n";
