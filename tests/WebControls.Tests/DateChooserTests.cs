@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Specialized;
+using System.Web.UI;
+using Infragistics.WebUI.WebSchedule;
+using Xunit;
+
+namespace WebControls.Tests
+{
+	public class DateChooserTests
+	{
+		[Fact]
+		public void DateChooser_KeepsItsValueOverViewState()
+		{
+			WebDateChooser a = new WebDateChooser();
+			a.ID = "calStartDate";
+			Render.Track(a);
+			a.Value = new DateTime(2024, 3, 9);
+
+			WebDateChooser b = new WebDateChooser();
+			b.ID = "calStartDate";
+			Render.Track(b);
+			Render.MoveViewState(a, b);
+
+			Assert.Equal(new DateTime(2024, 3, 9), Convert.ToDateTime(b.Value));
+		}
+
+		[Fact]
+		public void DateChooser_TakesThePostedDateAndRaisesValueChanged()
+		{
+			WebDateChooser c = new WebDateChooser();
+			c.ID = "calEndDate";
+			c.Value = new DateTime(2024, 1, 1);
+			string html = Render.Html(c);
+			Assert.Contains("calEndDate_hidden", html);
+
+			bool changed = false;
+			c.ValueChanged += delegate(object sender, WebDateChooser.WebDateChooserEventArgs e) { changed = true; };
+			NameValueCollection post = new NameValueCollection();
+			post["calEndDate_hidden"] = "<DateChooser Value=\"2024x2x15\"/>";
+			Assert.True(((IPostBackDataHandler)c).LoadPostData("calEndDate", post));
+			((IPostBackDataHandler)c).RaisePostDataChangedEvent();
+
+			Assert.Equal(new DateTime(2024, 2, 15), Convert.ToDateTime(c.Value));
+			Assert.True(changed);
+		}
+	}
+}
