@@ -9,12 +9,14 @@ namespace Workflow.Tests
 	/// A fresh database from database/make-db.sh (schema and first rows), reached through the
 	/// DSN CALRINIX: ODBCSYSINI is pointed at the folder the script fills.
 	/// </summary>
-	public class CalrinixDatabase
+	public class CalrinixDatabase : IDisposable
 	{
+		private string run;
+
 		public CalrinixDatabase()
 		{
 			string root = Path.GetDirectoryName(Path.GetDirectoryName(new Uri(typeof(CalrinixDatabase).Assembly.CodeBase).LocalPath));
-			string run = Path.Combine(Path.GetTempPath(), "workflow-tests-" + Guid.NewGuid().ToString("N"));
+			run = Path.Combine(Path.GetTempPath(), "workflow-tests-" + Guid.NewGuid().ToString("N"));
 
 			ProcessStartInfo info = new ProcessStartInfo("bash", "\"" + Path.Combine(root, "database/make-db.sh") + "\" \"" + run + "\"");
 			info.UseShellExecute = false;
@@ -31,6 +33,11 @@ namespace Workflow.Tests
 			}
 
 			Environment.SetEnvironmentVariable("ODBCSYSINI", run);
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(run, true); } catch(IOException) { }
 		}
 	}
 
