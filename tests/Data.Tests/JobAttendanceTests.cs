@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using Calrinix.Ado;
+using Calrinix.Data;
+using Xunit;
+
+namespace Data.Tests
+{
+    /// <summary>
+    /// Jobs, absences and holidays of an employee and the Bradford factor worked out from them.
+    /// </summary>
+    [Collection("database")]
+    public class JobAttendanceTests
+    {
+        // seed options: reasons Sickness 13 and Family Emergency 15 count for the Bradford factor, Medical Appointment 14
+        // does not; categories Holiday 40 and Absence 41; position Manager 10, department Sales 47, location Head Office 44
+        private const long SICKNESS = 13, MEDICAL = 14, HOLIDAY = 40, ABSENCE = 41;
+
+        private readonly AdoConnectionManager ado;
+        private readonly EmployeeAttendanceManagerData attendance = new EmployeeAttendanceManagerData();
+
+        public JobAttendanceTests(FreshDatabase db)
+        {
+            ado = db.Ado();
+            attendance.setEmployeeAttendanceManagerAdo(ado.getEmployeeAttendanceManagerAdo());
+        }
+
+        private EmployeeAttendanceData Absence(long calrinixID, long category, long reason, DateTime start, DateTime end)
+        {
+            EmployeeAttendanceData data = new EmployeeAttendanceData();
+            data.setCalrinixID(calrinixID);
+            data.setCategoryID(category);
+            data.setReasonID(reason);
+            data.setStartDate(start);
+            data.setEndDate(end);
+            data.setDurationDays((end - start).Days + 1);
+            return data;
+        }
+
+        private void Save(EmployeeAttendanceData data)
+        {
+            Assert.True(attendance.save(ref data));
+        }
+
+        [Fact]
+        public void JobGivesDepartmentAndLocation()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Jobson");
+            EmployeeJobManagerData jobs = new EmployeeJobManagerData();
+            jobs.setEmployeeJobManagerAdo(ado.getEmployeeJobManagerAdo());
+            EmployeeJobData job = new EmployeeJobData();
+            job.setCalrinixID(employee.getID());
+            job.setStartDate(new DateTime(2020, 1, 6));
+            job.setJobID(10);
+            job.setDepartmentID(47);
+            job.setLocationID(44);
+            Assert.True(jobs.save(ref job));
+
+            long department = 0, location = 0;
+            Assert.True(jobs.getDepartmentAndLocation(employee.getID(), ref department, ref location));
+
+            Assert.Equal(47, department);
+            Assert.Equal(44, location);
+            Assert.Equal(10, jobs.getLatestJob(employee.getID()).getJobID());
+        }
+
+        [Fact]
+        public void JobCannotEndBeforeItStarts()
+        {
+            EmployeeJobManagerData jobs = new EmployeeJobManagerData();
+            jobs.setEmployeeJobManagerAdo(ado.getEmployeeJobManagerAdo());
+            EmployeeJobData job = new EmployeeJobData();
+            job.setStartDate(new DateTime(2021, 5, 1));
+            job.setEndDate(new DateTime(2021, 4, 1));
+
+            Assert.Throws<ArgumentException>(() => jobs.save(ref job));
+        }
+
+        [Fact]
+        public void AbsenceIsRecordedForTheEmployee()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Absent");
+            Save(Absence(employee.getID(), ABSENCE, SICKNESS, new DateTime(2024, 2, 5), new DateTime(2024, 2, 6)));
+
+            ArrayList list = attendance.getEmployeeAttendanceList(employee.getID());
+
+            EmployeeAttendanceData read = Assert.IsType<EmployeeAttendanceData>(Assert.Single(list));
+            Assert.Equal(SICKNESS, read.getReasonID());
+            Assert.Equal(new DateTime(2024, 2, 6), read.getEndDate());
+        }
+
+        [Fact]
+        public void HolidayNeedsAnEndDate()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Holly");
+            EmployeeAttendanceData holiday = Absence(employee.getID(), HOLIDAY, SICKNESS, new DateTime(2024, 8, 5), DateTime.MinValue);
+
+            ArgumentException e = Assert.Throws<ArgumentException>(() => attendance.save(ref holiday));
+            Assert.Contains("holiday", e.Message);
+        }
+
+        [Fact]
+        public void BradfordFactorIsSpellsSquaredTimesDaysOfCountedReasons()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Bradford");
+            long id = employee.getID();
+            Save(Absence(id, ABSENCE, SICKNESS, new DateTime(2024, 3, 4), new DateTime(2024, 3, 4)));   // Mon, 1 day
+            Save(Absence(id, ABSENCE, SICKNESS, new DateTime(2024, 4, 8), new DateTime(2024, 4, 9)));   // Mon-Tue, 2 days
+            Save(Absence(id, ABSENCE, MEDICAL, new DateTime(2024, 5, 1), new DateTime(2024, 5, 1)));    // not counted
+
+            // 2 spells, 3 days: 2 * 2 * 3
+            Assert.Equal(12, attendance.getEmployeeBradfordFactor(id, new DateTime(2024, 6, 30)));
+        }
+
+        [Fact]
+        public void BradfordFactorJoinsASpellOverTheWeekend()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Weekender");
+            long id = employee.getID();
+            Save(Absence(id, ABSENCE, SICKNESS, new DateTime(2024, 5, 10), new DateTime(2024, 5, 10)));  // Fri
+            Save(Absence(id, ABSENCE, SICKNESS, new DateTime(2024, 5, 13), new DateTime(2024, 5, 13)));  // Mon
+
+            // 1 spell, 2 days
+            Assert.Equal(2, attendance.getEmployeeBradfordFactor(id, new DateTime(2024, 6, 30)));
+        }
+
+        [Fact]
+        public void BradfordFactorBandsAreStoredAsProgramOptions()
+        {
+            BradfordFactor bands = new BradfordFactor("CALRINIX");
+
+            Assert.Equal(new[] { 0, 50, 125, 400, 650 }, bands.BRADFORD_FACTOR_LIMITS);
+            Assert.Equal("Recommended Action - Verbal Warning", bands.BRADFORD_FACTOR_TEXT[1]);
+            Assert.True(Calrinix.Data.Abstractors.ProgramOptions.GetBooleanOptionValue("BF_UsingDBThresholds", "CALRINIX"));
+        }
+    }
+}
