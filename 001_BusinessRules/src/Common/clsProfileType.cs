@@ -12,11 +12,20 @@ namespace BusinessRules.Common
 	{
 		public enum Values
 		{
+			// Names the web pages use for the members below; Unknown is a profile type not yet set.
+			// Under Mono an enum value with several names prints the name that binary search meets
+			// first, so these stand where each value still prints as the name declared with its number.
+			Administrator = Admin,
+			ADMIN = Admin,
+			HR_OFFICER = HR,
+			NotAuthorised = Employee,
 			HR = 1,
 			Manager = 2,
 			Employee = 3,
 			Admin = 4,
-			TeamLeader = 5
+			TeamLeader = 5,
+			TEAM_LEADER = TeamLeader,
+			Unknown = 0
 		}
 				
 		private clsProfileType.Values _Value;

@@ -11,10 +11,18 @@ namespace BusinessRules.Common
         /// </summary>
         public enum Values
         {
+            // Names the web pages use for the members below; NotAuthorised is a request not yet
+            // saved. Under Mono an enum value with several names prints the name that binary
+            // search meets first, so these stand where each value still prints as the name declared with its number.
+            CANCELLED = Cancelled,
             Pending = 1,
             Cancelled = 2,
             Authorised = 3,
-            Rejected = 4
+            Rejected = 4,
+            PENDING_AUTHORISATION = Pending,
+            AUTHORISE_REFUSED = Rejected,
+            AuthorisedRejected = Rejected,
+            NotAuthorised = 0
         }
 
         private Values _Value;

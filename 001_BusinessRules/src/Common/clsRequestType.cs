@@ -21,6 +21,10 @@ namespace BusinessRules.Common
         public enum Values
         {
             HolidayRequest = 1,
+            // No request type chosen; the web pages spell it three ways.
+            NONE = 0,
+            NULL = NONE,
+            NoRequestType = NONE
         }
 
         private Values _Value;

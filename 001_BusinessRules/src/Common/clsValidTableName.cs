@@ -25,7 +25,10 @@ namespace BusinessRules.Common
             ValidStatus,
             ValidTitle,
             ValidContactType,
-            ValidHolidayYearProfiles
+            ValidHolidayYearProfiles,
+            // Names the web pages use for the members above.
+            HolidayYearProfile = ValidHolidayYearProfiles,
+            Relationship = ValidRelation
         }
         #endregion Enums
 

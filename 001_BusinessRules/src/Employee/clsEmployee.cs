@@ -792,7 +792,7 @@ namespace BusinessRules.Employee
                     case "ANY DATE":
                     case "START DATE":
                     case "BIRTHDAY":
-                        DataAccess.Employee.clsEmployeeHolidayYears empHoliday = new clsEmployeeHolidayYears();
+                        clsEmployeeHolidayYears empHoliday = new clsEmployeeHolidayYears();
                         res = empHoliday.GetCurrentHolidayYearNo(empId, holidayProfile);
                         break;
                     default:

@@ -293,16 +293,16 @@ namespace BusinessRules.Employee
         {
             get
             {
-                if (DataRow != null && DataRow.StartDate != clsBusinessBase.DateNothing)
+                if (DataRow != null && DataRow.StartDate != DateNothing)
                     return DataRow.StartDate;
                 else
-                    return clsBusinessBase.DateNothing;
+                    return DateNothing;
             }
             set
             {
                 // DateNothing is the marker for no date; it sets the column null instead of
                 // storing the marker.
-                if (value == clsBusinessBase.DateNothing)
+                if (value == DateNothing)
                 {
                     DataRow.IsStartDateNull = true;
                 }
@@ -319,14 +319,14 @@ namespace BusinessRules.Employee
         {
             get
             {
-                if (DataRow != null && DataRow.EndDate != clsBusinessBase.DateNothing)
+                if (DataRow != null && DataRow.EndDate != DateNothing)
                     return DataRow.EndDate;
                 else
-                    return clsBusinessBase.DateNothing;
+                    return DateNothing;
             }
             set
             {
-                if (value == clsBusinessBase.DateNothing)
+                if (value == DateNothing)
                 {
                     DataRow.IsEndDateNull = true;
                 }
