@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using Calrinix.Ado;
+using Calrinix.Data;
+using Calrinix.Data.Enums;
+using Calrinix.Data.Exceptions;
+using Xunit;
+
+namespace Data.Tests
+{
+    /// <summary>
+    /// Logins, login profiles and the profile restrictions behind ApplicationData.GetPermission.
+    /// </summary>
+    [Collection("database")]
+    public class LoginTests
+    {
+        private readonly AdoConnectionManager ado;
+        private readonly LoginManagerData logins = new LoginManagerData();
+        private readonly LoginProfileManagerData profiles = new LoginProfileManagerData();
+
+        public LoginTests(FreshDatabase db)
+        {
+            ado = db.Ado();
+            logins.setLoginManagerAdo(ado.getLoginManagerAdo());
+            profiles.setLoginProfileManagerAdo(ado.getLoginProfileManagerAdo());
+        }
+
+        private LoginProfileData Profile(string name)
+        {
+            LoginProfileData data = new LoginProfileData();
+            data.setProfileName(name);
+            Assert.True(profiles.save(ref data));
+            return data;
+        }
+
+        [Fact]
+        public void LoginChecksPasswordIgnoringCaseAndSpaces()
+        {
+            // seed: ADMIN / ADMIN
+            Assert.True(ado.getLoginManagerAdo().getValidLogin("ad min", "admin"));
+            Assert.False(ado.getLoginManagerAdo().getValidLogin("ADMIN", "wrong"));
+        }
+
+        [Fact]
+        public void NewLoginReadsBackWithItsProfile()
+        {
+            LoginProfileData clerks = Profile("Clerks");
+            LoginData login = new LoginData();
+            login.setUserID("jbloggs");
+            login.setPassword("secret");
+            login.setLoginProfileID(clerks.getID());
+            Assert.True(logins.save(ref login));
+
+            LoginData read = logins.getLogin("JBLOGGS");
+
+            Assert.Equal(login.getID(), read.getID());
+            Assert.Equal("Clerks", profiles.getLoginProfile(read.getLoginProfileID()).getProfileName());
+            Assert.True(ado.getLoginManagerAdo().getValidLogin("jbloggs", "SECRET"));
+        }
+
+        [Fact]
+        public void UserIdMustBeUnique()
+        {
+            LoginData copy = new LoginData();
+            copy.setUserID("admin");
+
+            Assert.Contains("unique", Assert.Throws<ArgumentException>(() => logins.save(ref copy)).Message);
+        }
+
+        [Fact]
+        public void ProfileInUseOrAdminCannotBeDeleted()
+        {
+            Assert.Throws<LoginProfileStillInUseException>(() => profiles.delete(1));    // seed: ADMIN's profile
+            LoginProfileData admin = Profile("Admin");
+            Assert.Throws<AdminProfileCantBeDeletedException>(() => profiles.delete(admin.getID()));
+            LoginProfileData unused = Profile("Unused");
+
+            Assert.True(profiles.delete(unused.getID()));
+            Assert.Null(profiles.getLoginProfile(unused.getID()));
+        }
+
+        [Fact]
+        public void NormalisedProfilesGiveThePermissionsOfTheirOldFlags()
+        {
+            // through DSN CALRINIX, as the program calls it at start-up
+            AdoConnectionManager dsnAdo = new AdoConnectionManager("CALRINIX", 0);
+            LoginProfileManagerData dsnProfiles = new LoginProfileManagerData();
+            dsnProfiles.setLoginProfileManagerAdo(dsnAdo.getLoginProfileManagerAdo());
+            RestrictionsData reports = new RestrictionsData();
+            reports.Name = Constants.RestrictionKeys.Legacy.Reports;
+            RestrictionsData mainDetails = new RestrictionsData();
+            mainDetails.Name = Constants.RestrictionKeys.Employee.MainDetails;
+            Assert.True(dsnAdo.getRestrictionsManagerAdo().save(ref reports));
+            Assert.True(dsnAdo.getRestrictionsManagerAdo().save(ref mainDetails));
+            LoginProfileData noReports = new LoginProfileData();
+            noReports.setProfileName("No reports");
+            noReports.setReports(true);
+            Assert.True(dsnProfiles.save(ref noReports));
+            LoginManagerData dsnLogins = new LoginManagerData();
+            dsnLogins.setLoginManagerAdo(dsnAdo.getLoginManagerAdo());
+            LoginData user = new LoginData();
+            user.setUserID("norep");
+            user.setLoginProfileID(noReports.getID());
+            Assert.True(dsnLogins.save(ref user));
+
+            LoginProfileManagerData.NormaliseLoginProfileTables("CALRINIX");
+
+            Assert.Equal(RestrictionType.NoAccess, ApplicationData.GetPermission(dsnAdo, "norep", Constants.RestrictionKeys.Legacy.Reports));
+            Assert.Equal(RestrictionType.Unrestricted, ApplicationData.GetPermission(dsnAdo, "norep", Constants.RestrictionKeys.Employee.MainDetails));
+        }
+    }
+}
