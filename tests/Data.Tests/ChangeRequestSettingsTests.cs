@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calrinix.Ado;
+using Calrinix.Data;
+using Calrinix.Data.Enums;
+using Xunit;
+
+namespace Data.Tests
+{
+    /// <summary>
+    /// Self-service change requests, and the settings the programs set up at start-up (company, documents,
+    /// upload).
+    /// </summary>
+    [Collection("database")]
+    public class ChangeRequestSettingsTests
+    {
+        private readonly AdoConnectionManager ado;
+
+        public ChangeRequestSettingsTests(FreshDatabase db)
+        {
+            ado = db.Ado();
+        }
+
+        [Fact]
+        public void ContactChangeRequestIsStoredForItsEmployee()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Requester");
+            ContactDetailsChangeRequestData request = new ContactDetailsChangeRequestData();
+            request.Type = ChangeRequestType.Update;
+            request.EmployeeContactDetails.setCalrinixID(employee.getID());
+            request.EmployeeContactDetails.setAddress1("2 New Road");
+            request.EmployeeContactDetails.setEmail("req@example.com");
+            request.Effective = new DateTime(2024, 7, 1);
+            ChangeRequestManager requests = new ChangeRequestManager(ado);
+
+            Assert.True(requests.CreateRequest(request));
+
+            ContactDetailsChangeRequestManagerData manager = new ContactDetailsChangeRequestManagerData();
+            manager.setContactDetailsChangeRequestManagerAdo(ado.getContactDetailsChangeRequestManagerAdo());
+            ContactDetailsChangeRequestData read = manager.getContactDetailsChangeRequest(request.getID());
+            Assert.Equal("2 New Road", read.EmployeeContactDetails.getAddress1());
+            Assert.Equal(ChangeRequestType.Update, read.Type);
+            Assert.Equal(employee.getID(), ChangeRequestManager.GetRequestingEmployeeID(read));
+            manager.delete(request.getID());
+            Assert.DoesNotContain(request.getID(), manager.getContactDetailsChangeRequestList().Select(r => r.getID()));
+        }
+
+        [Fact]
+        public void EmployeeDetailsChangeRequestKeepsTheNewDetails()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Renamed");
+            EmployeeDetailsChangeRequestManagerData manager = new EmployeeDetailsChangeRequestManagerData();
+            manager.SetAdoConnectionManager(ado);
+            manager.setEmployeeDetailsChangeRequestManagerAdo(ado.getEmployeeDetailsChangeRequestManagerAdo());
+            EmployeeDetailsChangeRequestData request = new EmployeeDetailsChangeRequestData();
+            request.Type = ChangeRequestType.Update;
+            request.EmployeeDetails = employee;
+            employee.setSurname("Newname");
+
+            Assert.True(manager.CreateRequest(request));
+
+            EmployeeDetailsChangeRequestData read = manager.getEmployeeDetailsChangeRequest(request.getID());
+            Assert.Equal("Newname", read.EmployeeDetails.getSurname());
+            Assert.Equal(employee.getID(), ChangeRequestManager.GetRequestingEmployeeID(read));
+        }
+
+        [Fact]
+        public void StartUpSettingsComeFromTheDatabase()
+        {
+            // seed: company 1, document settings 1, upload settings with client id 1001
+            CompanyData company = CompanyManagerData.CompanySetup(ado);
+            DocumentSettingsData documents = DocumentSettingsManagerData.SetupDocumentSettings(ado);
+            FtpSettingsData upload = FtpSettingsManagerData.FtpSetup(ado);
+
+            Assert.Equal("Calrinix Company", company.getName());
+            Assert.Equal("Documents", documents.getSavedDocumentsLocation());
+            Assert.Equal("1001", upload.getClientID());
+            Assert.False(FtpSettingsManagerData.ClientIdValid(ado));
+        }
+
+        [Fact]
+        public void CompanyNameMustBeGiven()
+        {
+            CompanyManagerData companies = new CompanyManagerData();
+            companies.setCompanyManagerAdo(ado.getCompanyManagerAdo());
+            CompanyData company = (CompanyData)companies.getCompanyList()[0];
+            company.setName("");
+
+            Assert.Throws<ArgumentException>(() => companies.update(company));
+        }
+    }
+}
