@@ -344,10 +344,9 @@ Would you like to check whether a new version is available for download now?", A
             }
             else
             {
-                // Majors differ here, yet the minor is still tested, so program 6.0 against
-                // database 5.3 returns -1 because 0 < 3 even though the program is newer. Any
-                // change to this test shifts which path CheckAndPerformUpgrade takes.
-                if (esafeVersion.Major < esafeDBVersion.Major || esafeVersion.Minor < esafeDBVersion.Minor)
+                // Majors differ here, so the major alone decides: program 6.0 against database
+                // 5.3 gives 1.
+                if (esafeVersion.Major < esafeDBVersion.Major)
                 {
                     returnValue = -1;
                 }
