@@ -89,5 +89,32 @@ namespace Data.Tests
 
             Assert.Throws<ArgumentException>(() => companies.update(company));
         }
+
+        [Fact]
+        public void ExcellenceApplicationIsWrittenWithTodaysFigures()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml"), "Excellence.xml");
+            ExcellenceManagerData excellence = new ExcellenceManagerData();
+            excellence.setManagerAdo(ado);
+            EmployeeData starter = EmployeeTests.NewEmployee(ado, "Excellent");
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(ado.getEmployeeManagerAdo());
+            int leavers = 0;
+            try
+            {
+                Assert.True(excellence.applyForExcellence("4242", "hr@example.com", true));
+
+                ExcellenceData application = excellence.getExcellenceStatus();
+                Assert.Equal(ExcellenceManagerData.StatusFlag.Applied, excellence.getStatus());
+                Assert.Equal(DateTime.Today, application.getDateApplied());
+                Assert.Equal(employees.getEmployeeCount(ref leavers), application.getEmployees());
+                Assert.True(application.getWithoutContracts() >= 1);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+            Assert.Equal(ExcellenceManagerData.StatusFlag.SignUpRequired, excellence.getStatus());
+        }
     }
 }
