@@ -7,7 +7,7 @@ namespace Database.Tests
 {
     /// <summary>
     /// A fresh database made by database/make-db.sh in a folder of its own (shim driver, calrinix.db, odbcinst.ini and
-    /// odbc.ini with DSN CALRINIX), made once per test run.
+    /// odbc.ini with DSN CALRINIX), made once per test run; DSN CALRINIX points at it while the tests run.
     /// </summary>
     public class FreshDatabase : IDisposable
     {
@@ -43,11 +43,15 @@ namespace Database.Tests
                     throw new InvalidOperationException("make-db.sh failed: " + output);
             }
 
-            // unixODBC reads ODBCSYSINI once, at the first connection of the process: CI sets it for the whole run
-            // (to a folder made by the same script); without it this run's folder serves DSN CALRINIX.
+            // DSN CALRINIX of this run: unixODBC reads ODBCSYSINI (the drivers and system DSNs) once, at the first
+            // connection of the process, and ODBCINI (the user DSNs, which win) at every connection.
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ODBCSYSINI")))
                 Environment.SetEnvironmentVariable("ODBCSYSINI", Folder);
+            previousOdbcIni = Environment.GetEnvironmentVariable("ODBCINI");
+            Environment.SetEnvironmentVariable("ODBCINI", Path.Combine(Folder, "odbc.ini"));
         }
+
+        private readonly string previousOdbcIni;
 
         public OdbcConnection Open()
         {
@@ -58,6 +62,7 @@ namespace Database.Tests
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("ODBCINI", previousOdbcIni);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }

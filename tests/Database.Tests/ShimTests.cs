@@ -71,7 +71,7 @@ namespace Database.Tests
             {
                 connection.Open();
                 // the database file as the current catalog (what SchemaUpgradeEngine reads as the database location)
-                Assert.EndsWith("calrinix.db", connection.Database);
+                Assert.Equal(db.DatabaseFile, connection.Database);
                 using (OdbcCommand cmd = new OdbcCommand("SELECT * FROM [version] WHERE description = 'Employersafe'", connection))
                     Assert.Equal("5.0", cmd.ExecuteScalar());
             }
