@@ -513,7 +513,16 @@ CREATE TABLE [employeeTraining] (
     [followUpDate] DATETIME,
     [followUpNotes] TEXT COLLATE NOCASE,
     [courseCost] DOUBLE,
-    [passed] BIT
+    [passed] BIT,
+    [EmpID] INTEGER,
+    [CourseDate] DATETIME,
+    [CourseCode] VARCHAR(255) COLLATE NOCASE,
+    [DurationDays] DOUBLE,
+    [Type] VARCHAR(255) COLLATE NOCASE,
+    [Cost] DOUBLE,
+    [Expenses] DOUBLE,
+    [CPDHours] DOUBLE,
+    [ExpiryDate] DATETIME
 );
 CREATE TABLE [employeeTrainingNeed] (
     [id] INTEGER,

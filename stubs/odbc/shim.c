@@ -10,6 +10,7 @@
  *                               {d'yyyy-mm-dd'}, {ts'yyyy-mm-dd hh:mm:ss[.f]'}  ->  'yyyy-mm-dd hh:mm:ss.fff'
  *                               (the text a bound DateTime parameter is stored as, so text order is date order).
  *                               Access STR(x) (number to text)                  ->  TRIM(x)
+ *                               @Name parameter markers (Access takes an unknown name as a parameter) ->  ?
  *                               Text inside '..', [..] and ".." is never touched.
  *   SQLColAttribute             reports BIGINT columns with the SQL type code SQL_BIGINT, not the C type code.
  *   SQLGetConnectAttr           gives the database file as SQL_ATTR_CURRENT_CATALOG (OdbcConnection.Database).
@@ -266,6 +267,14 @@ static char *rewrite(const char *sql, size_t len)
                 changed = 1;
                 continue;
             }
+        }
+        if (*p == '@' && p + 1 < end && (isalpha((unsigned char)p[1]) || p[1] == '_')
+            && (p == body || !(isalnum((unsigned char)p[-1]) || p[-1] == '_' || p[-1] == '@'))) {
+            p++;
+            while (p < end && (isalnum((unsigned char)*p) || *p == '_')) p++;
+            put(&b, "?", 1);
+            changed = 1;
+            continue;
         }
         if ((p == body || !(isalnum((unsigned char)p[-1]) || p[-1] == '_' || p[-1] == '.'))
             && end - p > 4 && strncasecmp(p, "STR", 3) == 0) {

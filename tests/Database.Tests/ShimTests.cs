@@ -149,6 +149,19 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void NamedParameterMarkersBindByPosition()
+        {
+            // the web data layer writes Access-style @Name markers and binds the values in order
+            using (OdbcConnection connection = db.Open())
+            using (OdbcCommand cmd = new OdbcCommand("SELECT [userID] FROM [login] WHERE [id] = @ID AND [password] = @Password", connection))
+            {
+                cmd.Parameters.Add("ID", OdbcType.Int).Value = 1;
+                cmd.Parameters.Add("Password", OdbcType.VarChar).Value = "ADMIN";
+                Assert.Equal("ADMIN", cmd.ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void TextComparesWithoutCase()
         {
             Assert.Equal(new object[] { "ADMIN" }, Column("SELECT [userID] FROM [login] WHERE [userID] = 'admin'"));
