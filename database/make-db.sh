@@ -2,7 +2,8 @@
 # Makes a fresh Calrinix database and its ODBC settings in a run folder (nothing goes to /etc).
 #   bash database/make-db.sh RUNDIR
 # RUNDIR gets: libaccessqlodbc.so (the ODBC shim driver, built from stubs/odbc/shim.c with gcc),
-#   calrinix.db (database/schema.sql + database/seed.sql), odbcinst.ini and odbc.ini (DSN CALRINIX).
+#   calrinix.db (database/schema.sql + database/seed.sql), the document folders the database names,
+#   odbcinst.ini and odbc.ini (DSN CALRINIX).
 # Then: export ODBCSYSINI=<absolute RUNDIR>
 # Needs: gcc, unixodbc-dev, libsqliteodbc, sqlite3.
 set -e
@@ -23,6 +24,9 @@ db="$run/calrinix.db"
 rm -f "$db" "$db-journal"
 sqlite3 -bail "$db" < "$here/schema.sql"
 sqlite3 -bail "$db" < "$here/seed.sql"
+# the document folders beside the database
+for d in Stationery Documents RiskAssessments Photos; do mkdir -p "$run/$d"; done
+sqlite3 -bail "$db" "UPDATE [documentSettings] SET [stationeryLocation] = '$run/Stationery', [savedDocumentsLocation] = '$run/Documents', [riskAssessmentsLocation] = '$run/RiskAssessments', [savedPhotosLocation] = '$run/Photos'"
 
 sed "s|@SHIM@|$shim|" "$root/stubs/odbc/odbcinst.ini" > "$run/odbcinst.ini"
 sed "s|@DB@|$db|" "$root/stubs/odbc/odbc.ini" > "$run/odbc.ini"

@@ -19,7 +19,7 @@ INSERT INTO [SelfServiceIProfile] ([Id], [ProfileTypeId], [Page], [AllowDirectUp
 INSERT INTO [SelfServiceIProfile] ([Id], [ProfileTypeId], [Page], [AllowDirectUpdate], [AllowRequest], [AllowDelete], [AllowPersonalUpdate], [AllowEmergencyUpdate], [AllowContactsUpdate], [AllowAbsencesUpdate], [AllowHolidaysUpdate]) VALUES (5, 5, '', 0, 1, 0, 1, 1, 1, 0, 0);
 INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (1, 'ADMIN', 'ADMIN', 0, strftime('%Y-%m-%d 00:00:00.000','now'), 0, 0, 4, 1, 1, 1, 1, 0, 0);
 
--- single-row settings
+-- single-row settings (make-db.sh points the document folders at the run folder)
 INSERT INTO [systemParameters] ([id], [includeStatutoryHolidays], [absenceBaseline], [certifyUpdates]) VALUES (1, 1, 0.0, 0);
 INSERT INTO [holidayParameters] ([id], [includeStatutoryHolidays]) VALUES (1, 1);
 INSERT INTO [documentSettings] ([id], [stationeryLocation], [savedDocumentsLocation], [riskAssessmentsLocation], [savedPhotosLocation]) VALUES (1, 'Stationery', 'Documents', 'RiskAssessments', 'Photos');
