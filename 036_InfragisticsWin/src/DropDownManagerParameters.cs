@@ -12,7 +12,7 @@ namespace Infragistics.Win
 	/// EatMouseMessageOnAutoCloseup become false, and DropDownPosition takes the enum's zero value
 	/// instead of BelowExclusionRect.
 	/// </summary>
-	public struct DropDownManagerParameters
+	public partial struct DropDownManagerParameters
     {
         private System.Windows.Forms.Control owner;
         public System.Windows.Forms.Control Owner

@@ -8,7 +8,7 @@ namespace Infragistics.Shared
 	/// Keeps, per event id, whether the event is enabled and how many times it is in progress
 	/// (nested raising). Every event starts enabled.
 	/// </summary>
-	public abstract class EventManagerBase
+	public abstract partial class EventManagerBase
 	{
 		private bool[] disabled;
 		private int[] inProgress;

@@ -5,7 +5,7 @@ namespace Infragistics.Win.AppStyling
 	/// <summary>
 	/// Holds the application styling data the controls resolve their appearances from.
 	/// </summary>
-	public static class StyleManager
+	public static partial class StyleManager
 	{
 		/// <summary>
 		/// Occurs when the theme (for example the Office 2007 color scheme) changes, so that

@@ -7,7 +7,7 @@ namespace Infragistics.Win
 	/// The visual settings (colors, font) of an object. Unset values fall back to the control's.
 	/// </summary>
 	[Serializable]
-	public class Appearance
+	public partial class Appearance
 	{
 		private Color backColor = Color.Empty;
 		private Color foreColor = Color.Empty;

@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// A rectangular piece of a control's display. Elements form a tree below the control's main
 	/// element; each knows its rectangle and its children.
 	/// </summary>
-	public abstract class UIElement
+	public abstract partial class UIElement
 	{
 		private UIElement parent;
 		private Rectangle rect;
@@ -121,7 +121,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// The child elements of an element.
 	/// </summary>
-	public class UIElementsCollection : IEnumerable
+	public partial class UIElementsCollection : IEnumerable
 	{
 		private ArrayList list = new ArrayList();
 
@@ -146,6 +146,11 @@ namespace Infragistics.Win
 		public void Clear() { this.list.Clear(); }
 
 		/// <summary>
+		/// Removes the element at the index.
+		/// </summary>
+		public void RemoveAt( int index ) { this.list.RemoveAt( index ); }
+
+		/// <summary>
 		/// Enumerates the elements.
 		/// </summary>
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
@@ -154,7 +159,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// The main element of a control.
 	/// </summary>
-	public class ControlUIElementBase : UIElement
+	public partial class ControlUIElementBase : UIElement
 	{
 		private Control control;
 
@@ -189,7 +194,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// The area where an editor shows and edits its text.
 	/// </summary>
-	public class EditAreaUIElement : UIElement
+	public partial class EditAreaUIElement : UIElement
 	{
 		/// <summary>
 		/// Creates the edit area.

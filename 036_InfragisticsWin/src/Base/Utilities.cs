@@ -7,7 +7,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Helper routines shared by the controls.
 	/// </summary>
-	public static class Utilities
+	public static partial class Utilities
 	{
 		/// <summary>
 		/// Returns the height of one line of text drawn with the font on the control.

@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Base designer of the controls: adds a text baseline for snap lines.
 	/// </summary>
-	public class UltraControlDesigner : ControlDesigner
+	public partial class UltraControlDesigner : ControlDesigner
 	{
 		/// <summary>
 		/// Returns the text baseline of the control, or Default when it is not known.

@@ -54,21 +54,6 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 	}
 
 	/// <summary>
-	/// Which characters the text of a masked edit holds.
-	/// </summary>
-	public enum MaskMode
-	{
-		/// <summary>Only the characters typed in</summary>
-		Raw,
-		/// <summary>Typed characters and literals</summary>
-		IncludeLiterals,
-		/// <summary>Typed characters and prompt characters</summary>
-		IncludePromptChars,
-		/// <summary>Typed characters, literals and prompt characters</summary>
-		IncludeBoth,
-	}
-
-	/// <summary>
 	/// Masked text entry control: edits its text through the input mask.
 	/// </summary>
 	public class UltraMaskedEdit : MaskedTextBox, IEditType

@@ -1,0 +1,7 @@
+namespace Infragistics.Win.AppStyling
+{
+	public enum ResolutionOrder
+	{
+		ControlThenApplication = 0,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	public partial class AppearanceBase : global::Infragistics.Shared.KeyedSubObjectBase
+	{
+		public virtual void MergeData(ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
+		public virtual global::Infragistics.Win.AppearanceBase Clone() {  return default(global::Infragistics.Win.AppearanceBase); }
+	}
+}

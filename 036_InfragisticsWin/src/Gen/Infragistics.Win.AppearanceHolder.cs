@@ -1,0 +1,13 @@
+namespace Infragistics.Win
+{
+	public partial class AppearanceHolder
+	{
+		public event global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChanged;
+		public virtual global::Infragistics.Win.AppearancesCollection Collection { get; set; }
+		public virtual object RootAppearance { get; set; }
+		public virtual global::Infragistics.Win.AppearanceBase Appearance { get; set; }
+		public virtual bool HasAppearance { get; set; }
+		public virtual bool ShouldSerialize() {  return default(bool); }
+		public virtual void Reset() {  }
+	}
+}

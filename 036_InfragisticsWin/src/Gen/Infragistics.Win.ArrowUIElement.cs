@@ -1,0 +1,15 @@
+namespace Infragistics.Win
+{
+	public partial class ArrowUIElement : global::Infragistics.Win.UIElement
+	{
+		public ArrowUIElement(global::Infragistics.Win.UIElement p0, object toolbarsManager, global::Infragistics.Win.ArrowUIElement.ArrowOrientation orientation, object arrowSize) {  }
+		public virtual void Initialize(global::Infragistics.Win.ArrowUIElement.ArrowOrientation orientation, object arrowSize) {  }
+		public virtual dynamic Image { get; set; }
+		public enum ArrowOrientation
+		{
+			Down = 0,
+			Up = 1,
+			Left = 2,
+		}
+	}
+}

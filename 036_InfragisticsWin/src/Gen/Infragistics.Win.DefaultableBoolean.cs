@@ -1,0 +1,9 @@
+namespace Infragistics.Win
+{
+	public enum DefaultableBoolean
+	{
+		True = 0,
+		False = 1,
+		Default = 2,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.Design
+{
+	public partial class ImageEditorEx
+	{
+	}
+}

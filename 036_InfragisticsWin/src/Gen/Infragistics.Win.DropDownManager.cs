@@ -1,0 +1,11 @@
+namespace Infragistics.Win
+{
+	static partial class DropDownManager
+	{
+		public static event global::Infragistics.Win.DropDownManager.ActivationChangedEventHandler ActivationChanged;
+		public static bool AutoCloseUpSuspended { get; set; }
+		public static void SuspendAutoCloseUp() {  }
+		public static void ResumeAutoCloseUp() {  }
+		public delegate void ActivationChangedEventHandler(object sender, System.EventArgs e);
+	}
+}

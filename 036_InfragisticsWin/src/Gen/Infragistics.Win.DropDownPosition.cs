@@ -1,0 +1,11 @@
+namespace Infragistics.Win
+{
+	public enum DropDownPosition
+	{
+		BelowExclusionRect = 0,
+		Bottom = 1,
+		Left = 2,
+		Right = 3,
+		AssignBySystem = 4,
+	}
+}

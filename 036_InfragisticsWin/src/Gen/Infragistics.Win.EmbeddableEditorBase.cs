@@ -1,0 +1,21 @@
+namespace Infragistics.Win
+{
+	public partial class EmbeddableEditorBase
+	{
+		public virtual bool IsInEditMode { get; set; }
+		public virtual dynamic ElementBeingEdited { get; set; }
+		public virtual object CurrentEditText { get; set; }
+		public virtual object Value { get; set; }
+		public virtual bool IsValid { get; set; }
+		public virtual bool CanEditType(global::System.Type editType) {  return default(bool); }
+		public virtual bool IsInputKey(global::System.Windows.Forms.Keys keyData) {  return default(bool); }
+		public virtual bool EnterEditMode(global::Infragistics.Win.EmbeddableUIElementBase p0) {  return default(bool); }
+		public virtual bool SupportsSelectableText { get; set; }
+		public virtual int SelectionStart { get; set; }
+		public virtual object SelectionLength { get; set; }
+		public virtual object TextLength { get; set; }
+		public virtual bool IsDroppedDown { get; set; }
+		public virtual void CloseUp() {  }
+		public virtual bool ExitEditMode(bool forceExit, bool applyChanges) {  return default(bool); }
+	}
+}

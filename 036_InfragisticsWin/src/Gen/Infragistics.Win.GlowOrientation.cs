@@ -1,0 +1,11 @@
+namespace Infragistics.Win
+{
+	public enum GlowOrientation
+	{
+		Bottom = 0,
+		Vertical = 1,
+		Top = 2,
+		Right = 3,
+		Left = 4,
+	}
+}

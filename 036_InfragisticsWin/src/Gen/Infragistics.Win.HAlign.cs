@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	public enum HAlign
+	{
+		Center = 0,
+		Left = 1,
+	}
+}

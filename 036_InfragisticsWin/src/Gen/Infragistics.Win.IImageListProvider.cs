@@ -1,0 +1,6 @@
+namespace Infragistics.Win
+{
+	public partial interface IImageListProvider
+	{
+	}
+}

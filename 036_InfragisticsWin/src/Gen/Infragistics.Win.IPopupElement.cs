@@ -1,0 +1,7 @@
+namespace Infragistics.Win
+{
+	public partial interface IPopupElement
+	{
+		void ShowDropdown(bool delay);
+	}
+}

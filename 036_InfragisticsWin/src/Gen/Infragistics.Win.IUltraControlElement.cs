@@ -1,0 +1,7 @@
+namespace Infragistics.Win
+{
+	public partial interface IUltraControlElement
+	{
+		global::Infragistics.Win.UIElement MainUIElement { get; set; }
+	}
+}

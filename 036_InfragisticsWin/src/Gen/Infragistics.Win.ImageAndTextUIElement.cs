@@ -1,0 +1,9 @@
+namespace Infragistics.Win
+{
+	public partial class ImageAndTextUIElement : global::Infragistics.Win.UIElement
+	{
+		public static global::System.Drawing.Size CalculateImageSize(global::System.Drawing.Image img, global::Infragistics.Win.ScaleImage resolveMode, global::System.Drawing.Size sizeResolved, bool officeXPStyle) {  return default(global::System.Drawing.Size); }
+		public static global::System.Drawing.Size CalculateTextSize(string text, global::System.Drawing.Text.HotkeyPrefix none, bool p2, global::System.Windows.Forms.Control RibbonContainer, ref global::Infragistics.Win.AppearanceData appData) {  return default(global::System.Drawing.Size); }
+		public static global::System.Drawing.Size CalculateImageAndTextSize(global::System.Drawing.Size imageSize, global::System.Drawing.Size textSize, global::System.Drawing.Size empty, global::System.Drawing.Size empty3, global::System.Drawing.Size empty4, bool p5, object none, int p7, global::System.Drawing.ContentAlignment contentAlign) {  return default(global::System.Drawing.Size); }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Infragistics.Win
+{
+	public partial class ImageUIElement : global::Infragistics.Win.UIElement
+	{
+		public virtual global::System.Drawing.Image Image { get; set; }
+		public virtual global::System.Drawing.Imaging.ColorMap[] ColorMaps { get; set; }
+		public ImageUIElement(global::Infragistics.Win.UIElement parent, global::System.Drawing.Image image) {  }
+	}
+}

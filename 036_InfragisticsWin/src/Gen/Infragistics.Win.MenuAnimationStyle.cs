@@ -1,0 +1,7 @@
+namespace Infragistics.Win
+{
+	public enum MenuAnimationStyle
+	{
+		None = 0,
+	}
+}

@@ -1,0 +1,4 @@
+namespace Infragistics.Win
+{
+	public delegate void MouseHookEventHandler(object sender, System.EventArgs e);
+}

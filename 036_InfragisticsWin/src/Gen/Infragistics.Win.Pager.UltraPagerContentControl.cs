@@ -1,0 +1,6 @@
+namespace Infragistics.Win.Pager
+{
+	public partial class UltraPagerContentControl : System.Windows.Forms.Control
+	{
+	}
+}

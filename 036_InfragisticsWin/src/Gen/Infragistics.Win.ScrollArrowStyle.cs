@@ -1,0 +1,7 @@
+namespace Infragistics.Win
+{
+	public enum ScrollArrowStyle
+	{
+		Default = 0,
+	}
+}

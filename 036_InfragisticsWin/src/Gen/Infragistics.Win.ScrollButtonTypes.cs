@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	[System.Flags]
+	public enum ScrollButtonTypes
+	{
+		Default = 1,
+	}
+}

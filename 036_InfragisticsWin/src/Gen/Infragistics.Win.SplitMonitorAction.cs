@@ -1,0 +1,10 @@
+namespace Infragistics.Win
+{
+	public enum SplitMonitorAction
+	{
+		None = 0,
+		BothDefaultResizeParentChild = 1,
+		Suspend = 2,
+		Default = 3,
+	}
+}

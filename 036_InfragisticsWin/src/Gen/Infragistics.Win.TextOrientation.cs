@@ -1,0 +1,7 @@
+namespace Infragistics.Win
+{
+	public enum TextOrientation
+	{
+		Horizontal = 0,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Infragistics.Win
+{
+	public enum TextPlacement
+	{
+		RightCenter = 0,
+		LeftCenter = 1,
+		Above = 2,
+		Below = 3,
+	}
+}

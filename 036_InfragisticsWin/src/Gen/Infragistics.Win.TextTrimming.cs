@@ -1,0 +1,9 @@
+namespace Infragistics.Win
+{
+	public enum TextTrimming
+	{
+		Word = 0,
+		EllipsisCharacter = 1,
+		Character = 2,
+	}
+}

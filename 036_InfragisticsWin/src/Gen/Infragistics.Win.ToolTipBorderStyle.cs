@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	public enum ToolTipBorderStyle
+	{
+		Default = 0,
+		FixedSingle = 1,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	public enum ToolTipDisplayStyle
+	{
+		Office2007 = 0,
+		Default = 1,
+	}
+}

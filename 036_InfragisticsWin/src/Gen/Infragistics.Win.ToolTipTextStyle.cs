@@ -1,0 +1,8 @@
+namespace Infragistics.Win
+{
+	public enum ToolTipTextStyle
+	{
+		Formatted = 0,
+		Raw = 1,
+	}
+}

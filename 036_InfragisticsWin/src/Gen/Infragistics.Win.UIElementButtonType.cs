@@ -1,0 +1,12 @@
+namespace Infragistics.Win
+{
+	public enum UIElementButtonType
+	{
+		Button = 0,
+		CheckButton = 1,
+		None = 2,
+		State = 3,
+		Normal = 4,
+		PushButton = 5,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win
+{
+	public partial class UltraComponentControlManagerBase : System.ComponentModel.Component
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinScrollBar
+{
+	public partial class ScrollBarInfo
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinTabs
+{
+	public partial class TabGroupUIElement : global::Infragistics.Win.UIElement
+	{
+	}
+}

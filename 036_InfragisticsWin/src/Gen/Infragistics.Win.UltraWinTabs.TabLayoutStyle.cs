@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinTabs
+{
+	public enum TabLayoutStyle
+	{
+		SingleRowSizeToFit = 0,
+	}
+}

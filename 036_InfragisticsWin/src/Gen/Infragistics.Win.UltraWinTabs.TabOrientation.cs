@@ -1,0 +1,13 @@
+namespace Infragistics.Win.UltraWinTabs
+{
+	public enum TabOrientation
+	{
+		BottomLeft = 0,
+		BottomRight = 1,
+		LeftTop = 2,
+		LeftBottom = 3,
+		RightTop = 4,
+		RightBottom = 5,
+		TopLeft = 6,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinTabs
+{
+	public partial class TabScrolledEventArgs : System.EventArgs
+	{
+	}
+}

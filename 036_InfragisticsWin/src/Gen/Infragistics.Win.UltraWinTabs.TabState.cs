@@ -1,0 +1,13 @@
+namespace Infragistics.Win.UltraWinTabs
+{
+	[System.Flags]
+	public enum TabState
+	{
+		Selected = 1,
+		FocusTabItem = 2,
+		Hottrack = 4,
+		Hot = 8,
+		Normal = 16,
+		Disabled = 32,
+	}
+}

@@ -1,0 +1,13 @@
+namespace Infragistics.Win
+{
+	static partial class Utilities
+	{
+		public static bool IsPressed(global::Infragistics.Win.UIElementButtonState state) {  return default(bool); }
+		public static bool IsHotTracked(global::Infragistics.Win.UIElementButtonState state) {  return default(bool); }
+		public static global::System.Drawing.Pen CreatePen(global::System.Drawing.Color controlText, float p1) {  return default(global::System.Drawing.Pen); }
+		public static string StripMnemonics(string tooltipText) {  return default(string); }
+		public static global::System.Drawing.Font CreateLargestFont(AppearanceData[] appearances, global::System.Drawing.Font font, object p2) {  return default(global::System.Drawing.Font); }
+		public static global::System.Windows.Forms.Timer CreateTimer() {  return default(global::System.Windows.Forms.Timer); }
+		public static char GetFirstMnemonicChar(object caption) {  return default(char); }
+	}
+}

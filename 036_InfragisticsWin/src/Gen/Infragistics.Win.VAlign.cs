@@ -1,0 +1,9 @@
+namespace Infragistics.Win
+{
+	public enum VAlign
+	{
+		Middle = 0,
+		Top = 1,
+		Bottom = 2,
+	}
+}

@@ -1,0 +1,1 @@
+namespace Infragistics.Serialization { internal class NamespaceDoc { } }

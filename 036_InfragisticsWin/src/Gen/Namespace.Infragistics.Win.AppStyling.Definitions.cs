@@ -1,0 +1,1 @@
+namespace Infragistics.Win.AppStyling.Definitions { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.AppStyling.Runtime { internal class NamespaceDoc { } }

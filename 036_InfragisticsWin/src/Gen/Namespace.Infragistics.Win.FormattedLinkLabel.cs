@@ -1,0 +1,1 @@
+namespace Infragistics.Win.FormattedLinkLabel { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.Globalization { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.IGControls { internal class NamespaceDoc { } }

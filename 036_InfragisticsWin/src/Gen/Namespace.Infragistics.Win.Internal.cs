@@ -1,0 +1,1 @@
+namespace Infragistics.Win.Internal { internal class NamespaceDoc { } }

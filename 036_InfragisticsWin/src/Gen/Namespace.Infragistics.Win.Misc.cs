@@ -1,0 +1,1 @@
+namespace Infragistics.Win.Misc { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.Pager { internal class NamespaceDoc { } }

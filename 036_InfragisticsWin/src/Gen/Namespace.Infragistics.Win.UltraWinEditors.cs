@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinEditors { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinScrollBar { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinStatusBar { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinTabControl { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinTabs { internal class NamespaceDoc { } }

@@ -1,0 +1,1 @@
+namespace Infragistics.Shared.DiagnosticsInfo { internal class NamespaceDoc { } }
