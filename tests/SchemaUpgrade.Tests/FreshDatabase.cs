@@ -23,11 +23,12 @@ namespace Calrinix.Tests
 
         public FreshDatabase()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (root != null && !File.Exists(Path.Combine(root, "database", "make-db.sh")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            if (root == null)
-                throw new InvalidOperationException("database/make-db.sh not found above " + AppDomain.CurrentDomain.BaseDirectory);
+            string testFolder = Path.GetDirectoryName(new Uri(typeof(FreshDatabase).Assembly.CodeBase).LocalPath);
+            string root = testFolder;
+            while (!string.IsNullOrEmpty(root) && !File.Exists(Path.Combine(root, "database", "make-db.sh")))
+                root = Path.GetDirectoryName(root);
+            if (string.IsNullOrEmpty(root))
+                throw new InvalidOperationException("database/make-db.sh not found above " + testFolder);
 
             // A short path: through the W API, unixODBC copies the database name (OdbcConnection.Database) into a
             // 100-byte buffer as two bytes a character whatever its length, so a path over 49 characters overruns it.
@@ -68,7 +69,7 @@ namespace Calrinix.Tests
 
         public void Dispose()
         {
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
+            try { Directory.Delete(Folder, true); } catch (Exception) { }
         }
     }
 }
