@@ -710,7 +710,7 @@ namespace Infragistics.Web.UI.EditorControls
 			{
 				// Fill modes above Value1 with a secondary value draw a second fill div first, so
 				// the primary fill renders over it.
-				if ( fillMode > SliderTrackFillValueMode.Value1 &&  slider.EnableSecondaryValue )
+				if ( fillMode > SliderTrackFillValueMode.MainValue &&  slider.EnableSecondaryValue )
 				{
 					// for range track style, there is an additional inner track image - fill width of primary value
 					AddXAttribute( writer, ClientAttributeMarker, Client_MarkerTrack2 );

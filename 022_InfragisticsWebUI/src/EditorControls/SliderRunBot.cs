@@ -6,7 +6,6 @@ using System.Security.Permissions;
 using System.Collections.Specialized;
 using System.Text;
 using System.Globalization;
-using Infragistics.Web.ClientPlatform;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.AppStyling;
 
@@ -162,7 +161,7 @@ namespace Infragistics.Web.UI.EditorControls
 			{
 				// alow the float css to be from theme or to be set
 				sb.Append(StyleBot.GetCssClassAttribute(_slider.ValueLabel.FloatHoverCssClass, 
-					 (int)SliderCssClassType.ValueLabelFloatHover));
+					 (int)SliderRoles.ValueLabelFloatHover));
 			}
 
 			this.WriteStateCsses(sb, StyleBot);
@@ -349,20 +348,20 @@ namespace Infragistics.Web.UI.EditorControls
 			// we use different roles when we want css from state, since this state is only for one element,
 			// for the whole widget we use the Control role
 			str.Append("|1|").Append(resolver.GetCssClassAttribute(_slider.FocusCssClass, 
-				(int)CssClassType.Focus));
+				(int)SliderRoles.FocusCss));
 			str.Append("|2|").Append(resolver.GetCssClassAttribute(_slider.HoverCssClass, 
-				(int)CssClassType.Hover));
+				(int)SliderRoles.HoverCss));
 			str.Append("|4|").Append(resolver.GetCssClassAttribute(_slider.DisabledCssClass, 
-				(int)CssClassType.Disabled));
+				(int)SliderRoles.DisabledCss));
 
 			SliderTrack t = _slider.Track;
 
 			str.Append("|6|").Append(resolver.GetCssClassAttribute(t.CssClasses.FocusCssClass, 
-				(int)SliderCssClassType.TrackFocus));
+				(int)SliderRoles.TrackFocusCss));
 			str.Append("|7|").Append(resolver.GetCssClassAttribute(t.CssClasses.HoverCssClass, 
-				(int)SliderCssClassType.TrackHover));
+				(int)SliderRoles.TrackHoverCss));
 			str.Append("|9|").Append(resolver.GetCssClassAttribute(t.CssClasses.DisabledCssClass, 
-				(int)SliderCssClassType.TrackDisabled));
+				(int)SliderRoles.TrackDisabledCss));
 		  }
 		#endregion
 

@@ -1782,7 +1782,7 @@ namespace Infragistics.Web.UI.EditorControls
 			{
 				if (sec 
 					// Outside
-					&& ValueLabel.Location >= SliderValueLabelLocation.TopOutside 
+					&& ValueLabel.Location >= SliderValueLabelLocation.LeftOrTop 
 					&& Track.FillValueMode != SliderTrackFillValueMode.Range)
 					_valueLabelFormatString = "{0}";
 				else
@@ -1795,7 +1795,7 @@ namespace Infragistics.Web.UI.EditorControls
 			// label per thumb.
 			if (sec && _valueLabelFormatString.IndexOf("{1}") < 0
 				// Outside
-				&& ValueLabel.Location >= SliderValueLabelLocation.TopOutside)
+				&& ValueLabel.Location >= SliderValueLabelLocation.LeftOrTop)
 				_twoValueLabels = true;
 
 			// One value, or one label per thumb, means each label shows a single value, so "{1}"

@@ -9,7 +9,6 @@ using System.Drawing.Design;
 using System.Web.UI.Design;
 using Infragistics.Web.UI.Framework;
 using System.Web.Script.Serialization;
-using Infragistics.Web.Extenders;
 
 namespace Infragistics.Web.UI.EditorControls
 {

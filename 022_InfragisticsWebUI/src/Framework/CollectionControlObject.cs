@@ -13,19 +13,6 @@ using System.Web.Profile;
 
 namespace Infragistics.Web.UI.Framework
 {
-	#region ICollectionObject Interface
-	/// <summary>
-	/// The hooks that an object collection calls on its members as they are added, removed, or
-	/// marked dirty.
-	/// </summary>
-	internal interface ICollectionObject
-	{
-		void SetDirty();
-		void OnAddedToCollection(ObjectCollection owner);
-		void OnRemovedFromCollection(ObjectCollection owner);
-		string GetObjectType();
-	}
-	#endregion //ICollectionObject Interface
 
 	///<summary>
 	/// Represents the members of an object collection that can have sub objects

@@ -11,7 +11,6 @@ using System.Web.UI.Design.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework.AppStyling;
-using Infragistics.Web.UI.Framework.Design;
 
 namespace Infragistics.Web.UI.Framework
 {

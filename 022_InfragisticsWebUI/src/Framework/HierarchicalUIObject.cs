@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using Infragistics.Web.UI.Framework.Data;
-using Infragistics.Web.UI.ComboControls;
 
 namespace Infragistics.Web.UI.Framework
 {

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Security.Permissions;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.Framework.Serialization;
-using Infragistics.Shared;
 using System.Web.Script.Serialization;
 
 namespace Infragistics.Web.UI.Framework
@@ -173,6 +172,14 @@ namespace Infragistics.Web.UI.Framework
 				return def;
 
 			return (Unit) value;
+		}
+		protected internal T GetValue<T>(string id, T def)
+		{
+			object value = ViewState[id];
+			if (!(value is T))
+				return def;
+
+			return (T) value;
 		}
 
 		protected virtual void SetValue(string id, object value)
@@ -700,6 +707,40 @@ namespace Infragistics.Web.UI.Framework
                 return def;
 
             return (DefaultableBoolean) val;
+        }
+        /// <summary>
+        /// Typed read of a positional property: goes through the overload for the type, and a
+        /// number sent by the client is turned into the enum the property holds.
+        /// </summary>
+        protected internal T GetValue<T>(int index, T def)
+        {
+            object val;
+            Type type = typeof(T);
+            if (type == typeof(bool))
+                val = this.GetValue(index, (bool)(object)def);
+            else if (type == typeof(int))
+                val = this.GetValue(index, (int)(object)def);
+            else if (type == typeof(double))
+                val = this.GetValue(index, (double)(object)def);
+            else if (type == typeof(string))
+                val = this.GetValue(index, (string)(object)def);
+            else if (type == typeof(Unit))
+                val = this.GetValue(index, (Unit)(object)def);
+            else
+            {
+                val = this.GetValue(index, (object)def);
+                if (type.IsEnum && val != null && !(val is T) && (val is int || val is long || val is short || val is byte))
+                    val = Enum.ToObject(type, val);
+            }
+            if (!(val is T))
+                return def;
+            return (T)val;
+        }
+        protected internal T GetValue<T>(int index, T def, bool allowNegative)
+        {
+            if (typeof(T) == typeof(Unit))
+                return (T)(object)this.GetValue(index, (Unit)(object)def, allowNegative);
+            return this.GetValue<T>(index, def);
         }
         protected internal Unit GetValue(int index, Unit def, bool allowNegative)
         {

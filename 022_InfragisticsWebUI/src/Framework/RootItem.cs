@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Web.UI;
 
 using Infragistics.Web.UI.Framework.Data;
-using Infragistics.Web.UI.Framework.Events;
 
 namespace Infragistics.Web.UI.Framework
 {

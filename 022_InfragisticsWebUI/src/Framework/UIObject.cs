@@ -313,7 +313,7 @@ namespace Infragistics.Web.UI.Framework
 			if (Flags == -1)
 				return defaultVal;
 
-			if (flagType == ClientUIFlagType.Bool) 
+			if (flagType == ClientUIFlagType.Boolean) 
 			{
 				return StateBot.CheckBoolFlag(Flags, flag);
 			}

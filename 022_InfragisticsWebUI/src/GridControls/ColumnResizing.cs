@@ -4,7 +4,6 @@ using System.Collections;
 using System.Text;
 using System.ComponentModel;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Providers;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Script.Serialization;

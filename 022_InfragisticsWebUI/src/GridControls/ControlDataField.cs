@@ -21,7 +21,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public abstract class ControlDataField : ObjectBase, 
 		ICollectionObject, 
-		Infragistics.Web.UI.Framework.IXPathDataNavigableObject, 
+		IXPathDataNavigableObject, 
 		IXPathDataNavigableChild,
 		IVisibleItem, ICloneable
 	{
@@ -277,7 +277,7 @@ namespace Infragistics.Web.UI.GridControls
 		#endregion //Methods of ControlDataField
 		#region IXPathDataNavigableObject Members
 
-		IXPathDataNavigable Infragistics.Web.UI.Framework.IXPathDataNavigableObject.Xml
+		IXPathDataNavigable IXPathDataNavigableObject.Xml
 		{
 			get 
 			{
@@ -301,7 +301,7 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 	
-		void Infragistics.Web.UI.Framework.IXPathDataNavigableObject.Reset()
+		void IXPathDataNavigableObject.Reset()
 		{
 
 			this._xml = null;

@@ -128,7 +128,7 @@ namespace Infragistics.Web.UI.GridControls
 		#region IXPathDataNavigableObject Members
 
 		[Browsable(false),DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        IXPathDataNavigable Infragistics.Web.UI.Framework.IXPathDataNavigableObject.Xml
+        IXPathDataNavigable IXPathDataNavigableObject.Xml
 		{
 			get 
 			{
@@ -163,7 +163,7 @@ namespace Infragistics.Web.UI.GridControls
 			return null;
 		}
 
-		void Infragistics.Web.UI.Framework.IXPathDataNavigableObject.Reset()
+		void IXPathDataNavigableObject.Reset()
 		{
 			this._xml = null;
             this._renderIndex = -1;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Providers;
 using System.Web.UI;
 using System.Collections;
 using System.Web.Script.Serialization;

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.EditorControls;
-using Infragistics.Web.UI.GridControls.Design;
 
 namespace Infragistics.Web.UI.GridControls
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Web;
 
 using Infragistics.Web.UI.GridControls;
-using Infragistics.Web.UI.GridControls.Design;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.EditorControls;

@@ -8,10 +8,8 @@ using Infragistics.Web.UI.GridControls;
 
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.LayoutControls;
-using Infragistics.Web.UI.Framework.Filter;
 using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.ListControls;
-using Infragistics.Web.UI.GridControls.Internal;
 
 namespace Infragistics.Web.UI.GridControls
 {

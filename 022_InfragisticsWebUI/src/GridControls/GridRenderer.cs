@@ -16,7 +16,6 @@ using System.Resources;
 using System.Xml.Serialization;
 using System.Web.UI.HtmlControls;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.Shared;
 
 #endregion
 

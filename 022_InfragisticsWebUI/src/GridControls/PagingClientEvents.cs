@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Infragistics.Web.UI.Design;
 using Infragistics.Web.UI.GridControls;
 using System.Web.UI;
 

@@ -10,7 +10,6 @@ namespace Infragistics.Web.UI.GridControls
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using Infragistics.Web.UI;
-    using Infragistics.Collections;
     using Infragistics.Web.UI.Framework;
     using Infragistics.Web.UI.Framework.AppStyling;
 

@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
 
 using UIFramework = Infragistics.Web.UI.Framework;
+using AppStyling = Infragistics.Web.UI.Framework.AppStyling;
 
 
 

@@ -8,7 +8,6 @@ using Infragistics.Web.UI;
 using System.Globalization;
 using System.Drawing;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Website;
 using Infragistics.Web.UI.Framework.AppStyling;
 
 namespace Infragistics.Web.UI.LayoutControls

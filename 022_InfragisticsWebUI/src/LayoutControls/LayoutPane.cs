@@ -478,7 +478,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			// Add the styles that implement the chosen 'overflow' attribute.  This attribute controls
 			// whether or not the pane will scroll.
 
-			if (scrollBars != ContentOverflow.None)
+			if (scrollBars != ContentOverflow.Visible)
 			{
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Overflow, scrollBars.ToString());
 			}

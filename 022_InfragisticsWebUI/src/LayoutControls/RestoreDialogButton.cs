@@ -1,7 +1,6 @@
 using System.Web.UI;
 using System.ComponentModel;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Design;
 
 namespace Infragistics.Web.UI.LayoutControls
 {

@@ -14,7 +14,6 @@ using System.Web.UI.Design.WebControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Design;
 using System.Diagnostics.CodeAnalysis;
 
 #endregion // Using directives
@@ -395,7 +394,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		/// </summary>
 		/// <returns>The created <see cref="SplitterPane"/> instance</returns>
 		/// <remarks>This method is used for internal purposes so that the design behavior could work properly.</remarks>
-		protected internal override Infragistics.Web.UI.Framework.LayoutPane CreateLayoutPane()
+		protected internal override LayoutPane CreateLayoutPane()
 		{
 			// Overridden so that the base framework and the designer create panes of the
 			// SplitterPane type.

@@ -18,7 +18,6 @@ using System.Text;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.ListControls;
-using Infragistics.Web.Shared;
 
 #endregion // Using directives
 

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.ComponentModel;
 using Infragistics.Web.UI.Framework.Data;
 
-using UIFramework=Infragistics.Web.UI.Framework.Design;
 using WebControls = System.Web.UI.WebControls;
 
 #endregion

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 using ExecFramework = Infragistics.Web.UI.Framework;
 using ControlFramework = Infragistics.Web.UI.Framework;
+using AppStyling = Infragistics.Web.UI.Framework.AppStyling;
 
 #endregion
 namespace Infragistics.Web.UI.ListControls
@@ -19,7 +20,7 @@ namespace Infragistics.Web.UI.ListControls
 
         #region Constructors
 
-        public ImageViewerBot(ExecFramework.IControlMain iControlMain)
+        public ImageViewerBot(IControlMain iControlMain)
             : base (iControlMain)
         {
             this._imageViewer = iControlMain as WebImageViewer;
@@ -66,26 +67,26 @@ namespace Infragistics.Web.UI.ListControls
 
             // The client keys imgH, imgOH, imgS and imgD take horizontal or vertical classes based
             // on orientation.
-            if ( OrientationType.Horizontal == this._imageViewer.Orientation )
+            if ( Orientation.Horizontal == this._imageViewer.Orientation )
             {
-                this.WriteClientOnlyProperty( "imgH", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.Image_H ) );
-                this.WriteClientOnlyProperty( "imgOH", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.OtherImage_H ) );
-                this.WriteClientOnlyProperty( "imgS", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.ImageSelected_H ) );
-                this.WriteClientOnlyProperty( "imgD", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.ImageDisabled_H ) );
+                this.WriteClientOnlyProperty( "imgH", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageHover ) );
+                this.WriteClientOnlyProperty( "imgOH", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.OtherImageHover ) );
+                this.WriteClientOnlyProperty( "imgS", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageSelected ) );
+                this.WriteClientOnlyProperty( "imgD", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageDisabled ) );
             }
             else
             {
-                this.WriteClientOnlyProperty( "imgH", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.Image_V ) );
-                this.WriteClientOnlyProperty( "imgOH", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.OtherImage_V ) );
-                this.WriteClientOnlyProperty( "imgS", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.ImageSelected_V ) );
-                this.WriteClientOnlyProperty( "imgD", this.StyleBot.GetStyleClassString( (int)AppStyles.ClassType.ImageDisabled_V ) );
+                this.WriteClientOnlyProperty( "imgH", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageHover_Vert ) );
+                this.WriteClientOnlyProperty( "imgOH", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.OtherImageHover_Vert ) );
+                this.WriteClientOnlyProperty( "imgS", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageSelected_Vert ) );
+                this.WriteClientOnlyProperty( "imgD", this.StyleBot.GetStyleClassString( (int)ImageViewerRoles.ImageDisabled_Vert ) );
             }
 
             // Sends the application root URL so client script can build relative paths.
             this.WriteClientOnlyProperty( "res", this.Control.Page.ResolveClientUrl( "~" ) );
             this.WriteClientOnlyProperty( "ti", this._imageViewer.TabIndex.ToString() );
-            this.WriteClientOnlyProperty( "ohc", this._imageViewer.Page.ClientScript.GetWebResourceUrl( typeof( WebImageViewer ), WebImageViewer.OpenHandCursorResource ) );
-            this.WriteClientOnlyProperty( "chc", this._imageViewer.Page.ClientScript.GetWebResourceUrl( typeof( WebImageViewer ), WebImageViewer.ClosedHandCursorResource ) );
+            this.WriteClientOnlyProperty( "ohc", this._imageViewer.Page.ClientScript.GetWebResourceUrl( typeof( WebImageViewer ), ImageViewerAssemblyRef.OpenHandCursor ) );
+            this.WriteClientOnlyProperty( "chc", this._imageViewer.Page.ClientScript.GetWebResourceUrl( typeof( WebImageViewer ), ImageViewerAssemblyRef.CloseHandCursor ) );
 
             base.SaveClientProperties();
         }
@@ -235,7 +236,7 @@ namespace Infragistics.Web.UI.ListControls
         {
             // Property index 0 with the Selected flag set is queued as a selection event and is
             // applied.
-            if (propIndex == 0 && StateBot.CheckBoolFlag((int)value, ClientUIFlags.Selected))
+            if (propIndex == 0 && ControlFramework.StateBot.CheckBoolFlag((int)value, ClientUIFlags.Selected))
             {
                 ImageItemEventArgs e = new ImageItemEventArgs((ImageItem)item);
                 this.EventList.Add(new Pair(propIndex, e));

@@ -17,7 +17,7 @@ namespace Infragistics.Web.UI.ListControls
 
         #region Constructors
 
-        public ListBot(ExecFramework.IControlMain iControlMain)
+        public ListBot(IControlMain iControlMain)
             : base (iControlMain)
         {
             this._listControl = iControlMain as ListControl;

@@ -8,13 +8,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.State;
 using WebControls = System.Web.UI.WebControls;
 
-using UIFramework=Infragistics.Web.UI.Framework.Design;
 using Infragistics.Web.UI.Framework.Data;
 using System.Web.UI.Design;
-using Infragistics.Web.UI.Framework.Design;
 
 #endregion
 

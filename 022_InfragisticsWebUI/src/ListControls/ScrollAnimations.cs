@@ -36,11 +36,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return (ScrollAnimation) this.GetValue((int)ScrollAnimationProperties.Type, ScrollAnimation.Continuous);
+				return (ScrollAnimation) this.GetValue((int)ScrollAnimationsProps.Type, ScrollAnimation.Continuous);
 			}
 			set
 			{
-				this.SetValue((int)ScrollAnimationProperties.Type, value);
+				this.SetValue((int)ScrollAnimationsProps.Type, value);
 			}
 		}
 		[NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]

@@ -29,11 +29,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return this.GetValue((int)AnimationObjectProperties.Duration, DefaultDuration);
+				return this.GetValue((int)AnimationObjectProps.Duration, DefaultDuration);
 			}
 			set
 			{
-				this.SetValue((int)AnimationObjectProperties.Duration, value);
+				this.SetValue((int)AnimationObjectProps.Duration, value);
 			}
 		}
 
@@ -42,11 +42,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return (AnimationEquationType) this.GetValue((int)AnimationObjectProperties.EquationType, DefaultEquationType);
+				return (AnimationEquationType) this.GetValue((int)AnimationObjectProps.EquationType, DefaultEquationType);
 			}
 			set
 			{
-				this.SetValue((int)AnimationObjectProperties.EquationType, value);
+				this.SetValue((int)AnimationObjectProps.EquationType, value);
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace Infragistics.Web.UI.ListControls
 				// The getter reads the ContinuousAnimationProperties slot, but the setter stores
 				// through the base AnimationObjectProperties slot. The two must refer to the same
 				// index for a set value to read back.
-				return (AnimationEquationType) this.GetValue( (int)ContinuousAnimationProperties.EquationType, DefaultEquationType );
+				return (AnimationEquationType) this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
 			}
 			set
 			{
@@ -127,11 +127,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return this.GetValue((int)ContinuousAnimationProperties.MaxSpeed, DefaultMaxSpeed);
+				return this.GetValue((int)ContinuousAnimationProps.MaxSpeed, DefaultMaxSpeed);
 			}
 			set
 			{
-				this.SetValue((int)ContinuousAnimationProperties.MaxSpeed, value);
+				this.SetValue((int)ContinuousAnimationProps.MaxSpeed, value);
 			}
 		}
 		#endregion Public
@@ -205,7 +205,7 @@ namespace Infragistics.Web.UI.ListControls
 			{
 				// As with ContinuousAnimation, the getter and the base setter must map to the same
 				// slot index for a set value to read back.
-				return (AnimationEquationType) this.GetValue( (int)NextItemAnimationProperties.EquationType, DefaultEquationType );
+				return (AnimationEquationType) this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
 			}
 			set
 			{
@@ -219,12 +219,12 @@ namespace Infragistics.Web.UI.ListControls
 			get
 			{
 				return (NextItemAlignment)
-					this.GetValue((int)NextItemAnimationProperties.Alignment,
+					this.GetValue((int)NextItemAnimationProps.Alignment,
 					NextItemAnimation.DefaultAlignment);
 			}
 			set
 			{
-				this.SetValue((int)NextItemAnimationProperties.Alignment, value);
+				this.SetValue((int)NextItemAnimationProps.Alignment, value);
 			}
 		}
 		#endregion Public

@@ -23,7 +23,7 @@ namespace Infragistics.Web.UI.Framework.AppStyling
         /// </summary>
         public void SaveConfig(object appObject, string styleSetName, string styleSetPath)
         {
-            applicationObject = appObject as EnvDTE.DTE;
+            applicationObject = appObject as EnvDTE._DTE;
             if (applicationObject == null || applicationObject.ActiveDocument == null)
             {
                 return;

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.ComponentModel;
 using System.Web.UI.Design;
 
-using UIFramework=Infragistics.Web.UI.Framework.Design;
 
 #endregion
 

@@ -5,6 +5,7 @@ using System.Data;
 using System.Reflection;
 using System.Web;
 using System.Web.UI.WebControls;
+using System.Web.UI;
 
 namespace Infragistics.Web.UI.Framework.Data
 {

@@ -76,12 +76,12 @@ namespace Infragistics.Web.UI.Framework.Data
                     for (int i = 0; i < sortDirection.Length; i++)
                     {
                         string fieldName = sortDirection[i];
-                        SortDirection direction = Data.SortDirection.Ascending;
+                        SortDirection direction = SortDirection.Ascending;
                         
                         if (fieldName.EndsWith(" DESC"))
                         {
                             fieldName = fieldName.Substring(0, fieldName.Length - 5);
-                            direction = Data.SortDirection.Descending;
+                            direction = SortDirection.Descending;
                         }
                         _sortedRecords[i] = new SortedRecord(fieldName, direction);
                     }
