@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using BusinessRules.Common;
+using BusinessRules.Employee;
+using BusinessRules.SystemTables;
+using Xunit;
+
+namespace WebLibraries.Tests
+{
+    // 001 BusinessRules over 002 DataAccess and the database: an employee's holidays and holiday years.
+    public class HolidayTests
+    {
+        private const long HolidayCategory = 40;    // dataOption 'Holiday'
+        private const int BankHolidayReason = 7;
+
+        public HolidayTests()
+        {
+            TestDatabase.Make();
+        }
+
+        private static clsEmployeeHolidays Book(long employeeId, DateTime start, DateTime end, double days, long reason)
+        {
+            clsEmployeeHolidays holiday = new clsEmployeeHolidays();
+            holiday.Employee = new clsEmployee(employeeId);
+            holiday.StartDate = start;
+            holiday.EndDate = end;
+            holiday.Taken = days;
+            holiday.CategoryID = HolidayCategory;
+            holiday.ReasonID = reason;
+            holiday.Nar = "Booked by test";
+            holiday.Update(true);
+            return holiday;
+        }
+
+        [Fact]
+        public void HolidayIsWrittenAndReadBack()
+        {
+            clsEmployeeHolidays booked = Book(TestDatabase.Employee, new DateTime(2031, 7, 7), new DateTime(2031, 7, 11), 5, 1);
+
+            clsEmployeeHolidays byStart = new clsEmployeeHolidays(TestDatabase.Employee, new DateTime(2031, 7, 7));
+            clsEmployeeHolidays byId = new clsEmployeeHolidays(booked.Id);
+
+            Assert.True(booked.Id > 0);
+            Assert.Equal(booked.Id, byStart.Id);
+            Assert.Equal(new DateTime(2031, 7, 11), byId.EndDate);
+            Assert.Equal(5, byId.Taken);
+            Assert.Equal("Booked by test", byId.Nar);
+            Assert.Equal(TestDatabase.Employee, byId.Employee.Id);
+        }
+
+        // 002 writes holiday years to EmployeeHolidayYears and reads them from employeeHolidayYear under both column
+        // name sets; the database needs the two names to be one table (database-additions.sql here, for database/).
+        [Fact(Skip = "needs employeeHolidayYear.empid/YearNo/BankHolidayProfile and EmployeeHolidayYears as a view on it (database-additions.sql)")]
+        public void HolidayYearIsWrittenAndReadBack()
+        {
+            clsValidHolidayYear year = new clsValidHolidayYear();
+            year.Profile = new clsValidTable { Keyfield = ResourceManager.Messages.MSG.HOLIDAY_PROFILE_START_DATE };
+            year.YearNo = "2032";
+
+            clsEmployeeHolidayYears written = new clsEmployeeHolidayYears();
+            written.Employee = new clsEmployee(TestDatabase.Employee);
+            written.ValidHolidayYear = year;
+            written.Entitlement = 25;
+            written.PrevYear = 2.5;
+            written.Open = true;
+            written.StartDate = new DateTime(2032, 1, 1);
+            written.EndDate = new DateTime(2032, 12, 31);
+            written.Update(true);
+
+            clsEmployeeHolidayYears read = new clsEmployeeHolidayYears(TestDatabase.Employee, "Start Date", "2032");
+
+            Assert.True(read.IsPersisted);
+            Assert.Equal(25, read.Entitlement);
+            Assert.Equal(2.5, read.PrevYear);
+            Assert.Equal(new DateTime(2032, 12, 31), read.EndDate);
+        }
+
+        [Fact]
+        public void BankHolidaysAreLeftOutOnlyWhenAsked()
+        {
+            Book(TestDatabase.Manager, new DateTime(2033, 5, 2), new DateTime(2033, 5, 2), 1, BankHolidayReason);
+            Book(TestDatabase.Manager, new DateTime(2033, 5, 9), new DateTime(2033, 5, 13), 5, 1);
+            clsEmployeeHolidaysSet holidays = new clsEmployeeHolidaysSet();
+
+            DataTable all = holidays.GetEmployeeHolidays(TestDatabase.Manager, new DateTime(2033, 5, 1), new DateTime(2033, 5, 31), true, BankHolidayReason, (int)HolidayCategory);
+            DataTable withoutBank = holidays.GetEmployeeHolidays(TestDatabase.Manager, new DateTime(2033, 5, 1), new DateTime(2033, 5, 31), false, BankHolidayReason, (int)HolidayCategory);
+
+            Assert.Equal(2, all.Rows.Count);
+            Assert.Single(withoutBank.Rows);
+            Assert.Equal(new DateTime(2033, 5, 9), Convert.ToDateTime(withoutBank.Rows[0]["startDate"]));
+        }
+    }
+}
