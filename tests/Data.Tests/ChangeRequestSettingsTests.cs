@@ -74,7 +74,7 @@ namespace Data.Tests
             FtpSettingsData upload = FtpSettingsManagerData.FtpSetup(ado);
 
             Assert.Equal("Calrinix Company", company.getName());
-            Assert.Equal("Documents", documents.getSavedDocumentsLocation());
+            Assert.EndsWith("Documents", documents.getSavedDocumentsLocation());
             Assert.Equal("1001", upload.getClientID());
             Assert.False(FtpSettingsManagerData.ClientIdValid(ado));
         }

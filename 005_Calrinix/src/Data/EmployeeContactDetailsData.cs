@@ -23,28 +23,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(EmployeeContactDetailsData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setCalrinixID(getCalrinixID());
-				data.setContactTypeID(getContactTypeID());
-				data.setAddress1(getAddress1());
-				data.setAddress2(getAddress2());
-				data.setAddress3(getAddress3());
-				data.setAddress4(getAddress4());
-				data.setPostcode(getPostcode());
-				data.setTelephone(getTelephone());
-				data.setMobilePhone(getMobilePhone());
-				data.setEmail(getEmail());
-				data.setActive(getActive());
-			}
-		}
-
 		public long getCalrinixID() { return calrinixID; }
 		public void setCalrinixID(long value) { calrinixID = value; }
 

@@ -24,29 +24,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(EmployeeEmergencyContactData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setCalrinixID(getCalrinixID());
-				data.setName(getName());
-				data.setRelationID(getRelationID());
-				data.setAddress1(getAddress1());
-				data.setAddress2(getAddress2());
-				data.setAddress3(getAddress3());
-				data.setAddress4(getAddress4());
-				data.setPostcode(getPostcode());
-				data.setTelephone(getTelephone());
-				data.setMobilePhone(getMobilePhone());
-				data.setWorkPhone(getWorkPhone());
-				data.setMainContact(getMainContact());
-			}
-		}
-
 		public long getCalrinixID() { return calrinixID; }
 		public void setCalrinixID(long value) { calrinixID = value; }
 

@@ -16,21 +16,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(FtpSettingsData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setClientID(getClientID());
-				data.setLastUpload(getLastUpload());
-				data.setAllowUpload(getAllowUpload());
-				data.setPassword(getPassword());
-			}
-		}
-
 		public string getClientID() { return clientID; }
 		public void setClientID(string value) { clientID = value; }
 

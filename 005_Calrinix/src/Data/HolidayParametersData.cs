@@ -13,18 +13,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(HolidayParametersData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setIncludeStatutoryHolidays(getIncludeStatutoryHolidays());
-			}
-		}
-
 		public bool getIncludeStatutoryHolidays() { return includeStatutoryHolidays; }
 		public void setIncludeStatutoryHolidays(bool value) { includeStatutoryHolidays = value; }
 	}

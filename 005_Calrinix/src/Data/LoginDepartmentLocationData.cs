@@ -15,20 +15,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(LoginDepartmentLocationData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setLoginID(getLoginID());
-				data.setDepartmentID(getDepartmentID());
-				data.setLocationID(getLocationID());
-			}
-		}
-
 		public long getLoginID() { return loginID; }
 		public void setLoginID(long value) { loginID = value; }
 

@@ -26,13 +26,6 @@ namespace Calrinix.Data
 			return mAdo;
 		}
 
-		public LoginData getLogin(long id)
-		{
-			if (getLoginManagerAdo() != null)
-				return getLoginManagerAdo().getLogin(id);
-			return null;
-		}
-
 		public LoginData getLogin(string userID)
 		{
 			if (getLoginManagerAdo() != null)

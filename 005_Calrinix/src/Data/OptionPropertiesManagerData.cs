@@ -27,13 +27,6 @@ namespace Calrinix.Data
 			return mAdo;
 		}
 
-		public OptionPropertiesData getOptionProperties(long id)
-		{
-			if (getOptionPropertiesManagerAdo() != null)
-				return getOptionPropertiesManagerAdo().getOptionProperties(id);
-			return null;
-		}
-
 		public ArrayList getOptionPropertiesList()
 		{
 			if (getOptionPropertiesManagerAdo() != null)
@@ -75,23 +68,6 @@ namespace Calrinix.Data
 				{
 					validateData(data);
 					OK = getOptionPropertiesManagerAdo().update(data);
-				}
-				catch (Exception e)
-				{
-					throw e;
-				}
-			}
-			return OK;
-		}
-
-		public bool delete(long id)
-		{
-			bool OK = false;
-			if (getOptionPropertiesManagerAdo() != null)
-			{
-				try
-				{
-					OK = getOptionPropertiesManagerAdo().delete(id);
 				}
 				catch (Exception e)
 				{

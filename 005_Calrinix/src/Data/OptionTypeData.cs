@@ -13,18 +13,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(OptionTypeData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setName(getName());
-			}
-		}
-
 		public string getName() { return name; }
 		public void setName(string value) { name = value; }
 	}

@@ -26,13 +26,6 @@ namespace Calrinix.Data
 			return mAdo;
 		}
 
-		public OptionTypeData getOptionType(long id)
-		{
-			if (getOptionTypeManagerAdo() != null)
-				return getOptionTypeManagerAdo().getOptionType(id);
-			return null;
-		}
-
 		public ArrayList getOptionTypeList()
 		{
 			if (getOptionTypeManagerAdo() != null)

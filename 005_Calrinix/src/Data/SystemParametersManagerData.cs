@@ -69,23 +69,6 @@ namespace Calrinix.Data
 			return OK;
 		}
 
-		public bool delete(long id)
-		{
-			bool OK = false;
-			if (getSystemParametersManagerAdo() != null)
-			{
-				try
-				{
-					OK = getSystemParametersManagerAdo().delete(id);
-				}
-				catch (Exception e)
-				{
-					throw e;
-				}
-			}
-			return OK;
-		}
-
 		/// <summary>
 		/// Returns true or throws ArgumentException; it never returns false.
 		/// </summary>

@@ -18,21 +18,6 @@ namespace Calrinix.Data
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(TaskListData data)
-		{
-			if (data != null)
-			{
-				data.setTaskID(getTaskID());
-				data.setTaskType(getTaskType());
-				data.setDescription(getDescription());
-				data.setDueDate(getDueDate());
-				data.setTaskWarning(getTaskWarning());
-			}
-		}
-
 		public long getTaskID() { return taskID; }
 		public void setTaskID(long value) { taskID = value; }
 

@@ -21,26 +21,6 @@ namespace Calrinix.Data.EHS
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(EHSAccidentWitnessData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setAccidentID(getAccidentID());
-				data.setWitnessName(getWitnessName());
-				data.setAddress1(getAddress1());
-				data.setAddress2(getAddress2());
-				data.setAddress3(getAddress3());
-				data.setAddress4(getAddress4());
-				data.setPostcode(getPostcode());
-				data.setTelephone(getTelephone());
-				data.setNotes(getNotes());
-			}
-		}
-
 		public long getAccidentID() { return accidentID; }
 		public void setAccidentID(long value) { accidentID = value; }
 

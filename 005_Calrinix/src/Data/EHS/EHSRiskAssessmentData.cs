@@ -27,32 +27,6 @@ namespace Calrinix.Data.EHS
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(EHSRiskAssessmentData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setSubject(getSubject());
-				data.setLocationID(getLocationID());
-				data.setCategoryID(getCategoryID());
-				data.setDateAssessed(getDateAssessed());
-				data.setEmployees(getEmployees());
-				data.setYoungPersons(getYoungPersons());
-				data.setContractorsVisitors(getContractorsVisitors());
-				data.setPregnantWorkers(getPregnantWorkers());
-				data.setGeneralPublic(getGeneralPublic());
-				data.setOthers(getOthers());
-				data.setLikelihood(getLikelihood());
-				data.setSeverity(getSeverity());
-				data.setProgress(getProgress());
-				data.setReassessmentDate(getReassessmentDate());
-				data.setScheduleForID(getScheduleForID());
-			}
-		}
-
 		public string getSubject() { return subject; }
 		public void setSubject(string value) { subject = value; }
 

@@ -15,20 +15,6 @@ namespace Calrinix.Data.EHS
 		{
 		}
 
-		/// <summary>
-		/// Copies the base fields and then the fields of this class; a null target is ignored.
-		/// </summary>
-		public void CopyTo(EHSTaskSubtaskData data)
-		{
-			if (data != null)
-			{
-				base.CopyTo(data);
-				data.setTaskID(getTaskID());
-				data.setDescription(getDescription());
-				data.setCompleted(getCompleted());
-			}
-		}
-
 		public long getTaskID() { return taskID; }
 		public void setTaskID(long value) { taskID = value; }
 
