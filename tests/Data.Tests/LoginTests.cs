@@ -86,12 +86,13 @@ namespace Data.Tests
             AdoConnectionManager dsnAdo = new AdoConnectionManager("CALRINIX", 0);
             LoginProfileManagerData dsnProfiles = new LoginProfileManagerData();
             dsnProfiles.setLoginProfileManagerAdo(dsnAdo.getLoginProfileManagerAdo());
-            RestrictionsData reports = new RestrictionsData();
-            reports.Name = Constants.RestrictionKeys.Legacy.Reports;
-            RestrictionsData mainDetails = new RestrictionsData();
-            mainDetails.Name = Constants.RestrictionKeys.Employee.MainDetails;
-            Assert.True(dsnAdo.getRestrictionsManagerAdo().save(ref reports));
-            Assert.True(dsnAdo.getRestrictionsManagerAdo().save(ref mainDetails));
+            foreach (string key in new[] { Constants.RestrictionKeys.Legacy.Reports, Constants.RestrictionKeys.Employee.MainDetails })
+            {
+                RestrictionsData restriction = new RestrictionsData();
+                restriction.Name = key;
+                if (dsnAdo.getRestrictionsManagerAdo().getRestrictionsDetails(key) == null)
+                    Assert.True(dsnAdo.getRestrictionsManagerAdo().save(ref restriction));
+            }
             LoginProfileData noReports = new LoginProfileData();
             noReports.setProfileName("No reports");
             noReports.setReports(true);
@@ -99,14 +100,15 @@ namespace Data.Tests
             LoginManagerData dsnLogins = new LoginManagerData();
             dsnLogins.setLoginManagerAdo(dsnAdo.getLoginManagerAdo());
             LoginData user = new LoginData();
-            user.setUserID("norep");
+            string userID = "norep" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            user.setUserID(userID);
             user.setLoginProfileID(noReports.getID());
             Assert.True(dsnLogins.save(ref user));
 
             LoginProfileManagerData.NormaliseLoginProfileTables("CALRINIX");
 
-            Assert.Equal(RestrictionType.NoAccess, ApplicationData.GetPermission(dsnAdo, "norep", Constants.RestrictionKeys.Legacy.Reports));
-            Assert.Equal(RestrictionType.Unrestricted, ApplicationData.GetPermission(dsnAdo, "norep", Constants.RestrictionKeys.Employee.MainDetails));
+            Assert.Equal(RestrictionType.NoAccess, ApplicationData.GetPermission(dsnAdo, userID, Constants.RestrictionKeys.Legacy.Reports));
+            Assert.Equal(RestrictionType.Unrestricted, ApplicationData.GetPermission(dsnAdo, userID, Constants.RestrictionKeys.Employee.MainDetails));
         }
     }
 }
