@@ -39,6 +39,8 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <summary>
 		/// Name of the style editor class.
 		/// </summary>
+		public const string DesignAssemblyRef = Design;
+
 		public const string StyleEditor = "Infragistics.WebUI.Design.StyleEditor, " + Design;
 
 		/// <summary>

@@ -10,7 +10,6 @@ using System.ComponentModel.Design;
 using System.Web.UI.WebControls;
 using System.Drawing.Design;
 using System.Security.Permissions;
-using Infragistics.WebUI.Shared.Services;
 #endregion
 namespace Infragistics.WebUI.UltraWebTab
 {

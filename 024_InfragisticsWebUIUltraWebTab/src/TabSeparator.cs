@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 using Infragistics.WebUI.Shared;
 using Infragistics.Shared;
-using Infragistics.Shared.Serialization;
 
 namespace Infragistics.WebUI.UltraWebTab
 {

@@ -2511,7 +2511,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		internal void UpdateDesigner(string propName)
 		{
 			if ( this.IsDesign )
-				Style.UpdateDesigner(this, propName);
+				Infragistics.WebUI.Shared.Style.UpdateDesigner(this, propName);
 		}
 		#endregion // UpdateDesigner
 
@@ -2971,7 +2971,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				Style style = item.style;
 
 				item.cssNames = null;
-				if ( Style.IsDataPossible( style ) )
+				if ( Infragistics.WebUI.Shared.Style.IsDataPossible( style ) )
 					tabStyles.Add( new AppStyleItem(item, style, AppStyleIds.Default) );
 
 				Tab tab = item as Tab;
@@ -2979,15 +2979,15 @@ namespace Infragistics.WebUI.UltraWebTab
 				if ( tab != null )
 				{
 					style = tab.hoverStyle;
-					if ( Style.IsDataPossible( style ) )
+					if ( Infragistics.WebUI.Shared.Style.IsDataPossible( style ) )
 						tabStyles.Add( new AppStyleItem(tab, style, AppStyleIds.Hover) );
 
 					style = tab.selectedStyle;
-					if ( Style.IsDataPossible( style ) )
+					if ( Infragistics.WebUI.Shared.Style.IsDataPossible( style ) )
 						tabStyles.Add( new AppStyleItem(tab, style, AppStyleIds.Selected) );
 
 					style = tab.disabledStyle;
-					if ( Style.IsDataPossible( style ) )
+					if ( Infragistics.WebUI.Shared.Style.IsDataPossible( style ) )
 						tabStyles.Add( new AppStyleItem(tab, style, AppStyleIds.Disabled) );
 				}
 			}

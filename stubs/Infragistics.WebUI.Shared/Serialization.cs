@@ -4,6 +4,18 @@
 // (through its TypeConverter) and each child element is applied the same way to the object held by
 // the property of that name; in a list, a child element whose name ends in a number applies to the
 // item with that index.
+namespace Infragistics.WebUI
+{
+	/// <summary>Kind of preset a control saves.</summary>
+	public enum PresetType
+	{
+		All = 0,
+		Appearance = 1,
+		Layout = 2
+	}
+
+}
+
 namespace Infragistics.WebUI.Util.Serialization
 {
 	using System;

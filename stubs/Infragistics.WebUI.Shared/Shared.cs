@@ -17,14 +17,6 @@ namespace Infragistics.WebUI.Shared
 		False = 2
 	}
 
-	/// <summary>Kind of preset a control saves.</summary>
-	public enum PresetType
-	{
-		All = 0,
-		Appearance = 1,
-		Layout = 2
-	}
-
 	/// <summary>Cursors a style can ask for (css "cursor").</summary>
 	public enum Cursors
 	{
@@ -340,7 +332,7 @@ namespace Infragistics.WebUI.Shared
 		ParsedStyleCollection ParsedStyles { get; set; }
 		string ResolveImageUrl(string url);
 		string StyleSetPathResolved { get; }
-		string StyleSheetFileName { get; }
+		string StyleSheetFileName { get; set; }
 		string StylePrefix { get; set; }
 	}
 

@@ -63,9 +63,8 @@ namespace Infragistics.WebUI.Shared
 		public Unit WidthRight { get { return widthRight; } set { widthRight = value; } }
 		public Unit WidthBottom { get { return widthBottom; } set { widthBottom = value; } }
 
-		public bool IsEmpty
+		public bool IsEmpty()
 		{
-			get
 			{
 				return colorLeft.IsEmpty && colorTop.IsEmpty && colorRight.IsEmpty && colorBottom.IsEmpty
 					&& styleLeft == BorderStyle.NotSet && styleTop == BorderStyle.NotSet && styleRight == BorderStyle.NotSet && styleBottom == BorderStyle.NotSet
@@ -192,7 +191,7 @@ namespace Infragistics.WebUI.Shared
 
 		public BorderDetails BorderDetails { get { if (borderDetails == null) borderDetails = new BorderDetails(); return borderDetails; } }
 
-		public bool HasBorderDetails { get { return borderDetails != null && !borderDetails.IsEmpty; } }
+		public bool HasBorderDetails { get { return borderDetails != null && !borderDetails.IsEmpty(); } }
 
 		public HorizontalAlign HorizontalAlign { get { return horizontalAlign; } set { horizontalAlign = value; } }
 
@@ -206,7 +205,7 @@ namespace Infragistics.WebUI.Shared
 			{
 				return base.IsEmpty && cursor == Cursors.NotSet && backgroundImage.Length == 0 && customRules.Length == 0
 					&& internalRules.Length == 0 && (padding == null || padding.IsEmpty) && (margin == null || margin.IsEmpty)
-					&& (borderDetails == null || borderDetails.IsEmpty) && horizontalAlign == HorizontalAlign.NotSet
+					&& (borderDetails == null || borderDetails.IsEmpty()) && horizontalAlign == HorizontalAlign.NotSet
 					&& verticalAlign == VerticalAlign.NotSet;
 			}
 		}
@@ -356,6 +355,16 @@ namespace Infragistics.WebUI.Shared
 		}
 	}
 
+}
+
+namespace Infragistics.WebUI
+{
+	using System;
+	using System.Drawing;
+	using System.Globalization;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+
 	/// <summary>Reads and writes values with defaults in a StateBag.</summary>
 	public sealed class StyleHelper
 	{
@@ -424,6 +433,12 @@ namespace Infragistics.WebUI.Shared
 				return ((Unit)value).ToString(CultureInfo.InvariantCulture);
 			IFormattable f = value as IFormattable;
 			return f != null ? f.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
+		}
+
+		/// <summary>The text, or an empty string for null.</summary>
+		public static string String0(string value)
+		{
+			return value == null ? string.Empty : value;
 		}
 
 		/// <summary>Clears every font setting of the style.</summary>

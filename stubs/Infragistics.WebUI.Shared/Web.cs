@@ -46,6 +46,10 @@ namespace Infragistics.WebUI.Shared
 		private Control owner;
 		private StyleInfoNames styleInfoName;
 
+		public WebAgent(Control owner) : this(owner, StyleInfoNames.None)
+		{
+		}
+
 		public WebAgent(Control owner, StyleInfoNames styleInfoName)
 		{
 			this.owner = owner;
@@ -85,6 +89,12 @@ namespace Infragistics.WebUI.Shared
 		public string GetStyleClassString(System.Web.UI.WebControls.Style style)
 		{
 			return style == null || style.CssClass == null ? string.Empty : style.CssClass;
+		}
+
+		/// <summary>The class of a style role (none without app styling).</summary>
+		public string GetStyleClassString(int role)
+		{
+			return string.Empty;
 		}
 
 		public string ResolveImageUrl(string url)
@@ -333,7 +343,7 @@ namespace Infragistics.WebUI.Shared
 	public interface ICallBackResponseRenderer
 	{
 		int GetNumberOfHtmls();
-		void RenderHtmlAtIndex(HtmlTextWriter writer, int index);
+		string RenderHtmlAtIndex(HtmlTextWriter writer, int index);
 	}
 
 	/// <summary>

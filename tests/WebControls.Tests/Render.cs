@@ -17,6 +17,14 @@ namespace WebControls.Tests
 			return sw.ToString();
 		}
 
+		/// <summary>Puts the control on a page (no request): controls that ask their page for script names need one.</summary>
+		public static T OnPage<T>(T c) where T : Control
+		{
+			Page page = new Page();
+			page.Controls.Add(c);
+			return c;
+		}
+
 		private static object Call(Control c, string name, params object[] args)
 		{
 			MethodInfo m = typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);

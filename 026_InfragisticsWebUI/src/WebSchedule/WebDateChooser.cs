@@ -2348,6 +2348,7 @@ namespace Infragistics.WebUI.WebSchedule
 		string IProvideAppStyling.StyleSheetFileName
 		{
 			get { return WebDateChooser.DefaultStyleSheetFileName; }
+			set { }
 		}
 
 		Infragistics.WebUI.Shared.ParsedStyleCollection IProvideAppStyling.ParsedStyles
