@@ -235,10 +235,9 @@ namespace DataAccess.Employee
 		///<returns>A DataTable</returns>
 		protected DataTable MapRecordsToDataTable(IDbCommand command)
 		{
-			DataTable table = new DataTable();
+			// Filled through the connection's own data adapter, as clsBaseDB does for its other tables.
+			DataTable table = _db.CreateDataTable(command);
 			table.TableName = _TableName;
-			using (IDataReader reader = _db.ExecuteReader(command))
-				table.Load(reader);
 			return table;
 		} // End of MapRecordsToDataTable()
 

@@ -88,10 +88,7 @@ namespace DataAccess.Employee
 			this.AddParameter(cmd, EmployeeIDColumnName, DbType.Int32, empId);
 			this.AddParameter(cmd, TrainingProfileColumnName, DbType.String, profileName);
 
-			DataTable dt = CreateDataTable(cmd);
-			// The status column comes back read-only from a computed select; the caller fills in blanks.
-			dt.Columns["Status"].ReadOnly = false;
-			return dt;
+			return CreateDataTable(cmd);
 		}
 
 
