@@ -9,7 +9,7 @@ namespace Calrinix.Xml {
     public class XmlExcellenceParser : XmlParser {
 		#region private constants
 
-		private const string attributeName = "id";
+		private const string attributeName = "clientID";
 		private const string namespaceURI = "xsdXMLExcellenceSchema";
 		private const string name = "Excellence";
 
@@ -35,11 +35,11 @@ namespace Calrinix.Xml {
         }
 
         /// <summary>
-        /// The key attribute is named "id" in the file but returned here as the client ID.
+        /// The key attribute is the clientID the writer gives each record.
         /// </summary>
         public string getClientID(XmlElement element) { return getAttribute(element, attributeName); }
         /// <summary>
-        /// String overloads select the record whose id attribute equals the argument.
+        /// String overloads select the record whose clientID attribute equals the argument.
         /// </summary>
         public string getStatus(string name)                            { return getText(name, attributeName, "status"); }
         public string getStatus(XmlElement element)                     { return getText(element, "status"); }

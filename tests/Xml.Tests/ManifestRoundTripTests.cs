@@ -56,6 +56,28 @@ namespace Calrinix.Tests.Xml
 		}
 
 		[Fact]
+		public void ExcellenceRecordIsFoundByTheClientIdItWasWrittenWith()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "excellence-" + System.Guid.NewGuid() + ".xml");
+			try
+			{
+				XmlExcellenceWriter writer = new XmlExcellenceWriter(file);
+				writer.openWriter();
+				writer.addElement("1001", "Applied", new System.DateTime(2026, 11, 2), System.DateTime.MinValue, "hr@acme.example", 12, 1, 2, true, 0);
+				writer.closeWriter();
+
+				XmlExcellenceParser parser = new XmlExcellenceParser();
+				parser.getXml(file);
+				Assert.Equal("1001", parser.getClientID((System.Xml.XmlElement)parser.getElementList()[0]));
+				Assert.Equal("Applied", parser.getStatus("1001"));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
 		public void MissingManifestFileIsRethrownAfterTheReaderCloses()
 		{
 			XmlCalrinixLoginParser parser = new XmlCalrinixLoginParser();
