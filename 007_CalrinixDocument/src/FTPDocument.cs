@@ -22,7 +22,9 @@ namespace Calrinix.Document
 
         public FTPDocument()
         {
-            this.setFTPSite("ftp.docstore.example");
+            // The document store's host (with ":port" if not 21) comes from the appSetting "FtpSite";
+            // without it, this machine.
+            this.setFTPSite(ConfigurationManager.AppSettings["FtpSite"] ?? "127.0.0.1");
             this.setCredentials("ftpuser", "FTP_PASSWORD_PLACEHOLDER");
         }
 
