@@ -37,6 +37,8 @@ namespace WebLibraries.Tests
                         throw new InvalidOperationException("database/make-db.sh failed: " + output);
                 }
                 Environment.SetEnvironmentVariable("ODBCSYSINI", run);
+                // The run's DSN file also as the user DSN file, so no CALRINIX in a home folder wins over it.
+                Environment.SetEnvironmentVariable("ODBCINI", Path.Combine(run, "odbc.ini"));
                 AppDomain.CurrentDomain.DomainUnload += delegate { Remove(run); };
                 AppDomain.CurrentDomain.ProcessExit += delegate { Remove(run); };
 
