@@ -13,5 +13,12 @@ namespace DataAccess.Employee
 		{	
 		} // End of Constructor
 
+		/// <summary>
+		/// Builds its own clsBaseDB, so callers outside the assembly need no connection object.
+		/// </summary>
+		public clsEmployeeHolidaysDB() : base(new clsBaseDB())
+		{
+		}
+
 	} // End of clsEmployeeHolidaysDB
 }

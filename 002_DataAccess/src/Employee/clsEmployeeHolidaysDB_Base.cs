@@ -33,6 +33,14 @@ namespace DataAccess.Employee
 		public const string NarColumnName = "notes";
 		/// <summary>Database column name constant.</summary>
 		public const string RequestIDColumnName = "requestID";
+		/// <summary>Database column name constant.</summary>
+		public const string DurationColumnName = "duration";
+		/// <summary>Database column name constant.</summary>
+		public const string PersonNotifiedColumnName = "personNotified";
+		/// <summary>Database column name constant.</summary>
+		public const string WageDeductableColumnName = "wageDeductable";
+		/// <summary>Database column name constant.</summary>
+		public const string TransferredToSageColumnName = "transferredToSage";
 
 		/// <summary>Database table name constant.</summary>
 		public const string _TableName = "employeeAttendance"; 
@@ -111,7 +119,8 @@ namespace DataAccess.Employee
 				// The employee id goes to both calrinixID and elasid, the two names the callers
 				// select by.
 				string sql = "INSERT INTO [employeeAttendance] ([id], [calrinixID], [elasid], [startDate], [endDate], [durationDays], "
-					+ "[categoryID], [reasonID], [notes], [requestID]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+					+ "[categoryID], [reasonID], [notes], [requestID], [duration], [personNotified], [wageDeductable], [transferredToSage]) "
+					+ "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
 
 				// Parameters are positional, so they follow the column list exactly.
 				IDbCommand cmd = _db.CreateCommand(sql);
@@ -125,6 +134,10 @@ namespace DataAccess.Employee
 				AddParameter(cmd, ReasonIDColumnName, value.ReasonID);
 				AddParameter(cmd, NarColumnName, value.Nar);
 				AddParameter(cmd, RequestIDColumnName, value.RequestID);
+				AddParameter(cmd, DurationColumnName, value.Duration);
+				AddParameter(cmd, PersonNotifiedColumnName, value.PersonNotified);
+				AddParameter(cmd, WageDeductableColumnName, value.WageDeductable);
+				AddParameter(cmd, TransferredToSageColumnName, value.TransferredToSage);
 				cmd.ExecuteNonQuery();
 
 				// Return the new values
@@ -199,6 +212,10 @@ namespace DataAccess.Employee
 				int ReasonIDColumn = reader.GetOrdinal(ReasonIDColumnName);
 				int NarColumn = reader.GetOrdinal(NarColumnName);
 				int RequestIDColumn = reader.GetOrdinal(RequestIDColumnName);
+				int DurationColumn = reader.GetOrdinal(DurationColumnName);
+				int PersonNotifiedColumn = reader.GetOrdinal(PersonNotifiedColumnName);
+				int WageDeductableColumn = reader.GetOrdinal(WageDeductableColumnName);
+				int TransferredToSageColumn = reader.GetOrdinal(TransferredToSageColumnName);
 
 				ArrayList recordList = new ArrayList();
 				while (reader.Read())
@@ -224,6 +241,14 @@ namespace DataAccess.Employee
 						record.Nar = Convert.ToString(reader.GetValue(NarColumn));
 					if (!reader.IsDBNull(RequestIDColumn))
 						record.RequestID = Convert.ToInt64(reader.GetValue(RequestIDColumn));
+					if (!reader.IsDBNull(DurationColumn))
+						record.Duration = Convert.ToDouble(reader.GetValue(DurationColumn));
+					if (!reader.IsDBNull(PersonNotifiedColumn))
+						record.PersonNotified = Convert.ToString(reader.GetValue(PersonNotifiedColumn));
+					if (!reader.IsDBNull(WageDeductableColumn))
+						record.WageDeductable = Convert.ToBoolean(reader.GetValue(WageDeductableColumn));
+					if (!reader.IsDBNull(TransferredToSageColumn))
+						record.TransferredToSage = Convert.ToBoolean(reader.GetValue(TransferredToSageColumn));
 				}
 
 				return (clsEmployeeHolidaysRow[])recordList.ToArray(typeof(clsEmployeeHolidaysRow));
@@ -261,7 +286,12 @@ namespace DataAccess.Employee
 				case EndDateColumnName:
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 				case TakenColumnName:
+				case DurationColumnName:
 					return _db.AddParameter(cmd, paramName, DbType.Double, value);
+				case WageDeductableColumnName:
+				case TransferredToSageColumnName:
+					return _db.AddParameter(cmd, paramName, DbType.Boolean, value);
+				case PersonNotifiedColumnName:
 				case NarColumnName:
 					return _db.AddParameter(cmd, paramName, DbType.String, value);
 				default:

@@ -23,6 +23,10 @@ namespace DataAccess.Employee
 		private long _reasonID;
 		private string _nar;
 		private long _requestID;
+		private double _duration;
+		private string _personNotified;
+		private bool _wageDeductable;
+		private bool _transferredToSage;
 
 		/// <summary>The object constructor.</summary>
 		public clsEmployeeHolidaysRow_Base() {}
@@ -116,6 +120,34 @@ namespace DataAccess.Employee
 		{
 			get {return _requestID;}
 			set {_requestID = value;}
+		}
+
+		/// <summary>Get or set the duration column value.</summary>
+		public double Duration
+		{
+			get {return _duration;}
+			set {_duration = value;}
+		}
+
+		/// <summary>Get or set the personNotified column value.</summary>
+		public string PersonNotified
+		{
+			get {return _personNotified;}
+			set {_personNotified = value;}
+		}
+
+		/// <summary>Get or set the wageDeductable column value.</summary>
+		public bool WageDeductable
+		{
+			get {return _wageDeductable;}
+			set {_wageDeductable = value;}
+		}
+
+		/// <summary>Get or set the transferredToSage column value.</summary>
+		public bool TransferredToSage
+		{
+			get {return _transferredToSage;}
+			set {_transferredToSage = value;}
 		}
 
 	}  // End of clsEmployeeHolidaysRow_Base
