@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
     /// <summary>
     /// Dialog that allows users to create an appointment and modify appointment properties.
     /// </summary>
-    public class AppointmentDialog : System.Windows.Forms.Form
+    public partial class AppointmentDialog : System.Windows.Forms.Form
     {
         #region Constants
 

@@ -52,7 +52,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Dialog that asks whether an occurrence or the whole series of a recurring appointment should be opened or deleted.
 	/// </summary>
-	public class RecurrenceEditTypeDialog : System.Windows.Forms.Form
+	public partial class RecurrenceEditTypeDialog : System.Windows.Forms.Form
 	{
 		#region Private Variables
 

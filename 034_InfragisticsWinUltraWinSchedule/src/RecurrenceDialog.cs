@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Summary description for RecurrenceDialog.
 	/// </summary>
-	public class RecurrenceDialog : System.Windows.Forms.Form
+	public partial class RecurrenceDialog : System.Windows.Forms.Form
 	{
 
 		#region Member Variables

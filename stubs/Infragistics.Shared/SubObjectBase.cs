@@ -47,13 +47,15 @@ namespace Infragistics.Shared
 		public PropChangeInfo Trigger { get { return this.trigger; } }
 
 		/// <summary>
-		/// Returns the change in the chain (this one or a trigger) whose source is the given object.
+		/// Returns the change in the chain (this one or a trigger) whose source is the given
+		/// object; with null, the original change at the end of the chain (the one no other
+		/// change triggered).
 		/// </summary>
 		public PropChangeInfo FindTrigger( object source )
 		{
 			for ( PropChangeInfo info = this; info != null; info = info.trigger )
 			{
-				if ( info.source == source )
+				if ( source == null ? info.trigger == null : info.source == source )
 					return info;
 			}
 			return null;

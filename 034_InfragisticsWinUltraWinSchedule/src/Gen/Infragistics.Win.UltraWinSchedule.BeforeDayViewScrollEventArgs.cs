@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public partial class BeforeDayViewScrollEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		public BeforeDayViewScrollEventArgs(global::System.DateTime date, global::Infragistics.Win.UltraWinSchedule.Owner owner, object column) {  }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public partial interface ISilentTextBoxOwner
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public partial class MonthViewSingle
+	{
+		public enum UltraMonthViewSingleAction
+		{
+		}
+	}
+}

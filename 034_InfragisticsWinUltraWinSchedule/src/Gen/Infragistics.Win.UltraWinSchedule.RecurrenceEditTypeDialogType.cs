@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public enum RecurrenceEditTypeDialogType
+	{
+		Delete = 0,
+	}
+}

@@ -1,0 +1,12 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public enum RecurrencePatternOccurrenceOfDayInMonth
+	{
+		None = 0,
+		First = 1,
+		Second = 2,
+		Third = 3,
+		Fourth = 4,
+		Last = 5,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public enum RecurrencePatternType
+	{
+		Explicit = 0,
+		Calculated = 1,
+	}
+}

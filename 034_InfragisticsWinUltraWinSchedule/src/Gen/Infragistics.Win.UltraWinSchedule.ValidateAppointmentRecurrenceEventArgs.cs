@@ -1,0 +1,11 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public partial class ValidateAppointmentRecurrenceEventArgs : System.EventArgs
+	{
+		public ValidateAppointmentRecurrenceEventArgs(object p0, global::Infragistics.Win.UltraWinSchedule.AppointmentRecurrence original) {  }
+		public virtual bool CloseDialog { get; set; }
+		public virtual bool SaveChanges { get; set; }
+		public virtual string Message { get; set; }
+		public virtual global::Infragistics.Win.UltraWinSchedule.AppointmentRecurrence Recurrence { get; set; }
+	}
+}

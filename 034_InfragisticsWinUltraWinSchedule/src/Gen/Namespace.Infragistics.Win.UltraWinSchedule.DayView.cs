@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinSchedule.DayView { internal class NamespaceDoc { } }
