@@ -95,7 +95,7 @@ namespace DataAccess.Authorization
 
 		#endregion
 
-		/// <summary>Stadard insert functionality, inserts a record using a generated insert SQL statement.</summary>
+		/// <summary>Standard insert functionality, inserts a record using a generated insert SQL statement.</summary>
 		/// <param name="value">A Row object containing the values to insert.</param>
 		/// <returns>The stored Row object.</returns>
 		public virtual clsEmployeeHolidaysRequestRow Insert(clsEmployeeHolidaysRequestRow value)

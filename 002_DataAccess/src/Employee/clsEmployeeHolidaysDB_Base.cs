@@ -106,7 +106,7 @@ namespace DataAccess.Employee
 
 		#endregion
 
-		/// <summary>Stadard insert functionality; the new id is one above the highest stored.</summary>
+		/// <summary>Standard insert functionality; the new id is one above the highest stored.</summary>
 		/// <param name="value">A Row object containing the values to insert.</param>
 		/// <returns>The stored Row object, with its new id.</returns>
 		public virtual clsEmployeeHolidaysRow Insert(clsEmployeeHolidaysRow value)

@@ -85,7 +85,7 @@ namespace DataAccess.SystemTables
 
 		#endregion
 
-		/// <summary>Stadard insert functionality, inserts a record using a generated insert SQL statement.</summary>
+		/// <summary>Standard insert functionality, inserts a record using a generated insert SQL statement.</summary>
 		/// <param name="value">A Row object containing the values to insert.</param>
 		/// <returns>The stored Row object.</returns>
 		public virtual clsValidHolidayYearRow Insert(clsValidHolidayYearRow value)
