@@ -49,8 +49,8 @@ namespace WebLibraries.Tests
         }
 
         // 002 writes holiday years to EmployeeHolidayYears and reads them from employeeHolidayYear under both column
-        // name sets; the database needs the two names to be one table (database-additions.sql here, for database/).
-        [Fact(Skip = "needs employeeHolidayYear.empid/YearNo/BankHolidayProfile and EmployeeHolidayYears as a view on it (database-additions.sql)")]
+        // name sets; the database makes the two names one table (database/schema.sql).
+        [Fact]
         public void HolidayYearIsWrittenAndReadBack()
         {
             clsValidHolidayYear year = new clsValidHolidayYear();
