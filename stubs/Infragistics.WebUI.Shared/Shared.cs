@@ -336,14 +336,6 @@ namespace Infragistics.WebUI.Shared
 		string StylePrefix { get; set; }
 	}
 
-	/// <summary>Resolves image urls against a control's image directory.</summary>
-	public interface IProvideImageDirectoryResolution
-	{
-		string ResolveImageUrl(string url);
-		string ResolveImageResourceUrl(string path);
-		string ResolveImageResourceUrl(Type type, string path);
-	}
-
 	/// <summary>Style rules read from a style set, by class name.</summary>
 	public class ParsedStyleCollection : Hashtable
 	{
@@ -394,60 +386,6 @@ namespace Infragistics.WebUI.Shared
 		}
 	}
 
-	/// <summary>An image given by url, with an alternate text.</summary>
-	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class SimpleImage
-	{
-		private IProvideImageDirectoryResolution resolver;
-		private string url = string.Empty;
-		private string alternateText = string.Empty;
-
-		public SimpleImage(IProvideImageDirectoryResolution resolver)
-		{
-			this.resolver = resolver;
-		}
-
-		public SimpleImage(IProvideImageDirectoryResolution resolver, string url) : this(resolver)
-		{
-			this.url = url == null ? string.Empty : url;
-		}
-
-		[DefaultValue("")]
-		public string Url
-		{
-			get { return this.url; }
-			set { this.url = value == null ? string.Empty : value; }
-		}
-
-		[DefaultValue("")]
-		public string AlternateText
-		{
-			get { return this.alternateText; }
-			set { this.alternateText = value == null ? string.Empty : value; }
-		}
-
-		/// <summary>The url resolved by the owner's image directory.</summary>
-		public string ResolvedUrl
-		{
-			get { return this.resolver == null ? this.url : this.resolver.ResolveImageUrl(this.url); }
-		}
-
-		public bool ShouldSerialize()
-		{
-			return this.url.Length > 0 || this.alternateText.Length > 0;
-		}
-
-		public void Reset()
-		{
-			this.url = string.Empty;
-			this.alternateText = string.Empty;
-		}
-
-		public override string ToString()
-		{
-			return this.url;
-		}
-	}
 	#endregion
 
 	#region Editors embedded in other controls
@@ -494,4 +432,97 @@ namespace Infragistics.WebUI.Shared
 		public Delegate this[object key] { get { return this.handlers[key]; } }
 	}
 	#endregion
+}
+
+namespace Infragistics.WebUI.WebControls
+{
+	using System;
+	using System.ComponentModel;
+
+	/// <summary>Resolves image urls against a control's image directory.</summary>
+	public interface IProvideImageDirectoryResolution
+	{
+		string ResolveImageUrl(string url);
+		string ResolveImageResourceUrl(string path);
+		string ResolveImageResourceUrl(Type type, string path);
+	}
+
+	/// <summary>An image given by url, with an alternate text; kept in view state.</summary>
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class SimpleImage : System.Web.UI.IStateManager
+	{
+		private IProvideImageDirectoryResolution resolver;
+		private System.Web.UI.StateBag bag = new System.Web.UI.StateBag();
+		private bool tracking;
+
+		public SimpleImage(IProvideImageDirectoryResolution resolver)
+		{
+			this.resolver = resolver;
+		}
+
+		public SimpleImage(IProvideImageDirectoryResolution resolver, string url) : this(resolver)
+		{
+			this.Url = url;
+		}
+
+		[DefaultValue("")]
+		public string Url
+		{
+			get { object o = this.bag["Url"]; return o is string ? (string)o : string.Empty; }
+			set { this.bag["Url"] = value == null ? string.Empty : value; }
+		}
+
+		[DefaultValue("")]
+		public string AlternateText
+		{
+			get { object o = this.bag["Alt"]; return o is string ? (string)o : string.Empty; }
+			set { this.bag["Alt"] = value == null ? string.Empty : value; }
+		}
+
+		/// <summary>The url resolved by the owner's image directory.</summary>
+		public string ResolvedUrl
+		{
+			get { return this.resolver == null ? this.Url : this.resolver.ResolveImageUrl(this.Url); }
+		}
+
+		public bool ShouldSerialize()
+		{
+			return this.Url.Length > 0 || this.AlternateText.Length > 0;
+		}
+
+		public void Reset()
+		{
+			this.bag.Clear();
+		}
+
+		/// <summary>Marks the values so they are saved in view state.</summary>
+		public void SetDirty()
+		{
+			this.bag.SetDirty(true);
+		}
+
+		bool System.Web.UI.IStateManager.IsTrackingViewState { get { return this.tracking; } }
+
+		void System.Web.UI.IStateManager.TrackViewState()
+		{
+			this.tracking = true;
+			((System.Web.UI.IStateManager)this.bag).TrackViewState();
+		}
+
+		object System.Web.UI.IStateManager.SaveViewState()
+		{
+			return ((System.Web.UI.IStateManager)this.bag).SaveViewState();
+		}
+
+		void System.Web.UI.IStateManager.LoadViewState(object state)
+		{
+			if (state != null)
+				((System.Web.UI.IStateManager)this.bag).LoadViewState(state);
+		}
+
+		public override string ToString()
+		{
+			return this.Url;
+		}
+	}
 }

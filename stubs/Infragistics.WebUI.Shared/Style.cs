@@ -199,9 +199,9 @@ namespace Infragistics.WebUI.Shared
 
 		public HorizontalAlign TextAlign { get { return horizontalAlign; } set { horizontalAlign = value; } }
 
-		public override bool IsEmpty
+		/// <summary>True when nothing of the style is set.</summary>
+		public new bool IsEmpty()
 		{
-			get
 			{
 				return base.IsEmpty && cursor == Cursors.NotSet && backgroundImage.Length == 0 && customRules.Length == 0
 					&& internalRules.Length == 0 && (padding == null || padding.IsEmpty) && (margin == null || margin.IsEmpty)
@@ -219,7 +219,7 @@ namespace Infragistics.WebUI.Shared
 		{
 			base.CopyFrom(s);
 			Style st = s as Style;
-			if (st == null || st.IsEmpty)
+			if (st == null || st.IsEmpty())
 				return;
 			if (st.cursor != Cursors.NotSet) cursor = st.cursor;
 			if (st.backgroundImage.Length > 0) backgroundImage = st.backgroundImage;
@@ -236,7 +236,7 @@ namespace Infragistics.WebUI.Shared
 		{
 			base.MergeWith(s);
 			Style st = s as Style;
-			if (st == null || st.IsEmpty)
+			if (st == null || st.IsEmpty())
 				return;
 			if (cursor == Cursors.NotSet) cursor = st.cursor;
 			if (backgroundImage.Length == 0) backgroundImage = st.backgroundImage;
@@ -331,7 +331,15 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>True when the style is set to something.</summary>
 		public static bool HasData(System.Web.UI.WebControls.Style style)
 		{
-			return style != null && !style.IsEmpty;
+			if (style == null)
+				return false;
+			Style st = style as Style;
+			if (st == null)
+			{
+				st = new Style();
+				st.CopyFrom(style);
+			}
+			return !st.IsEmpty();
 		}
 
 		/// <summary>True when the style may hold data (it exists and was set or tracked).</summary>

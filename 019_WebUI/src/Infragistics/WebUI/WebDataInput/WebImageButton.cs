@@ -115,7 +115,7 @@ namespace Infragistics.WebUI.WebDataInput
 			get { return this.image; }
 		}
 
-		internal bool HasStyle { get { return this.style != null && !this.style.IsEmpty; } }
+		internal bool HasStyle { get { return this.style != null && !this.style.IsEmpty(); } }
 
 		public override string ToString()
 		{
