@@ -265,6 +265,13 @@ namespace Infragistics.Web.UI.GridControls
 			return new GridStyleBot(this.Control, this);
 		}
 
+		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
+		{
+			base.PopulateScriptDescriptor(descriptor);
+			descriptor.Name = this.Control.ID;
+			descriptor.Type = WebDataGridAssemblyRef.WebDataGridTypeName;
+		}
+
 		protected override void RegisterScripts(List<ScriptReference> scriptReferences)
 		{
 			base.RegisterScripts(scriptReferences);
@@ -741,91 +748,91 @@ namespace Infragistics.Web.UI.GridControls
 
 		#region Events
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event PageIndexChangedHandler PageIndexChanged
 		{
 			add { this.GridEvents.AddHandler(EventPageChangedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventPageChangedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event ColumnSortedHandler ColumnSorted
 		{
 			add { this.GridEvents.AddHandler(EventColumnSortedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventColumnSortedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event ColumnResizedEventHandler ColumnResized
 		{
 			add { this.GridEvents.AddHandler(EventColumnResizedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventColumnResizedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event SelectedRowEventHandler RowSelectionChanged
 		{
 			add { this.GridEvents.AddHandler(EventRowSelectionChangedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowSelectionChangedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event SelectedCellEventHandler CellSelectionChanged
 		{
 			add { this.GridEvents.AddHandler(EventCellSelectionChangedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventCellSelectionChangedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event SelectedColumnEventHandler ColumnSelectionChanged
 		{
 			add { this.GridEvents.AddHandler(EventColumnSelectionChangedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventColumnSelectionChangedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowAddedHandler RowAdded
 		{
 			add { this.GridEvents.AddHandler(EventRowAddedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowAddedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowAddingHandler RowAdding
 		{
 			add { this.GridEvents.AddHandler(EventRowAddingID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowAddingID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowDeletedHandler RowDeleted
 		{
 			add { this.GridEvents.AddHandler(EventRowDeletedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowDeletedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowDeletingHandler RowsDeleting
 		{
 			add { this.GridEvents.AddHandler(EventRowDeletingID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowDeletingID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowUpdatedHandler RowUpdated
 		{
 			add { this.GridEvents.AddHandler(EventRowUpdatedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowUpdatedID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event RowUpdatingHandler RowUpdating
 		{
 			add { this.GridEvents.AddHandler(EventRowUpdatingID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowUpdatingID, value); }
 		}
 
-		[LocalizedCategory("LC_Action")]
+		[LocalizedCategory("LC_Behavior")]
 		public event InitializeRowEventHandler InitializeRow
 		{
 			add { this.GridEvents.AddHandler(EventInitializeRowID, value); }

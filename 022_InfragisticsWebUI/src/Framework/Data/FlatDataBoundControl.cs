@@ -198,10 +198,10 @@ namespace Infragistics.Web.UI.Framework.Data
 			{
 				Control control = DataBot.FindDataSourceControl(this, this.DataSourceID);
 				if (control == null)
-					throw new InvalidOperationException(SR.GetString("DataBot_DataSourceIDNotFound", this.DataSourceID, this.ID));
+					throw new InvalidOperationException(SR.GetString("DataBot_DataSourceDoesntExist", this.ID, this.DataSourceID));
 				source = control as IDataSource;
 				if (source == null)
-					throw new InvalidOperationException(SR.GetString("DataBot_DataSourceIDNotIDataSource", this.DataSourceID, this.ID));
+					throw new InvalidOperationException(SR.GetString("DataBot_DataSourceDoesntExist", this.ID, this.DataSourceID));
 			}
 
 			if (source == null)

@@ -1,0 +1,3 @@
+// Infragistics.Web.UI.Scripts.2_igCollections.js
+// Loaded for its control by the server; the server code calls no function of it.
+if (typeof(Sys) !== "undefined") Sys.Application.notifyScriptLoaded();

@@ -1,0 +1,3 @@
+// Infragistics.Web.UI.Scripts.8_igCallback.js
+// Loaded for its control by the server; the server code calls no function of it.
+if (typeof(Sys) !== "undefined") Sys.Application.notifyScriptLoaded();
