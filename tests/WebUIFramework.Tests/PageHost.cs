@@ -158,23 +158,59 @@ namespace WebUIFramework.Tests
 		}
 
 		/// <summary>
-		/// The value ExtenderBase.saveClientState writes into the client state field, with the
-		/// positional properties the user changed ([index, value] pairs).
+		/// The value ExtenderBase.saveClientState writes into the client state field: the state
+		/// as the server wrote it, with the positional properties the user changed
+		/// ([index, value]) and the changed properties of collection items ([item key, index,
+		/// value]).
 		/// </summary>
-		public static string ClientStateField(object[] state, params object[][] changes)
+		public static string ClientStateField(object[] state, object[][] changes, object[][] itemChanges)
 		{
-			object[] props = (object[])state[0];
-			Dictionary<string, object> all = props.Length > 1 ? props[1] as Dictionary<string, object> : null;
-			object occasional = all != null && all.ContainsKey("o") ? all["o"] : new Dictionary<string, object>();
 			Dictionary<string, object> changed = new Dictionary<string, object>();
-			object[] positional = (object[])props[0];
-			foreach (object[] change in changes)
-			{
+			foreach (object[] change in changes ?? new object[0][])
 				changed[changed.Count.ToString()] = change;
-				positional[(int)change[0]] = change[1];
-			}
-			object[] posted = new object[] { new object[] { new object[] { positional, occasional }, null, null }, new object[] { changed, new object[0] } };
+			Dictionary<string, object> itemsChanged = new Dictionary<string, object>();
+			foreach (object[] change in itemChanges ?? new object[0][])
+				itemsChanged[itemsChanged.Count.ToString()] = change;
+			object[] posted = new object[] { PostedState(state), new object[] { changed, new object[] { itemsChanged } } };
 			return new JavaScriptSerializer().Serialize(posted);
+		}
+
+		public static string ClientStateField(object[] state)
+		{
+			return ClientStateField(state, null, null);
+		}
+
+		private static object[] PostedProps(object props)
+		{
+			object[] p = props as object[] ?? new object[0];
+			Dictionary<string, object> all = p.Length > 1 ? p[1] as Dictionary<string, object> : null;
+			object occasional = all != null && all.ContainsKey("o") ? all["o"] : new Dictionary<string, object>();
+			return new object[] { p.Length > 0 && p[0] != null ? p[0] : new object[0], occasional };
+		}
+
+		private static object[] PostedState(object[] state)
+		{
+			object[] objects = null, collections = null;
+			object[] stateObjects = state.Length > 1 ? state[1] as object[] : null;
+			if (stateObjects != null)
+			{
+				objects = new object[stateObjects.Length];
+				for (int i = 0; i < stateObjects.Length; i++)
+					objects[i] = stateObjects[i] == null ? null : new object[] { PostedState((object[])stateObjects[i]), new object[] { new Dictionary<string, object>(), new object[0] } };
+			}
+			object[] stateCollections = state.Length > 2 ? state[2] as object[] : null;
+			if (stateCollections != null)
+			{
+				collections = new object[stateCollections.Length];
+				for (int i = 0; i < stateCollections.Length; i++)
+				{
+					Dictionary<string, object> items = new Dictionary<string, object>();
+					foreach (KeyValuePair<string, object> item in (Dictionary<string, object>)stateCollections[i])
+						items[item.Key] = PostedProps(item.Value);
+					collections[i] = items;
+				}
+			}
+			return new object[] { PostedProps(state[0]), objects, collections };
 		}
 
 		/// <summary>

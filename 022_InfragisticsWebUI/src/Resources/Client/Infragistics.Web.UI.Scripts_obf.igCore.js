@@ -3,7 +3,9 @@
 // state the server wrote in "props", records the properties changed on the client, and when
 // the form is submitted writes state and changes into the "<id>_clientState" field that
 // RunBot.HandleOnInit reads:
-// [[[positional properties, occasional properties], objects, collections], [changes, []]]
+// [[[positional, occasional], objects, collections], [property changes, [item changes]]]
+// where each object is posted the same way and each collection maps item keys to
+// [positional, occasional].
 Type.registerNamespace("Infragistics.Web.UI");
 
 ExtenderBase = function(element)
@@ -13,6 +15,37 @@ ExtenderBase = function(element)
 	this._state = null;
 	this._changes = {};
 	this._changeCount = 0;
+	this._itemChanges = {};
+	this._itemChangeCount = 0;
+};
+
+ExtenderBase._postedProps = function(props)
+{
+	props = props || [];
+	return [props[0] || [], (props[1] && props[1].o) ? props[1].o : {}];
+};
+
+ExtenderBase._postedState = function(state)
+{
+	var objects = null, collections = null, i;
+	if (state[1])
+	{
+		objects = [];
+		for (i = 0; i < state[1].length; i++)
+			objects[i] = state[1][i] ? [ExtenderBase._postedState(state[1][i]), [{}, []]] : null;
+	}
+	if (state[2])
+	{
+		collections = [];
+		for (i = 0; i < state[2].length; i++)
+		{
+			var items = {};
+			for (var key in state[2][i])
+				items[key] = ExtenderBase._postedProps(state[2][i][key]);
+			collections[i] = items;
+		}
+	}
+	return [ExtenderBase._postedProps(state[0]), objects, collections];
 };
 
 ExtenderBase.prototype =
@@ -41,13 +74,17 @@ ExtenderBase.prototype =
 		return (props && props[0]) ? props[0][index] : null;
 	},
 
-	// Changes a positional property; the change is sent to the server with the next postback.
+	// Changes a positional property: the change is sent to the server with the next postback,
+	// next to the state as it was rendered, so the server sees the old and the new value.
 	set_clientProperty: function(index, value)
 	{
-		if (!this._state)
-			this._state = [[[], {}]];
-		this._state[0][0][index] = value;
 		this._changes[this._changeCount++] = [index, value];
+	},
+
+	// Changes a positional property of an item of the control's collection (a pane, an image).
+	set_itemProperty: function(itemKey, index, value)
+	{
+		this._itemChanges[this._itemChangeCount++] = [itemKey, index, value];
 	},
 
 	initialize: function()
@@ -75,9 +112,7 @@ ExtenderBase.prototype =
 		var field = $get(this.get_id() + "_clientState");
 		if (!field || !this._state)
 			return;
-		var props = this._state[0] || [];
-		var occasional = (props[1] && props[1].o) ? props[1].o : {};
-		var state = [[[props[0] || [], occasional], null, null], [this._changes, []]];
+		var state = [ExtenderBase._postedState(this._state), [this._changes, [this._itemChanges]]];
 		field.value = Sys.Serialization.JavaScriptSerializer.serialize(state);
 	}
 };
