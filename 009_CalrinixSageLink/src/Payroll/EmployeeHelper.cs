@@ -434,7 +434,7 @@ namespace Calrinix.SageLink.Payroll
             payrollEmployee.Initials = (args.Employee.getInitials() ?? "").Length > 2
               ? EmployeeManagerData.GenerateInitials(args.Employee) : (args.Employee.getInitials() ?? "").Replace(" ", "");
             payrollEmployee.Title = OptionManagerData.GetOptionTextSafely(args.Employee.getTitleID(), args.AdoConnectionManager);
-            payrollEmployee.Gender = args.Employee.getGender() ? GenderEnum.eGMale : GenderEnum.eGFemale;
+            payrollEmployee.Gender = args.Employee.getGender() ? GenderEnum.Male : GenderEnum.Female;
             payrollEmployee.MaritalStatus = EmployeeManagerData.GetMaritalStatus(args.Employee, args.OptionManager);
             payrollEmployee.Nationality = OptionManagerData.GetOptionTextSafely(args.Employee.getNationalityID(), args.OptionManager);
             payrollEmployee.Disabled = args.Employee.getDisabled();

@@ -11,7 +11,7 @@ namespace Calrinix.SageLink.Payroll
     /// Plain data holder for one employee's payroll details, plus helpers that search the Sage
     /// payroll employee list for an existing match.
     /// </summary>
-    public class PayrollEmployee
+    public partial class PayrollEmployee
     {
         #region Private fields
         private int _index;
