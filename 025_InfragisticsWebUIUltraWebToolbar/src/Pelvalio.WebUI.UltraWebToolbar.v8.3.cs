@@ -240,7 +240,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 		protected internal override string WriteDefaultStyle(ToolBarRendererBase renderer, string newline)
 		{
-			string imagebase = Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
+			string imagebase = Shared.Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
 			if ( this.HasDefaultStyle )
 			{
 				// Inline style rules are written only when no CSS class is given; a style with a
@@ -256,7 +256,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		}
 		protected internal override string WriteSelectedStyle(ToolBarRendererBase renderer, string newline)
 		{
-			string imagebase = Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
+			string imagebase = Shared.Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
 			if ( this.HasSelectedStyle )
 			{
 				if ( this.SelectedStyle.CssClass == null
@@ -270,7 +270,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		}
 		protected internal override string WriteHoverStyle(ToolBarRendererBase renderer, string newline)
 		{
-			string imagebase = Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
+			string imagebase = Shared.Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
 			if ( this.HasHoverStyle )
 			{
 				if ( this.HoverStyle.CssClass == null
@@ -726,7 +726,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 		protected internal override string WriteDefaultStyle(ToolBarRendererBase renderer, string newline)
 		{
-			string imagebase = Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
+			string imagebase = Shared.Util.ClientScript.ResolveImageDirectory( this.ToolBar.rp.ImageDirectory, this.ToolBar );
 			if ( this.HasDefaultStyle )
 			{
 				if ( this.DefaultStyle.CssClass == null

@@ -4,6 +4,7 @@ using System.Web.UI.WebControls;
 using System.Collections;
 using System.ComponentModel;
 using System.Text;
+using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.UltraWebToolbar
 {

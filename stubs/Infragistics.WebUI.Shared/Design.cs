@@ -55,3 +55,11 @@ namespace Infragistics.WebUI.Design
 		string GetDesignTimeHtml();
 	}
 }
+
+namespace Infragistics.WebUI
+{
+	/// <summary>The Tag converter as the controls name it without the Design namespace.</summary>
+	public class TagConverter : Infragistics.WebUI.Design.TagConverter
+	{
+	}
+}

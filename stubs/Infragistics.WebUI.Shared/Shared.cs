@@ -263,16 +263,19 @@ namespace Infragistics.WebUI.Shared
 
 	#region State dictionary
 	/// <summary>A view-state dictionary that can be tracked and flushed.</summary>
-	public interface IStatefulDictionary
+	public interface IStatefulDictionary : IDictionary
 	{
 		bool IsTracking { get; }
 		void Track();
 		void Flush();
-		ICollection Keys { get; }
-		int Count { get; }
-		object this[string key] { get; set; }
 		void SetItemDirty(string key, bool dirty);
 		StateBag GetStateBag();
+	}
+
+	/// <summary>Thrown when state is asked of a dictionary that does not track it.</summary>
+	public class StateNotTrackingException : InvalidOperationException
+	{
+		public StateNotTrackingException() : base("The state is not being tracked.") { }
 	}
 
 	/// <summary>Creates the state dictionaries, each over a System.Web StateBag.</summary>
@@ -301,16 +304,6 @@ namespace Infragistics.WebUI.Shared
 			this.bag.Clear();
 		}
 
-		public ICollection Keys { get { return this.bag.Keys; } }
-
-		public int Count { get { return this.bag.Count; } }
-
-		public object this[string key]
-		{
-			get { return this.bag[key]; }
-			set { this.bag[key] = value; }
-		}
-
 		public void SetItemDirty(string key, bool dirty)
 		{
 			this.bag.SetItemDirty(key, dirty);
@@ -320,6 +313,24 @@ namespace Infragistics.WebUI.Shared
 		{
 			return this.bag;
 		}
+
+		private IDictionary Dict { get { return this.bag; } }
+
+		public object this[object key] { get { return this.Dict[key]; } set { this.Dict[key] = value; } }
+		public ICollection Keys { get { return this.Dict.Keys; } }
+		public ICollection Values { get { return this.Dict.Values; } }
+		public bool IsReadOnly { get { return false; } }
+		public bool IsFixedSize { get { return false; } }
+		public int Count { get { return this.bag.Count; } }
+		public object SyncRoot { get { return this; } }
+		public bool IsSynchronized { get { return false; } }
+		public bool Contains(object key) { return this.Dict.Contains(key); }
+		public void Add(object key, object value) { this.Dict.Add(key, value); }
+		public void Clear() { this.bag.Clear(); }
+		public void Remove(object key) { this.Dict.Remove(key); }
+		public IDictionaryEnumerator GetEnumerator() { return this.Dict.GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return this.Dict.GetEnumerator(); }
+		public void CopyTo(Array array, int index) { this.Dict.CopyTo(array, index); }
 	}
 	#endregion
 
