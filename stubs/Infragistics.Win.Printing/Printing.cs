@@ -1,0 +1,147 @@
+// Stand-in for the Infragistics.Win.Printing library (outside code no registry serves): a print document with
+// a header and footer section and a print preview dialog, written from their callers on System.Drawing.Printing
+// and the standard print preview dialog.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Printing
+{
+	/// <summary>
+	/// A print document with a page header and footer; PageHeaderPrinting lets the screen fill the header.
+	/// </summary>
+	public class UltraPrintDocument : PrintDocument
+	{
+		private HeaderFooterSection header = new HeaderFooterSection();
+		private HeaderFooterSection footer = new HeaderFooterSection();
+
+		/// <summary>Raised before the page header is printed.</summary>
+		public event HeaderFooterPrintingEventHandler PageHeaderPrinting;
+
+		public UltraPrintDocument() { }
+
+		public UltraPrintDocument( IContainer container ) { container.Add( this ); }
+
+		public HeaderFooterSection Header { get { return this.header; } }
+
+		public HeaderFooterSection Footer { get { return this.footer; } }
+
+		/// <summary>
+		/// Prints the header and the footer of the page and returns the area left between them.
+		/// </summary>
+		protected Rectangle PrintHeaderAndFooter( PrintPageEventArgs e )
+		{
+			Rectangle area = e.MarginBounds;
+			if ( this.PageHeaderPrinting != null )
+				this.PageHeaderPrinting( this, new HeaderFooterPrintingEventArgs( this.header, area ) );
+			int headerHeight = this.header.Print( e.Graphics, area, true );
+			int footerHeight = this.footer.Print( e.Graphics, area, false );
+			return new Rectangle( area.Left, area.Top + headerHeight, area.Width, area.Height - headerHeight - footerHeight );
+		}
+
+		protected override void OnPrintPage( PrintPageEventArgs e )
+		{
+			this.PrintHeaderAndFooter( e );
+			base.OnPrintPage( e );
+		}
+	}
+
+	/// <summary>
+	/// The page header or footer: text on the left, centre and right.
+	/// </summary>
+	public class HeaderFooterSection
+	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+
+		public string TextLeft { get; set; }
+		public string TextCenter { get; set; }
+		public string TextRight { get; set; }
+		public int Height { get; set; }
+
+		public Infragistics.Win.Appearance Appearance { get { return this.appearance; } set { this.appearance = value; } }
+
+		/// <summary>
+		/// Prints the texts at the top (header) or bottom (footer) of the area; returns the height used.
+		/// </summary>
+		internal int Print( Graphics g, Rectangle area, bool top )
+		{
+			if ( string.IsNullOrEmpty( this.TextLeft ) && string.IsNullOrEmpty( this.TextCenter ) && string.IsNullOrEmpty( this.TextRight ) )
+				return this.Height;
+			Color color = this.appearance.ForeColor.IsEmpty ? Color.Black : this.appearance.ForeColor;
+			using ( Font font = new Font( FontFamily.GenericSansSerif, 10f ) )
+			using ( SolidBrush brush = new SolidBrush( color ) )
+			{
+				int height = Math.Max( this.Height, (int)Math.Ceiling( g.MeasureString( ( this.TextLeft ?? "" ) + ( this.TextCenter ?? "" ) + ( this.TextRight ?? "" ) + "X", font, area.Width ).Height ) );
+				RectangleF rect = new RectangleF( area.Left, top ? area.Top : area.Bottom - height, area.Width, height );
+				this.Draw( g, this.TextLeft, font, brush, rect, StringAlignment.Near );
+				this.Draw( g, this.TextCenter, font, brush, rect, StringAlignment.Center );
+				this.Draw( g, this.TextRight, font, brush, rect, StringAlignment.Far );
+				return height;
+			}
+		}
+
+		private void Draw( Graphics g, string text, Font font, Brush brush, RectangleF rect, StringAlignment alignment )
+		{
+			if ( string.IsNullOrEmpty( text ) )
+				return;
+			using ( StringFormat format = new StringFormat() )
+			{
+				format.Alignment = alignment;
+				g.DrawString( text, font, brush, rect, format );
+			}
+		}
+	}
+
+	/// <summary>
+	/// The standard print preview dialog with the settings the screens give it.
+	/// </summary>
+	public class UltraPrintPreviewDialog : PrintPreviewDialog
+	{
+		private PreviewSettings previewSettings = new PreviewSettings();
+
+		public UltraPrintPreviewDialog() { }
+
+		public UltraPrintPreviewDialog( IContainer container ) { container.Add( this ); }
+
+		public PreviewSettings PreviewSettings { get { return this.previewSettings; } }
+
+		/// <summary>
+		/// The toolbar style (a value of the toolbars library; kept, not used by the standard dialog).
+		/// </summary>
+		public object Style { get; set; }
+	}
+
+	/// <summary>
+	/// How the preview shows page numbers.
+	/// </summary>
+	public class PreviewSettings
+	{
+		public PageNumberDisplayStyle PageNumberDisplayStyle { get; set; }
+	}
+
+	public class HeaderFooterPrintingEventArgs : EventArgs
+	{
+		private HeaderFooterSection section;
+		private Rectangle rectInsideMargins;
+
+		public HeaderFooterPrintingEventArgs( HeaderFooterSection section, Rectangle rectInsideMargins )
+		{
+			this.section = section;
+			this.rectInsideMargins = rectInsideMargins;
+		}
+
+		public HeaderFooterSection Section { get { return this.section; } }
+
+		public Rectangle RectInsideMargins { get { return this.rectInsideMargins; } }
+	}
+
+	public delegate void HeaderFooterPrintingEventHandler( object sender, HeaderFooterPrintingEventArgs e );
+
+	public enum PageNumberDisplayStyle
+	{
+		None, AllEnabled, Dialog, Hide, NofN, NumberOfCurrentPage, NumberOfPageOnly, NumberOfPages, Numeric, OptionsTooltip,
+		PageNumberOnly, PageOf, PageOfPages, PageXofY, PreviewAndPrinting, RangeOfTotal, XofN, XofY
+	}
+}

@@ -1,0 +1,558 @@
+// Stand-in for the Infragistics.Win.UltraWinEditors library (outside code no registry serves): the editors the
+// desktop screens use, written from their callers on the standard Windows Forms controls. Each editor holds the
+// value the screens set and read and raises ValueChanged when it changes.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+	/// <summary>
+	/// Copies the colours of an appearance onto a standard control.
+	/// </summary>
+	internal static class AppearanceApplier
+	{
+		internal static void Apply( Control control, Infragistics.Win.Appearance appearance )
+		{
+			if ( appearance == null )
+				return;
+			if ( !appearance.BackColor.IsEmpty )
+				control.BackColor = appearance.BackColor;
+			if ( !appearance.ForeColor.IsEmpty )
+				control.ForeColor = appearance.ForeColor;
+		}
+	}
+
+	/// <summary>
+	/// A text box whose Value is its text.
+	/// </summary>
+	public class TextEditorControlBase : TextBox
+	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+
+		/// <summary>Raised when the text changes.</summary>
+		public event EventHandler ValueChanged;
+
+		public object Value
+		{
+			get { return this.Text; }
+			set { this.Text = value == null ? string.Empty : value.ToString(); }
+		}
+
+		public Infragistics.Win.Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+		}
+
+		public ScrollBars Scrollbars { get { return this.ScrollBars; } set { this.ScrollBars = value; } }
+
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			if ( this.ValueChanged != null )
+				this.ValueChanged( this, EventArgs.Empty );
+		}
+	}
+
+	public class UltraTextEditor : TextEditorControlBase
+	{
+	}
+
+	/// <summary>
+	/// A text box holding a number between MinValue and MaxValue; Value is the number (null when empty).
+	/// </summary>
+	public class UltraWinEditorMaskedControlBase : TextBox
+	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+		private char promptChar = '_';
+		private ButtonDisplayStyle spinButtonDisplayStyle = ButtonDisplayStyle.Never;
+
+		/// <summary>Raised when the value changes.</summary>
+		public event EventHandler ValueChanged;
+
+		public Infragistics.Win.Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+		}
+
+		public char PromptChar { get { return this.promptChar; } set { this.promptChar = value; } }
+
+		public ButtonDisplayStyle SpinButtonDisplayStyle { get { return this.spinButtonDisplayStyle; } set { this.spinButtonDisplayStyle = value; } }
+
+		/// <summary>
+		/// The number shown, converted to the editor's type; null when the text is no number.
+		/// </summary>
+		protected object NumberValue
+		{
+			get
+			{
+				decimal number;
+				if ( decimal.TryParse( this.Text.Trim().TrimStart( '£', '$' ), NumberStyles.Any, CultureInfo.CurrentCulture, out number ) )
+					return number;
+				return null;
+			}
+			set
+			{
+				this.Text = value == null || value is DBNull ? string.Empty : Convert.ToDecimal( value, CultureInfo.CurrentCulture ).ToString( this.Format, CultureInfo.CurrentCulture );
+			}
+		}
+
+		/// <summary>
+		/// The format the number is shown in.
+		/// </summary>
+		protected virtual string Format { get { return "G"; } }
+
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			if ( this.ValueChanged != null )
+				this.ValueChanged( this, EventArgs.Empty );
+		}
+	}
+
+	/// <summary>
+	/// An editor of a money amount: Value is a decimal (0 when empty).
+	/// </summary>
+	public class UltraCurrencyEditor : UltraWinEditorMaskedControlBase
+	{
+		private decimal minValue = decimal.MinValue;
+		private decimal maxValue = decimal.MaxValue;
+
+		public decimal MinValue { get { return this.minValue; } set { this.minValue = value; } }
+
+		public decimal MaxValue { get { return this.maxValue; } set { this.maxValue = value; } }
+
+		public decimal Value
+		{
+			get
+			{
+				object number = this.NumberValue;
+				return number == null ? 0m : (decimal)number;
+			}
+			set { this.NumberValue = value; }
+		}
+
+		protected override string Format { get { return "0.00"; } }
+	}
+
+	/// <summary>
+	/// An editor of a number of NumericType: Value is an int or a double (null when empty).
+	/// </summary>
+	public class UltraNumericEditor : UltraWinEditorMaskedControlBase
+	{
+		private object minValue = int.MinValue;
+		private object maxValue = int.MaxValue;
+		private NumericType numericType = NumericType.Integer;
+
+		public object MinValue { get { return this.minValue; } set { this.minValue = value; } }
+
+		public object MaxValue { get { return this.maxValue; } set { this.maxValue = value; } }
+
+		public NumericType NumericType { get { return this.numericType; } set { this.numericType = value; } }
+
+		public object Value
+		{
+			get
+			{
+				object number = this.NumberValue;
+				if ( number == null )
+					return null;
+				if ( this.numericType == NumericType.Integer )
+					return Convert.ToInt32( number );
+				if ( this.numericType == NumericType.Double )
+					return Convert.ToDouble( number );
+				return number;
+			}
+			set { this.NumberValue = value; }
+		}
+	}
+
+	/// <summary>
+	/// A date editor whose Value is a DateTime or null (shown blank).
+	/// </summary>
+	public class UltraDateTimeEditor : DateTimePicker
+	{
+		private object value;
+		private char promptChar = '_';
+		private bool readOnly;
+		private bool setting;
+
+		public UltraDateTimeEditor()
+		{
+			this.Format = DateTimePickerFormat.Short;
+			this.value = base.Value;
+		}
+
+		public new object Value
+		{
+			get { return this.value; }
+			set
+			{
+				this.value = value is DBNull ? null : value;
+				this.setting = true;
+				try
+				{
+					if ( this.value is DateTime )
+					{
+						this.Format = DateTimePickerFormat.Short;
+						base.Value = (DateTime)this.value;
+					}
+					else
+					{
+						this.Format = DateTimePickerFormat.Custom;
+						this.CustomFormat = " ";
+					}
+				}
+				finally
+				{
+					this.setting = false;
+				}
+			}
+		}
+
+		public char PromptChar { get { return this.promptChar; } set { this.promptChar = value; } }
+
+		public bool ReadOnly { get { return this.readOnly; } set { this.readOnly = value; this.Enabled = !value; } }
+
+		protected override void OnValueChanged( EventArgs eventargs )
+		{
+			if ( !this.setting )
+			{
+				this.value = base.Value;
+				this.Format = DateTimePickerFormat.Short;
+			}
+			base.OnValueChanged( eventargs );
+		}
+	}
+
+	/// <summary>
+	/// A check box; CheckedValueChanged follows CheckedChanged.
+	/// </summary>
+	public class UltraCheckEditor : CheckBox
+	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+
+		/// <summary>Raised when Checked changes.</summary>
+		public event EventHandler CheckedValueChanged;
+
+		public new Infragistics.Win.Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+		}
+
+		protected override void OnCheckedChanged( EventArgs e )
+		{
+			base.OnCheckedChanged( e );
+			if ( this.CheckedValueChanged != null )
+				this.CheckedValueChanged( this, EventArgs.Empty );
+		}
+	}
+
+	/// <summary>
+	/// A colour box: a click opens the colour dialog (unless read-only).
+	/// </summary>
+	public class UltraColorPicker : Control
+	{
+		private Color color = Color.Empty;
+		private Color defaultColor = Color.Empty;
+		private bool nullable = true;
+		private bool readOnly;
+
+		/// <summary>Raised when Color changes.</summary>
+		public event EventHandler ColorChanged;
+
+		public Color Color
+		{
+			get { return this.color; }
+			set
+			{
+				if ( this.color == value )
+					return;
+				this.color = value;
+				this.Invalidate();
+				if ( this.ColorChanged != null )
+					this.ColorChanged( this, EventArgs.Empty );
+			}
+		}
+
+		public Color DefaultColor { get { return this.defaultColor; } set { this.defaultColor = value; } }
+
+		public bool Nullable { get { return this.nullable; } set { this.nullable = value; } }
+
+		public bool ReadOnly { get { return this.readOnly; } set { this.readOnly = value; } }
+
+		/// <summary>
+		/// Puts the default colour back.
+		/// </summary>
+		public void ResetColor()
+		{
+			this.Color = this.defaultColor;
+		}
+
+		protected override void OnPaint( PaintEventArgs e )
+		{
+			base.OnPaint( e );
+			Rectangle rect = new Rectangle( 2, 2, this.Width - 5, this.Height - 5 );
+			using ( SolidBrush brush = new SolidBrush( this.color.IsEmpty ? this.BackColor : this.color ) )
+				e.Graphics.FillRectangle( brush, rect );
+			e.Graphics.DrawRectangle( SystemPens.ControlDark, rect );
+		}
+
+		protected override void OnClick( EventArgs e )
+		{
+			base.OnClick( e );
+			if ( this.readOnly )
+				return;
+			using ( ColorDialog dialog = new ColorDialog() )
+			{
+				dialog.Color = this.color;
+				if ( dialog.ShowDialog( this ) == DialogResult.OK )
+					this.Color = dialog.Color;
+			}
+		}
+	}
+
+	/// <summary>
+	/// A drop-down of value list items: Value is the data value of the selected item (or the typed text).
+	/// </summary>
+	public class UltraComboEditor : ComboBox
+	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
+		private Infragistics.Win.DropDownStyle dropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+		private bool readOnly;
+
+		/// <summary>Raised when the selected item or the text changes.</summary>
+		public event EventHandler ValueChanged;
+
+		public UltraComboEditor()
+		{
+			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
+		}
+
+		public new Infragistics.Win.ValueListItemsCollection Items { get { return this.valueList.ValueListItems; } }
+
+		public Infragistics.Win.ValueList ValueList { get { return this.valueList; } }
+
+		public Infragistics.Win.Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+		}
+
+		public new Infragistics.Win.DropDownStyle DropDownStyle
+		{
+			get { return this.dropDownStyle; }
+			set
+			{
+				this.dropDownStyle = value;
+				base.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+			}
+		}
+
+		public Infragistics.Win.ValueListSortStyle SortStyle
+		{
+			get { return this.valueList.SortStyle; }
+			set { this.valueList.SortStyle = value; this.Sorted = value != Infragistics.Win.ValueListSortStyle.None; }
+		}
+
+		public bool ReadOnly { get { return this.readOnly; } set { this.readOnly = value; this.Enabled = !value; } }
+
+		public new Infragistics.Win.ValueListItem SelectedItem
+		{
+			get { return base.SelectedItem as Infragistics.Win.ValueListItem; }
+			set { base.SelectedItem = value; }
+		}
+
+		public object Value
+		{
+			get
+			{
+				Infragistics.Win.ValueListItem item = this.SelectedItem;
+				if ( item != null )
+					return item.DataValue;
+				return this.Text.Length == 0 ? null : this.Text;
+			}
+			set
+			{
+				Infragistics.Win.ValueListItem item = this.valueList.FindByDataValue( value );
+				if ( item != null )
+					base.SelectedItem = item;
+				else
+				{
+					this.SelectedIndex = -1;
+					this.Text = value == null ? string.Empty : value.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Removes every item and the text.
+		/// </summary>
+		public void Clear()
+		{
+			this.Items.Clear();
+			this.Text = string.Empty;
+		}
+
+		private void OnItemsChanged( object sender, EventArgs e )
+		{
+			object selected = base.SelectedItem;
+			base.Items.Clear();
+			foreach ( Infragistics.Win.ValueListItem item in this.valueList.ValueListItems )
+				base.Items.Add( item );
+			if ( selected != null && base.Items.Contains( selected ) )
+				base.SelectedItem = selected;
+		}
+
+		protected override void OnSelectedIndexChanged( EventArgs e )
+		{
+			base.OnSelectedIndexChanged( e );
+			this.RaiseValueChanged();
+		}
+
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			if ( this.SelectedIndex < 0 )
+				this.RaiseValueChanged();
+		}
+
+		private void RaiseValueChanged()
+		{
+			if ( this.ValueChanged != null )
+				this.ValueChanged( this, EventArgs.Empty );
+		}
+	}
+
+	/// <summary>
+	/// A set of option buttons, one per value list item: Value is the data value of the checked item.
+	/// </summary>
+	public class UltraOptionSet : Panel
+	{
+		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
+		private Infragistics.Win.Appearance itemAppearance = new Infragistics.Win.Appearance();
+		private int checkedIndex = -1;
+		private bool flatMode;
+		private Point itemOrigin = Point.Empty;
+		private int itemSpacingHorizontal;
+		private int itemSpacingVertical;
+
+		/// <summary>Raised when another item is checked.</summary>
+		public event EventHandler ValueChanged;
+
+		public UltraOptionSet()
+		{
+			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
+		}
+
+		public Infragistics.Win.ValueListItemsCollection Items { get { return this.valueList.ValueListItems; } }
+
+		public int CheckedIndex
+		{
+			get { return this.checkedIndex; }
+			set
+			{
+				if ( this.checkedIndex == value )
+					return;
+				this.checkedIndex = value;
+				for ( int i = 0; i < this.Controls.Count; i++ )
+					( (RadioButton)this.Controls[ i ] ).Checked = i == value;
+				if ( this.ValueChanged != null )
+					this.ValueChanged( this, EventArgs.Empty );
+			}
+		}
+
+		public Infragistics.Win.ValueListItem CheckedItem
+		{
+			get { return this.checkedIndex >= 0 && this.checkedIndex < this.Items.Count ? this.Items[ this.checkedIndex ] : null; }
+		}
+
+		public object Value
+		{
+			get
+			{
+				Infragistics.Win.ValueListItem item = this.CheckedItem;
+				return item == null ? null : item.DataValue;
+			}
+			set { this.CheckedIndex = this.Items.IndexOf( this.valueList.FindByDataValue( value ) ); }
+		}
+
+		public bool FlatMode { get { return this.flatMode; } set { this.flatMode = value; } }
+
+		public Infragistics.Win.Appearance ItemAppearance { get { return this.itemAppearance; } set { this.itemAppearance = value; } }
+
+		public Point ItemOrigin { get { return this.itemOrigin; } set { this.itemOrigin = value; this.OnItemsChanged( this, EventArgs.Empty ); } }
+
+		public int ItemSpacingHorizontal { get { return this.itemSpacingHorizontal; } set { this.itemSpacingHorizontal = value; this.OnItemsChanged( this, EventArgs.Empty ); } }
+
+		public int ItemSpacingVertical { get { return this.itemSpacingVertical; } set { this.itemSpacingVertical = value; this.OnItemsChanged( this, EventArgs.Empty ); } }
+
+		/// <summary>
+		/// One radio button per item, laid out in a row when there is horizontal spacing, else in a column.
+		/// </summary>
+		private void OnItemsChanged( object sender, EventArgs e )
+		{
+			this.SuspendLayout();
+			this.Controls.Clear();
+			Point location = this.itemOrigin;
+			for ( int i = 0; i < this.Items.Count; i++ )
+			{
+				RadioButton button = new RadioButton();
+				button.AutoSize = true;
+				button.Text = this.Items[ i ].DisplayText;
+				button.Location = location;
+				button.Checked = i == this.checkedIndex;
+				button.Tag = i;
+				button.CheckedChanged += new EventHandler( this.OnButtonCheckedChanged );
+				this.Controls.Add( button );
+				if ( this.itemSpacingHorizontal > 0 )
+					location.X += button.PreferredSize.Width + this.itemSpacingHorizontal;
+				else
+					location.Y += button.PreferredSize.Height + this.itemSpacingVertical;
+			}
+			this.ResumeLayout();
+		}
+
+		private void OnButtonCheckedChanged( object sender, EventArgs e )
+		{
+			RadioButton button = (RadioButton)sender;
+			if ( button.Checked )
+				this.CheckedIndex = (int)button.Tag;
+		}
+	}
+
+	/// <summary>
+	/// A picture box that shows DefaultImage while it has no image of its own.
+	/// </summary>
+	public class UltraPictureBox : PictureBox
+	{
+		private Color borderShadowColor = Color.Empty;
+		private Image defaultImage;
+		private Infragistics.Win.ScaleImage scaleImage;
+
+		public Color BorderShadowColor { get { return this.borderShadowColor; } set { this.borderShadowColor = value; } }
+
+		public Image DefaultImage
+		{
+			get { return this.defaultImage; }
+			set { this.defaultImage = value; this.Invalidate(); }
+		}
+
+		public Infragistics.Win.ScaleImage ScaleImage { get { return this.scaleImage; } set { this.scaleImage = value; } }
+
+		protected override void OnPaint( PaintEventArgs pe )
+		{
+			base.OnPaint( pe );
+			if ( this.Image == null && this.defaultImage != null )
+				pe.Graphics.DrawImage( this.defaultImage, 0, 0 );
+		}
+	}
+
+	public enum NumericType { Integer, Double, Decimal }
+}
