@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
 	/// UI Element for tool in the Windows Forms edition of the UltraWinToolbars component.
 	/// </summary>
-	public class EditorToolBaseUIElement : UIElement, IProvideToolElementResizeInfo	
+	public partial class EditorToolBaseUIElement : UIElement, IProvideToolElementResizeInfo	
 	{
         /// <summary>
         /// Created once and kept across layouts, so a mouse down can test whether the point falls

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Maintains the layout of the items shown in the preview area of a PopupGalleryTool.
     /// </summary>
-    internal class GalleryPreviewInfo : SubObjectBase
+    internal partial class GalleryPreviewInfo : SubObjectBase
     {
 
         #region Constructor

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// The UIElement which contains the items in the <see cref="PopupGalleryTool"/> dropdown's preview portion.
     /// </summary>
-    public class GalleryPreviewItemAreaUIElement : UIElement
+    public partial class GalleryPreviewItemAreaUIElement : UIElement
     {
         private PopupGalleryTool gallery;
 

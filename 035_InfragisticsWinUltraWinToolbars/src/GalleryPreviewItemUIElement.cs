@@ -6,7 +6,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Represents an item in the <see cref="PopupGalleryTool"/>'s preview area.
     /// </summary>
-    public class GalleryPreviewItemUIElement : GalleryItemUIElementBase
+    public partial class GalleryPreviewItemUIElement : GalleryItemUIElementBase
     {
         public GalleryPreviewItemUIElement(UIElement parent, GalleryToolItem item)
             : base(parent, item)

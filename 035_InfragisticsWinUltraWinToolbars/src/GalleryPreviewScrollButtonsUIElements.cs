@@ -2,7 +2,7 @@ using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public class GalleryPreviewScrollDownButtonUIElement : GalleryPreviewButtonUIElement
+    public partial class GalleryPreviewScrollDownButtonUIElement : GalleryPreviewButtonUIElement
     {
         public GalleryPreviewScrollDownButtonUIElement(UIElement parent)
             : base(parent)
@@ -48,7 +48,7 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    public class GalleryPreviewScrollUpButtonUIElement : GalleryPreviewButtonUIElement
+    public partial class GalleryPreviewScrollUpButtonUIElement : GalleryPreviewButtonUIElement
     {
         public GalleryPreviewScrollUpButtonUIElement(UIElement parent)
             : base(parent)

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Represents a UIElement that contains the preview area of a <see cref="PopupGalleryTool"/>.
     /// </summary>
-    public class GalleryPreviewUIElement : UIElement, IPopupElement
+    public partial class GalleryPreviewUIElement : UIElement, IPopupElement
     {
         #region Constants
 

@@ -6,7 +6,7 @@ using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    internal sealed class GalleryToolFilterListMenuAgent : MenuItemMenuAgentBase
+    internal sealed partial class GalleryToolFilterListMenuAgent : MenuItemMenuAgentBase
     {
         public GalleryToolFilterListMenuAgent(PopupGalleryTool galleryTool, UltraToolbarsManager toolbarsManager)
             : base(toolbarsManager)

@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <p class="body">This is the internal UIElement class for a ButtonTool.  <b>Note:</b> It is subclassed from ImageAndTextButtonUIElement which
 	/// is a subclass of ButtonUIElement and shares its logic and functionality.</p>
 	/// </remarks>
-    public class ButtonToolUIElement : ImageAndTextButtonUIElement
+    public partial class ButtonToolUIElement : ImageAndTextButtonUIElement
 	{
 		#region Private Variables
 

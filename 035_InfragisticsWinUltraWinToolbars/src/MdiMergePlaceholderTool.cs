@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// invisible. Otherwise they are being set on the toolbar in case their owner had included them there.
 	/// </summary>
 	[ Serializable ]
-	public sealed class MdiMergePlaceholderTool: ToolBase, ISerializable
+	public sealed partial class MdiMergePlaceholderTool: ToolBase, ISerializable
 	{
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	[Serializable]
     [TypeConverter( typeof(Infragistics.Win.UltraWinToolbars.PopupGalleryTool.PopupGalleryToolConverter))]
-	public class PopupGalleryTool : PopupMenuTool, ISerializable
+	public partial class PopupGalleryTool : PopupMenuTool, ISerializable
 	{
 		#region Constants
 
@@ -959,7 +959,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				return StyleUtils.GetRole( this.ToolbarsManagerInControl, this.IsVertical ? StyleUtils.Role.MenuItemPopupGalleryVertical : StyleUtils.Role.ToolbarItemPopupGallery );
+				return StyleUtils.GetRole( this.ToolbarsManagerInControl, this.IsVertical ? StyleUtils.Role.ToolbarItemPopupGalleryVertical : StyleUtils.Role.ToolbarItemPopupGallery );
 			}
 		}
 
@@ -3721,7 +3721,7 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
 
-        private class GalleryToolExtraSharedProps : SubObjectBase
+        private partial class GalleryToolExtraSharedProps : SubObjectBase
         {
             private PopupGalleryTool owningTool;
 
@@ -5724,7 +5724,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#region DropDownFilterBarAccessibleObject
 
-        internal class DropDownFilterBarAccessibleObject : AccessibleObjectWrapper
+        internal partial class DropDownFilterBarAccessibleObject : AccessibleObjectWrapper
         {
             private PopupGalleryTool galleryInstance;
 
@@ -6284,7 +6284,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         #region GalleryPreviewAccessibleObject
 
-        internal class GalleryPreviewAccessibleObject : ToolAccessibleObject
+        internal partial class GalleryPreviewAccessibleObject : ToolAccessibleObject
         {
             #region Members
             PopupGalleryTool galleryInstance;
@@ -6380,7 +6380,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#region GalleryPreviewToolSizeInfo
 
-		protected internal class GalleryPreviewToolSizeInfo : RibbonToolSizeInfo
+		protected internal partial class GalleryPreviewToolSizeInfo : RibbonToolSizeInfo
 		{
 			private int previewColumns;
 

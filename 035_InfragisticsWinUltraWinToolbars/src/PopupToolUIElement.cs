@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Provides the UIElement for the <see cref="PopupToolBase"/>
 	/// </summary>
-	public class PopupToolUIElement : ToolUIElement, IPopupElement
+	public partial class PopupToolUIElement : ToolUIElement, IPopupElement
 	{
 		#region Private Fields
 		private bool mouseDownSinceLastClick = false;

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// Menu item that shows a tool as a checkable entry; clicking adds it to or removes it from the
     /// quick access toolbar.
     /// </summary>
-    internal class QatCustomizeToolMenuItem : SpecialToolMenuItem
+    internal partial class QatCustomizeToolMenuItem : SpecialToolMenuItem
     {
         internal QatCustomizeToolMenuItem(ToolBase tool)
             : base(tool)
@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
     /// This is an internal class. It just represents the first header, 'Quick Access Toolbar' item in the qat customize menu.
     /// </summary>
-    internal class QatCustomizeHeaderMenuItem : MenuItemBase
+    internal partial class QatCustomizeHeaderMenuItem : MenuItemBase
     {
         /// <summary>
         /// Non-interactive header label; it cannot be activated and never opens a drop-down.
@@ -302,7 +302,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// UIElement that represents the Available Tools header on the QAT customize menu
 	/// </summary>
-	public class QatCustomizeHeaderUIElement : PopupMenuItemUIElement
+	public partial class QatCustomizeHeaderUIElement : PopupMenuItemUIElement
 	{
         #region Constructors
 

@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// Drop-down button shown on the ribbon's quick access toolbar; its menu is built by the quick
     /// access toolbar itself rather than by this class.
     /// </summary>
-    internal class QatQuickCustomizeTool : QuickCustomizeToolBase
+    internal partial class QatQuickCustomizeTool : QuickCustomizeToolBase
     {
         /// <summary>
         /// The toolbar is passed straight to the base; Clone relies on this to give copies the same
@@ -374,7 +374,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>
         /// The accessible object usedto provide accessibility information about the instance.
         /// </summary>
-        public class QatQuickCustomizeToolAccessibleObject : ToolAccessibleObject
+        public partial class QatQuickCustomizeToolAccessibleObject : ToolAccessibleObject
         {
             /// <summary>
             /// Kept so the accessible object has a typed reference to its tool.

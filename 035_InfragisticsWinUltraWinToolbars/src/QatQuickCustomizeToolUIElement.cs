@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// UIElement for displaying an QatCustomizeTool.
     /// </summary>
-    public class QatQuickCustomizeToolUIElement : SpecialPopupToolUIElement
+    public partial class QatQuickCustomizeToolUIElement : SpecialPopupToolUIElement
     {
         #region Constructor
 

@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	[Serializable()]
     [TypeConverterAttribute(typeof(ExpandableObjectConverter))]
-	public class QuickAccessToolbar : UltraToolbarBase, IDeserializationCallback, IToolsCollectionOwner
+	public partial class QuickAccessToolbar : UltraToolbarBase, IDeserializationCallback, IToolsCollectionOwner
 	{
 		#region Constants
 

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
         #region Nested Class - RibbonTabManager
 
-        private class RibbonTabManager : TabManager
+        private partial class RibbonTabManager : TabManager
 		{
 			#region Private Variables
 
@@ -414,7 +414,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         #region Nested Class - RibbonTabProvider
 
-        private class RibbonTabProvider : ITabProvider
+        private partial class RibbonTabProvider : ITabProvider
 		{
 			#region Private Variables
 

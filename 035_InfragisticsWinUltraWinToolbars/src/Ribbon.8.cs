@@ -658,7 +658,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>
         /// Class used to represent the behavior in relation to being accessible.
         /// </summary>
-        public class RibbonAccessibleObject : AccessibleObjectWrapper
+        public partial class RibbonAccessibleObject : AccessibleObjectWrapper
         {
             private Ribbon ribbon;
 
@@ -846,7 +846,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>
         /// Class that represents the ribbon caption area in accessibility scenarios.
         /// </summary>
-        public class RibbonCaptionAreaAccessibleObject : AccessibleObjectWrapper
+        public partial class RibbonCaptionAreaAccessibleObject : AccessibleObjectWrapper
         {
             private Ribbon ribbon;
 
@@ -1019,7 +1019,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>
         /// Class that represents the ribbon caption button in accessibility scenarios.
         /// </summary>	        
-        public class RibbonCaptionButtonAccessibleObject : AccessibleObjectWrapper
+        public partial class RibbonCaptionButtonAccessibleObject : AccessibleObjectWrapper
         {
             private const int ScMinimize = 0xF020;
             private const int ScMaximize = 0xF030;

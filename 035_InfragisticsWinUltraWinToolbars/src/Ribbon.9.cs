@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>
 		/// Ribbon's internal accessible object class for pager buttons.
 		/// </summary>
-		public abstract class RibbonPagerButtonAccessibleObject : Infragistics.Win.AccessibleObjectWrapper
+		public abstract partial class RibbonPagerButtonAccessibleObject : Infragistics.Win.AccessibleObjectWrapper
 		{
 			#region Private Vars
 
@@ -667,7 +667,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>
 		/// Ribbon's internal accessible object class for ribbon groups.
 		/// </summary>
-		public class RibbonGroupAreaAccessibleObject : Infragistics.Win.AccessibleObjectWrapper
+		public partial class RibbonGroupAreaAccessibleObject : Infragistics.Win.AccessibleObjectWrapper
 		{
 			#region Private Vars
 
@@ -948,22 +948,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion RibbonGroupAreaAccessibleObject
 
-		#region RibbonTabOperation enum
-
-		private enum RibbonTabOperation
-		{
-			FileOrSystemMenu,
-			TopQatTool,
-			SelectedTab,
-			GroupOnSelectedTab,
-			RibbonGroupTool,
-			DialogBoxLauncherInGroup,
-			BottomQatTool,
-			TabItemTool
-		}
-
-		#endregion // RibbonTabOperation enum
-
 		#region RibbonMetricsFlags enum
 
 		[Flags]
@@ -1067,7 +1051,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Ribbon Item
 	/// </summary>
-	internal class RibbonItem
+	internal partial class RibbonItem
 	{
 		#region Private Vars
 

@@ -691,7 +691,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				case PropertyIds.Appearance:
 					// An Appearance change dirties all metrics only when a font changed or there
 					// is no trigger. Other appearance changes need no relayout.
-					if (null != pci.Trigger && !this.IsFontDataChange(pci.Trigger))
+					if (null != pci.Trigger && !IsFontDataChange(pci.Trigger))
 						break;
 						goto case PropertyIds.Style;
 

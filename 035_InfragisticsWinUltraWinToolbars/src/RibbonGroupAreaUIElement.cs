@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// A UIElement that displays groups in a RibbonTab.
     /// </summary>
-    public class RibbonGroupAreaUIElement : UIElement
+    public partial class RibbonGroupAreaUIElement : UIElement
     {
         /// <summary>
         /// Tab being null is allowed; no layout or border adjustment is then made.

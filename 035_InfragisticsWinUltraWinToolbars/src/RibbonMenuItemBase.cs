@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// Base for the ribbon's fixed menu commands; items are disabled whenever the ribbon is not
     /// visible.
     /// </summary>
-    internal abstract class RibbonMenuItemBase : SpecialCommandMenuItemBase
+    internal abstract partial class RibbonMenuItemBase : SpecialCommandMenuItemBase
     {
         #region Member variable
 
@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Toggles the quick access toolbar between above and below the ribbon.
     /// </summary>
-    internal class QuickAccessToolbarPositionMenuItem : RibbonMenuItemBase
+    internal partial class QuickAccessToolbarPositionMenuItem : RibbonMenuItemBase
     {
         #region Constructors
 
@@ -194,7 +194,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Adds a tool to the quick access toolbar, or removes it if it is already there.
     /// </summary>
-    internal class QuickAccessToolbarAddRemoveMenuItem : RibbonMenuItemBase
+    internal partial class QuickAccessToolbarAddRemoveMenuItem : RibbonMenuItemBase
     {
         #region Member variable
 
@@ -360,7 +360,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Toggles whether the ribbon is minimized; drawn checked while it is minimized.
     /// </summary>
-    internal class MinimizeRibbonMenuItem : RibbonMenuItemBase
+    internal partial class MinimizeRibbonMenuItem : RibbonMenuItemBase
     {
         #region Constructors
 
@@ -463,7 +463,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// UIElement that represents the Minimize Ribbon item on the menu
 	/// </summary>
-	public class MinimizeRibbonUIElement : PopupMenuItemUIElement
+	public partial class MinimizeRibbonUIElement : PopupMenuItemUIElement
 	{
 		internal MinimizeRibbonUIElement(UIElement parent, MenuItemBase menuItem)
 			: base(parent, menuItem)
@@ -478,7 +478,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// UIElement that represents the Add/Remove items on the menu
 	/// </summary>
-	public class QuickAccessToolbarAddRemoveUIElement : PopupMenuItemUIElement
+	public partial class QuickAccessToolbarAddRemoveUIElement : PopupMenuItemUIElement
 	{
         #region Constructors
 
@@ -496,7 +496,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// UIElement that represents the Position items on the menu
 	/// </summary>
-	public class QuickAccessToolbarPositionUIElement : PopupMenuItemUIElement
+	public partial class QuickAccessToolbarPositionUIElement : PopupMenuItemUIElement
 	{
         #region Constructors
 

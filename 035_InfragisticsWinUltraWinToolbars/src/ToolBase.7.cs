@@ -876,7 +876,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>
 		/// Specialized accessibility object for use with the ToolBase class.
 		/// </summary>
-		public class ToolAccessibleObject : Win.AccessibleObjectWrapper
+		public partial class ToolAccessibleObject : Win.AccessibleObjectWrapper
 		{
 			#region Private Vars
 

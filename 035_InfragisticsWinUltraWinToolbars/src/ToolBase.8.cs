@@ -190,7 +190,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// Used to indicate the resolved size information used by the <see cref="ToolBase"/>. See the derived classes 
 		/// (<see cref="RibbonToolSizeInfo"/>).
 		/// </summary>
-		protected internal abstract class ToolSizeInfo
+		protected internal abstract partial class ToolSizeInfo
 		{
 			#region Private Members
 
@@ -334,7 +334,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// - <b><i>CaptionPlacement = TextPlacement.RightCenter</i></b>
 		/// </para>
 		/// </remarks>
-		protected internal class RibbonToolSizeInfo : ToolSizeInfo
+		protected internal partial class RibbonToolSizeInfo : ToolSizeInfo
 		{
 			#region Private Members
 
@@ -870,7 +870,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary> 
 	[TypeConverter(typeof(ButtonTool.ButtonToolConverter))]
 	[Serializable]
-	public class ButtonTool : ToolBase, System.Runtime.Serialization.ISerializable
+	public partial class ButtonTool : ToolBase, System.Runtime.Serialization.ISerializable
 	{
 		#region Constructor
 

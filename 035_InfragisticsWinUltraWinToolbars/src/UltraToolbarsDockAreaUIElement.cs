@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// UIElement for the <see cref="UltraToolbarsDockArea">UltraToolbarsDockArea</see>.
     /// </summary>
-    public class UltraToolbarsDockAreaUIElement : ControlUIElementBase
+    public partial class UltraToolbarsDockAreaUIElement : ControlUIElementBase
 	{
 		#region Private Vars
 

@@ -322,13 +322,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != this.ToolBeingEdited )
 				return;
 
-			if ( this.ToolTipDisplayStyle == Infragistics.Win.UltraWinToolbars.ToolTipDisplayStyle.None )
+			if ( this.ToolTipDisplayStyle == Infragistics.Win.ToolTipDisplayStyle.None )
 				return;
 
 			bool useFormattedText = false;
 			string tipText = toolTipText;
 
-			if ( this.ToolTipDisplayStyle == Infragistics.Win.UltraWinToolbars.ToolTipDisplayStyle.Default &&
+			if ( this.ToolTipDisplayStyle == Infragistics.Win.ToolTipDisplayStyle.Default &&
 				null != toolTipTextFormatted && toolTipTextFormatted.Length > 0 )
 			{
 				useFormattedText = true;

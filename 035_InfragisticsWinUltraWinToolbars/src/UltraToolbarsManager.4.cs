@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinToolbars
     using Infragistics.Win.UltraWinStatusBar;
     using Infragistics.Win.UltraWinTabControl;
     using System.Runtime.InteropServices;
-    using Infragistics.Win.UltraWinToolbars.Ribbon;
+    using static Infragistics.Win.UltraWinToolbars.Ribbon;
     using Infragistics.Win.UltraWinTabs;
 
 	/// <summary>

@@ -13,7 +13,7 @@ using System.Runtime;
 using Infragistics.Win;
 using Infragistics.Shared;
 using System.Configuration;
-using Infragistics.Win.UltraWinToolbars.Ribbon;
+using static Infragistics.Win.UltraWinToolbars.Ribbon;
 using Infragistics.Win.Globalization;
 using Infragistics.Win.Internal;
 using Infragistics.Win.Layout;

@@ -269,7 +269,7 @@ namespace Infragistics.Shared
 		/// <summary>
 		/// True when the key is set.
 		/// </summary>
-		public bool ShouldSerializeKey() { return this.key != null && this.key.Length > 0; }
+		public virtual bool ShouldSerializeKey() { return this.key != null && this.key.Length > 0; }
 
 		/// <summary>
 		/// The collection the object was first added to.

@@ -97,6 +97,35 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
+		/// Returns the first element of the given type below this one whose context is the given
+		/// object (any context when it is null), or null.
+		/// </summary>
+		public UIElement GetDescendant( Type type, object context )
+		{
+			if ( this.childElements == null )
+				return null;
+			foreach ( UIElement child in this.childElements )
+			{
+				if ( type.IsInstanceOfType( child ) && ( context == null || object.Equals( child.GetContext(), context ) ) )
+					return child;
+				UIElement found = child.GetDescendant( type, context );
+				if ( found != null )
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The element that has captured the mouse in this element's control, or null.
+		/// </summary>
+		public virtual UIElement ElementWithMouseCapture
+		{
+			get { return this.parent != null ? this.parent.ElementWithMouseCapture : this.elementWithMouseCapture; }
+			set { if ( this.parent != null ) this.parent.ElementWithMouseCapture = value; else this.elementWithMouseCapture = value; }
+		}
+		private UIElement elementWithMouseCapture;
+
+		/// <summary>
 		/// Returns the nearest ancestor (or this element) of the given type.
 		/// </summary>
 		public UIElement GetAncestor( Type type )

@@ -12,6 +12,5 @@ namespace Infragistics.Win
 		public object Component { get { return this.component; } }
 		protected override void DrawBackColor(ref global::Infragistics.Win.UIElementDrawParams drawParams) {  }
 		protected virtual bool OnPreMouseDown(ref global::Infragistics.Win.MouseMessageInfo msgInfo) {  return default(bool); }
-		public virtual global::Infragistics.Win.UIElement GetDescendant(global::System.Type elementType, object context) {  return default(global::Infragistics.Win.UIElement); }
 	}
 }

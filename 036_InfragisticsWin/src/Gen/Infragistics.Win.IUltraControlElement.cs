@@ -2,6 +2,6 @@ namespace Infragistics.Win
 {
 	public partial interface IUltraControlElement
 	{
-		global::Infragistics.Win.UIElement MainUIElement { get; set; }
+		global::Infragistics.Win.ControlUIElementBase MainUIElement { get; }
 	}
 }

@@ -4,5 +4,6 @@ namespace Infragistics.Win
 	{
 		Office2007 = 0,
 		Default = 1,
+		None = 2,
 	}
 }

@@ -1,14 +1,14 @@
 namespace Infragistics.Win
 {
-	public partial class UIElementDrawParams
+	public partial struct UIElementDrawParams
 	{
-		public virtual global::Infragistics.Win.AppearanceData AppearanceData { get; set; }
-		public virtual void DrawImage(global::System.Drawing.Image image, global::System.Drawing.Rectangle imageRect, bool p2, global::System.Drawing.Imaging.ImageAttributes attr) {  }
-		public virtual global::System.Drawing.Graphics Graphics { get; set; }
-		public virtual object InvalidRect { get; set; }
-		public virtual void DrawBackColor(ref object appearanceData, global::System.Drawing.Rectangle rect, object invalidRect, object enabled) {  }
-		public virtual global::System.Drawing.Pen GetPen(object solid, global::System.Drawing.Color buttonGroupSeparatorDark) {  return default(global::System.Drawing.Pen); }
-		public virtual void DrawBorders() {  }
-		public virtual dynamic Element { get; set; }
+		public global::Infragistics.Win.AppearanceData AppearanceData;
+		public void DrawImage(global::System.Drawing.Image image, global::System.Drawing.Rectangle imageRect, bool p2, global::System.Drawing.Imaging.ImageAttributes attr) {  }
+		public global::System.Drawing.Graphics Graphics { get; set; }
+		public global::System.Drawing.Rectangle InvalidRect { get; set; }
+		public void DrawBackColor(ref global::Infragistics.Win.AppearanceData appearanceData, global::System.Drawing.Rectangle rect, global::System.Drawing.Rectangle invalidRect, bool enabled) {  }
+		public global::System.Drawing.Pen GetPen(object solid, global::System.Drawing.Color buttonGroupSeparatorDark) {  return default(global::System.Drawing.Pen); }
+		public void DrawBorders() {  }
+		public global::Infragistics.Win.UIElement Element { get; set; }
 	}
 }

@@ -2,8 +2,8 @@ namespace Infragistics.Win.UltraWinTabs
 {
 	public partial interface ITabProvider
 	{
-		object GetTabItemState(global::Infragistics.Win.UltraWinTabs.ITabItem tab);
-		int VisibleTabsCount { get; set; }
-		int MinTabWidth { get; set; }
+		global::Infragistics.Win.UltraWinTabs.TabState GetTabItemState(global::Infragistics.Win.UltraWinTabs.ITabItem tab);
+		int VisibleTabsCount { get; }
+		int MinTabWidth { get; }
 	}
 }

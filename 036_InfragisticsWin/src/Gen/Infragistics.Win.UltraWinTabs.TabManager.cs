@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinTabs
 		protected virtual global::System.Drawing.Color TabItemSeparatorColor { get { return default(global::System.Drawing.Color); } }
 		protected virtual global::System.Drawing.Color TabItemSeparatorColor2 { get { return default(global::System.Drawing.Color); } }
 		protected virtual global::Infragistics.Win.IGControls.MenuStyle TabListContextMenuStyle { get { return default(global::Infragistics.Win.IGControls.MenuStyle); } }
-		public virtual object TabOrientationResolved { get; set; }
+		public virtual global::Infragistics.Win.UltraWinTabs.TabOrientation TabOrientationResolved { get; set; }
 		public virtual global::Infragistics.Win.UltraWinTabs.ITabItem SelectedTabItem { get; set; }
 		public event global::Infragistics.Win.UltraWinTabs.TabManager.SelectedTabItemChangingEventHandler SelectedTabItemChanging;
 		public event global::Infragistics.Win.UltraWinTabs.TabManager.SelectedTabItemChangedEventHandler SelectedTabItemChanged;
@@ -34,7 +34,7 @@ namespace Infragistics.Win.UltraWinTabs
 		public virtual int SpaceAfterTabsResolved { get; set; }
 		public virtual int SpaceBeforeTabsResolved { get; set; }
 		public virtual global::Infragistics.Win.UltraWinTabs.TabState GetTabItemState(global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  return default(global::Infragistics.Win.UltraWinTabs.TabState); }
-		public virtual void DrawVisualStudio2005Tab(object tabOrientationResolved, object rect, ref global::Infragistics.Win.UIElementDrawParams drawParams, global::System.Drawing.Color baseColor, global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  }
+		public virtual void DrawVisualStudio2005Tab(global::Infragistics.Win.UltraWinTabs.TabOrientation tabOrientationResolved, global::System.Drawing.Rectangle rect, ref global::Infragistics.Win.UIElementDrawParams drawParams, global::System.Drawing.Color baseColor, global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  }
 		public virtual object HotTrackTabItem { get; set; }
 		public virtual dynamic GetRequiredSize() {  return default(dynamic); }
 		public virtual global::System.Drawing.Size GetTabItemSize(global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  return default(global::System.Drawing.Size); }

@@ -1,0 +1,4 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public delegate void AfterToolExitEditModeEventHandler(object sender, AfterToolExitEditModeEventArgs e);
+}

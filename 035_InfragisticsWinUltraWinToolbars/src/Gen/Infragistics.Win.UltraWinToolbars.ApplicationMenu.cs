@@ -1,0 +1,20 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class ApplicationMenu : global::Infragistics.Shared.SubObjectBase
+	{
+		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon Ribbon { get; set; }
+		public virtual void HookupAllSubObjects() {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual bool IsOpen { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
+		public virtual void MarkInheritedItems() {  }
+		public virtual bool VisibleResolved { get; set; }
+		public virtual void CloseDropDown() {  }
+		public ApplicationMenu(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual bool ShouldSerialize() {  return default(bool); }
+		public virtual void Reset() {  }
+		public virtual global::System.Windows.Forms.AccessibleObject ApplicationMenuButtonAccessibilityObject { get; set; }
+		public virtual bool IsMenuAgentCreated { get; set; }
+		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+	}
+}

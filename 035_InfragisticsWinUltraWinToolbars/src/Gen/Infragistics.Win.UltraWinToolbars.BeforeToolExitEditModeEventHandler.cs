@@ -1,0 +1,4 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public delegate void BeforeToolExitEditModeEventHandler(object sender, BeforeToolExitEditModeEventArgs e);
+}

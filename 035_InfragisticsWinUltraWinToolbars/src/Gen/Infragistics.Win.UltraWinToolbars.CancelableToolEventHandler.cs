@@ -1,0 +1,4 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public delegate void CancelableToolEventHandler(object sender, CancelableToolEventArgs e);
+}

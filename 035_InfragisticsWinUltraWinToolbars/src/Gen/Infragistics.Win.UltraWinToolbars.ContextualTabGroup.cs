@@ -1,0 +1,15 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class ContextualTabGroup : global::Infragistics.Shared.KeyedSubObjectBase
+	{
+		public virtual bool HasGroupSettings { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonGroupSettings GroupSettings { get; set; }
+		public virtual dynamic Tabs { get; set; }
+		public virtual bool HasTabSettings { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonTabSettings TabSettings { get; set; }
+		public virtual bool Inherited { get; set; }
+		public virtual global::System.Windows.Forms.AccessibleObject ContextualTabGroupAccessibilityObject { get; set; }
+		public virtual int Index { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon Ribbon { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars.Design
+{
+	public partial class DockWithinContainerConverter
+	{
+	}
+}

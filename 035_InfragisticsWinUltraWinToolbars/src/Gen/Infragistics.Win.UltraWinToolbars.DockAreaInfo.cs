@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class DockAreaInfo
+	{
+	}
+}

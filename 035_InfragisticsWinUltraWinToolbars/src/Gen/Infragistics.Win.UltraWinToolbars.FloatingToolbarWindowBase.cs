@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class FloatingToolbarWindowBase : System.Windows.Forms.Form
+	{
+		public virtual dynamic DockArea { get; set; }
+		public virtual global::Infragistics.Win.UIElement UIElement { get; set; }
+	}
+}

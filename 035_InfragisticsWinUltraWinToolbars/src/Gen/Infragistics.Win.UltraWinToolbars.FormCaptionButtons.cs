@@ -1,0 +1,12 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	[System.Flags]
+	public enum FormCaptionButtons
+	{
+		Close = 1,
+		Restore = 2,
+		Maximize = 4,
+		Minimize = 8,
+		None = 0,
+	}
+}

@@ -1,0 +1,11 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class GalleryPreviewButtonUIElement : global::Infragistics.Win.ButtonUIElementBase
+	{
+		protected internal virtual global::Infragistics.Win.ArrowUIElement.ArrowOrientation ArrowOrientation { get { return default(global::Infragistics.Win.ArrowUIElement.ArrowOrientation); } }
+		protected virtual bool ButtonClick() {  return default(bool); }
+		protected virtual global::Infragistics.Win.Corners RoundedCorners { get { return default(global::Infragistics.Win.Corners); } }
+		public GalleryPreviewButtonUIElement(global::Infragistics.Win.UIElement parent) {  }
+		protected GalleryPreviewButtonUIElement() { }
+	}
+}

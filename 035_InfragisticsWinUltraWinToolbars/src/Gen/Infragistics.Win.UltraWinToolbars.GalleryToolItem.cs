@@ -1,0 +1,23 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class GalleryToolItem : global::Infragistics.Shared.KeyedSubObjectBase
+	{
+		public virtual int ColumnSpan { get; set; }
+		public virtual object GalleryTool { get; set; }
+		public virtual string AccessibleNameResolved { get; set; }
+		public virtual bool IsActive(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  return default(bool); }
+		public virtual dynamic AccessibleObjects { get; set; }
+		public virtual global::Infragistics.Win.UIElement GetUIElement(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool galleryInstanceWithActiveItem, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup groupWithActiveItem, global::Infragistics.Win.UltraWinToolbars.GalleryArea activeItemLocation) {  return default(global::Infragistics.Win.UIElement); }
+		public virtual void SetIsActiveInternal(bool p0) {  }
+		public virtual global::System.Drawing.Size CalculateCellSizeRequired(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, bool showText) {  return default(global::System.Drawing.Size); }
+		public virtual void SetIsSelectedInternal(bool p0) {  }
+		public partial class ItemLocationInfo
+		{
+			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryArea ItemLocation { get; set; }
+			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup Group { get; set; }
+			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItem Item { get; set; }
+			public ItemLocationInfo(object p0, global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p1, object p2, global::Infragistics.Win.UltraWinToolbars.GalleryArea dropDown) {  }
+			public virtual object GalleryInstance { get; set; }
+		}
+	}
+}

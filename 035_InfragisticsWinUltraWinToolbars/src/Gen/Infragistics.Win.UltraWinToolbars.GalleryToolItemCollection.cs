@@ -1,0 +1,14 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class GalleryToolItemCollection : global::Infragistics.Shared.KeyedSubObjectsCollectionBase
+	{
+		internal void InternalClear(bool notify) { base.InternalClear(); }
+		public override bool IsReadOnly { get { return default(bool); } }
+		public virtual int Version { get; set; }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemCollection Clone(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool owningTool) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemCollection); }
+		public GalleryToolItemCollection(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool owningTool) {  }
+		public virtual bool ShouldSerialize() {  return default(bool); }
+		public virtual void Reset() {  }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public enum GrabHandleStyle
+	{
+		Default = 0,
+	}
+}

@@ -1,0 +1,16 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class KeyTipManager
+	{
+		public KeyTipManager(global::Infragistics.Win.UltraWinToolbars.Ribbon p0, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager) {  }
+		public virtual bool IsActive { get; set; }
+		public virtual void HideKeyTips() {  }
+		public virtual bool IsShowPending { get; set; }
+		public virtual void ProcessKeyDuringPendingShow(object p0) {  }
+		public virtual void ProcessEscKey() {  }
+		public virtual void ShowKeyTipsAfterDelay() {  }
+		public virtual void ShowKeyTips() {  }
+		public virtual void ProcessKey(char ch) {  }
+		public virtual bool TryHideKeyTips() {  return default(bool); }
+	}
+}

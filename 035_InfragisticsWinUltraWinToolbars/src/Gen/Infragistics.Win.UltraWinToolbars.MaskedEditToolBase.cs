@@ -1,0 +1,10 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class MaskedEditToolBase : global::Infragistics.Win.UltraWinToolbars.TextEditorToolBase
+	{
+		public virtual string MaskInputResolved { get; set; }
+		public virtual global::Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
+		public virtual global::Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }
+		public virtual char PromptChar { get; set; }
+	}
+}

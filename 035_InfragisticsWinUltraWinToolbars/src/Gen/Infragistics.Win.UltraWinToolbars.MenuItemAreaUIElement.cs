@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class MenuItemAreaUIElement : global::Infragistics.Win.UIElement
+	{
+	}
+}

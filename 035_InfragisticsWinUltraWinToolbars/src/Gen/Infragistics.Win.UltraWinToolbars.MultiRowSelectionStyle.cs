@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public enum MultiRowSelectionStyle
+	{
+		Default = 0,
+	}
+}

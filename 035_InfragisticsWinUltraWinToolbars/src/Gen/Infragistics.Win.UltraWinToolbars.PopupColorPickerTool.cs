@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class PopupColorPickerTool : global::Infragistics.Win.UltraWinToolbars.PopupToolBase
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class PopupControlContainer : global::Infragistics.Win.UltraWinToolbars.PopupToolBase
+	{
+		public virtual global::Infragistics.Win.UIElement GetControlUIElement() {  return default(global::Infragistics.Win.UIElement); }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class PopupGalleryAgent : global::Infragistics.Win.UltraWinToolbars.MenuItemMenuAgentBase
+	{
+		public PopupGalleryAgent(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public virtual void CloseOpenSubmenuTools(object p0, bool p1) {  }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class PopupGalleryFilterBarUIElement : global::Infragistics.Win.UIElement
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class PopupMenuItemUIElement : global::Infragistics.Win.UltraWinToolbars.ToolUIElement
+	{
+		public virtual global::System.Drawing.Rectangle GetImageRect() {  return default(global::System.Drawing.Rectangle); }
+		public PopupMenuItemUIElement(global::Infragistics.Win.UIElement parent, global::Infragistics.Win.UltraWinToolbars.MenuItemBase menuItem) {  }
+	}
+}

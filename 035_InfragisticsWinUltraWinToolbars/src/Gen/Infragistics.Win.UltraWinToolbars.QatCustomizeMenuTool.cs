@@ -1,0 +1,9 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class QatCustomizeMenuTool : global::Infragistics.Win.UltraWinToolbars.PopupMenuTool
+	{
+		public virtual bool IsMenuAgentCreated { get; set; }
+		public virtual void CloseDropDown(bool delay) {  }
+		public QatCustomizeMenuTool(global::Infragistics.Win.UltraWinToolbars.UltraToolbar bumpedToolbar) {  }
+	}
+}

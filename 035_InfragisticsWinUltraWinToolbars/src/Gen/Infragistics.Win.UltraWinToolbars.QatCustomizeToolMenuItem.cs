@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	partial class QatCustomizeToolMenuItem
+	{
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase Tool { get; set; }
+	}
+}

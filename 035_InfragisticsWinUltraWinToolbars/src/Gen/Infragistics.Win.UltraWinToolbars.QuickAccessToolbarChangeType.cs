@@ -1,0 +1,9 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public enum QuickAccessToolbarChangeType
+	{
+		ToolRemoved = 0,
+		ToolAdded = 1,
+		Location = 2,
+	}
+}

@@ -1,0 +1,12 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class QuickCustomizeToolBase : global::Infragistics.Win.UltraWinToolbars.PopupToolBase
+	{
+		internal virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase CreateMenuAgent() {  return default(global::Infragistics.Win.UltraWinToolbars.MenuAgentBase); }
+		protected internal virtual void RefreshDropDownContents() {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbar Toolbar { get; set; }
+		public virtual void ShowPopup(global::System.Drawing.Point p) {  }
+		public QuickCustomizeToolBase(global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase toolbar) {  }
+		protected QuickCustomizeToolBase() { }
+	}
+}

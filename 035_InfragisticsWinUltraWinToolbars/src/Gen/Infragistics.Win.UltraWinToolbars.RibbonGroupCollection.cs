@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class RibbonGroupCollection : global::Infragistics.Shared.KeyedSubObjectsCollectionBase
+	{
+		public override bool IsReadOnly { get { return default(bool); } }
+		public global::Infragistics.Win.UltraWinToolbars.RibbonGroup this[int index] { get { return default(global::Infragistics.Win.UltraWinToolbars.RibbonGroup); } }
+	}
+}

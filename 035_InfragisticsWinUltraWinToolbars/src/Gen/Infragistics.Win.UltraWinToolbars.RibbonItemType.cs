@@ -1,0 +1,14 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public enum RibbonItemType
+	{
+		TabItemToolbarTool = 0,
+		QatTool = 1,
+		RibbonTool = 2,
+		TabItem = 3,
+		ApplicationMenu = 4,
+		RibbonGroupDialogBoxLauncher = 5,
+		RibbonGroupDropDownButton = 6,
+		SystemMenu = 7,
+	}
+}

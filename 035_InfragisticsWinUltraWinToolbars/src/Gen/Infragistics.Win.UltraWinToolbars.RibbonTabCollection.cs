@@ -1,0 +1,16 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class RibbonTabCollection : global::Infragistics.Shared.KeyedSubObjectsCollectionBase
+	{
+		public override bool IsReadOnly { get { return default(bool); } }
+		public virtual global::System.Collections.IList VisibleTabs { get; set; }
+		public global::Infragistics.Win.UltraWinToolbars.RibbonTab this[int index] { get { return default(global::Infragistics.Win.UltraWinToolbars.RibbonTab); } }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void DirtyVisibleTabs() {  }
+		public RibbonTabCollection(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void RemoveAt(int i) {  }
+		public virtual void Clear() {  }
+		public virtual int VisibleTabsCount { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonTab Add(object p0) {  return default(global::Infragistics.Win.UltraWinToolbars.RibbonTab); }
+	}
+}

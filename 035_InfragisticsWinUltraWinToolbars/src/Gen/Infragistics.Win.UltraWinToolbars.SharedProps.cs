@@ -1,0 +1,54 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class SharedProps : global::Infragistics.Shared.SubObjectBase
+	{
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollection ToolInstances { get { return this.toolInstances; } }
+		private global::Infragistics.Win.UltraWinToolbars.ToolsCollection toolInstances = new global::Infragistics.Win.UltraWinToolbars.ToolsCollection();
+		public virtual bool Visible { get; set; }
+		public virtual bool ShouldSerializeVisible() {  return default(bool); }
+		public virtual object GetExtraSharedProps(int extraSharedPropsIndex, object extraSharedPropsCount) {  return default(object); }
+		public virtual dynamic Events { get; set; }
+		public virtual string ShortcutString { get; set; }
+		public virtual bool HasEvents { get; set; }
+		public virtual string KeyTip { get; set; }
+		public virtual bool ShouldSerializeMaxWidth() {  return default(bool); }
+		public virtual int MaxWidth { get; set; }
+		public virtual bool ShouldSerializeMinWidth() {  return default(bool); }
+		public virtual int MinWidth { get; set; }
+		public virtual bool ShouldSerialize() {  return default(bool); }
+		public virtual void Reset() {  }
+		public virtual bool IsShortcutCustomized { get; set; }
+		public virtual global::System.Windows.Forms.Shortcut CustomizedShortcut { get; set; }
+		public virtual global::System.Windows.Forms.Shortcut Shortcut { get; set; }
+		public virtual bool Spring { get; set; }
+		public virtual string ToolTipTextFormatted { get; set; }
+		public virtual bool ShouldSerializeToolTipText() {  return default(bool); }
+		public virtual string ToolTipText { get; set; }
+		public virtual string ToolTipTitle { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase RootTool { get; set; }
+		public virtual string Category { get; set; }
+		public virtual void BumpMetricsVersion() {  }
+		public virtual global::Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue FormattedDescriptionOnMenu { get; set; }
+		public virtual bool Enabled { get; set; }
+		public virtual string AccessibleDescription { get; set; }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.SharedProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.SharedProps); }
+		public virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.SharedProps sharedProps) {  }
+		public virtual string AccessibleName { get; set; }
+		public virtual bool ShouldSerializeWidth() {  return default(bool); }
+		public virtual int Width { get; set; }
+		public virtual int Priority { get; set; }
+		public virtual bool ShouldSerializeAccessibleRole() {  return default(bool); }
+		public virtual global::System.Windows.Forms.AccessibleRole AccessibleRole { get; set; }
+		public virtual bool AllowMultipleInstances { get; set; }
+		public virtual bool ShouldSerializeCaption() {  return default(bool); }
+		public virtual string Caption { get; set; }
+		public virtual bool ShouldSerializeCustomizerCaption() {  return default(bool); }
+		public virtual string CustomizerCaption { get; set; }
+		public virtual string CustomizerDescription { get; set; }
+		public virtual bool ShouldSerializeDisplayStyle() {  return default(bool); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle DisplayStyle { get; set; }
+		public virtual void SetExtraSharedProps(object extraSharedProps, int extraSharedPropsIndex, object extraSharedPropsCount) {  }
+		internal virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.ToolBase.AppearanceResolutionPhase phase, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool largeImages, bool onMenu, bool onToolbarItem, bool onRibbonGroup) {  }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class TaskPaneToolbarLabelTool : global::Infragistics.Win.UltraWinToolbars.LabelTool
+	{
+	}
+}

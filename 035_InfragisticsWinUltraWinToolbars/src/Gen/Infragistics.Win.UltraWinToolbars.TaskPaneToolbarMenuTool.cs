@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class TaskPaneToolbarMenuTool : global::Infragistics.Win.UltraWinToolbars.PopupMenuTool
+	{
+	}
+}

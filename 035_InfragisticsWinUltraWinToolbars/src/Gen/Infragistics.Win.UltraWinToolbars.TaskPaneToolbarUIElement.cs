@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class TaskPaneToolbarUIElement : global::Infragistics.Win.UltraWinToolbars.ToolbarUIElement
+	{
+		public TaskPaneToolbarUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement p0, global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar p1, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea) {  }
+		public virtual void InitializeElement(global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar p0) {  }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class TextBoxTool : global::Infragistics.Win.UltraWinToolbars.TextEditorToolBase
+	{
+		public virtual void InternalSetText(object currentEditText) {  }
+		public virtual global::System.Windows.Forms.CharacterCasing CharacterCasing { get; set; }
+		public virtual int MaxLength { get; set; }
+		public virtual string PasswordChar { get; set; }
+	}
+}

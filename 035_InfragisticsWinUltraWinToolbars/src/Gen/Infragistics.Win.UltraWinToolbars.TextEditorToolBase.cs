@@ -1,0 +1,6 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class TextEditorToolBase : global::Infragistics.Win.UltraWinToolbars.EditorToolBase
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class ToolEditorAreaUIElement : global::Infragistics.Win.UIElement
+	{
+		public virtual bool Contains(global::System.Drawing.Point p0) {  return default(bool); }
+		public ToolEditorAreaUIElement(global::Infragistics.Win.UltraWinToolbars.EditorToolBaseUIElement p0) {  }
+	}
+}

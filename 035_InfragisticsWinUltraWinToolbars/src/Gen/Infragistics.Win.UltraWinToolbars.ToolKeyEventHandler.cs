@@ -1,0 +1,4 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public delegate void ToolKeyEventHandler(object sender, ToolKeyEventArgs e);
+}

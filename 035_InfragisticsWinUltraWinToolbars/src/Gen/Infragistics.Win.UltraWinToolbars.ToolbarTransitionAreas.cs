@@ -1,0 +1,12 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	[System.Flags]
+	public enum ToolbarTransitionAreas
+	{
+		None = 0,
+		All = 2,
+		MenuItems = 4,
+		RibbonTools = 8,
+		ToolbarTools = 16,
+	}
+}

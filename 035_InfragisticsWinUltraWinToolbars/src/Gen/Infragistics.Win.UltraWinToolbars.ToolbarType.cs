@@ -1,0 +1,9 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public enum ToolbarType
+	{
+		Popup = 0,
+		QuickAccessToolbar = 1,
+		Tearaway = 2,
+	}
+}

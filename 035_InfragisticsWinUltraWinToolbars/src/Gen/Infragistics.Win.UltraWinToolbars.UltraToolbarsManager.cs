@@ -1,0 +1,330 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	partial class UltraToolbarsManager
+	{
+		global::Infragistics.Shared.UltraLicense global::Infragistics.Shared.IUltraLicensedComponent.License { get { return default(global::Infragistics.Shared.UltraLicense); } }
+		void global::System.ComponentModel.ISupportInitialize.BeginInit() {  }
+		void global::System.ComponentModel.ISupportInitialize.EndInit() {  }
+		bool global::System.ComponentModel.IExtenderProvider.CanExtend(object extendee) {  return default(bool); }
+		public static global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager FromContainer(global::System.Windows.Forms.Control parent) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase Tools { get; set; }
+		public static object NoneLiteral { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarStyle StyleResolved { get; set; }
+		public virtual bool Customizing { get; set; }
+		public virtual bool contextMenuShiftF10KeyPending { get; set; }
+		public virtual void ClearRibbonItemWithFocus() {  }
+		public virtual bool IsDesignMode { get; set; }
+		internal virtual dynamic RuntimeCustomizationOptions { get; set; }
+		public virtual bool IsCustomizeOptionEnabled(object allowAltClickToolDragging) {  return default(bool); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.DockAreaInfo DockAreaElementFromScreenPoint(global::System.Drawing.Point screenPoint) {  return default(global::Infragistics.Win.UltraWinToolbars.DockAreaInfo); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ToolFromPoint(global::System.Drawing.Point screenPoint) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolBase); }
+		public virtual void ProcessPreMouseDown(ref global::System.Windows.Forms.Message msg) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ActiveTool { get; set; }
+		public virtual bool HasRibbon { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon Ribbon { get; set; }
+		public virtual bool EnforceOffice2007Resolution { get; set; }
+		public virtual void HideToolTip() {  }
+		public virtual bool altKeyPending { get; set; }
+		public virtual dynamic toolbarBeingDragged { get; set; }
+		public virtual void OnDragToolbarMove() {  }
+		public virtual bool AreKeyTipsShown { get; set; }
+		public virtual bool ProcessEscapeKey(bool p0) {  return default(bool); }
+		public virtual bool IsFormActiveInternal { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.PopupControlBase CurrentPopupControl { get; set; }
+		public virtual dynamic PopupManager { get; set; }
+		public virtual object ToolOwnerWithCapture { get; set; }
+		public virtual object toolBeingEdited { get; set; }
+		public virtual bool TryProcessShortcut(int p0, global::System.Windows.Forms.Keys navModKeys) {  return default(bool); }
+		public virtual bool ProcessNavigationKey(global::System.Windows.Forms.Keys p0, bool p1) {  return default(bool); }
+		internal virtual bool hideKeyTipsOnF10KeyUp { get; set; }
+		public virtual bool ToggleFirstMenuItemFocus() {  return default(bool); }
+		public virtual bool ShouldKeyMessageBeEaten() {  return default(bool); }
+		public virtual dynamic ToolBeingEdited { get; set; }
+		public virtual bool ProcessMnemonic(char ch) {  return default(bool); }
+		internal virtual object ObjectWithFocus { get; set; }
+		public virtual object ToolbarBeingDragged { get; set; }
+		public virtual object ToolBeingResized { get; set; }
+		public virtual object ToolBeingDragged { get; set; }
+		internal virtual dynamic ToolbarsManagerUtilities { get; set; }
+		public virtual global::System.Windows.Forms.Control dockWithinContainer { get; set; }
+		public virtual bool HasAppearance { get; set; }
+		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
+		internal virtual object HookSyncObject { get; set; }
+		public virtual global::System.IntPtr hookHandle { get; set; }
+		public virtual global::Infragistics.Win.NativeWindowMethods.HookProc hookCallBack { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.FormDisplayStyle FormDisplayStyleResolved { get; set; }
+		public virtual void CheckIfFormSubclasserNeeded() {  }
+		public virtual global::Infragistics.Win.SaveSettingsFormat saveSettingsFormat { get; set; }
+		internal PersistedToolbarSettings Settings
+		{
+			get
+			{
+				if ( this.settings == null )
+					this.settings = new PersistedToolbarSettings( this, this.SettingsKey );
+				return this.settings;
+			}
+		}
+		private PersistedToolbarSettings settings;
+		internal global::Infragistics.Win.UltraWinToolbars.ToolbarSettings ToolbarSettings
+		{
+			get
+			{
+				if ( this.toolbarSettings == null )
+					this.toolbarSettings = new global::Infragistics.Win.UltraWinToolbars.ToolbarSettings();
+				return this.toolbarSettings;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.ToolbarSettings toolbarSettings;
+		/// <summary>
+		/// The toolbar layout saved in the user's application settings (binary or XML).
+		/// </summary>
+		internal class PersistedToolbarSettings : global::System.Configuration.ApplicationSettingsBase
+		{
+			public PersistedToolbarSettings(global::System.ComponentModel.IComponent owner, string settingsKey) : base( owner, settingsKey ) { }
+			[global::System.Configuration.UserScopedSetting]
+			public byte[] BinaryData { get { return (byte[])this["BinaryData"]; } set { this["BinaryData"] = value; } }
+			[global::System.Configuration.UserScopedSetting]
+			public string XmlData { get { return (string)this["XmlData"]; } set { this["XmlData"] = value; } }
+		}
+		public virtual void LoadFromBinary(global::System.IO.MemoryStream stream) {  }
+		public virtual void LoadFromXml(global::System.IO.MemoryStream stream) {  }
+		public virtual dynamic CaptionSystemMenu { get; set; }
+		public virtual void SaveAsBinary(global::System.IO.MemoryStream stream, bool p1) {  }
+		public virtual void SaveAsXml(global::System.IO.MemoryStream stream, bool p1) {  }
+		public virtual bool saveSettings { get; set; }
+		public virtual string settingsKey { get; set; }
+		public virtual global::Infragistics.Win.AppearanceHolder dockAreaVerticalAppearanceHolder { get; set; }
+		public virtual global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChangeHandler { get; set; }
+		public virtual global::Infragistics.Win.AppearancesCollection Appearances { get; set; }
+		public virtual void NotifyPropChange(object dockAreaVerticalAppearance) {  }
+		public virtual void InternalSetActiveTool(global::Infragistics.Win.UltraWinToolbars.ToolBase tool, bool p1, object isToolInEditMode, bool p3) {  }
+		public virtual void NotifyAccessibilityFocusChange() {  }
+		public virtual bool Initialized { get; set; }
+		public virtual void UpdateFormRegion() {  }
+		public virtual global::System.Drawing.Image GetCustomizeBumped2007Bitmap(object toolbar) {  return default(global::System.Drawing.Image); }
+		public virtual global::System.Drawing.Image GetCustomize2007Bitmap(object toolbar) {  return default(global::System.Drawing.Image); }
+		public static object DefaultTransitionSettings { get; set; }
+		public virtual bool containerSetOnAncestorForm { get; set; }
+		public virtual void VerifyNotAlreadyManaged(global::System.Windows.Forms.Control @value) {  }
+		public virtual bool DesignMode { get; set; }
+		public virtual void UnhookFormEvents() {  }
+		public virtual void DestroyDockingAreas() {  }
+		public virtual void UnregisterDockWithinContainer() {  }
+		public virtual bool IsFormRounded { get; set; }
+		public virtual bool forceStandardDisplayStyle { get; set; }
+		public virtual void SynchronizeFormBorderStyle(bool p0) {  }
+		public virtual bool initializing { get; set; }
+		public virtual void InitializeDockWithinContainer(global::System.Windows.Forms.Control @value) {  }
+		public virtual void CheckForFillControl(global::System.Windows.Forms.Control @value) {  }
+		public virtual void CreateDockingAreas(global::System.Windows.Forms.Control @value) {  }
+		public virtual void InitializeDockAreaToolbars() {  }
+		public virtual void CheckIfMdiClientSubclasserNeeded(global::System.Windows.Forms.Form p0) {  }
+		public virtual dynamic ribbon { get; set; }
+		public virtual void AddMessageFilter() {  }
+		public virtual void RemoveMessageFilter() {  }
+		public virtual global::System.Type dockWithinContainerBaseType { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarFormBorderStyle CurrentToolbarFormBorderStyle { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.FormDisplayStyle formDisplayStyle { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarStyle cachedResolvedStyle { get; set; }
+		public virtual dynamic MSColors { get; set; }
+		public virtual global::System.Windows.Forms.FormWindowState CurrentFormWindowState { get; set; }
+		public virtual dynamic CustomizeDialog { get; set; }
+		public virtual void ResolveDockAreaAppearance(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
+		public virtual void OnDrawToolResizeRect(global::System.Windows.Forms.Control control, ref global::Infragistics.Win.UIElementDrawParams drawParams) {  }
+		public virtual int floatingToolbarFadeDelay { get; set; }
+		public virtual void CheckFloatingToolbarFadeTimerState() {  }
+		public virtual bool hideToolbars { get; set; }
+		public virtual void EvaluateToolbarVisibility() {  }
+		public virtual object GetService(global::System.Type p0) {  return default(object); }
+		public virtual bool IsToolbarBeingDragged(global::Infragistics.Win.UltraWinToolbars.UltraToolbar toolbarBeingDragged) {  return default(bool); }
+		public virtual void OnDragToolbarEnd() {  }
+		public virtual void OnDragToolEnd() {  }
+		public virtual void OnResizeToolEnd() {  }
+		public virtual dynamic DropdownCloseupManager { get; set; }
+		public virtual global::Infragistics.Win.AppearanceHolder horizontalToolbarGrabHandleAppearanceHolder { get; set; }
+		public virtual global::System.Drawing.Color DefaultBackColor { get; set; }
+		public static global::System.Drawing.Color LightenColor(object defaultBackColor) {  return default(global::System.Drawing.Color); }
+		public virtual int horizontalToolbarGrabHandleWidth { get; set; }
+		public virtual global::System.Windows.Forms.ImageList imageListSmall { get; set; }
+		public virtual global::System.Windows.Forms.ImageList imageListLarge { get; set; }
+		public virtual object UseLargeImagesOnMenuResolved { get; set; }
+		public virtual global::System.Windows.Forms.ImageList GetImageList(object useLargeImagesOnMenuResolved) {  return default(global::System.Windows.Forms.ImageList); }
+		public virtual object UseLargeImagesOnToolbarResolved { get; set; }
+		public virtual global::System.Drawing.Size imageSizeLarge { get; set; }
+		public virtual global::System.Windows.Forms.Cursor CustomizeToolResizeCursorNS { get; set; }
+		public virtual global::System.Windows.Forms.Cursor CustomizeToolResizeCursorEW { get; set; }
+		public virtual global::System.Drawing.Size imageSizeSmall { get; set; }
+		public virtual bool IsMdiMerged { get; set; }
+		public virtual bool UseLargeImagesOnMenu { get; set; }
+		public virtual bool UseLargeImagesOnToolbar { get; set; }
+		public virtual global::System.Drawing.Color imageTransparentColor { get; set; }
+		public static object defaultImageTransparentColor { get; set; }
+		public virtual bool lockToolbars { get; set; }
+		public virtual bool mdiMergeable { get; set; }
+		public virtual bool hasBeenMergedAtLeastOnce { get; set; }
+		public virtual void InternalSetActiveTool(global::Infragistics.Win.UltraWinToolbars.ToolBase tool, bool p1, bool p2) {  }
+		public virtual bool AllowToolbarCaptureRelease { get; set; }
+		public virtual bool ImmediateToolTipDisplayMode { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager mdiParentManager { get; set; }
+		public virtual bool Enabled { get; set; }
+		public virtual void ShowToolbarListPopup(global::System.Drawing.Point p0, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingDragged, global::System.Windows.Forms.Control control) {  }
+		public static bool PointInToolResizeArea(object p0, global::System.Drawing.Rectangle rect, global::System.Drawing.Point point) {  return default(bool); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ActiveMdiChildManager { get; set; }
+		public virtual global::Infragistics.Win.MenuAnimationStyle menuAnimationStyle { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuSettings menuSettings { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MergedToolsCollection mergedTools { get; set; }
+		public virtual bool IsInResize { get; set; }
+		public virtual bool IsUpdating { get; set; }
+		public virtual bool ShouldScaleImage(global::System.Drawing.Size size, global::System.Drawing.Size sizeResolved) {  return default(bool); }
+		public virtual dynamic Metrics { get; set; }
+		public virtual bool OwnerIsPopup(object owner) {  return default(bool); }
+		public virtual void CloseAllOpenToolbarSubmenus() {  }
+		public virtual void NotifyAccessibilityClients(global::System.Windows.Forms.AccessibleEvents eventId) {  }
+		public virtual global::Infragistics.Win.Pager.UltraPagerContentControl GetToolbarPagerControl(global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar toolbar) {  return default(global::Infragistics.Win.Pager.UltraPagerContentControl); }
+		public virtual dynamic ToolbarPagerControlList { get; set; }
+		public virtual void ShowSystemMenu(bool p0) {  }
+		public virtual dynamic ToolBeingCustomized { get; set; }
+		public virtual void DirtyChildElements() {  }
+		public virtual global::Infragistics.Win.AppStyling.ComponentRole ComponentRole { get; set; }
+		public virtual bool ShowToolTipsResolved { get; set; }
+		public virtual global::Infragistics.Win.UIElement GetUIElement(global::System.Type p0, object owningToolbarInternal) {  return default(global::Infragistics.Win.UIElement); }
+		public virtual dynamic dockAreas { get; set; }
+		public virtual bool IsDisposed { get; set; }
+		public virtual global::Infragistics.Win.ToolTipDisplayStyle ToolTipDisplayStyle { get; set; }
+		public virtual bool ShowShortcutsInToolTips { get; set; }
+		public virtual dynamic ToolTip { get; set; }
+		public virtual bool RightAlignedMenusResolved { get; set; }
+		public virtual bool Initializing { get; set; }
+		public virtual void AddToolbarsToDockArea(object dockedPosition) {  }
+		public virtual global::System.Collections.ArrayList cachedDockAreas { get; set; }
+		public virtual object toolBeingDragged { get; set; }
+		public virtual object toolDragPointInfo { get; set; }
+		public virtual dynamic ToolDragPointInfo { get; set; }
+		public virtual bool HasMdiParentManagerBeenSet { get; set; }
+		public virtual bool HasBeenMergedAtLeastOnce { get; set; }
+		public virtual bool Office2007UICompatibility { get; set; }
+		public virtual bool SupportsOffice2007ViewStyle { get; set; }
+		public virtual void OnEnforceOffice2007ResolutionChanged() {  }
+		public virtual void OnRibbonVisibleChanged() {  }
+		public virtual bool ShouldDisplayInsertionPoint(global::Infragistics.Win.UltraWinToolbars.ToolBase associatedTool, global::Infragistics.Win.UIElement element) {  return default(bool); }
+		public virtual object toolBeingResized { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea GetValidDockArea(object top) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarTransitionAreas TransitionAreasResolved { get; set; }
+		public virtual int ToolLayoutVersion { get; set; }
+		public virtual bool DrawCaptionAsActive { get; set; }
+		public virtual bool IsTabbedMdiChild { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.Design.IToolbarCustomizer customizeDialog { get; set; }
+		public virtual bool customizing { get; set; }
+		public virtual void RefreshStatusBar() {  }
+		public virtual global::System.Collections.ArrayList FloatingWindows { get { return this.floatingWindows; } }
+		private global::System.Collections.ArrayList floatingWindows = new global::System.Collections.ArrayList();
+		public virtual void NotifyCustomizeModeChange() {  }
+		public virtual object toolOwnerWithCapture { get; set; }
+		private void OnActivationChanged(object sender, global::System.EventArgs e) {  }
+		public event global::Infragistics.Win.MouseHookEventHandler MouseHook;
+		private void OnMouseHookMessageReceived(object sender, global::System.EventArgs e) {  }
+		public virtual int RoundedFormBorderWidth { get; set; }
+		public virtual bool customizeDialogHasCapture { get; set; }
+		public virtual void SetCustomizeDialogCapture(bool p0) {  }
+		public virtual object toolBeingCustomized { get; set; }
+		public virtual object menuItemBeingCustomized { get; set; }
+		public virtual dynamic GetDockAreas() {  return default(dynamic); }
+		public virtual global::System.Drawing.Size NewToolbarButtonSize { get; set; }
+		public virtual global::System.Drawing.Size ShowRibbonButtonSize { get; set; }
+		public virtual global::System.Drawing.Size ToggleOffice2007CompatibilityButtonSize { get; set; }
+		public virtual dynamic activeTool { get; set; }
+		public virtual bool IsEditorOnActiveForm(object editor) {  return default(bool); }
+		public virtual dynamic ToolbarWithCapture { get; set; }
+		public virtual bool editorWantedLastKeyDown { get; set; }
+		internal virtual void OnEditor_KeyDown(global::Infragistics.Win.EmbeddableEditorBase editor, global::System.Windows.Forms.KeyEventArgs e) {  }
+		public virtual dynamic editorOwner { get; set; }
+		internal virtual void OnEditor_KeyPress(object editor, global::System.Windows.Forms.KeyPressEventArgs e) {  }
+		public virtual global::Infragistics.Win.UIElement UIElementFromPoint(global::System.Drawing.Point point) {  return default(global::Infragistics.Win.UIElement); }
+		internal virtual void OnEditor_KeyUp(global::Infragistics.Win.EmbeddableEditorBase editor, global::System.Windows.Forms.KeyEventArgs e) {  }
+		internal virtual dynamic CachedBitmapIndex { get; set; }
+		public virtual global::System.Drawing.Image GetCachedBitmap(object ribbonGroupDialogBoxLauncher) {  return default(global::System.Drawing.Image); }
+		internal virtual dynamic ToolResizeEdges { get; set; }
+		public virtual object ElementEdgeContainingPoint(global::Infragistics.Win.UIElement element, global::System.Drawing.Point point) {  return default(object); }
+		public virtual global::Infragistics.Win.UIElementBorderWidths CalculateBorderWidths(global::Infragistics.Win.UIElementBorderStyle style, global::System.Windows.Forms.Border3DSide sides) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
+		public virtual bool UseFlatModeResolved { get; set; }
+		private static void RegisterToolType(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.ToolProvider p0, object BUTTON_TOOLID, string p2, string p3, bool p4) {  }
+		public virtual dynamic Toolbars { get; set; }
+		public virtual global::System.Windows.Forms.AccessibleObject CreateAccessibilityInstance(object p0) {  return default(global::System.Windows.Forms.AccessibleObject); }
+		public virtual bool IsNonOffice2000Style { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea GetToolbarDockArea(object owningToolbarInternal) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea); }
+		public virtual bool LeftButtonDownOnMenuItem { get; set; }
+		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData defaultToolAppearanceData, object p1, string p2, bool p3, global::System.Drawing.Text.HotkeyPrefix none) {  return default(global::System.Drawing.Size); }
+		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData appearance, global::System.Drawing.Font font, string stringToMeasure, object isVertical, global::System.Drawing.Text.HotkeyPrefix hotkeyPrefix, global::Infragistics.Win.UltraWinToolbars.ToolBase p5) {  return default(global::System.Drawing.Size); }
+		public virtual bool ThemesActive { get; set; }
+		public virtual global::System.Windows.Forms.AccessibleObject GetFocusedAccessibleObject() {  return default(global::System.Windows.Forms.AccessibleObject); }
+		public virtual void ResolvePopupItemAppearance(object p0, global::Infragistics.Win.AppStyling.UIRole role, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool drawAsActive, global::Infragistics.Win.UltraWinToolbars.MenuItemBase menuItem) {  }
+		public virtual void ResolveToolbarAppearance(object owningToolbarInternal, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
+		public virtual bool CanCustomizerAffectRibbon { get; set; }
+		public virtual void BeginUpdate() {  }
+		public virtual void EndUpdate() {  }
+		public virtual object ToolWithFocus { get; set; }
+		public virtual bool UsePageIndicatorGlyphs { get; set; }
+		public virtual object DockedAppearance { get; set; }
+		public virtual bool DrawInsertionPointAtFarEnd { get; set; }
+		public virtual bool IsSharedToolEditor(global::Infragistics.Win.EmbeddableEditorBase editor) {  return default(bool); }
+		public virtual void HookEditorEvents(global::Infragistics.Win.EmbeddableEditorBase editor) {  }
+		public virtual void UnhookEditorEvents(global::Infragistics.Win.EmbeddableEditorBase editor) {  }
+		public virtual bool IsInBeforeExitEditMode { get; set; }
+		public virtual bool IsForceExitRequested { get; set; }
+		public virtual bool IsToolExitingEditMode { get; set; }
+		public virtual void HideToolTip(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public virtual global::System.Drawing.Imaging.ColorMap[] GetTransparentColorMapTable(object image, bool isOnToolbar) {  return default(global::System.Drawing.Imaging.ColorMap[]); }
+		public virtual bool AlwaysShowMenusExpandedResolved { get; set; }
+		public virtual global::System.Drawing.Color DefaultForeColor { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase GetFloatingWindow(global::Infragistics.Win.UltraWinToolbars.UltraToolbar p0) {  return default(global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase); }
+		public virtual bool IsToolbarListMenuAgentOpen { get; set; }
+		public virtual global::System.Windows.Forms.AccessibleObject GetSelectedAccessibleObject() {  return default(global::System.Windows.Forms.AccessibleObject); }
+		bool global::Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner.AllowDuplicateKeysInCollection(global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase toolsCollection) {  return default(bool); }
+		bool global::Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner.CloneToolsWhenAddedToCollection(global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase toolsCollection) {  return default(bool); }
+		bool global::Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner.CanAddTool(global::Infragistics.Win.UltraWinToolbars.ToolBase tool, global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase toolsCollection) {  return default(bool); }
+		void global::Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner.OnToolRemovedFromCollection(global::Infragistics.Win.UltraWinToolbars.ToolBase tool, global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase toolsCollection) {  }
+		public virtual string QatCustomizeHeader { get; set; }
+		public virtual string QatQuickCustomizeToolTipBumped { get; set; }
+		public virtual string QatQuickCustomizeToolTip { get; set; }
+		public virtual dynamic GetArrowBitmap(object down, object arrowSize) {  return default(dynamic); }
+		public virtual object RibbonGroupWithCapture { get; set; }
+		public virtual void ResolvePopupAppearance(object p0, global::Infragistics.Win.AppStyling.UIRole uIRole, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MdiParentMainMenuBar MdiParentMainMenuBar { get; set; }
+		partial class EditorOwner
+		{
+			public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase GetTool(object ownerContext) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolBase); }
+		}
+		partial class ToolProvider
+		{
+			internal virtual object BUTTON_TOOLID { get; set; }
+			internal virtual object COMBOBOX_TOOLID { get; set; }
+			internal virtual object CONTROLCONTAINER_TOOLID { get; set; }
+			internal virtual object FONTLIST_TOOLID { get; set; }
+			internal virtual object LABEL_TOOLID { get; set; }
+			internal virtual object LIST_TOOLID { get; set; }
+			internal virtual object MDIWINDOWLIST_TOOLID { get; set; }
+			internal virtual object POPUPCOLORLIST_TOOLID { get; set; }
+			internal virtual object POPUPCONTROLCONTAINER_TOOLID { get; set; }
+			internal virtual object POPUPMENU_TOOLID { get; set; }
+			internal virtual object STATEBUTTON_TOOLID { get; set; }
+			internal virtual object TEXTBOX_TOOLID { get; set; }
+			internal virtual object TASKPANE_TOOLID { get; set; }
+			internal virtual object PROGRESSBAR_TOOLID { get; set; }
+			internal virtual object MASKEDEDIT_TOOLID { get; set; }
+			internal virtual object POPUPGALLERY_TOOLID { get; set; }
+		}
+		partial class FormSubClasser
+		{
+			public virtual bool active { get; set; }
+			public virtual bool correctFormSizeInNCCalcSize { get; set; }
+			public virtual bool correctFormSizeInWindowPosChanging { get; set; }
+			public virtual dynamic toolbarsManager { get; set; }
+			internal virtual dynamic WmPaintEvents { get; set; }
+			public virtual int correctFormSizeInWindowPosChangingCount { get; set; }
+			public virtual int performAutoScaleBaseSizeCheckCount { get; set; }
+			public virtual global::System.Windows.Forms.Form form { get; set; }
+			internal virtual dynamic ToolbarsManagerUtilities { get; set; }
+			public virtual bool assignHandleNeeded { get; set; }
+		}
+	}
+}

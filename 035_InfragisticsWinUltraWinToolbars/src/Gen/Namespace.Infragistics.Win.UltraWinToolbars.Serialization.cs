@@ -1,0 +1,1 @@
+namespace Infragistics.Win.UltraWinToolbars.Serialization { internal class NamespaceDoc { } }
