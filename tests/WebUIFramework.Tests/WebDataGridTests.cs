@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using Infragistics.Web.UI;
+using Infragistics.Web.UI.GridControls;
+using Xunit;
+
+namespace WebUIFramework.Tests
+{
+	public class WebDataGridTests
+	{
+		private class GridPage : Page
+		{
+			public WebDataGrid Grid;
+
+			protected override void OnInit(EventArgs e)
+			{
+				HtmlForm form = new HtmlForm { ID = "form1" };
+				this.Controls.Add(form);
+				form.Controls.Add(new ScriptManager { ID = "sm" });
+
+				DataTable staff = new DataTable("Staff");
+				staff.Columns.Add("Name", typeof(string));
+				staff.Columns.Add("Age", typeof(int));
+				staff.Rows.Add("Anna", 31);
+				staff.Rows.Add("Bert", 45);
+				staff.Rows.Add("Cleo", 27);
+				staff.Rows.Add("Dora", 52);
+				staff.Rows.Add("Emil", 38);
+
+				this.Grid = new WebDataGrid { ID = "grid1", DataSource = staff, AutoGenerateColumns = false };
+				this.Grid.Columns.Add(new BoundDataField { Key = "Name", DataFieldName = "Name" });
+				this.Grid.Columns.Add(new BoundDataField { Key = "Age", DataFieldName = "Age" });
+				this.Grid.Behaviors.Paging.Enabled = true;
+				this.Grid.Behaviors.Paging.PageSize = 2;
+				this.Grid.Behaviors.Sorting.Enabled = true;
+				this.Grid.Behaviors.Sorting.SortedColumns.Add("Age", SortDirection.Descending);
+				form.Controls.Add(this.Grid);
+				base.OnInit(e);
+			}
+		}
+
+		[Fact]
+		public void BoundToATableRendersTheFirstPageInSortOrder()
+		{
+			string html = PageHost.Run(new GridPage(), null);
+			Assert.Contains("$create(Infragistics.Web.UI.WebDataGrid", html);
+			int dora = html.IndexOf(">Dora<", StringComparison.Ordinal);
+			int bert = html.IndexOf(">Bert<", StringComparison.Ordinal);
+			Assert.True(dora > 0 && bert > dora, "Dora (52) then Bert (45) on the first page");
+			Assert.DoesNotContain(">Emil<", html);
+		}
+	}
+}
