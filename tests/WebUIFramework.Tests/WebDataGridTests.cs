@@ -46,6 +46,7 @@ namespace WebUIFramework.Tests
 		{
 			string html = PageHost.Run(new GridPage(), null);
 			Assert.Contains("$create(Infragistics.Web.UI.WebDataGrid", html);
+			Assert.Contains("id=\"grid1\" class=\"igg_Control\"", html);
 			int dora = html.IndexOf(">Dora<", StringComparison.Ordinal);
 			int bert = html.IndexOf(">Bert<", StringComparison.Ordinal);
 			Assert.True(dora > 0 && bert > dora, "Dora (52) then Bert (45) on the first page");

@@ -1127,6 +1127,10 @@ namespace Infragistics.Web.UI.GridControls
 			doc.AppendChild(root);
 			XmlElement gridElement = doc.CreateElement("WebDataGrid");
 			root.AppendChild(gridElement);
+			// The renderer's outer element takes these: the client id the script finds the grid
+			// by, and the Control role class with the grid's own css class.
+			gridElement.SetAttribute("ID", this.ClientID);
+			gridElement.SetAttribute("class", this.RunBot.StyleBot.GetCssClassAttribute(this.CssClass, (int)WebDataGridRoles.Control));
 
 			if (this.BehaviorEvents.BeforeGridRenderHandled)
 				gridElement.AppendChild(this.LiteralNode(doc, "BeforeGrid", this.BehaviorEvents.OnBeforeGridRender));

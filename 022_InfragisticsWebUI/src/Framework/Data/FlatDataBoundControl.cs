@@ -249,20 +249,6 @@ namespace Infragistics.Web.UI.Framework.Data
 
 		#region Life cycle
 
-		protected override void OnInit(EventArgs e)
-		{
-			base.OnInit(e);
-			if (this.Page != null)
-				this.Page.PreLoad += new EventHandler(this.OnPagePreLoad);
-		}
-
-		private void OnPagePreLoad(object sender, EventArgs e)
-		{
-			this._initialized = true;
-			if (!this.Page.IsPostBack)
-				this._requiresDataBinding = true;
-		}
-
 		protected override void OnLoad(EventArgs e)
 		{
 			this._initialized = true;
