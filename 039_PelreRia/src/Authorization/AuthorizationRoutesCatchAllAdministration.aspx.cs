@@ -8,6 +8,7 @@ using PelreRia.Common.Classes;
 using BusinessRules.SystemTables;
 using BusinessRules.Common;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using Infragistics.WebUI.WebDataInput;
 using ServerControls.MsgBox;
 

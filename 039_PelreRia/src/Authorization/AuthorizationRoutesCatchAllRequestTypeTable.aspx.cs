@@ -1,5 +1,4 @@
 using BusinessRules.SystemTables;
-using BusinessRules.Users;
 using DataAccess.SystemTables;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.WebDataInput;

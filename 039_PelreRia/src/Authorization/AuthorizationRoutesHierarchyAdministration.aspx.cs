@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using BusinessRules.Admin.Locking;
-using BusinessRules.Security;
 
 
 namespace PelreRia.Authorization

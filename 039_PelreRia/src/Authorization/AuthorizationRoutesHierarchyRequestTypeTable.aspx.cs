@@ -13,6 +13,7 @@ using System.Text;
 using BusinessRules.SystemTables;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 
 namespace PelreRia.Authorization
 {

@@ -12,9 +12,6 @@ namespace PelreRia.Employee
     using Calrinix.Utils.ProductUpdate;
     using PelreRia.Common.Classes;
     using DataAccess.Common;
-    using DataAccess.Entitlement;
-    using DataAccess.Holidays;
-    using DataAccess.HolidaysStatutory;
     using SystemSettings;
     using DataAccess.Employee;
 

@@ -6,6 +6,7 @@ using System.Web.UI.HtmlControls;
 
 using Calrinix;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using PelreRia.Common.Classes;
 using Infragistics.WebUI.UltraWebGrid;
 using SystemSettings;

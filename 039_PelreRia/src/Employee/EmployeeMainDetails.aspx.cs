@@ -6,6 +6,7 @@ using Calrinix.Data.Interfaces;
 using Calrinix.Data.Enums;
 using BusinessRules.Employee;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using ResourceManager.Messages;
 using PelreRia.Common.Classes;
 using Infragistics.WebUI.Shared;

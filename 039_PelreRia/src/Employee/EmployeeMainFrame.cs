@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Drawing;
-using UIBaseClasses.Authentication;
 using PelreRia.Common.Classes;
 using BusinessRules.IUsers;
 using BusinessRules.Employee;

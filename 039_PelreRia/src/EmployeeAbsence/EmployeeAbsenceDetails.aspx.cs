@@ -17,7 +17,6 @@ using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Shared;
 
-using Calrinix.Utils.Comparers;
 using Calrinix.Data.Interfaces;
 using Calrinix.Data;
 using Calrinix.Data.Enums;

@@ -15,7 +15,6 @@ using DataAccess.Common;
 using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Interfaces;
-using Calrinix.Data.Types;
 using ResourceManager;
 
 using Messages = ResourceManager.Messages;

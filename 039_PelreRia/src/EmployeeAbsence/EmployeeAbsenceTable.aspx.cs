@@ -15,7 +15,6 @@ using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Interfaces;
 using DataAccess.Common;
-using DataAccess.RDC;
 using Infragistics.WebUI.UltraWebGrid;
 using BusinessRules.Employee;
 

@@ -18,7 +18,6 @@ using Calrinix.Data.Enums;
 using Calrinix.Data.Interfaces;
 
 using DataAccess.Common;
-using DataAccess.RDC;
 
 using Infragistics.WebUI.UltraWebGrid;
 

@@ -14,6 +14,7 @@ using Calrinix.Data.Interfaces;
 using Calrinix.Ado;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using DataAccess.Common;
 using System.Text;
 

@@ -18,6 +18,7 @@ using Infragistics.WebUI.WebSchedule;
 using Infragistics.WebUI.WebDataInput;
 
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using ServerControls.MsgBox;
 
 using BusinessRules.Common;

@@ -13,6 +13,7 @@ using BusinessRules.Common;
 using BusinessRules.Employee;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using SystemSettings;
 
 #endregion //Using

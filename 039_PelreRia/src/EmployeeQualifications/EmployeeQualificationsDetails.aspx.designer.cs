@@ -3,7 +3,7 @@ namespace PelreRia.EmployeeQualifications
     public partial class EmployeeQualificationsDetails
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm frmEmployeeAbsenceDetails;
-        protected global::TitleLabel titleLabel;
+        protected global::PelreRia.TitleLabel titleLabel;
         protected global::System.Web.UI.WebControls.Label lblTitleQualification;
         protected global::System.Web.UI.WebControls.Label lblQualification;
         protected global::System.Web.UI.WebControls.Label lblTitleSubject;

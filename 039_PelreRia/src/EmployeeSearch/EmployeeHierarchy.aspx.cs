@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using ResourceManager;
 using PelreRia.Common.Classes;
-using PelreRia.EmployeeMenu.UserControl;
 using Common = PelreRia.Common;
 using DataAccess.Common;
 using BusinessRules;

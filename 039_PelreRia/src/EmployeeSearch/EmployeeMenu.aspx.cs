@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using PelreRia.Common.Classes;
 using BusinessRules.Employee;
 using System.Text;
-using UIBaseClasses.Authentication;
 
 namespace PelreRia.EmployeeSearch
 {

@@ -5,11 +5,11 @@ using System.Web.UI.HtmlControls;
 
 using Calrinix;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using PelreRia.Common.Classes;
 using Infragistics.WebUI.WebDataInput;
 
 using BusinessRules.Employee;
-using BusinessRules.Security;
 using BusinessRules.Department;
 using BusinessRules.Location;
 using BusinessRules.IUsers;

@@ -13,6 +13,7 @@ using BusinessRules.Employee;
 using BusinessRules.SystemTables;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using SystemSettings;
 
 #endregion //Using

@@ -3,7 +3,7 @@ namespace PelreRia.EmployeeTraining
     public partial class EmployeeTrainingDetails
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm frmEmployeeAbsenceDetails;
-        protected global::TitleLabel titleLabel;
+        protected global::PelreRia.TitleLabel titleLabel;
         protected global::System.Web.UI.WebControls.Label lblTitleDate;
         protected global::System.Web.UI.WebControls.Label lblDate;
         protected global::System.Web.UI.WebControls.Label lblTitleCourse;

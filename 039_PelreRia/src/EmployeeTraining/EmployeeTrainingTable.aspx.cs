@@ -9,7 +9,6 @@ using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.UltraWebChart;
 using ResourceManager;
 using PelreRia.Common.Classes;
-using PelreRia.EmployeeMenu.UserControl;
 using Common = PelreRia.Common;
 using BusinessRules.Employee;
 using DataAccess.Common;

@@ -2,7 +2,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 using PelreRia.Common.Classes;
-using PelreRia.EmployeeMenu.UserControl;
 
 namespace PelreRia.EmployeeTraining
 {

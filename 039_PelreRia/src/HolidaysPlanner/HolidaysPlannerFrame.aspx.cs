@@ -8,11 +8,9 @@ using Calrinix;
 using ResourceManager;
 using PelreRia.Common.Classes;
 using AtlasWeb;
-using PelreRia.Common.UserControls;
 
 using BusinessRules.Employee;
 using BusinessRules.Common;
-using SystemSettings.Application;
 using BusinessRules.IUsers;
 using BusinessRules.IProfile;
 

@@ -14,6 +14,7 @@ using BusinessRules.SystemTables;
 using BusinessRules.Common;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using BusinessRules.Employee;
 
 #endregion //Using

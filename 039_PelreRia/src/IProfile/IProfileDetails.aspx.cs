@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ResourceManager;
 using PelreRia.Common.Classes;
-using BusinessRules.Common.Classes;
 
 namespace PelreRia.IProfile
 {

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using Infragistics.WebUI.UltraWebGrid;
 
 using Calrinix.Ado;
-using Calrinix.Base.BusinessRules;
 using Calrinix.Data.Interfaces;
 using Calrinix.Data;
 
@@ -16,6 +15,7 @@ using System.Web.UI.HtmlControls;
 using PelreRia.Common.Classes;
 
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 
 namespace PelreRia.RequestGroups
 {

@@ -10,6 +10,7 @@ using BusinessRules.Department;
 using ServerControls.MsgBox;
 using Infragistics.WebUI.WebDataInput;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using PelreRia.Common.Classes;
 
 namespace PelreRia.Sys

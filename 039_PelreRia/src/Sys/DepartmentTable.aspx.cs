@@ -72,10 +72,10 @@ namespace PelreRia.Sys
 		{
 			// Id=0 asks the details frame for a new department instead of an existing one.
 			string sAddScript = "parent.DepartmentDetails.location.href='DepartmentDetails.aspx?Id=0';";
-			base.WebImageButtonSetup(btnAddNew,PelreRia.ResourceManager.Messages.BTN.NEW,string.Format(PelreRia.ResourceManager.Messages.TOOLTIP.ADD_NEW,PelreRia.ResourceManager.Messages.MSG.DEPARTMENT),false);
+			base.WebImageButtonSetup(btnAddNew,ResourceManager.Messages.BTN.NEW,string.Format(ResourceManager.Messages.TOOLTIP.ADD_NEW,ResourceManager.Messages.MSG.DEPARTMENT),false);
 			btnAddNew.Attributes.Add("onclick",sAddScript);
 
-			titleLabel.Text = string.Format(PelreRia.ResourceManager.Messages.MSG.SMTH_LIST,PelreRia.ResourceManager.Messages.MSG.DEPARTMENT);
+			titleLabel.Text = string.Format(ResourceManager.Messages.MSG.SMTH_LIST,ResourceManager.Messages.MSG.DEPARTMENT);
 			titleLabel.Image = "~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&Res=ViewDatabase.gif";
 
 		}
@@ -89,13 +89,13 @@ namespace PelreRia.Sys
 
 			// This reports the total row count, not the number of rows currently loaded on the
 			// client.
-			lblUserMessage.Text = string.Format(PelreRia.ResourceManager.Messages.MSG.RECORDS_SHOWN,dbDataTable.Rows.Count);
+			lblUserMessage.Text = string.Format(ResourceManager.Messages.MSG.RECORDS_SHOWN,dbDataTable.Rows.Count);
 
 		}
 
 		private void ConfigureGrid()
 		{
-			webGrid.LoadPreset(PelreRia.ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
+			webGrid.LoadPreset(ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
 			webGrid.DisplayLayout.ViewType = ViewType.Flat;
 			webGrid.Width = Unit.Percentage(100);
 			webGrid.Height = Unit.Percentage(100);
@@ -149,7 +149,7 @@ namespace PelreRia.Sys
 
 			//name
 			UltraGridColumn ugcDescription = e.Layout.Bands[0].Columns.FromKey("name");
-			ugcDescription.HeaderText = PelreRia.ResourceManager.Messages.MSG.DEPARTMENT;
+			ugcDescription.HeaderText = ResourceManager.Messages.MSG.DEPARTMENT;
 			ugcDescription.Width = Unit.Percentage(100);
 			ugcDescription.ServerOnly = false;
 			i++;
@@ -157,7 +157,7 @@ namespace PelreRia.Sys
 
 			//in use
 			UltraGridColumn ugcInUse = e.Layout.Bands[0].Columns.FromKey("InUse");
-			ugcInUse.HeaderText = PelreRia.ResourceManager.Messages.MSG.IN_USE;
+			ugcInUse.HeaderText = ResourceManager.Messages.MSG.IN_USE;
 			ugcInUse.Width = Unit.Pixel(100);
 			ugcInUse.CellStyle.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;
 			ugcInUse.Header.Style.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Center;

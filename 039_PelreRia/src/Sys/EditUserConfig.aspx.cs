@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using PelreRia.Common.Classes;
 using BusinessRules;
-using BusinessRules.OvertimeRates;
 using System.Web.Configuration;
 using BusinessRules.Common;
 using ResourceManager;

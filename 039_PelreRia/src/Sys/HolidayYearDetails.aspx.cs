@@ -11,6 +11,7 @@ using BusinessRules.SystemTables;
 using BusinessRules.Common;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using System.Data.SqlTypes;
 
 #endregion //Using

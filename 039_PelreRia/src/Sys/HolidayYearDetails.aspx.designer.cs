@@ -3,7 +3,7 @@ namespace PelreRia.Sys
     public partial class HolidayYearDetails
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm frmHolidayYearDetails;
-        protected global::TitleLabel titleLabel;
+        protected global::PelreRia.TitleLabel titleLabel;
         protected global::System.Web.UI.WebControls.Label lblHolidayYearProfile;
         protected global::System.Web.UI.WebControls.DropDownList ddlHolidayYearProfile;
         protected global::System.Web.UI.WebControls.Label lblYearNo;

@@ -64,10 +64,10 @@ namespace PelreRia.Sys
 			// Profile=0 and Year=0 ask the details frame for a blank entry instead of an existing
 			// one.
 			string sAddScript = "parent.HolidayYearDetails.location.href='HolidayYearDetails.aspx?Profile=0&Year=0';";
-			base.WebImageButtonSetup(btnAddNew,PelreRia.ResourceManager.Messages.BTN.NEW,string.Format(PelreRia.ResourceManager.Messages.TOOLTIP.ADD_NEW,PelreRia.ResourceManager.Messages.MSG.HOLIDAY_YEARS),false);
+			base.WebImageButtonSetup(btnAddNew,ResourceManager.Messages.BTN.NEW,string.Format(ResourceManager.Messages.TOOLTIP.ADD_NEW,ResourceManager.Messages.MSG.HOLIDAY_YEARS),false);
 			btnAddNew.Attributes.Add("onclick",sAddScript);
 
-			titleLabel.Text = string.Format(PelreRia.ResourceManager.Messages.MSG.SMTH_LIST,PelreRia.ResourceManager.Messages.MSG.HOLIDAY_YEARS);
+			titleLabel.Text = string.Format(ResourceManager.Messages.MSG.SMTH_LIST,ResourceManager.Messages.MSG.HOLIDAY_YEARS);
 			titleLabel.Image = "~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&Res=ViewDatabase.gif";
 
 		}
@@ -81,13 +81,13 @@ namespace PelreRia.Sys
 
 			// The count covers all rows in the table, not just the 50 rows the grid fetches at a
 			// time.
-			lblUserMessage.Text = string.Format(PelreRia.ResourceManager.Messages.MSG.RECORDS_SHOWN,dbDataTable.Rows.Count);
+			lblUserMessage.Text = string.Format(ResourceManager.Messages.MSG.RECORDS_SHOWN,dbDataTable.Rows.Count);
 
 		}
 
 		private void ConfigureGrid()
 		{
-			webGrid.LoadPreset(PelreRia.ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
+			webGrid.LoadPreset(ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
 			webGrid.DisplayLayout.ViewType = ViewType.Flat;
 			webGrid.Width = Unit.Percentage(100);
 			webGrid.Height = Unit.Percentage(100);
@@ -134,7 +134,7 @@ namespace PelreRia.Sys
 			int i = -1;
 			//Profile
 			UltraGridColumn ugcProfile = e.Layout.Bands[0].Columns.FromKey("Profile");
-			ugcProfile.HeaderText = PelreRia.ResourceManager.Messages.MSG.PROFILE;
+			ugcProfile.HeaderText = ResourceManager.Messages.MSG.PROFILE;
 			ugcProfile.Width = Unit.Percentage(50);
 			ugcProfile.ServerOnly = false;
 			i++;
@@ -142,7 +142,7 @@ namespace PelreRia.Sys
 
 			//yearNo
 			UltraGridColumn ugcYearNo = e.Layout.Bands[0].Columns.FromKey("YearNo");
-			ugcYearNo.HeaderText = PelreRia.ResourceManager.Messages.MSG.YEAR;
+			ugcYearNo.HeaderText = ResourceManager.Messages.MSG.YEAR;
 			ugcYearNo.Width = Unit.Percentage(50);
 			ugcYearNo.ServerOnly = false;
 			i++;
@@ -150,19 +150,19 @@ namespace PelreRia.Sys
 
 			//start date
 			UltraGridColumn ugcStartDate = e.Layout.Bands[0].Columns.FromKey("StartDate");
-			ugcStartDate.HeaderText = PelreRia.ResourceManager.Messages.MSG.START_DATE;
+			ugcStartDate.HeaderText = ResourceManager.Messages.MSG.START_DATE;
 			ugcStartDate.Width = Unit.Pixel(85);
 			// Both date columns share the application's short date format so they look the same.
-			ugcStartDate.Format = PelreRia.SystemSettings.clsAppConstant.DATE_SHORT;
+			ugcStartDate.Format = SystemSettings.clsAppConstant.DATE_SHORT;
 			ugcStartDate.ServerOnly = false;
 			i++;
 			ugcStartDate.Move(i);
 
 			//end date
 			UltraGridColumn ugcEndDate = e.Layout.Bands[0].Columns.FromKey("EndDate");
-			ugcEndDate.HeaderText = PelreRia.ResourceManager.Messages.MSG.END_DATE;
+			ugcEndDate.HeaderText = ResourceManager.Messages.MSG.END_DATE;
 			ugcEndDate.Width = Unit.Pixel(85);
-			ugcEndDate.Format = PelreRia.SystemSettings.clsAppConstant.DATE_SHORT;
+			ugcEndDate.Format = SystemSettings.clsAppConstant.DATE_SHORT;
 			ugcEndDate.ServerOnly = false;
 			i++;
 			ugcEndDate.Move(i);

@@ -11,6 +11,7 @@ using Infragistics.WebUI.WebDataInput;
 using BusinessRules.Location;
 using PelreRia.Common.Classes;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 
 namespace PelreRia.Sys
 {

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 
 using Calrinix;
 using ResourceManager;
+using Messages = ResourceManager.Messages;
 using PelreRia.Common.Classes;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.WebDataInput;
@@ -15,7 +16,6 @@ using SystemSettings;
 using BusinessRules.SystemTables;
 using BusinessRules.Common;
 using BusinessRules.Employee;
-using BusinessRules.Absence;
 
 
 namespace PelreRia.Sys

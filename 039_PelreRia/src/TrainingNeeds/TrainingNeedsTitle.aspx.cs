@@ -11,7 +11,6 @@ using Calrinix.Data;
 using Calrinix.Data.Enums;
 using Calrinix.Data.Interfaces;
 using Calrinix.Utils;
-using Calrinix.Utils.Comparers;
 
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Shared;
@@ -19,7 +18,6 @@ using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.WebSchedule;
 
 using BusinessRules.SystemTables;
-using BusinessRules.TimeSheet;
 using BusinessRules.Common;
 using BusinessRules.Employee;
 

@@ -13,8 +13,6 @@ using Infragistics.WebUI.UltraWebGauge;
 using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.UltraWebTab;
 
-using BusinessRules.Admin.Locking;
-using BusinessRules.Security;
 
 
 namespace PelreRia.TrainingProfiles

@@ -13,13 +13,11 @@ using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebDataInput;
 
-using Calrinix.Utils.Comparers;
 using Calrinix.Data.Interfaces;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
 using Calrinix.Utils;
 
-using BusinessRules.TimeSheet;
 using BusinessRules.Common;
 using BusinessRules.Employee;
 using BusinessRules.SystemTables;

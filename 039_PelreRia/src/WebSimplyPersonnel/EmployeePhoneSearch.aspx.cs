@@ -97,7 +97,7 @@ namespace WebSimplyPersonnel
 
 		private void ConfigureGrid()
 		{
-			webGrid.LoadPreset(PelreRia.ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
+			webGrid.LoadPreset(ResourceManager.clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
 			webGrid.DisplayLayout.ViewType = ViewType.Flat;
 			webGrid.Width = Unit.Percentage(100);
 			webGrid.Height = Unit.Percentage(100);
@@ -143,21 +143,21 @@ namespace WebSimplyPersonnel
 
 		private void ConfigureForm()
 		{
-			titleLabel.Text = PelreRia.ResourceManager.Messages.MSG.PHONE_LIST;
+			titleLabel.Text = ResourceManager.Messages.MSG.PHONE_LIST;
 			titleLabel.Image = "~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&Res=ViewDetails.gif";
 
 			// UniqueID is used so focus finds the box even inside a naming container.
 			frmEmployeePhoneSearch.DefaultFocus = txtFirstName.UniqueID;
 
-			base.WebImageButtonSetup(btnSearch,PelreRia.ResourceManager.Messages.BTN.SEARCH,PelreRia.ResourceManager.Messages.TOOLTIP.SEARCH_EMPLOYEE,true);
+			base.WebImageButtonSetup(btnSearch,ResourceManager.Messages.BTN.SEARCH,ResourceManager.Messages.TOOLTIP.SEARCH_EMPLOYEE,true);
 
-			lblSurname.Text = PelreRia.ResourceManager.Messages.MSG.SURNAME;
+			lblSurname.Text = ResourceManager.Messages.MSG.SURNAME;
 			// The 25 character limit is applied only in the browser; the server code does not
 			// check the length again.
 			txtSurname.MaxLength = 25;
 			txtSurname.Columns = 25;
 
-			lblFirstName.Text = PelreRia.ResourceManager.Messages.MSG.FORENAME;
+			lblFirstName.Text = ResourceManager.Messages.MSG.FORENAME;
 			txtFirstName.MaxLength = 25;
 			txtFirstName.Columns = 25;
 
@@ -180,7 +180,7 @@ namespace WebSimplyPersonnel
 
 			//forename
 			UltraGridColumn ugcFirstName = e.Layout.Bands[0].Columns.FromKey("forename");
-			ugcFirstName.HeaderText = PelreRia.ResourceManager.Messages.MSG.FORENAME;
+			ugcFirstName.HeaderText = ResourceManager.Messages.MSG.FORENAME;
 			ugcFirstName.Width = Unit.Percentage(50);
 			ugcFirstName.ServerOnly = false;
 			i++;
@@ -188,7 +188,7 @@ namespace WebSimplyPersonnel
 
 			//surname
 			UltraGridColumn ugcSurname = e.Layout.Bands[0].Columns.FromKey("Surname");
-			ugcSurname.HeaderText = PelreRia.ResourceManager.Messages.MSG.SURNAME;
+			ugcSurname.HeaderText = ResourceManager.Messages.MSG.SURNAME;
 			ugcSurname.Width = Unit.Percentage(50);
 			ugcSurname.ServerOnly = false;
 			i++;

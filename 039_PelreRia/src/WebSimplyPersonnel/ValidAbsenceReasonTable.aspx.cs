@@ -16,7 +16,6 @@ using Infragistics.WebUI.UltraWebListbar;
 using System.Text;
 
 using BusinessRules.SystemTables;
-using BusinessRules.SystemTables.Exceptions;
 using ResourceManager.Messages;
 using PelreRia.Common.Classes;
 

@@ -13,8 +13,6 @@ using Calrinix.Data;
 using Calrinix.Data.Interfaces;
 using Calrinix.Ado;
 using Calrinix.Utils;
-using Calrinix.Data.Audit;
-using PelreRia.Common.UserSubmittedChanges;
 using DataAccess.Common;
 using Calrinix.Data.SelfService;
 using Calrinix.Data.Enums;

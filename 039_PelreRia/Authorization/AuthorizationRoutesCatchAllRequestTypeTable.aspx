@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Authorization.AuthorizationRoutesCatchAllRequestTypeTable" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="form1" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><igtbl:UltraWebGrid ID="webGrid" runat="server" /></div>
+<div><asp:Label ID="lblUserMessage" runat="server" /></div>
+<div><igtxt:WebImageButton ID="btnAddNew" runat="server" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Authorization.AuthorizationRoutesMenu" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="Form2" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><igtab:UltraWebTab ID="webTab" runat="server" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Authorization.AuthorizationRoutesTree" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="form1" runat="server">
+<div><ignav:UltraWebTree ID="webTree" runat="server" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Common.TimeOut" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="frmTimeOut" runat="server">
+
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia._Default" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title id="pageTitle" runat="server"></title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="form1" runat="server">
+
+</form>
+</body>
+</html>

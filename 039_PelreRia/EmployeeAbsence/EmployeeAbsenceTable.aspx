@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.EmployeeAbsence.EmployeeAbsenceTable" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="Form1" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><asp:Label ID="lblStartDate" runat="server" /></div>
+<div><igsch:WebDateChooser ID="calStartDate" runat="server" /></div>
+<div><asp:Label ID="lblEndDate" runat="server" /></div>
+<div><igsch:WebDateChooser ID="calEndDate" runat="server" /></div>
+<div><igtbl:UltraWebGrid ID="webGrid" runat="server" OnDataBound="webGrid_DataBound" /></div>
+<div><asp:Label ID="lblUserMessage" runat="server" /></div>
+<div><igtxt:WebImageButton ID="btnAddNew" runat="server" /></div>
+</form>
+</body>
+</html>

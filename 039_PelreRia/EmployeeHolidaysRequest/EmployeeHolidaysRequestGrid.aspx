@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.EmployeeHolidaysRequest.EmployeeHolidaysRequestGrid" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="form1" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><asp:Label ID="lblNoHolidayYearsSetup" runat="server" /></div>
+<table id="tblMain" runat="server"><tr><td>
+<div><igtbl:UltraWebGrid ID="webGrid" runat="server" OnDataBound="webGrid_DataBound" /></div>
+<div><asp:Label ID="lblUserMessage" runat="server" /></div>
+</td></tr></table>
+<div><igtxt:WebImageButton ID="btnAddNew" runat="server" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.EmployeeQualifications.EmployeeQualificationsTitle" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="form1" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.EmployeeSearch.EmployeeMenu" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="Form2" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><igtab:UltraWebTab ID="webTab" runat="server" /></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.IUsers.IUsersFrame" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Frameset//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-frameset.dtd">
+<html>
+<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<frameset rows="50,*,*" frameborder="0" border="0">
+<frame name="IUsersTitle" src="IUsersTitle.aspx" frameborder="0" />
+<frame name="IUsersTable" src="IUsersTable.aspx" frameborder="0" />
+<frame name="IUsersDetails" src="../Common/Dummy.aspx" frameborder="0" />
+</frameset>
+</html>

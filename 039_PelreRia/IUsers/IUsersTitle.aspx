@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="false" CodeFile="~/src/IUsers/IUsersTitle.aspx.cs" Inherits="IUsersTitle" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+</body>
+</html>

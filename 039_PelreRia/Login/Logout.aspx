@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Login.LogOut" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+
+</body>
+</html>

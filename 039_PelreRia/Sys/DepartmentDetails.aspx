@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Sys.DepartmentDetails" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<body class="Body">
+<form id="frmValidDepartmentDetails" runat="server">
+<uc:TitleLabel ID="titleLabel" runat="server" />
+<div><asp:Label ID="lblDepartmentCode" runat="server" /></div>
+<div><asp:TextBox ID="txtDepartmentCode" runat="server" /></div>
+<div><asp:Label ID="lblDepartment" runat="server" /></div>
+<div><asp:TextBox ID="txtDepartment" runat="server" /></div>
+<div><asp:Label ID="lblInUse" runat="server" /></div>
+<div><asp:CheckBox ID="chkInUse" runat="server" /></div>
+<div><igtxt:WebImageButton ID="btnSave" runat="server" /></div>
+<div><igtxt:WebImageButton ID="btnDelete" runat="server" /></div>
+<div><igtxt:WebImageButton ID="btnCancel" runat="server" /></div>
+<div><cc:MsgBox ID="MsgBox" runat="server" /></div>
+</form>
+</body>
+</html>
