@@ -24,6 +24,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		BeforeRibbonTabSelected = 6,
 		/// <summary>A ribbon tab was selected.</summary>
 		AfterRibbonTabSelected = 7,
+		/// <summary>The value of a tool was changed by the user.</summary>
+		ToolValueChanged = 8,
 	}
 
 	/// <summary>
@@ -121,6 +123,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Occurs after a ribbon tab is selected.</summary>
 		public event RibbonTabEventHandler AfterRibbonTabSelected;
 
+		/// <summary>Occurs after the value of a tool (a combo's selection) changes.</summary>
+		public event ToolEventHandler ToolValueChanged;
+
 		/// <summary>
 		/// Raises the event unless the event manager has it disabled.
 		/// </summary>
@@ -157,6 +162,9 @@ namespace Infragistics.Win.UltraWinToolbars
 						break;
 					case ToolbarEventIds.AfterRibbonTabSelected:
 						if ( this.AfterRibbonTabSelected != null ) this.AfterRibbonTabSelected( this, (RibbonTabEventArgs)e );
+						break;
+					case ToolbarEventIds.ToolValueChanged:
+						if ( this.ToolValueChanged != null ) this.ToolValueChanged( this, (ToolEventArgs)e );
 						break;
 				}
 			}

@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class MaskedEditToolBase : global::Infragistics.Win.UltraWinToolbars.TextEditorToolBase
 	{
+		public MaskedEditToolBase(string key) : base( key ) {  }
 		public virtual string MaskInputResolved { get; set; }
 		public virtual global::Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
 		public virtual global::Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }

@@ -17,10 +17,20 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool HasToolsCollectionBeenCreated { get; set; }
 		public virtual void HookupToolsSharedProps() {  }
 		public virtual bool DisplayDropDownArrowSegmented { get; set; }
-		public PopupMenuTool(string key) {  }
+		public PopupMenuTool(string key) : base( key ) {  }
 		public PopupMenuTool(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) {  }
 		public virtual bool AllowTearaway { get; set; }
-		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollection Tools { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.ToolsCollection tools;
+		/// <summary>The tool instances on the menu.</summary>
+		public global::Infragistics.Win.UltraWinToolbars.ToolsCollection Tools
+		{
+			get
+			{
+				if ( this.tools == null )
+					this.tools = new global::Infragistics.Win.UltraWinToolbars.ToolsCollection( this );
+				return this.tools;
+			}
+		}
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		public virtual bool IsMdiChildMenu { get; set; }
 		public virtual bool IsMenuAgentCreated { get; set; }

@@ -2,6 +2,8 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class PopupToolBase : global::Infragistics.Win.UltraWinToolbars.ToolBase
 	{
+		public PopupToolBase(string key) : base( key ) {  }
+		protected PopupToolBase() {  }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnMenus { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnRibbonGroups { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnToolbars { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }

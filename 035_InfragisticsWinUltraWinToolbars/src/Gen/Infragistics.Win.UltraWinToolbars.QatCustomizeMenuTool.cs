@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QatCustomizeMenuTool : global::Infragistics.Win.UltraWinToolbars.PopupMenuTool
 	{
+		public QatCustomizeMenuTool(string key) : base( key ) {  }
 		public virtual bool IsMenuAgentCreated { get; set; }
 		public virtual void CloseDropDown(bool delay) {  }
 		public QatCustomizeMenuTool(global::Infragistics.Win.UltraWinToolbars.UltraToolbar bumpedToolbar) {  }

@@ -2,5 +2,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QuickCustomizeTool : global::Infragistics.Win.UltraWinToolbars.QuickCustomizeToolBase
 	{
+		public QuickCustomizeTool(string key) : base( key ) {  }
 	}
 }

@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QuickCustomizeToolBase : global::Infragistics.Win.UltraWinToolbars.PopupToolBase
 	{
+		public QuickCustomizeToolBase(string key) : base( key ) {  }
 		internal virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase CreateMenuAgent() {  return default(global::Infragistics.Win.UltraWinToolbars.MenuAgentBase); }
 		protected internal virtual void RefreshDropDownContents() {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbar Toolbar { get; set; }

@@ -4,12 +4,22 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollection ToolInstances { get { return this.toolInstances; } }
 		private global::Infragistics.Win.UltraWinToolbars.ToolsCollection toolInstances = new global::Infragistics.Win.UltraWinToolbars.ToolsCollection();
-		public virtual bool Visible { get; set; }
+		public virtual bool Visible { get; set; } = true;
 		public virtual bool ShouldSerializeVisible() {  return default(bool); }
 		public virtual object GetExtraSharedProps(int extraSharedPropsIndex, object extraSharedPropsCount) {  return default(object); }
-		public virtual dynamic Events { get; set; }
+		private global::System.ComponentModel.EventHandlerList events;
+		/// <summary>The handlers of the tool events, shared by every instance of the tool.</summary>
+		public global::System.ComponentModel.EventHandlerList Events
+		{
+			get
+			{
+				if ( this.events == null )
+					this.events = new global::System.ComponentModel.EventHandlerList();
+				return this.events;
+			}
+		}
 		public virtual string ShortcutString { get; set; }
-		public virtual bool HasEvents { get; set; }
+		public virtual bool HasEvents { get { return this.events != null; } }
 		public virtual string KeyTip { get; set; }
 		public virtual bool ShouldSerializeMaxWidth() {  return default(bool); }
 		public virtual int MaxWidth { get; set; }
@@ -29,7 +39,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string Category { get; set; }
 		public virtual void BumpMetricsVersion() {  }
 		public virtual global::Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue FormattedDescriptionOnMenu { get; set; }
-		public virtual bool Enabled { get; set; }
+		public virtual bool Enabled { get; set; } = true;
 		public virtual string AccessibleDescription { get; set; }
 		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.SharedProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.SharedProps); }

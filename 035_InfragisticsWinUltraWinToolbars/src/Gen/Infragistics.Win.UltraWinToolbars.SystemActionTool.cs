@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class SystemActionTool : global::Infragistics.Win.UltraWinToolbars.ToolBase
 	{
+		public SystemActionTool(string key) : base( key ) {  }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnMenus { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnRibbonGroups { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		public override global::Infragistics.Win.AppStyling.UIRole UIRoleOnToolbars { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }

@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class TextBoxTool : global::Infragistics.Win.UltraWinToolbars.TextEditorToolBase
 	{
+		public TextBoxTool(string key) : base( key ) {  }
 		public virtual void InternalSetText(object currentEditText) {  }
 		public virtual global::System.Windows.Forms.CharacterCasing CharacterCasing { get; set; }
 		public virtual int MaxLength { get; set; }

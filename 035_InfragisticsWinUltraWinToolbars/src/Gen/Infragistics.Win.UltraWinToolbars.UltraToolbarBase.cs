@@ -33,7 +33,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolbarSettingsBase SettingsInternal { get { return default(global::Infragistics.Win.UltraWinToolbars.ToolbarSettingsBase); } }
 		internal virtual bool ShowQuickCustomizeTool { get { return default(bool); } }
 		internal virtual bool ShowToolTipsResolved { get { return default(bool); } }
-		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get { return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager); } }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager
+		{
+			get
+			{
+				global::Infragistics.Win.UltraWinToolbars.UltraToolbarsCollection toolbars = this.PrimaryCollection as global::Infragistics.Win.UltraWinToolbars.UltraToolbarsCollection;
+				return toolbars != null ? toolbars.ToolbarsManager : null;
+			}
+		}
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle ToolDisplayStyleResolved { get { return default(global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle); } }
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolbarType ToolbarType { get { return default(global::Infragistics.Win.UltraWinToolbars.ToolbarType); } }
 		internal virtual int ToolSpacingResolved { get { return default(int); } }
@@ -52,6 +59,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual dynamic MainRootToolbar { get; set; }
 		public UltraToolbarBase(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) {  }
 		protected UltraToolbarBase() { }
+		protected UltraToolbarBase(string key) : base( key ) { }
 		public partial class ToolbarToolRow
 		{
 			public virtual int GetToolOffset(global::Infragistics.Win.UltraWinToolbars.ToolBase qatTool) {  return default(int); }

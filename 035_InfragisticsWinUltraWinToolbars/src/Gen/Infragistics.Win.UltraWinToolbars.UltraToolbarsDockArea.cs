@@ -2,7 +2,25 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class UltraToolbarsDockArea : System.Windows.Forms.Control, global::Infragistics.Win.IUltraControlElement
 	{
-		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager;
+		/// <summary>
+		/// The manager whose toolbars the dock area shows.
+		/// </summary>
+		public global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager
+		{
+			get { return this.toolbarsManager; }
+			set
+			{
+				if ( this.toolbarsManager == value )
+					return;
+				if ( this.toolbarsManager != null )
+					this.toolbarsManager.UnregisterDockArea( this );
+				this.toolbarsManager = value;
+				if ( value != null )
+					value.RegisterDockArea( this );
+				this.RebuildToolbars();
+			}
+		}
 		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement mainUIElement;
 		public global::Infragistics.Win.ControlUIElementBase MainUIElement
 		{
@@ -14,7 +32,163 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 		public virtual bool IsRibbonVisibleInDockArea { get; set; }
-		public virtual global::Infragistics.Win.UltraWinToolbars.DockedPosition DockedPosition { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.DockedPosition dockedPosition = global::Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
+		/// <summary>
+		/// The side of the container the dock area is docked to; it shows the toolbars docked there.
+		/// </summary>
+		public global::Infragistics.Win.UltraWinToolbars.DockedPosition DockedPosition
+		{
+			get { return this.dockedPosition; }
+			set
+			{
+				this.dockedPosition = value;
+				switch ( value )
+				{
+					case global::Infragistics.Win.UltraWinToolbars.DockedPosition.Left: this.Dock = global::System.Windows.Forms.DockStyle.Left; break;
+					case global::Infragistics.Win.UltraWinToolbars.DockedPosition.Right: this.Dock = global::System.Windows.Forms.DockStyle.Right; break;
+					case global::Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom: this.Dock = global::System.Windows.Forms.DockStyle.Bottom; break;
+					default: this.Dock = global::System.Windows.Forms.DockStyle.Top; break;
+				}
+				this.RebuildToolbars();
+			}
+		}
+
+		/// <summary>
+		/// Shows the manager's visible toolbars docked at this side, in row order, each as a
+		/// strip whose items stand for the toolbar's tools. Clicking an item clicks its tool.
+		/// </summary>
+		internal void RebuildToolbars()
+		{
+			this.SuspendLayout();
+			try
+			{
+				for ( int i = this.Controls.Count - 1; i >= 0; i-- )
+				{
+					global::System.Windows.Forms.Control strip = this.Controls[ i ];
+					this.Controls.RemoveAt( i );
+					strip.Dispose();
+				}
+
+				global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager manager = this.toolbarsManager;
+				int extent = 0;
+				bool vertical = this.dockedPosition == global::Infragistics.Win.UltraWinToolbars.DockedPosition.Left || this.dockedPosition == global::Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
+				if ( manager != null )
+				{
+					global::System.Collections.ArrayList docked = new global::System.Collections.ArrayList();
+					foreach ( global::Infragistics.Win.UltraWinToolbars.UltraToolbar toolbar in manager.Toolbars )
+					{
+						if ( toolbar.Visible && toolbar.DockedPosition == this.dockedPosition )
+							docked.Add( toolbar );
+					}
+					docked.Sort( new ToolbarRowComparer() );
+
+					// Docked controls stack from the edge inwards in reverse order of adding.
+					for ( int i = docked.Count - 1; i >= 0; i-- )
+					{
+						global::System.Windows.Forms.ToolStrip strip = this.CreateStrip( (global::Infragistics.Win.UltraWinToolbars.UltraToolbar)docked[ i ], vertical );
+						this.Controls.Add( strip );
+						extent += vertical ? strip.PreferredSize.Width : strip.PreferredSize.Height;
+					}
+				}
+
+				if ( vertical )
+					this.Width = extent;
+				else
+					this.Height = extent;
+			}
+			finally
+			{
+				this.ResumeLayout( true );
+			}
+		}
+
+		private class ToolbarRowComparer : global::System.Collections.IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				global::Infragistics.Win.UltraWinToolbars.UltraToolbar a = (global::Infragistics.Win.UltraWinToolbars.UltraToolbar)x;
+				global::Infragistics.Win.UltraWinToolbars.UltraToolbar b = (global::Infragistics.Win.UltraWinToolbars.UltraToolbar)y;
+				return a.DockedRow != b.DockedRow ? a.DockedRow.CompareTo( b.DockedRow ) : a.DockedColumn.CompareTo( b.DockedColumn );
+			}
+		}
+
+		private global::System.Windows.Forms.ToolStrip CreateStrip(global::Infragistics.Win.UltraWinToolbars.UltraToolbar toolbar, bool vertical)
+		{
+			global::System.Windows.Forms.ToolStrip strip = toolbar.IsMainMenuBar ? new global::System.Windows.Forms.MenuStrip() : new global::System.Windows.Forms.ToolStrip();
+			strip.Name = toolbar.Key;
+			strip.Text = toolbar.Text;
+			strip.GripStyle = global::System.Windows.Forms.ToolStripGripStyle.Hidden;
+			strip.Dock = vertical ? global::System.Windows.Forms.DockStyle.Left : global::System.Windows.Forms.DockStyle.Top;
+			if ( vertical )
+				strip.LayoutStyle = global::System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
+			foreach ( global::Infragistics.Win.UltraWinToolbars.ToolBase tool in toolbar.Tools )
+				this.AddItem( strip.Items, tool, toolbar.IsMainMenuBar, 0 );
+			return strip;
+		}
+
+		/// <summary>
+		/// The root tool of an instance (the manager's tool with the same key), which holds the
+		/// caption and the other shared settings.
+		/// </summary>
+		private global::Infragistics.Win.UltraWinToolbars.ToolBase RootOf(global::Infragistics.Win.UltraWinToolbars.ToolBase tool)
+		{
+			global::Infragistics.Win.UltraWinToolbars.ToolBase root = this.toolbarsManager != null ? this.toolbarsManager.Tools[ tool.Key ] : null;
+			return root ?? tool;
+		}
+
+		private void AddItem(global::System.Windows.Forms.ToolStripItemCollection items, global::Infragistics.Win.UltraWinToolbars.ToolBase tool, bool menu, int depth)
+		{
+			global::Infragistics.Win.UltraWinToolbars.ToolBase root = this.RootOf( tool );
+			global::Infragistics.Win.UltraWinToolbars.SharedProps props = root.SharedProps;
+			if ( !props.Visible )
+				return;
+			if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
+				items.Add( new global::System.Windows.Forms.ToolStripSeparator() );
+
+			string caption = props.Caption != null && props.Caption.Length > 0 ? props.Caption : tool.Key;
+			global::System.Windows.Forms.ToolStripItem item;
+			global::Infragistics.Win.UltraWinToolbars.PopupMenuTool popup = root as global::Infragistics.Win.UltraWinToolbars.PopupMenuTool;
+			global::Infragistics.Win.UltraWinToolbars.ComboBoxTool combo = root as global::Infragistics.Win.UltraWinToolbars.ComboBoxTool;
+			if ( popup != null && depth < 8 )
+			{
+				global::System.Windows.Forms.ToolStripDropDownItem dropDown = menu || depth > 0
+					? (global::System.Windows.Forms.ToolStripDropDownItem)new global::System.Windows.Forms.ToolStripMenuItem( caption )
+					: new global::System.Windows.Forms.ToolStripDropDownButton( caption );
+				foreach ( global::Infragistics.Win.UltraWinToolbars.ToolBase child in popup.Tools )
+					this.AddItem( dropDown.DropDownItems, child, true, depth + 1 );
+				item = dropDown;
+			}
+			else if ( combo != null && depth == 0 )
+			{
+				global::System.Windows.Forms.ToolStripComboBox box = new global::System.Windows.Forms.ToolStripComboBox();
+				box.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+				box.Items.AddRange( combo.GetItemTexts() );
+				if ( combo.SelectedIndex >= 0 && combo.SelectedIndex < box.Items.Count )
+					box.SelectedIndex = combo.SelectedIndex;
+				box.SelectedIndexChanged += delegate { combo.SelectedIndex = box.SelectedIndex; };
+				if ( tool.InstanceProps.Width > 0 )
+					box.Size = new global::System.Drawing.Size( tool.InstanceProps.Width, box.Size.Height );
+				item = box;
+			}
+			else
+			{
+				item = menu || depth > 0
+					? (global::System.Windows.Forms.ToolStripItem)new global::System.Windows.Forms.ToolStripMenuItem( caption )
+					: new global::System.Windows.Forms.ToolStripButton( caption );
+				global::Infragistics.Win.UltraWinToolbars.ToolBase clicked = tool;
+				item.Click += delegate { clicked.OnToolClick(); };
+			}
+			item.Name = tool.Key;
+			item.Enabled = props.Enabled;
+			items.Add( item );
+		}
+
+		/// <summary>Builds the strips once the area has a window.</summary>
+		protected override void OnHandleCreated(global::System.EventArgs e)
+		{
+			base.OnHandleCreated( e );
+			this.RebuildToolbars();
+		}
 		public virtual dynamic DockRows { get; set; }
 		public virtual bool OnlyShowToolbarListForTools { get; set; }
 		public virtual object OwningMenuAgent { get; set; }

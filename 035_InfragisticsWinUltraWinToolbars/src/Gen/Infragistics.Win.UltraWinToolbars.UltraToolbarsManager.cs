@@ -4,10 +4,49 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		global::Infragistics.Shared.UltraLicense global::Infragistics.Shared.IUltraLicensedComponent.License { get { return default(global::Infragistics.Shared.UltraLicense); } }
 		void global::System.ComponentModel.ISupportInitialize.BeginInit() {  }
-		void global::System.ComponentModel.ISupportInitialize.EndInit() {  }
+		void global::System.ComponentModel.ISupportInitialize.EndInit() { this.OnToolbarsLayoutChanged(); }
 		bool global::System.ComponentModel.IExtenderProvider.CanExtend(object extendee) {  return default(bool); }
 		public static global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager FromContainer(global::System.Windows.Forms.Control parent) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager); }
-		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase Tools { get; set; }
+		/// <summary>Creates the manager.</summary>
+		public UltraToolbarsManager() {  }
+		/// <summary>Creates the manager and adds it to the container.</summary>
+		public UltraToolbarsManager(global::System.ComponentModel.IContainer container) : this() { container.Add( this ); }
+		private global::Infragistics.Win.UltraWinToolbars.ToolsCollection tools;
+		/// <summary>The root tools: one per key, holding the shared properties of every instance.</summary>
+		public global::Infragistics.Win.UltraWinToolbars.ToolsCollection Tools
+		{
+			get
+			{
+				if ( this.tools == null )
+					this.tools = new global::Infragistics.Win.UltraWinToolbars.ToolsCollection( this );
+				return this.tools;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsCollection toolbars;
+		/// <summary>The toolbars.</summary>
+		public global::Infragistics.Win.UltraWinToolbars.UltraToolbarsCollection Toolbars
+		{
+			get
+			{
+				if ( this.toolbars == null )
+					this.toolbars = new global::Infragistics.Win.UltraWinToolbars.UltraToolbarsCollection( this );
+				return this.toolbars;
+			}
+		}
+		private global::System.Collections.ArrayList registeredDockAreas = new global::System.Collections.ArrayList();
+		/// <summary>Registers a dock area that shows this manager's toolbars.</summary>
+		internal void RegisterDockArea(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea dockArea)
+		{
+			if ( !this.registeredDockAreas.Contains( dockArea ) )
+				this.registeredDockAreas.Add( dockArea );
+		}
+		internal void UnregisterDockArea(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea dockArea) { this.registeredDockAreas.Remove( dockArea ); }
+		/// <summary>Lets the dock areas show the current toolbars and tools again.</summary>
+		internal void OnToolbarsLayoutChanged()
+		{
+			foreach ( global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea dockArea in this.registeredDockAreas.ToArray() )
+				dockArea.RebuildToolbars();
+		}
 		public static object NoneLiteral { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarStyle StyleResolved { get; set; }
 		public virtual bool Customizing { get; set; }
@@ -114,7 +153,18 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool forceStandardDisplayStyle { get; set; }
 		public virtual void SynchronizeFormBorderStyle(bool p0) {  }
 		public virtual bool initializing { get; set; }
-		public virtual void InitializeDockWithinContainer(global::System.Windows.Forms.Control @value) {  }
+		public virtual void InitializeDockWithinContainer(global::System.Windows.Forms.Control @value)
+		{
+			this.dockWithinContainer = @value;
+			if ( @value == null )
+				return;
+			foreach ( global::System.Windows.Forms.Control child in @value.Controls )
+			{
+				global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea dockArea = child as global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea;
+				if ( dockArea != null && dockArea.ToolbarsManager == this )
+					this.RegisterDockArea( dockArea );
+			}
+		}
 		public virtual void CheckForFillControl(global::System.Windows.Forms.Control @value) {  }
 		public virtual void CreateDockingAreas(global::System.Windows.Forms.Control @value) {  }
 		public virtual void InitializeDockAreaToolbars() {  }
@@ -248,7 +298,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UIElementBorderWidths CalculateBorderWidths(global::Infragistics.Win.UIElementBorderStyle style, global::System.Windows.Forms.Border3DSide sides) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
 		public virtual bool UseFlatModeResolved { get; set; }
 		private static void RegisterToolType(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.ToolProvider p0, object BUTTON_TOOLID, string p2, string p3, bool p4) {  }
-		public virtual dynamic Toolbars { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject CreateAccessibilityInstance(object p0) {  return default(global::System.Windows.Forms.AccessibleObject); }
 		public virtual bool IsNonOffice2000Style { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea GetToolbarDockArea(object owningToolbarInternal) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea); }

@@ -1,0 +1,123 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace WinComponents.Tests
+{
+	public class ToolbarsManagerTests
+	{
+		// Builds a form the way the desktop's designer code does: instance tools on a main menu bar,
+		// root tools (with the captions) in the manager, a top dock area.
+		private static UltraToolbarsManager BuildForm( Form form, IContainer components, out UltraToolbarsDockArea top )
+		{
+			UltraToolbarsManager manager = new UltraToolbarsManager( components );
+			top = new UltraToolbarsDockArea();
+			( (ISupportInitialize)manager ).BeginInit();
+			manager.DockWithinContainer = form;
+
+			UltraToolbar mainToolbar = new UltraToolbar( "mainToolbar" );
+			mainToolbar.IsMainMenuBar = true;
+			mainToolbar.Tools.AddRange( new ToolBase[] { new PopupMenuTool( "fileItem" ) } );
+			manager.Toolbars.AddRange( new UltraToolbar[] { mainToolbar } );
+
+			PopupMenuTool fileItem = new PopupMenuTool( "fileItem" );
+			fileItem.SharedProps.Caption = "&File";
+			fileItem.Tools.AddRange( new ToolBase[] { new ButtonTool( "fileOpenItem" ), new ButtonTool( "fileExitItem" ) } );
+			ButtonTool fileOpenItem = new ButtonTool( "fileOpenItem" );
+			fileOpenItem.SharedProps.Caption = "&Open";
+			ButtonTool fileExitItem = new ButtonTool( "fileExitItem" );
+			fileExitItem.SharedProps.Caption = "E&xit";
+			manager.Tools.AddRange( new ToolBase[] { fileItem, fileOpenItem, fileExitItem } );
+
+			top.DockedPosition = DockedPosition.Top;
+			top.ToolbarsManager = manager;
+			form.Controls.Add( top );
+			( (ISupportInitialize)manager ).EndInit();
+			return manager;
+		}
+
+		private static ToolStripMenuItem MenuItem( UltraToolbarsDockArea top, string key )
+		{
+			ToolStrip strip = (ToolStrip)top.Controls[ 0 ];
+			ToolStripMenuItem file = (ToolStripMenuItem)strip.Items[ "fileItem" ];
+			return (ToolStripMenuItem)file.DropDownItems[ key ];
+		}
+
+		[Fact]
+		public void ClickOnAMenuToolReachesTheFormsToolClickHandler()
+		{
+			using ( Form form = new Form() )
+			using ( Container components = new Container() )
+			{
+				UltraToolbarsDockArea top;
+				UltraToolbarsManager manager = BuildForm( form, components, out top );
+				string clicked = null;
+				manager.ToolClick += delegate( object sender, ToolClickEventArgs e ) { clicked = e.Tool.Key; };
+				form.Show();
+
+				ToolStripMenuItem open = MenuItem( top, "fileOpenItem" );
+				Assert.Equal( "&Open", open.Text );
+				open.PerformClick();
+
+				Assert.Equal( "fileOpenItem", clicked );
+				Assert.Same( manager.Tools[ "fileOpenItem" ].SharedProps, manager.Tools[ "FILEOPENITEM" ].SharedProps );
+			}
+		}
+
+		[Fact]
+		public void DisabledToolClickEventIsNotRaised()
+		{
+			using ( Form form = new Form() )
+			using ( Container components = new Container() )
+			{
+				UltraToolbarsDockArea top;
+				UltraToolbarsManager manager = BuildForm( form, components, out top );
+				int clicks = 0;
+				manager.ToolClick += delegate { clicks++; };
+				form.Show();
+
+				manager.EventManager.SetEnabled( ToolbarEventIds.ToolClick, false );
+				MenuItem( top, "fileExitItem" ).PerformClick();
+				Assert.Equal( 0, clicks );
+
+				manager.EventManager.SetEnabled( ToolbarEventIds.ToolClick, true );
+				MenuItem( top, "fileExitItem" ).PerformClick();
+				Assert.Equal( 1, clicks );
+			}
+		}
+
+		[Fact]
+		public void RootToolKeysAreUniqueInTheManager()
+		{
+			using ( Container components = new Container() )
+			{
+				UltraToolbarsManager manager = new UltraToolbarsManager( components );
+				manager.Tools.Add( new ButtonTool( "fileOpenItem" ) );
+				Assert.Throws<ArgumentException>( () => manager.Tools.Add( new ButtonTool( "FileOpenItem" ) ) );
+			}
+		}
+
+		[Fact]
+		public void ComboToolSelectionGivesItsDataValueAndRaisesToolValueChanged()
+		{
+			using ( Container components = new Container() )
+			{
+				UltraToolbarsManager manager = new UltraToolbarsManager( components );
+				ComboBoxTool combo = new ComboBoxTool( "employeeScreensItem" );
+				combo.ValueList.ValueListItems.Add( "employeeMainDetailsItem", "Main Details" );
+				combo.ValueList.ValueListItems.Add( "employeeAttendanceItem", "Attendance" );
+				manager.Tools.Add( combo );
+				string changed = null;
+				manager.ToolValueChanged += delegate( object sender, ToolEventArgs e ) { changed = e.Tool.Key; };
+
+				combo.SelectedIndex = 1;
+
+				Assert.Equal( "employeeAttendanceItem", combo.Value );
+				Assert.Equal( "employeeScreensItem", changed );
+			}
+		}
+	}
+}
