@@ -106,6 +106,7 @@ namespace Infragistics.Win.Misc
 	/// </summary>
 	public class UltraGroupBox : GroupBox
 	{
+		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.Appearance contentAreaAppearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.Appearance headerAppearance = new Infragistics.Win.Appearance();
 		private GroupBoxBorderStyle borderStyle;
@@ -114,6 +115,12 @@ namespace Infragistics.Win.Misc
 		private bool supportThemes = true;
 
 		public GroupBoxBorderStyle BorderStyle { get { return this.borderStyle; } set { this.borderStyle = value; } }
+
+		public Infragistics.Win.Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+		}
 
 		public Infragistics.Win.Appearance ContentAreaAppearance
 		{

@@ -154,6 +154,20 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public NumericType NumericType { get { return this.numericType; } set { this.numericType = value; } }
 
+		/// <summary>
+		/// The input mask (n = digit); its decimal places give the format the number is shown in.
+		/// </summary>
+		public string MaskInput { get; set; }
+
+		protected override string Format
+		{
+			get
+			{
+				int point = this.MaskInput == null ? -1 : this.MaskInput.LastIndexOf( '.' );
+				return point < 0 ? "G" : "0." + new string( '0', this.MaskInput.Length - point - 1 );
+			}
+		}
+
 		public object Value
 		{
 			get
@@ -389,6 +403,27 @@ namespace Infragistics.Win.UltraWinEditors
 					this.Text = value == null ? string.Empty : value.ToString();
 				}
 			}
+		}
+
+		/// <summary>
+		/// True when an item shows the text.
+		/// </summary>
+		public bool IsItemInList( string text )
+		{
+			foreach ( Infragistics.Win.ValueListItem item in this.Items )
+			{
+				if ( item.DisplayText == text )
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Removes every item.
+		/// </summary>
+		public void ResetItems()
+		{
+			this.Items.Clear();
 		}
 
 		/// <summary>

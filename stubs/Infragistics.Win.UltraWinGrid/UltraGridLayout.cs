@@ -306,6 +306,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public int MinWidth { get; set; }
 		public int MaxWidth { get; set; }
 		public Infragistics.Win.ValueList ValueList { get; set; }
+		public System.Collections.IComparer SortComparer { get; set; }
 
 		public bool Hidden
 		{

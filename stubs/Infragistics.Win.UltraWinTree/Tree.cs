@@ -23,6 +23,8 @@ namespace Infragistics.Win.UltraWinTree
 		public ColumnSettings ColumnSettings { get { return this.columnSettings; } }
 		public string SettingsKey { get; set; }
 
+		public new TreeNodesCollection Nodes { get { return new TreeNodesCollection( base.Nodes ); } }
+
 		/// <summary>
 		/// The node the user is on (the selected node).
 		/// </summary>
@@ -37,7 +39,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public UltraTreeNode GetNodeByKey( string key )
 		{
-			TreeNode[] found = this.Nodes.Find( key, true );
+			TreeNode[] found = base.Nodes.Find( key, true );
 			return found.Length > 0 ? found[ 0 ] as UltraTreeNode : null;
 		}
 
@@ -54,7 +56,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public void ResetNodes()
 		{
-			this.Nodes.Clear();
+			base.Nodes.Clear();
 		}
 
 		void ISupportInitialize.BeginInit() { }
@@ -79,6 +81,8 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		public string Key { get { return this.Name; } set { this.Name = value; } }
+
+		public new TreeNodesCollection Nodes { get { return new TreeNodesCollection( base.Nodes ); } }
 
 		public new UltraTreeNode Parent { get { return base.Parent as UltraTreeNode; } }
 
@@ -125,6 +129,43 @@ namespace Infragistics.Win.UltraWinTree
 					this.TreeView.SelectedNode = this;
 			}
 		}
+	}
+
+	/// <summary>
+	/// The child nodes of a tree or a node.
+	/// </summary>
+	public class TreeNodesCollection : IEnumerable
+	{
+		private TreeNodeCollection nodes;
+
+		internal TreeNodesCollection( TreeNodeCollection nodes ) { this.nodes = nodes; }
+
+		public int Count { get { return this.nodes.Count; } }
+
+		public UltraTreeNode this[ int index ] { get { return (UltraTreeNode)this.nodes[ index ]; } }
+
+		/// <summary>
+		/// Adds a node whose key and text are the key given.
+		/// </summary>
+		public UltraTreeNode Add( string key )
+		{
+			return this.Add( new UltraTreeNode( key, key ) );
+		}
+
+		public UltraTreeNode Add( string key, string text )
+		{
+			return this.Add( new UltraTreeNode( key, text ) );
+		}
+
+		public UltraTreeNode Add( UltraTreeNode node )
+		{
+			this.nodes.Add( node );
+			return node;
+		}
+
+		public void Clear() { this.nodes.Clear(); }
+
+		public IEnumerator GetEnumerator() { return this.nodes.GetEnumerator(); }
 	}
 
 	/// <summary>
