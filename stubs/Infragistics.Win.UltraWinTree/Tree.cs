@@ -165,6 +165,11 @@ namespace Infragistics.Win.UltraWinTree
 
 		public void Clear() { this.nodes.Clear(); }
 
+		/// <summary>
+		/// True when a child node has the key.
+		/// </summary>
+		public bool Exists( string key ) { return this.nodes.ContainsKey( key ); }
+
 		public IEnumerator GetEnumerator() { return this.nodes.GetEnumerator(); }
 	}
 
