@@ -649,10 +649,10 @@ CREATE TABLE [sageAllowedMachines] (
 );
 CREATE TABLE [sageEmployeeMapping] (
     [id] INTEGER,
-    [calrinixID] INTEGER,
+    [elasid] INTEGER,
     [sagePayrollID] INTEGER,
     [transferOption] VARCHAR(255) COLLATE NOCASE,
-    [elasid] INTEGER
+    [calrinixID] INTEGER
 );
 CREATE TABLE [sageErrors] (
     [id] INTEGER,

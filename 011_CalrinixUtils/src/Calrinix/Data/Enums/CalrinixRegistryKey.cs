@@ -10,6 +10,10 @@ namespace Calrinix.Data.Enums
 	{
 		[Description("Undefined")]
 		Undefined = 0,
+		[Description("Undefined")]
+		Blank = Undefined,
+		[Description("Undefined")]
+		None = Undefined,
 		[Description("ProxyUsername")]
 		ProxyUsername,
 		[Description("ProxyPassword")]
