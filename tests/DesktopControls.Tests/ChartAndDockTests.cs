@@ -1,0 +1,99 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
+using Infragistics.Win.UltraWinDock;
+using Xunit;
+
+namespace DesktopControls.Tests
+{
+	public class ChartAndDockTests
+	{
+		/// <summary>
+		/// A line chart given one series (monthly days lost) draws it in the first skin colour.
+		/// </summary>
+		[Fact]
+		public void ChartDrawsItsDataSeries()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add( "Month", typeof( string ) );
+			table.Columns.Add( "Days", typeof( double ) );
+			table.Rows.Add( "Jan", 1.0 );
+			table.Rows.Add( "Feb", 5.0 );
+			table.Rows.Add( "Mar", 3.0 );
+			UltraChart chart = new UltraChart();
+			chart.Size = new Size( 300, 200 );
+			chart.ChartType = ChartType.LineChart;
+			chart.ColorModel.ModelStyle = ColorModels.CustomSkin;
+			chart.ColorModel.Skin.PEs.Add( new Infragistics.UltraChart.Resources.Appearance.PaintElement( Color.Red ) );
+			chart.Data.RowLabelsColumn = 0;
+			chart.DataSource = table;
+
+			chart.DataBind();
+			Bitmap image = (Bitmap)chart.Image;
+
+			int red = 0;
+			for ( int x = 0; x < image.Width; x++ )
+				for ( int y = 0; y < image.Height; y++ )
+				{
+					Color c = image.GetPixel( x, y );
+					if ( c.R > 200 && c.G < 60 && c.B < 60 )
+						red++;
+				}
+			Assert.True( red > 50, "series pixels: " + red );
+		}
+
+		/// <summary>
+		/// The main window's dock manager: a pane found from its control flies out beside the host unless
+		/// BeforeShowFlyout cancels; FlyIn hides it and raises AfterHideFlyout.
+		/// </summary>
+		[Fact]
+		public void DockManagerFliesOutThePaneOfAControl()
+		{
+			using ( Form host = new Form() )
+			{
+				host.ClientSize = new Size( 800, 600 );
+				host.Show();
+				UltraDockManager manager = new UltraDockManager();
+				AutoHideControl autoHide = new AutoHideControl();
+				DockableWindow window = new DockableWindow();
+				UserControl search = new UserControl();
+				window.Controls.Add( search );
+				autoHide.Controls.Add( window );
+				host.Controls.Add( autoHide );
+				( (System.ComponentModel.ISupportInitialize)manager ).BeginInit();
+				DockAreaPane area = new DockAreaPane( DockedLocation.DockedRight, Guid.NewGuid() );
+				DockableControlPane pane = new DockableControlPane( Guid.NewGuid(), Guid.Empty, -1, area.Id, -1 );
+				pane.Control = search;
+				pane.FlyoutSize = new Size( 440, -1 );
+				pane.Pinned = false;
+				pane.Text = "Employee Search";
+				area.Panes.AddRange( new DockablePaneBase[] { pane } );
+				manager.DockAreas.AddRange( new DockAreaPane[] { area } );
+				manager.HostControl = host;
+				autoHide.Owner = manager;
+				window.Owner = manager;
+				( (System.ComponentModel.ISupportInitialize)manager ).EndInit();
+				bool cancel = true;
+				int hidden = 0;
+				manager.BeforeShowFlyout += delegate( object s, CancelableControlPaneEventArgs e ) { e.Cancel = cancel; };
+				manager.AfterHideFlyout += delegate { hidden++; };
+
+				manager.PaneFromControl( search ).Flyout();
+				Assert.False( window.Visible );
+
+				cancel = false;
+				manager.PaneFromControl( search ).Flyout();
+				Assert.True( window.Visible );
+				Assert.Equal( new Rectangle( 360, 0, 440, 600 ), autoHide.Bounds );
+				Assert.Same( pane, window.Pane );
+
+				manager.FlyIn();
+				Assert.False( autoHide.Visible );
+				Assert.Equal( 1, hidden );
+			}
+		}
+	}
+}
