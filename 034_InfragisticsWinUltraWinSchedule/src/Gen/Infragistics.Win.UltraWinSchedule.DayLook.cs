@@ -2,7 +2,5 @@ namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class DayLook
 	{
-		public virtual bool HasHeaderAppearance { get; set; }
-		public virtual dynamic HeaderAppearance { get; set; }
 	}
 }

@@ -4,5 +4,9 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		Default = 0,
 		DefaultForToolType = 1,
+		TextOnlyAlways = 2,
+		TextOnlyInMenus = 3,
+		ImageAndText = 4,
+		ImageOnlyOnToolbars = 5,
 	}
 }

@@ -53,8 +53,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool contextMenuShiftF10KeyPending { get; set; }
 		public virtual void ClearRibbonItemWithFocus() {  }
 		public virtual bool IsDesignMode { get; set; }
-		internal virtual dynamic RuntimeCustomizationOptions { get; set; }
-		public virtual bool IsCustomizeOptionEnabled(object allowAltClickToolDragging) {  return default(bool); }
+		public virtual bool IsCustomizeOptionEnabled(global::Infragistics.Win.UltraWinToolbars.RuntimeCustomizationOptions option) {  return ( this.RuntimeCustomizationOptions & option ) != 0; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.DockAreaInfo DockAreaElementFromScreenPoint(global::System.Drawing.Point screenPoint) {  return default(global::Infragistics.Win.UltraWinToolbars.DockAreaInfo); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ToolFromPoint(global::System.Drawing.Point screenPoint) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolBase); }
 		public virtual void ProcessPreMouseDown(ref global::System.Windows.Forms.Message msg) {  }
@@ -206,7 +205,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::System.Drawing.Size imageSizeSmall { get; set; }
 		public virtual bool IsMdiMerged { get; set; }
 		public virtual bool UseLargeImagesOnMenu { get; set; }
-		public virtual bool UseLargeImagesOnToolbar { get; set; }
 		public virtual global::System.Drawing.Color imageTransparentColor { get; set; }
 		public static object defaultImageTransparentColor { get; set; }
 		public virtual bool lockToolbars { get; set; }

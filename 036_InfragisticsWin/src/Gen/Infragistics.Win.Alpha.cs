@@ -4,5 +4,7 @@ namespace Infragistics.Win
 	{
 		Transparent = 0,
 		UseAlphaLevel = 1,
+		Default = 2,
+		Opaque = 3,
 	}
 }

@@ -9,5 +9,11 @@ namespace Infragistics.Win
 		None = 4,
 		VerticalWithGlassTop50 = 5,
 		HorizontalWithGlassLeft50 = 6,
+		Default = 7,
+		ForwardDiagonal = 8,
+		BackwardDiagonal = 9,
+		Circular = 10,
+		Elliptical = 11,
+		Rectangular = 12,
 	}
 }

@@ -4,5 +4,7 @@ namespace Infragistics.Win
 	{
 		Center = 0,
 		Left = 1,
+		Default = 2,
+		Right = 3,
 	}
 }

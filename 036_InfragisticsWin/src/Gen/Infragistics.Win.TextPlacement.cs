@@ -6,5 +6,7 @@ namespace Infragistics.Win
 		LeftCenter = 1,
 		Above = 2,
 		Below = 3,
+		Left = 4,
+		Right = 5,
 	}
 }

@@ -5,5 +5,6 @@ namespace Infragistics.Win
 		Middle = 0,
 		Top = 1,
 		Bottom = 2,
+		Default = 3,
 	}
 }
