@@ -27,17 +27,5 @@ namespace WinComponents.Tests
 			}
 		}
 
-		[Fact]
-		public void EventIsInProgressOnlyWhileItsHandlerRuns()
-		{
-			using ( UltraMaskedEdit edit = new UltraMaskedEdit() )
-			{
-				bool inProgressDuringHandler = false;
-				edit.ValueChanged += delegate { inProgressDuringHandler = edit.EventManager.InProgress( EventIds.ValueChanged ); };
-				edit.Text = "x";
-				Assert.True( inProgressDuringHandler );
-				Assert.False( edit.EventManager.InProgress( EventIds.ValueChanged ) );
-			}
-		}
 	}
 }

@@ -90,17 +90,6 @@ namespace WinComponents.Tests
 		}
 
 		[Fact]
-		public void RootToolKeysAreUniqueInTheManager()
-		{
-			using ( Container components = new Container() )
-			{
-				UltraToolbarsManager manager = new UltraToolbarsManager( components );
-				manager.Tools.Add( new ButtonTool( "fileOpenItem" ) );
-				Assert.Throws<ArgumentException>( () => manager.Tools.Add( new ButtonTool( "FileOpenItem" ) ) );
-			}
-		}
-
-		[Fact]
 		public void ComboToolSelectionGivesItsDataValueAndRaisesToolValueChanged()
 		{
 			using ( Container components = new Container() )

@@ -11,6 +11,16 @@ namespace Infragistics.Win
 		private ValueListSortStyle sortStyle = ValueListSortStyle.None;
 
 		/// <summary>
+		/// Creates an empty list.
+		/// </summary>
+		public ValueList() { }
+
+		/// <summary>
+		/// Creates an empty list with the key (a number) the designer gives it.
+		/// </summary>
+		public ValueList( int key ) { }
+
+		/// <summary>
 		/// The items of the list.
 		/// </summary>
 		public ValueListItemsCollection ValueListItems { get { return this.valueListItems; } }

@@ -63,6 +63,28 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
+		/// Puts the item at the index.
+		/// </summary>
+		public void Insert( int index, ValueListItem item )
+		{
+			this.list.Insert( index, item );
+			this.OnChanged();
+		}
+
+		/// <summary>
+		/// True when the object is one of the items or the value of one.
+		/// </summary>
+		public bool Contains( object value )
+		{
+			foreach ( ValueListItem item in this.list )
+			{
+				if ( object.Equals( item, value ) || object.Equals( item.DataValue, value ) )
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// Removes the item at the index.
 		/// </summary>
 		public void RemoveAt( int index )
