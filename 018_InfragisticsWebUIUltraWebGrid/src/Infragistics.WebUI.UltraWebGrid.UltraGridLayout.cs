@@ -10,11 +10,8 @@ namespace Infragistics.WebUI.UltraWebGrid
     using System.Xml.Xsl;
 
     using Infragistics.WebUI.Shared;
-    using Infragistics.WebUI.UltraWebGrid.Xml;
     using Infragistics.WebUI.Util;
     using Infragistics.WebUI.Util.Serialization;
-    using Infragistics.WebUI.UltraWebGrid.ClientSideEvents;
-    using Infragistics.WebUI.Shared.Serialization;
 
 	public partial class UltraGridLayout : IStateManager, ISupportPresetSerialization,
         IXPathDataNavigable, IXPathNavigable, IParticipateInAppStyling

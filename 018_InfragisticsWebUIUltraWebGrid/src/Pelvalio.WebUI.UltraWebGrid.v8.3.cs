@@ -4,8 +4,6 @@ using System.Web.UI;
 using System.Xml;
 using Infragistics.WebUI.CalcEngine;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.Shared.AppStylingHelpers;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {

@@ -914,7 +914,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			        // A rejected value only shows a message box at design time. At run time it is
 			        // dropped without notice and the previous layout remains.
 			        if (this.Grid.IsDesign) {
-						MessageBox.Show(SR.GetString("TableLayoutFixedHeadersNoAuto"), SR.GetString("MBUltraWebGrid"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+						System.Windows.Forms.MessageBox.Show(SR.GetString("TableLayoutFixedHeadersNoAuto"), SR.GetString("MBUltraWebGrid"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 				    }
 				}
 			}

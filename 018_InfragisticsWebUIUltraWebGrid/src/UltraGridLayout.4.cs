@@ -18,7 +18,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 	using Infragistics.WebUI.Util;
 	using Infragistics.WebUI.Util.Serialization;
 	using Infragistics.WebUI.Design;
-	using Infragistics.WebUI.Data;
 
 
 

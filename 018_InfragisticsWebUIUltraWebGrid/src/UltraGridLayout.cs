@@ -17,12 +17,9 @@ using System.Text.RegularExpressions;
 
 using Infragistics.WebUI;
 using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.Util.Diagnostics;
 using Infragistics.WebUI.Util;
 using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.Util.Collections;
 using System.Web.UI.Design;
 
 

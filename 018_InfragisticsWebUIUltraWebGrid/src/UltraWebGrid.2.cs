@@ -1,6 +1,5 @@
 namespace Infragistics.WebUI.UltraWebGrid
 {
-    using Infragistics.WebUI.UltraWebGrid.Design;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -25,16 +24,12 @@ namespace Infragistics.WebUI.UltraWebGrid
     using System.Xml;
     using System.Xml.XPath;
     using Infragistics.WebUI.Shared;
-    using Infragistics.WebUI.Misc;
     using Infragistics.WebUI.Util;
     using Infragistics.WebUI.WebControls;
     using HtmlControls=System.Web.UI.HtmlControls;
     using Infragistics.WebUI.Design;
 	using Infragistics.WebUI.Util.Serialization;
-	using Infragistics.WebUI.Shared.JavaScriptBuilder;
 	using Infragistics.WebUI.CalcEngine;
-	using Infragistics.WebUI.UltraWebGrid.CalcEngine;
-	using Infragistics.WebUI.UltraWebGrid.Design.CalcEngine;
 
 
 	public partial class UltraWebGrid : BaseDataList, IPostBackDataHandler, IPostBackEventHandler, IUltraLicensedComponent, INamingContainer, IGetClientSideEvents, IPlugInConsumer, IProvideDesignTimeHtml, ICanEditNavBar, ISupportPresetSerialization, IUltraCalcParticipant, ICallbackEventHandler, IResolveStyles, IProvideImageDirectoryResolution, IXPathDataNavigable, IXPathNavigable, ISmartCallbackRender, IProvideStyleSheet, IProvideAppStyling, IProvideDefaultStyles

@@ -52,14 +52,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	{
 		
 		internal int[]	rowToExpand=null;
-        public RowsCollection Rows
-        {
-            get 
-            {
-                this.EnsureFirstDisplayRows(true, EnsureDisplayRowsCaller.RowsProperty);
-                return this.m_oRows;
-            }
-        }	
+
+	
 		private void RehydrateCurrentFilters(string curFilters, UltraGridBand band)
 		{
 			if(IsNullOrEmpty(curFilters))

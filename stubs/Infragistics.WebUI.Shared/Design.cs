@@ -27,7 +27,10 @@ namespace Infragistics.WebUI.Design
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
 	public sealed class SwitchToDesignViewAttribute : Attribute
 	{
+		private bool switchView = true;
 		public SwitchToDesignViewAttribute() { }
+		public SwitchToDesignViewAttribute(bool switchView) { this.switchView = switchView; }
+		public bool SwitchView { get { return this.switchView; } }
 	}
 
 	/// <summary>Description of a member for the property grid (the resource key is shown as is).</summary>

@@ -476,6 +476,23 @@ namespace Infragistics.WebUI.WebControls
 			this.Url = url;
 		}
 
+		/// <summary>An image that starts tracking its view state when trackViewState is true.</summary>
+		public SimpleImage(IProvideImageDirectoryResolution resolver, bool trackViewState, bool withDefaults) : this(resolver)
+		{
+			if (trackViewState)
+				((System.Web.UI.IStateManager)this).TrackViewState();
+		}
+
+		private string defaultUrl;
+		private string defaultAlternateText;
+
+		/// <summary>The url the owner uses when none is set.</summary>
+		[Browsable(false)]
+		public string DefaultUrl { get { return this.defaultUrl; } set { this.defaultUrl = value; } }
+
+		[Browsable(false)]
+		public string DefaultAlternateText { get { return this.defaultAlternateText; } set { this.defaultAlternateText = value; } }
+
 		[DefaultValue("")]
 		public string Url
 		{

@@ -13,17 +13,17 @@ namespace Infragistics.WebUI.Shared
 
 	/// <summary>The four sides of a box, each a Unit (css padding / margin).</summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class BoxSides
+	public class Rectangle
 	{
 		private Unit left = Unit.Empty, top = Unit.Empty, right = Unit.Empty, bottom = Unit.Empty;
 		public Unit Left { get { return left; } set { left = value; } }
 		public Unit Top { get { return top; } set { top = value; } }
 		public Unit Right { get { return right; } set { right = value; } }
 		public Unit Bottom { get { return bottom; } set { bottom = value; } }
-		public bool IsEmpty { get { return left.IsEmpty && top.IsEmpty && right.IsEmpty && bottom.IsEmpty; } }
+		public bool IsEmpty() { return left.IsEmpty && top.IsEmpty && right.IsEmpty && bottom.IsEmpty; }
 		public void Reset() { left = top = right = bottom = Unit.Empty; }
-		internal void CopyFrom(BoxSides s) { if (s == null) return; left = s.left; top = s.top; right = s.right; bottom = s.bottom; }
-		internal void MergeWith(BoxSides s)
+		internal void CopyFrom(Rectangle s) { if (s == null) return; left = s.left; top = s.top; right = s.right; bottom = s.bottom; }
+		internal void MergeWith(Rectangle s)
 		{
 			if (s == null) return;
 			if (left.IsEmpty) left = s.left; if (top.IsEmpty) top = s.top;
@@ -39,8 +39,8 @@ namespace Infragistics.WebUI.Shared
 		public override string ToString() { return string.Empty; }
 	}
 
-	public class Padding : BoxSides { }
-	public class Margin : BoxSides { }
+	public class Padding : Rectangle { }
+	public class Margin : Rectangle { }
 
 	/// <summary>Border colour, style and width per side.</summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
@@ -204,7 +204,7 @@ namespace Infragistics.WebUI.Shared
 		{
 			{
 				return base.IsEmpty && cursor == Cursors.NotSet && backgroundImage.Length == 0 && customRules.Length == 0
-					&& internalRules.Length == 0 && (padding == null || padding.IsEmpty) && (margin == null || margin.IsEmpty)
+					&& internalRules.Length == 0 && (padding == null || padding.IsEmpty()) && (margin == null || margin.IsEmpty())
 					&& (borderDetails == null || borderDetails.IsEmpty()) && horizontalAlign == HorizontalAlign.NotSet
 					&& verticalAlign == VerticalAlign.NotSet;
 			}

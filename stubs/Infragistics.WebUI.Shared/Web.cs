@@ -224,9 +224,9 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>Appends the padding or margin css of box; false when it has none.</summary>
-		public bool WriteRect(StringBuilder str, BoxSides box)
+		public bool WriteRect(StringBuilder str, Rectangle box)
 		{
-			if (box == null || box.IsEmpty)
+			if (box == null || box.IsEmpty())
 				return false;
 			box.Write(str, box is Margin ? "margin" : "padding");
 			return true;
@@ -327,6 +327,25 @@ namespace Infragistics.WebUI.Shared
 		void IStateManager.TrackViewState() { TrackViewState(); }
 		object IStateManager.SaveViewState() { return SaveViewState(); }
 		void IStateManager.LoadViewState(object state) { LoadViewState(state); }
+	}
+
+	/// <summary>The shared string table of the controls ("Infragistics.WebUI.Shared.Strings"; its texts are not in the tree, lookups give null).</summary>
+	public sealed class SR
+	{
+		private static System.Resources.ResourceManager resources = new System.Resources.ResourceManager("Infragistics.WebUI.Shared.Strings", typeof(SR).Assembly);
+
+		private SR() { }
+
+		public static string GetString(string name)
+		{
+			return resources.GetString(name);
+		}
+
+		public static string GetString(string name, params object[] args)
+		{
+			string s = resources.GetString(name);
+			return s == null || args == null || args.Length == 0 ? s : string.Format(System.Globalization.CultureInfo.CurrentCulture, s, args);
+		}
 	}
 
 	/// <summary>Names used by the designer of the controls.</summary>
@@ -493,6 +512,12 @@ namespace Infragistics.WebUI.Shared.Util
 			return output == null;
 		}
 
+		/// <summary>The WebResource.axd url of a resource of the assembly of type.</summary>
+		public static string GetWebResourceUrl(Page page, Type type, string resourceName)
+		{
+			return page == null ? resourceName : page.ClientScript.GetWebResourceUrl(type, resourceName);
+		}
+
 		private static string ReadResource(Type type, string resourceName)
 		{
 			if (type == null || resourceName == null)
@@ -564,11 +589,11 @@ namespace Infragistics.WebUI.WebControls
 		/// <summary>True when the request comes from a search engine's crawler.</summary>
 		public static bool IsWebCrawler(Page page)
 		{
-			if (page == null || page.Request == null)
+			if (page == null)
 				return false;
 			try
 			{
-				return page.Request.Browser.Crawler;
+				return page.Request != null && page.Request.Browser.Crawler;
 			}
 			catch (HttpException)
 			{

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Infragistics.WebUI.UltraWebGrid;
+using Xunit;
+
+namespace WebControls.Tests
+{
+	public class GridTests
+	{
+		private static DataTable Users()
+		{
+			DataTable t = new DataTable("Users");
+			t.Columns.Add("Id", typeof(int));
+			t.Columns.Add("Username", typeof(string));
+			t.Columns.Add("Expires", typeof(DateTime));
+			t.Rows.Add(7, "ADMIN", new DateTime(2025, 1, 31));
+			t.Rows.Add(9, "jsmith", new DateTime(2026, 6, 1));
+			return t;
+		}
+
+		[Fact]
+		public void Grid_BoundToATable_RaisesItsEventsAndRendersItsRows()
+		{
+			UltraWebGrid grid = Render.OnPage(new UltraWebGrid());
+			grid.ID = "webGrid";
+			grid.DisplayLayout.ClientSideEvents.AfterRowActivateHandler = "getDetails";
+			List<string> seen = new List<string>();
+			grid.InitializeLayout += delegate(object sender, LayoutEventArgs e)
+			{
+				seen.Add("layout:" + e.Layout.Bands[0].Columns.Count);
+				e.Layout.Bands[0].DataKeyField = "Id";
+				e.Layout.Bands[0].Columns.FromKey("Username").HeaderText = "User";
+				e.Layout.Bands[0].Columns.FromKey("Expires").Format = "yyyy-MM-dd";
+				e.Layout.Bands[0].Columns.FromKey("Id").Hidden = true;
+			};
+			grid.InitializeRow += delegate(object sender, RowEventArgs e)
+			{
+				seen.Add("row:" + e.Row.Cells.FromKey("Username").Value + ":" + e.Row.DataKey);
+			};
+			grid.DataSource = Users();
+			grid.DataBind();
+
+			Assert.Equal(new[] { "layout:3", "row:ADMIN:7", "row:jsmith:9" }, seen);
+			Assert.Equal(2, grid.Rows.Count);
+
+			string html = Render.Html(grid);
+			Assert.Contains(">User</th>", html);
+			Assert.Contains(">jsmith</td>", html);
+			Assert.Contains(">2026-06-01</td>", html);
+			Assert.Contains("igtbl_initGrid('webGrid',['Id','Username','Expires'],'getDetails'", html);
+		}
+	}
+}
