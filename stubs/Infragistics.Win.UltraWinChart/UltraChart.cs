@@ -60,8 +60,17 @@ namespace Infragistics.Win.UltraWinChart
 		public DataAppearance Data { get { return this.data; } }
 		public DrillAppearance Drill { get { return this.drill; } }
 		public LegendAppearance Legend { get { return this.legend; } }
-		public LineChartAppearance LineChart { get { return this.lineChart; } }
-		public PieChartAppearance PieChart { get { return this.pieChart; } }
+		public LineChartAppearance LineChart { get { return this.lineChart; } set { this.lineChart = value; } }
+
+		public PieChartAppearance PieChart
+		{
+			get { return this.pieChart; }
+			set
+			{
+				this.pieChart = value;
+				this.pieChart.Changed += delegate( object sender, EventArgs e ) { this.Invalidate(); };
+			}
+		}
 		public TooltipsAppearance Tooltips { get { return this.tooltips; } }
 		public TitleAppearance TitleTop { get { return this.titleTop; } }
 		public TitleAppearance TitleBottom { get { return this.titleBottom; } }

@@ -474,6 +474,7 @@ namespace Infragistics.Win.UltraWinEditors
 		private Infragistics.Win.Appearance itemAppearance = new Infragistics.Win.Appearance();
 		private int checkedIndex = -1;
 		private bool flatMode;
+		private UIElementBorderStyle borderStyle;
 		private Point itemOrigin = Point.Empty;
 		private int itemSpacingHorizontal;
 		private int itemSpacingVertical;
@@ -519,6 +520,16 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		public bool FlatMode { get { return this.flatMode; } set { this.flatMode = value; } }
+
+		public new UIElementBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set
+			{
+				this.borderStyle = value;
+				base.BorderStyle = value == UIElementBorderStyle.None ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+			}
+		}
 
 		public Infragistics.Win.Appearance ItemAppearance { get { return this.itemAppearance; } set { this.itemAppearance = value; } }
 

@@ -275,6 +275,8 @@ namespace Infragistics.Win.UltraWinGrid
 			this.AutoEdit = true;
 		}
 
+		public UltraGridColumn( string key, int index ) : this( key ) { }
+
 		public UltraGridColumn( string key, int index, object valueList, int sortIndex, SortIndicator sortIndicator, bool hidden ) : this( key )
 		{
 			this.sortIndicator = sortIndicator;
