@@ -1,17 +1,21 @@
 namespace Infragistics.Win.UltraWinSchedule
 {
+	/// <summary>
+	/// Days of the week a weekly recurrence falls on (combinable).
+	/// </summary>
+	[System.Flags]
 	public enum RecurrencePatternDaysOfWeek
 	{
-		All = 0,
-		AllWeekdays = 1,
-		None = 2,
-		Sunday = 3,
-		Monday = 4,
-		Tuesday = 5,
-		Wednesday = 6,
-		Thursday = 7,
-		Friday = 8,
-		Saturday = 9,
-		AllWeekendDays = 10,
+		None = 0,
+		Sunday = 1,
+		Monday = 2,
+		Tuesday = 4,
+		Wednesday = 8,
+		Thursday = 16,
+		Friday = 32,
+		Saturday = 64,
+		AllWeekdays = Monday | Tuesday | Wednesday | Thursday | Friday,
+		AllWeekendDays = Saturday | Sunday,
+		All = AllWeekdays | AllWeekendDays,
 	}
 }
