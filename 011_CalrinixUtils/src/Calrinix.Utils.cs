@@ -333,7 +333,7 @@ namespace Calrinix.Utils
 
     public static class EnumDescriptionGetter
     {
-        public static string ToDescription(Enum value)
+        public static string ToDescription(this Enum value)
         {
             Type type = value.GetType();
             try

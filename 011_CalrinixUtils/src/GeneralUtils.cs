@@ -10,7 +10,7 @@ namespace Calrinix.Utils
     public static class EnumAttributeGetter
     {
         // T here is expected to be an attribute class, eg SystemUserAttribute<T>, etc.
-        public static T ExtractAttribute<T>(object enumItem)
+        public static T ExtractAttribute<T>(this object enumItem)
         {
             T attributes;
             attributes = default(T);

@@ -29,7 +29,7 @@ namespace Calrinix.Utils
         /// <typeparam name="T"></typeparam>
         /// <param name="list"></param>
         /// <returns></returns>
-        public static List<T> ConvertToList<T>(ArrayList list)
+        public static List<T> ConvertToList<T>(this ArrayList list)
         {
             List<T> result = new List<T>();
             // Each element is cast to T as it is read, so one item of another type throws

@@ -26,6 +26,8 @@ namespace Calrinix.Data.Enums
 		TrayAppServiceHostMachine,
 		[Description("StartupDisableSSMessage")]
 		StartupDisableSSMessage,
+		[Description("StartupDisableSSMessage")]
+		ShowSelfServiceNotification = StartupDisableSSMessage,
 		[Description("LastProxyAuthNag")]
 		LastProxyAuthNag,
 		[Description("Install_Dir")]
