@@ -29,13 +29,8 @@ namespace Calrinix
 {
     public partial class CalrinixForm : Form, ICalrinixForm
     {
-        private static CompanyManagerData companyManager;
-        private static SageAllowedMachinesManagerData sageAllowedMachinesManager;
-        private static SageErrorsManagerData sageErrorsManager;
 
-        private static string loginName;
 
-        private static AdoConnectionManager ado;
 
         /// <summary>
         /// Handles the Load event of the CalrinixForm control.
@@ -94,10 +89,10 @@ namespace Calrinix
 
             this.employeeControl.UpdateEmployeeScreenList += new UpdateEmployeeScreenListEventHandler(this.updateEmployeeScreenList);
             this.employeeControl.ShowTasks += new ShowTasksEventHandler(this.showTasksWindow);
-            this.employeeControl.ShowHome += new ShowHomeEventHandler(this.showHome);
-            this.attendanceControl.ShowHome += new ShowHomeEventHandler(this.showHome);
-            this.reportsControl.ShowHome += new ShowHomeEventHandler(this.showHome);
-            this.systemControl.ShowHome += new ShowHomeEventHandler(this.showHome);
+            this.employeeControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
+            this.attendanceControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
+            this.reportsControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
+            this.systemControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
 
             // Set the user profile and login name
             this.getLoginProfile();

@@ -41,12 +41,6 @@ namespace Calrinix
 	{
 	    #region Constructors
 
-		private static CompanyManagerData companyManager;
-		private static EmployeeManagerData employeeManager;
-		private static SageAllowedMachinesManagerData sageAllowedMachinesManager;
-		private static SageErrorsManagerData sageErrorsManager;
-		private static string loginName;
-		private static AdoConnectionManager ado;
 
 		#endregion
 	

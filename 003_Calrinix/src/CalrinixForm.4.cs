@@ -9,10 +9,6 @@ namespace Calrinix
 {
     public partial class CalrinixForm : System.Windows.Forms.Form, ICalrinixForm
     {
-        // Temporarily solution before I move all of the manager creation to the Ado Manager
-        private static EmployeeManagerData employeeManager = new EmployeeManagerData();
-        // Static Ado Connection Manager for showing license info for users
-        static AdoConnectionManager ado = null;
 
         /// <summary>
         /// Check Licensed Number of Employees for Calrinix

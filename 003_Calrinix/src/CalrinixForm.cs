@@ -89,20 +89,14 @@ namespace Calrinix
 
 		private OptionManagerData optionManager = new OptionManagerData();
 
-		private static CompanyManagerData companyManager;
 
-		private static EmployeeDocumentManagerData employeeDocumentManager;
 
-		private static EmployeeMediaManagerData mediaManager;
 
-		private static string loginName;
         private static CompanyData companyDetails;
 
 		private short connectionType;
 
-		private static AdoConnectionManager ado;
 
-		private static bool started;
 
 		[STAThread]
 		public static void Main(string[] args)
@@ -478,7 +472,6 @@ namespace Calrinix
             ProblemReporter.ReportProblemGUI((Exception)e.ExceptionObject, false);
         }
 
-		private static Object connectionTestResult = null;
 		
 		/// <summary>
         /// Stores the result of the connection test

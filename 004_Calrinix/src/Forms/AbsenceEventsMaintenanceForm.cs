@@ -10,7 +10,6 @@ using Calrinix.Controls;
 using Calrinix.Controls.Properties;
 using Calrinix.Data.Descriptions;
 using Calrinix.Data;
-using Calrinix.Data.Constants;
 using Calrinix.Data.Enums;
 using Calrinix.Forms.Controls;
 using Calrinix.Utils;

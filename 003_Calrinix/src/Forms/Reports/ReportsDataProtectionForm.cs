@@ -17,7 +17,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
-using Calrinix.Forms.Utils;
 
 namespace Calrinix.Forms.Reports {
 	/// <summary>

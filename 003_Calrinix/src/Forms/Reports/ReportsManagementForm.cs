@@ -9,7 +9,6 @@ namespace Calrinix.Forms.Reports
 	using Calrinix.Data;
 	using Calrinix.Data.Enums;
 	using Calrinix.Workflow;
-	using Calrinix.Resources;
 	using Infragistics.Win.UltraWinProgressBar;
 	using Infragistics.Win.Misc;
 	using Calrinix.Forms.Controls;

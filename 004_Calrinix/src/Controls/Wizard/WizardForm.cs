@@ -55,7 +55,7 @@ namespace Calrinix.Controls.Wizard
 		private void InitializeComponent()
 		{
             this.panelButtons = new System.Windows.Forms.Panel();
-            this.bottomLine = new Calrinix.Controls.Wizard.LineControl();
+            this.bottomLine = new Calrinix.Controls.LineControl();
             this.backButton = new Infragistics.Win.Misc.UltraButton();
             this.cancelButton = new Infragistics.Win.Misc.UltraButton();
             this.nextButton = new Infragistics.Win.Misc.UltraButton();

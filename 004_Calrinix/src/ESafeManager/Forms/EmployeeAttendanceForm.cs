@@ -143,7 +143,7 @@ namespace ESafeManager.Forms
       if (e == null)
         throw new ArgumentNullException("e");
       this.Cursor = Cursors.WaitCursor;
-      employeeControl.ShowHome += new Calrinix.ShowHomeEventHandler(this.showHome);
+      employeeControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
       employeeControl.showEmployee(employee);
       this.Cursor = Cursors.Default;
     }

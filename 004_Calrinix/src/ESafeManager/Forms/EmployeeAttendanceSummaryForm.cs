@@ -66,7 +66,7 @@ namespace ESafeManager.Forms
         throw new ArgumentNullException("e");
       this.Cursor = Cursors.WaitCursor;
       // A ShowHome raised by the control closes this form.
-      employeeControl.ShowHome += new Calrinix.ShowHomeEventHandler(this.showHome);
+      employeeControl.ShowHome += new Calrinix.Forms.Controls.ShowHomeEventHandler(this.showHome);
       employeeControl.showEmployee(employee, string.Empty, null);
       this.Cursor = Cursors.Default;
     }

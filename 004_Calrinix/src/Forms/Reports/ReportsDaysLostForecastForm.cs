@@ -21,7 +21,6 @@ namespace Calrinix.Forms.Reports
 	using Calrinix.Reports;
 	using Calrinix.Reporting;
 	using Calrinix.Utils.Enums;
-	using Calrinix.Resources;
 
 	using Infragistics.Win.UltraWinEditors;
 	using Infragistics.Win;

@@ -120,20 +120,20 @@ namespace Calrinix.Forms.Controls.Employee
 			// The side menu's navigation events are forwarded to the protected show* handlers.
 			// Each handler repeats the permission check and the save before re-raising the event
 			// from this control, with this control as the sender.
-			this.selectScreenControl.ShowMainDetails += new Calrinix.Forms.Controls.Employee.ShowMainDetailsEventHandler(this.showMainDetails);
-			this.selectScreenControl.ShowAttendance += new Calrinix.Forms.Controls.Employee.ShowAttendanceEventHandler(this.showAttendance);
-			this.selectScreenControl.ShowAttendanceSummary += new Calrinix.Forms.Controls.Employee.ShowAttendanceSummaryEventHandler(this.showAttendanceSummary);
-			this.selectScreenControl.ShowBenefit += new Calrinix.Forms.Controls.Employee.ShowBenefitEventHandler(this.showBenefits);
-			this.selectScreenControl.ShowDisciplinary += new Calrinix.Forms.Controls.Employee.ShowDisciplinaryEventHandler(this.showDisciplinary);
-			this.selectScreenControl.ShowDocuments += new Calrinix.Forms.Controls.Employee.ShowDocumentsEventHandler(this.showDocuments);
-			this.selectScreenControl.ShowEmergencyContacts += new Calrinix.Forms.Controls.Employee.ShowEmergencyContactsEventHandler(this.showEmergencyContacts);
-			this.selectScreenControl.ShowJob += new Calrinix.Forms.Controls.Employee.ShowJobEventHandler(this.showJob);
-			this.selectScreenControl.ShowNotes += new Calrinix.Forms.Controls.Employee.ShowNotesEventHandler(this.showNotes);
-			this.selectScreenControl.ShowOtherDetails += new Calrinix.Forms.Controls.Employee.ShowOtherDetailsEventHandler(this.showOtherDetails);
-			this.selectScreenControl.ShowOtherProcedure += new Calrinix.Forms.Controls.Employee.ShowOtherProcedureEventHandler(this.showOtherProcedure);
-			this.selectScreenControl.ShowQualification += new Calrinix.Forms.Controls.Employee.ShowQualificationEventHandler(this.showQualifications);
-			this.selectScreenControl.ShowTraining += new Calrinix.Forms.Controls.Employee.ShowTrainingEventHandler(this.showTraining);
-			this.selectScreenControl.ShowVehicleDetails += new Calrinix.Forms.Controls.Employee.ShowVehicleDetailsEventHandler(this.showVehicleDetails);
+			this.selectScreenControl.ShowMainDetails += new Calrinix.ShowMainDetailsEventHandler(this.showMainDetails);
+			this.selectScreenControl.ShowAttendance += new Calrinix.ShowAttendanceEventHandler(this.showAttendance);
+			this.selectScreenControl.ShowAttendanceSummary += new Calrinix.ShowAttendanceSummaryEventHandler(this.showAttendanceSummary);
+			this.selectScreenControl.ShowBenefit += new Calrinix.ShowBenefitEventHandler(this.showBenefits);
+			this.selectScreenControl.ShowDisciplinary += new Calrinix.ShowDisciplinaryEventHandler(this.showDisciplinary);
+			this.selectScreenControl.ShowDocuments += new Calrinix.ShowDocumentsEventHandler(this.showDocuments);
+			this.selectScreenControl.ShowEmergencyContacts += new Calrinix.ShowEmergencyContactsEventHandler(this.showEmergencyContacts);
+			this.selectScreenControl.ShowJob += new Calrinix.ShowJobEventHandler(this.showJob);
+			this.selectScreenControl.ShowNotes += new Calrinix.ShowNotesEventHandler(this.showNotes);
+			this.selectScreenControl.ShowOtherDetails += new Calrinix.ShowOtherDetailsEventHandler(this.showOtherDetails);
+			this.selectScreenControl.ShowOtherProcedure += new Calrinix.ShowOtherProcedureEventHandler(this.showOtherProcedure);
+			this.selectScreenControl.ShowQualification += new Calrinix.ShowQualificationEventHandler(this.showQualifications);
+			this.selectScreenControl.ShowTraining += new Calrinix.ShowTrainingEventHandler(this.showTraining);
+			this.selectScreenControl.ShowVehicleDetails += new Calrinix.ShowVehicleDetailsEventHandler(this.showVehicleDetails);
 		}
 		/// <summary>
 		/// Overridden Dispose method

@@ -6,6 +6,7 @@ using Calrinix.Data;
 using Calrinix.Data.Enums;
 using Calrinix.Utils;
 using Calrinix.Utils.Constants;
+using Enums = Calrinix.Data.Enums;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

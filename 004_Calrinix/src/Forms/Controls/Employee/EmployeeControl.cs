@@ -150,7 +150,7 @@ namespace Calrinix.Forms.Controls.Employee
             this.employeeTraining = new Calrinix.Forms.Controls.Employee.EmployeeTrainingControl();
             this.employeeVehicle = new Calrinix.Forms.Controls.Employee.EmployeeVehicleControl();
             this.employeeBlankScreen = new Calrinix.Forms.Controls.Employee.EmployeeBlankControl();
-            this.taskWarningControl = new Calrinix.Forms.Controls.Employee.TaskWarningEmployeeControl();
+            this.taskWarningControl = new Calrinix.Forms.Controls.TaskWarningEmployeeControl();
             this.borderGroupBox = new Infragistics.Win.Misc.UltraGroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.controlGroupBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.borderGroupBox)).BeginInit();

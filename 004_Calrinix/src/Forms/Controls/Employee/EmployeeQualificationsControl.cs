@@ -7,7 +7,6 @@ using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
 using Calrinix.Utils;
-using Calrinix.EventArgs;
 using Calrinix.Workflow;
 
 using Infragistics.Win;

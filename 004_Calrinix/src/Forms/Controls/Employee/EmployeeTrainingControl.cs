@@ -16,7 +16,6 @@ using Calrinix.Data;
 using Calrinix.Ado;
 using Calrinix.Data.Enums;
 using Calrinix.Utils;
-using Calrinix.Resources;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using DisciplinaryClass = Calrinix.Data.Disciplinary.Disciplinary;
-using AllegationClass = Calrinix.Data.Disciplinary.Allegation;
 using Calrinix.Workflow;
 namespace Calrinix.Forms.Procedure.ProcedureForms
 {

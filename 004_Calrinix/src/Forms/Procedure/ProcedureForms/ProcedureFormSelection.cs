@@ -397,7 +397,7 @@ namespace Calrinix.Forms.Procedure.ProcedureForms
 					int newTaskID = int.Parse(button.Tag.ToString());
 					if (workflow.Action(instanceID, stageID, newTaskID))
 					{
-						if (workflow.isLifeCycleComplete((int)instanceID))
+						if (workflow.isLifeCycleComplete(instanceID))
 							this.procedureTaskDone = false;
 						else
 							this.procedureTaskDone = true;

@@ -1,0 +1,26 @@
+using Calrinix.Forms.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
+using Calrinix.Data;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
+
+namespace Calrinix.Forms.Controls.DropDownLists
+{
+	/// <summary>
+	/// Drop-down of preset options; the only thing this subclass decides is which option type it
+	/// lists, here note categories.
+	/// </summary>
+	public class DataNoteCategoryComboBox : DataOptionComboBox
+	{
+		#region "Public methods"
+		public DataNoteCategoryComboBox():base()
+		{
+		}	
+		public override Calrinix.Data.Enums.DataOptionType getTypeID()
+		{
+			return Calrinix.Data.Enums.DataOptionType.NOTES_CATEGORY;
+		}
+	#endregion
+	} //end of class
+}
