@@ -26,8 +26,12 @@ namespace Infragistics.Win.Misc
 	/// <summary>
 	/// A label; with HotTracking on it shows the hot-track colours while the mouse is over it.
 	/// </summary>
-	public class UltraLabel : Label
+	public class UltraLabel : Label, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.Appearance hotTrackAppearance = new Infragistics.Win.Appearance();
 		private bool hotTracking;
@@ -87,8 +91,12 @@ namespace Infragistics.Win.Misc
 	/// <summary>
 	/// A push button whose image is drawn at ImageSize.
 	/// </summary>
-	public class UltraButton : Button
+	public class UltraButton : Button, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Size imageSize = new Size( 16, 16 );
 
@@ -104,8 +112,12 @@ namespace Infragistics.Win.Misc
 	/// <summary>
 	/// A group box.
 	/// </summary>
-	public class UltraGroupBox : GroupBox
+	public class UltraGroupBox : GroupBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.Appearance contentAreaAppearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.Appearance headerAppearance = new Infragistics.Win.Appearance();

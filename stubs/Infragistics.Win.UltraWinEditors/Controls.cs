@@ -28,8 +28,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A text box whose Value is its text.
 	/// </summary>
-	public class TextEditorControlBase : TextBox
+	public class TextEditorControlBase : TextBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 
 		/// <summary>Raised when the text changes.</summary>
@@ -64,8 +68,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A text box holding a number between MinValue and MaxValue; Value is the number (null when empty).
 	/// </summary>
-	public class UltraWinEditorMaskedControlBase : TextBox
+	public class UltraWinEditorMaskedControlBase : TextBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private char promptChar = '_';
 		private ButtonDisplayStyle spinButtonDisplayStyle = ButtonDisplayStyle.Never;
@@ -188,8 +196,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A date editor whose Value is a DateTime or null (shown blank).
 	/// </summary>
-	public class UltraDateTimeEditor : DateTimePicker
+	public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private object value;
 		private char promptChar = '_';
 		private bool readOnly;
@@ -246,8 +258,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A check box; CheckedValueChanged follows CheckedChanged.
 	/// </summary>
-	public class UltraCheckEditor : CheckBox
+	public class UltraCheckEditor : CheckBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 
 		/// <summary>Raised when Checked changes.</summary>
@@ -270,8 +286,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A colour box: a click opens the colour dialog (unless read-only).
 	/// </summary>
-	public class UltraColorPicker : Control
+	public class UltraColorPicker : Control, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Color color = Color.Empty;
 		private Color defaultColor = Color.Empty;
 		private bool nullable = true;
@@ -334,8 +354,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A drop-down of value list items: Value is the data value of the selected item (or the typed text).
 	/// </summary>
-	public class UltraComboEditor : ComboBox
+	public class UltraComboEditor : ComboBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
 		private Infragistics.Win.DropDownStyle dropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
@@ -468,8 +492,12 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>
 	/// A set of option buttons, one per value list item: Value is the data value of the checked item.
 	/// </summary>
-	public class UltraOptionSet : Panel
+	public class UltraOptionSet : Panel, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
 		private Infragistics.Win.Appearance itemAppearance = new Infragistics.Win.Appearance();
 		private int checkedIndex = -1;

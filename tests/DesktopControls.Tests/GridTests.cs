@@ -126,6 +126,69 @@ namespace DesktopControls.Tests
 			Assert.Equal( "begin,Smith,Jones,Brown,end", exporter.Log );
 		}
 
+		/// <summary>
+		/// The query tool's results: columns and rows added to an UltraDataSource after the grid is bound to it.
+		/// </summary>
+		[Fact]
+		public void GridShowsRowsAddedToItsUltraDataSource()
+		{
+			Infragistics.Win.UltraWinDataSource.UltraDataSource gridData = new Infragistics.Win.UltraWinDataSource.UltraDataSource();
+			UltraGrid grid = new UltraGrid();
+			grid.DataSource = gridData;
+
+			gridData.Band.Columns.Add( "surname", typeof( string ) );
+			gridData.Band.Columns.Add( "pay", typeof( decimal ) );
+			gridData.Rows.Add();
+			Infragistics.Win.UltraWinDataSource.UltraDataRow rdr = gridData.Rows[ 0 ];
+			rdr[ 0 ] = "Smith";
+			rdr[ 1 ] = 0m;
+
+			Assert.Equal( 2, grid.DisplayLayout.Bands[ 0 ].Columns.Count );
+			Assert.Equal( 1, grid.Rows.Count );
+			Assert.Equal( "Smith", grid.Rows[ 0 ].Cells[ "surname" ].Text );
+		}
+
+		/// <summary>
+		/// The grid's print document prints as many rows as fit on a page and asks for another page for the rest.
+		/// </summary>
+		[Fact]
+		public void GridPrintDocumentPrintsTheRowsPageByPage()
+		{
+			DataTable table = Absences();
+			for ( int i = 0; i < 200; i++ )
+				table.Rows.Add( "Employee " + i, i );
+			UltraGrid grid = new UltraGrid();
+			grid.DataSource = table;
+			PageProbe document = new PageProbe();
+			document.Grid = grid;
+
+			int pages = document.PrintAll();
+
+			Assert.True( pages > 1 && pages < 20, "pages: " + pages );
+		}
+
+		private class PageProbe : UltraGridPrintDocument
+		{
+			public int PrintAll()
+			{
+				this.OnBeginPrint( new System.Drawing.Printing.PrintEventArgs() );
+				int pages = 0;
+				using ( System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap( 850, 1100 ) )
+				using ( System.Drawing.Graphics g = System.Drawing.Graphics.FromImage( bitmap ) )
+				{
+					System.Drawing.Printing.PrintPageEventArgs e;
+					do
+					{
+						e = new System.Drawing.Printing.PrintPageEventArgs( g, new System.Drawing.Rectangle( 50, 50, 750, 1000 ), new System.Drawing.Rectangle( 0, 0, 850, 1100 ), null );
+						this.OnPrintPage( e );
+						pages++;
+					}
+					while ( e.HasMorePages && pages < 100 );
+				}
+				return pages;
+			}
+		}
+
 		private class CountingExporter : IUltraGridExporter
 		{
 			public string Log = "";
