@@ -90,6 +90,32 @@ namespace WinComponents.Tests
 		}
 
 		[Fact]
+		public void ClickOnAStateButtonOfAnOptionSetChecksItAndUnchecksTheOther()
+		{
+			using ( Form form = new Form() )
+			using ( Container components = new Container() )
+			{
+				UltraToolbarsDockArea top;
+				UltraToolbarsManager manager = BuildForm( form, components, out top );
+				manager.OptionSets.Add( new OptionSet( "ReportsToOptionSet" ) );
+				StateButtonTool byName = new StateButtonTool( "optionReportsToName", "ReportsToOptionSet" );
+				StateButtonTool byId = new StateButtonTool( "optionReportsToID", "ReportsToOptionSet" );
+				byName.Checked = true;
+				manager.Tools.AddRange( new ToolBase[] { byName, byId } );
+				( (PopupMenuTool)manager.Tools[ "fileItem" ] ).Tools.Add( new StateButtonTool( "optionReportsToID" ) );
+				bool checkedInHandler = false;
+				manager.ToolClick += delegate( object sender, ToolClickEventArgs e ) { checkedInHandler = ( (StateButtonTool)e.Tool ).Checked; };
+				form.Show();
+
+				MenuItem( top, "optionReportsToID" ).PerformClick();
+
+				Assert.True( checkedInHandler );
+				Assert.True( byId.Checked );
+				Assert.False( byName.Checked );
+			}
+		}
+
+		[Fact]
 		public void ComboToolSelectionGivesItsDataValueAndRaisesToolValueChanged()
 		{
 			using ( Container components = new Container() )

@@ -176,11 +176,25 @@ namespace Infragistics.Win.UltraWinToolbars
 					? (global::System.Windows.Forms.ToolStripItem)new global::System.Windows.Forms.ToolStripMenuItem( caption )
 					: new global::System.Windows.Forms.ToolStripButton( caption );
 				global::Infragistics.Win.UltraWinToolbars.ToolBase clicked = tool;
-				item.Click += delegate { clicked.OnToolClick(); };
+				global::System.Windows.Forms.ToolStripItem shown = item;
+				item.Click += delegate { clicked.OnToolClick(); ShowChecked( shown, clicked ); };
+				ShowChecked( item, tool );
 			}
 			item.Name = tool.Key;
 			item.Enabled = props.Enabled;
 			items.Add( item );
+		}
+
+		/// <summary>Shows a state button's checked state on its item.</summary>
+		private static void ShowChecked(global::System.Windows.Forms.ToolStripItem item, global::Infragistics.Win.UltraWinToolbars.ToolBase tool)
+		{
+			global::Infragistics.Win.UltraWinToolbars.StateButtonTool state = tool as global::Infragistics.Win.UltraWinToolbars.StateButtonTool;
+			if ( state == null )
+				return;
+			if ( item is global::System.Windows.Forms.ToolStripMenuItem )
+				((global::System.Windows.Forms.ToolStripMenuItem)item).Checked = state.Checked;
+			else if ( item is global::System.Windows.Forms.ToolStripButton )
+				((global::System.Windows.Forms.ToolStripButton)item).Checked = state.Checked;
 		}
 
 		/// <summary>Builds the strips once the area has a window.</summary>
