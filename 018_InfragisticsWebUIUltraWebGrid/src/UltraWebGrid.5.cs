@@ -134,6 +134,24 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 		#endregion DisplayLayout, Browser, presets
 
+		#region Life cycle
+		/// <summary>Raises InitializeDataSource (once), where the page gives the grid its data and binds it.</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (!this.IsDesign)
+				this.OnInitializeDataSource();
+		}
+
+		/// <summary>Readies the rows, the renderer and the client script for rendering.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (!this.IsDesign && this.Page != null)
+				this.PreRenderGrid();
+		}
+		#endregion Life cycle
+
 		#region Postback
 		/// <summary>Takes the grid's posted client state (none: the client script posts no state).</summary>
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)

@@ -38,10 +38,16 @@ namespace WebControls.Tests
 			{
 				seen.Add("row:" + e.Row.Cells.FromKey("Username").Value + ":" + e.Row.DataKey);
 			};
-			grid.DataSource = Users();
-			grid.DataBind();
+			// As the pages do: the data is given and bound when the grid asks for it on load.
+			grid.InitializeDataSource += delegate(object sender, UltraGridEventArgs e)
+			{
+				seen.Add("datasource");
+				grid.DataSource = Users();
+				grid.DataBind();
+			};
+			Render.Load(grid);
 
-			Assert.Equal(new[] { "layout:3", "row:ADMIN:7", "row:jsmith:9" }, seen);
+			Assert.Equal(new[] { "datasource", "layout:3", "row:ADMIN:7", "row:jsmith:9" }, seen);
 			Assert.Equal(2, grid.Rows.Count);
 
 			string html = Render.Html(grid);

@@ -31,6 +31,11 @@ namespace WebControls.Tests
 			return m.Invoke(c, args);
 		}
 
+		public static void Load(Control c)
+		{
+			Call(c, "OnLoad", EventArgs.Empty);
+		}
+
 		public static void Track(Control c)
 		{
 			Call(c, "TrackViewState");
