@@ -41,14 +41,14 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( columnIndex >= 0 && columnIndex < this.grid.View.Columns.Count )
 				column = this.grid.DisplayLayout.Bands[ 0 ].Columns.FromKey( this.grid.View.Columns[ columnIndex ].DataPropertyName );
 			if ( rowIndex == -1 && column != null )
-				return new HeaderUIElement( this, column.Header );
+				return new CellTextUIElement( new HeaderUIElement( this, column.Header ) );
 			UltraGridRow row = this.grid.Rows.RowAt( rowIndex );
 			if ( row == null )
 				return this;
 			RowUIElement rowElement = new RowUIElement( this, row );
 			if ( column != null && ( column.Style == ColumnStyle.CheckBox || column.DataType == typeof( bool ) ) )
 				return new CheckIndicatorUIElement( rowElement );
-			return rowElement;
+			return new CellTextUIElement( rowElement );
 		}
 	}
 
@@ -81,6 +81,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public HeaderUIElement( UIElement parent, HeaderBase header ) : base( parent ) { this.header = header; }
 
 		public HeaderBase Header { get { return this.header; } }
+	}
+
+	/// <summary>
+	/// The text of a cell or header: the innermost element under the mouse.
+	/// </summary>
+	internal class CellTextUIElement : UIElement
+	{
+		internal CellTextUIElement( UIElement parent ) : base( parent ) { }
 	}
 
 	/// <summary>

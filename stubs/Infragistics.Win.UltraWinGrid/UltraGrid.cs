@@ -337,15 +337,32 @@ namespace Infragistics.Win.UltraWinGrid
 				DataGridViewColumn viewColumn = this.ViewColumn( column );
 				if ( viewColumn == null )
 					continue;
+				if ( column.Style == ColumnStyle.Button && !( viewColumn is DataGridViewButtonColumn ) )
+					viewColumn = this.ReplaceViewColumn( viewColumn, new DataGridViewButtonColumn() );
 				viewColumn.HeaderText = column.Header.Caption;
 				viewColumn.Visible = !column.Hidden;
 				viewColumn.SortMode = sortable ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 				if ( column.Format != null )
 					viewColumn.DefaultCellStyle.Format = column.Format;
+				if ( column.MinWidth > 0 )
+					viewColumn.MinimumWidth = column.MinWidth;
 				if ( column.Width > 0 && this.view.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.None )
 					viewColumn.Width = column.Width;
 				viewColumn.ReadOnly = column.CellActivation == Activation.NoEdit;
 			}
+		}
+
+		/// <summary>
+		/// Puts a column of another kind (a button column) in place of the generated one.
+		/// </summary>
+		private DataGridViewColumn ReplaceViewColumn( DataGridViewColumn old, DataGridViewColumn replacement )
+		{
+			replacement.DataPropertyName = old.DataPropertyName;
+			replacement.Name = old.Name;
+			int index = old.Index;
+			this.view.Columns.Remove( old );
+			this.view.Columns.Insert( index, replacement );
+			return replacement;
 		}
 
 		internal DataGridViewColumn ViewColumn( UltraGridColumn column )

@@ -303,9 +303,21 @@ namespace Infragistics.Win.UltraWinGrid
 		public Activation CellActivation { get; set; }
 		public bool AutoEdit { get; set; }
 		public ColumnAutoSizeMode AutoSizeMode { get; set; }
-		public ColumnStyle Style { get; set; }
+		public ColumnStyle Style
+		{
+			get { return this.style; }
+			set { this.style = value; this.Relayout(); }
+		}
+
+		private ColumnStyle style;
 		public string Format { get; set; }
-		public int MinWidth { get; set; }
+		public int MinWidth
+		{
+			get { return this.minWidth; }
+			set { this.minWidth = value; this.Relayout(); }
+		}
+
+		private int minWidth;
 		public int MaxWidth { get; set; }
 		public Infragistics.Win.ValueList ValueList { get; set; }
 		public System.Collections.IComparer SortComparer { get; set; }
