@@ -212,13 +212,11 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach ( UltraGridRow row in this.Selected.Rows )
 				items.Add( row.ListObject );
 			foreach ( object item in items )
-			{
-				DataRowViewDelete( item );
-			}
+				this.DeleteItem( item );
 			this.activeRow = null;
 		}
 
-		private void DataRowViewDelete( object item )
+		private void DeleteItem( object item )
 		{
 			System.Data.DataRowView rowView = item as System.Data.DataRowView;
 			if ( rowView != null )

@@ -386,15 +386,10 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.band == null || this.band.Grid == null ? null : this.band.Grid.ViewColumn( this ); }
 		}
 
-		private void Relayout()
+		internal void Relayout()
 		{
 			if ( this.band != null && this.band.Grid != null )
 				this.band.Grid.ApplyLayout();
-		}
-
-		internal void Relayout( bool all )
-		{
-			this.Relayout();
 		}
 	}
 
@@ -431,7 +426,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal override void OnChanged()
 		{
-			this.column.Relayout( true );
+			this.column.Relayout();
 		}
 	}
 
