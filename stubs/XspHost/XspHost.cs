@@ -36,7 +36,7 @@ namespace XspHost
             }
             ppath = Path.GetFullPath(ppath);
             if (!ppath.EndsWith("/")) ppath += "/";
-            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), vpath, ppath);
+            Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), vpath, ppath);
             var listener = new HttpListener();
             listener.Prefixes.Add("http://" + address + ":" + port + "/");
             listener.Start();
@@ -46,7 +46,17 @@ namespace XspHost
                 HttpListenerContext context = listener.GetContext();
                 ThreadPool.QueueUserWorkItem(delegate
                 {
-                    try { host.Process(new Exchange(context)); }
+                    try
+                    {
+                        try { host.Process(new Exchange(context)); }
+                        catch (AppDomainUnloadedException)
+                        {
+                            // the application restarted (a changed web.config or bin/): a new domain takes the request
+                            lock (listener)
+                                host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), vpath, ppath);
+                            host.Process(new Exchange(context));
+                        }
+                    }
                     catch (Exception e)
                     {
                         Console.Error.WriteLine(e);

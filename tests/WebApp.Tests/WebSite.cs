@@ -89,7 +89,8 @@ namespace WebApp.Tests
             }
         }
 
-        // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46).
+        // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46), each
+        // with 25 days in this year's holiday year.
         private void AddPeople()
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
@@ -101,6 +102,10 @@ namespace WebApp.Tests
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID]) VALUES (102, 102, '2020-01-01 00:00:00', 0, 46, 44)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (2, 'ASMITH', 'apple', 0, '2020-01-01 00:00:00', 0, 0, 3, 0, 0, 0, 0, 0, 101)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (3, 'BJONES', 'banana', 0, '2020-01-01 00:00:00', 0, 0, 2, 1, 1, 0, 1, 0, 102)");
+                // employees book their own holidays (requests their manager authorises)
+                Execute(connection, "UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 3");
+                foreach (long id in new[] { Employee, Manager })
+                    Execute(connection, "INSERT INTO [employeeHolidayYear] ([id], [calrinixID], [holidayYearID], [entitlement], [elasid], [Name], [PrevYear], [Open], [StartDate], [EndDate]) SELECT " + id + ", " + id + ", [id], 25, " + id + ", [name], 0, 1, [startDate], [endDate] FROM [holidayYear] WHERE [id] = 1");
             }
         }
 

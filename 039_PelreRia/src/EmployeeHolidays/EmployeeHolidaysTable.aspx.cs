@@ -12,7 +12,6 @@ using Calrinix.Data.Interfaces;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.WebDataInput;
-using Infragistics.WebUI.WebDateChooser;
 
 using DataAccess.Common;
 

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using Calrinix;
 using ResourceManager;
 using PelreRia.Common.Classes;
-using AtlasWeb;
 
 using BusinessRules.Employee;
 using BusinessRules.Common;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 
-using Infragistics.WebUI.Misc;
 using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebDataInput;
