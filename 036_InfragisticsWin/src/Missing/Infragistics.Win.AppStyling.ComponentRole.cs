@@ -8,7 +8,7 @@ namespace Infragistics.Win.AppStyling
 		public virtual bool GetCachedProperty(int prop, out object val) { val = default(object); return default(bool); }
 		public virtual bool HasProperty(string propName) {  return default(bool); }
 		public virtual object GetProperty(string propName) {  return default(object); }
-		public virtual global::Infragistics.Win.ViewStyle ViewStyle { get; set; }
+		public virtual global::Infragistics.Win.AppStyling.ViewStyle ViewStyle { get; set; }
 		public virtual object CachePropertyValue(object systemVal, object controlVal, object notSetVal, object fallbackVal, int p4) {  return default(object); }
 	}
 }

@@ -1,4 +1,4 @@
-namespace Infragistics.Win
+namespace Infragistics.Win.UltraWinSchedule
 {
 	public enum ViewStyle
 	{

@@ -1,0 +1,12 @@
+namespace Infragistics.Win.AppStyling
+{
+	public enum ViewStyle
+	{
+		Office2003 = 0,
+		VisualStudio2005 = 1,
+		Office2000 = 2,
+		Office2007 = 3,
+		OfficeXP = 4,
+		Standard = 5,
+	}
+}
