@@ -7,6 +7,10 @@ using System.Web.Hosting;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
+// The pages run in one process-wide ASP.NET runtime (HttpContext.Current, the runtime's static
+// state), so the tests run one after the other.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WebUIFramework.Tests
 {
 	/// <summary>
