@@ -14,6 +14,11 @@ namespace Infragistics.UltraGauge.Resources
         /// <summary>
         /// The tickmark will be drawn below markers.
         /// </summary>
-		BelowMarkers = 1
+		BelowMarkers = 1,
+
+		/// <summary>
+		/// Drawn behind the tickmarks and markers of the scale.
+		/// </summary>
+		Behind = 2
 	}
 }

@@ -98,7 +98,7 @@ namespace Infragistics.UltraGauge.Resources
 
                 brush.FocusScales = this.FocusScales;
 
-                if (this.CenterPointMeasure == Measure.Pixel)
+                if (this.CenterPointMeasure == Measure.Pixels)
                     brush.CenterPoint = new PointF(bounds.Left + this.CenterPoint.X, bounds.Top + this.CenterPoint.Y);
                 else
                     brush.CenterPoint = new PointF(bounds.Left + bounds.Width * (this.CenterPoint.X / 100), bounds.Top + bounds.Height * (this.CenterPoint.Y / 100));
