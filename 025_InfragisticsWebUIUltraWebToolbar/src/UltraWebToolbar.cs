@@ -436,17 +436,21 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			this.w("\" class=\"");
 			this.w(HttpUtility.HtmlAttributeEncode(def));
 			this.w("\"");
-			if (b.ToolTip.Length > 0) { this.w(" title=\""); this.w(HttpUtility.HtmlAttributeEncode(b.ToolTip)); this.w("\""); }
+			string tip = b.ToolTip == null ? string.Empty : b.ToolTip;
+			string url = b.TargetURL == null ? string.Empty : b.TargetURL;
+			string frame = b.TargetFrame == null ? string.Empty : b.TargetFrame;
+			string text = b.Text == null ? string.Empty : b.Text;
+			if (tip.Length > 0) { this.w(" title=\""); this.w(HttpUtility.HtmlAttributeEncode(tip)); this.w("\""); }
 			if (b.Enabled)
 			{
 				StringBuilder click = new StringBuilder();
-				if (b.TargetURL.Length > 0)
+				if (url.Length > 0)
 				{
-					string url = HttpUtility.JavaScriptStringEncode(Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(b.TargetURL, tb));
-					if (b.TargetFrame.Length > 0)
-						click.Append("window.open('").Append(url).Append("','").Append(HttpUtility.JavaScriptStringEncode(b.TargetFrame)).Append("');");
+					string u = HttpUtility.JavaScriptStringEncode(Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(url, tb));
+					if (frame.Length > 0)
+						click.Append("window.open('").Append(u).Append("','").Append(HttpUtility.JavaScriptStringEncode(frame)).Append("');");
 					else
-						click.Append("location.href='").Append(url).Append("';");
+						click.Append("location.href='").Append(u).Append("';");
 				}
 				else if (tb.Page != null)
 					click.Append(tb.Page.ClientScript.GetPostBackEventReference(tb, b.ID)).Append(';');
@@ -466,10 +470,10 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				this.w("<img alt=\"\" style=\"vertical-align:middle\" src=\"");
 				this.w(HttpUtility.HtmlAttributeEncode(img));
 				this.w("\" />");
-				if (b.Text.Length > 0)
+				if (text.Length > 0)
 					this.w("&nbsp;");
 			}
-			this.w(HttpUtility.HtmlEncode(b.Text));
+			this.w(HttpUtility.HtmlEncode(text));
 			this.wl("</td>");
 		}
 	}
@@ -636,20 +640,33 @@ namespace Infragistics.WebUI.UltraWebToolbar
 					((IStateManager)s).TrackViewState();
 		}
 
+		/// <summary>The control's state, its styles and its items (type and state of each), so items made on the first request come back.</summary>
 		protected override object SaveViewState()
 		{
+			ArrayList saved = new ArrayList();
+			foreach (object item in this.items)
+			{
+				TBObject t = item as TBObject;
+				if (t == null || !(t is IStateManager))
+					continue;
+				if (!((IStateManager)t).IsTrackingViewState)
+					((IStateManager)t).TrackViewState();
+				t.SetDirty();
+				saved.Add(new object[] { t.GetType().AssemblyQualifiedName, ((IStateManager)t).SaveViewState() });
+			}
 			return new object[] {
 				base.SaveViewState(),
 				defaultStyle == null ? null : ((IStateManager)defaultStyle).SaveViewState(),
 				hoverStyle == null ? null : ((IStateManager)hoverStyle).SaveViewState(),
-				selectedStyle == null ? null : ((IStateManager)selectedStyle).SaveViewState()
+				selectedStyle == null ? null : ((IStateManager)selectedStyle).SaveViewState(),
+				saved.Count == 0 ? null : saved.ToArray()
 			};
 		}
 
 		protected override void LoadViewState(object savedState)
 		{
 			object[] a = savedState as object[];
-			if (a == null || a.Length != 4)
+			if (a == null || a.Length != 5)
 			{
 				base.LoadViewState(savedState);
 				return;
@@ -658,6 +675,19 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			if (a[1] != null) ((IStateManager)this.DefaultStyle).LoadViewState(a[1]);
 			if (a[2] != null) ((IStateManager)this.HoverStyle).LoadViewState(a[2]);
 			if (a[3] != null) ((IStateManager)this.SelectedStyle).LoadViewState(a[3]);
+			object[] saved = a[4] as object[];
+			if (saved == null || this.items.Count > 0)
+				return;
+			foreach (object[] entry in saved)
+			{
+				Type type = Type.GetType((string)entry[0]);
+				TBObject t = type == null ? null : Activator.CreateInstance(type) as TBObject;
+				if (t == null)
+					continue;
+				this.items.Add(t);
+				((IStateManager)t).TrackViewState();
+				((IStateManager)t).LoadViewState(entry[1]);
+			}
 		}
 		#endregion
 	}

@@ -109,6 +109,53 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return "window.open('" + url + "','" + HttpUtility.JavaScriptStringEncode(frame) + "');";
 		}
 
+		private static object SaveItems(Items list)
+		{
+			object[] a = new object[list.Count];
+			for (int i = 0; i < a.Length; i++)
+			{
+				Item it = list[i];
+				a[i] = new object[] { it.Text, it.TargetUrl, it.TargetFrame, it.ImageUrl, it.HoverClass, it.Separator, it.Items.Count > 0 ? SaveItems(it.Items) : null };
+			}
+			return a;
+		}
+
+		private static void LoadItems(Items list, object[] a)
+		{
+			foreach (object[] s in a)
+			{
+				Item it = new Item();
+				it.Text = (string)s[0];
+				it.TargetUrl = (string)s[1];
+				it.TargetFrame = (string)s[2];
+				it.ImageUrl = (string)s[3];
+				it.HoverClass = (string)s[4];
+				it.Separator = (bool)s[5];
+				if (s[6] != null)
+					LoadItems(it.Items, (object[])s[6]);
+				list.Add(it);
+			}
+		}
+
+		/// <summary>The control's state and its items, so items made on the first request come back on a postback.</summary>
+		protected override object SaveViewState()
+		{
+			return new Pair(base.SaveViewState(), this.items.Count > 0 ? SaveItems(this.items) : null);
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			Pair p = savedState as Pair;
+			if (p == null)
+			{
+				base.LoadViewState(savedState);
+				return;
+			}
+			base.LoadViewState(p.First);
+			if (p.Second != null && this.items.Count == 0)
+				LoadItems(this.items, (object[])p.Second);
+		}
+
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			string id = this.ClientID;

@@ -49,7 +49,10 @@ namespace Infragistics.WebUI.UltraWebListbar
 			group.ownerGroups = this;
 			group.setReferences();
 			if (this.tracking)
+			{
 				((IStateManager)group).TrackViewState();
+				group.SetDirty();
+			}
 			return group;
 		}
 
@@ -161,7 +164,10 @@ namespace Infragistics.WebUI.UltraWebListbar
 			this.list.Add(item);
 			item.ownerItems = this;
 			if (this.tracking)
+			{
 				((IStateManager)item).TrackViewState();
+				item.SetDirty();
+			}
 			return item;
 		}
 

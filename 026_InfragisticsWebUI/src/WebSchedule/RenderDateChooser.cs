@@ -17,6 +17,19 @@ namespace Infragistics.WebUI.WebSchedule
 	{
 		protected WebDateChooser chooser;
 
+		/// <summary>The chooser's date: its Value as a date, or the date its text value reads as; null for none.</summary>
+		protected DateTime? Date()
+		{
+			object val = this.chooser.Value;
+			if (val is DateTime)
+				return (DateTime)val == DateTime.MinValue ? (DateTime?)null : (DateTime)val;
+			string s = val as string;
+			DateTime d;
+			if (s != null && DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out d))
+				return d;
+			return null;
+		}
+
 		internal RenderDownLevelDateChooser(WebDateChooser chooser) : base(chooser.DropDown.rp)
 		{
 			this.chooser = chooser;
@@ -24,9 +37,8 @@ namespace Infragistics.WebUI.WebSchedule
 
 		public override void VisitObjects(HtmlTextWriter o)
 		{
-			object val = this.chooser.Value;
-			string text = val is DateTime && (DateTime)val != DateTime.MinValue
-				? ((DateTime)val).ToString("d", CultureInfo.CurrentCulture) : string.Empty;
+			DateTime? date = this.Date();
+			string text = date.HasValue ? date.Value.ToString("d", CultureInfo.CurrentCulture) : string.Empty;
 			this.iw("<input type=\"text\" name=\"");
 			this.w(this.chooser.UniqueID + "_input");
 			this.w("\" id=\"");
@@ -77,9 +89,8 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			if (this.controlStyle == null)
 				this.InitStyles();
-			object val = this.chooser.Value;
-			string text = val is DateTime && (DateTime)val != DateTime.MinValue
-				? ((DateTime)val).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : string.Empty;
+			DateTime? date = this.Date();
+			string text = date.HasValue ? date.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : string.Empty;
 			string hidden = this.chooser.ClientID + "_hidden";
 			this.iw("<span id=\"");
 			this.w(this.chooser.ClientID);

@@ -304,8 +304,6 @@ namespace Infragistics.WebUI.WebDataInput
 
 		void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
 		{
-			if (this.Page != null)
-				this.Page.ClientScript.ValidateEvent(this.UniqueID, eventArgument);
 			this.OnClick(new ButtonEventArgs(eventArgument));
 		}
 		#endregion Rendering and postback
