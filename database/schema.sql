@@ -280,7 +280,8 @@ CREATE TABLE [employeeContactDetails] (
     [telephone] VARCHAR(255) COLLATE NOCASE,
     [mobilePhone] VARCHAR(255) COLLATE NOCASE,
     [email] VARCHAR(255) COLLATE NOCASE,
-    [active] BIT
+    [active] BIT,
+    [elasid] INTEGER
 );
 CREATE TABLE [employeeContactDetailsChangeRequest] (
     [id] INTEGER,
@@ -430,7 +431,10 @@ CREATE TABLE [employeeHolidayYear] (
     [UserDefNumber2] DOUBLE,
     [UserDefNumber3] DOUBLE,
     [UserDefNumber4] DOUBLE,
-    [UserDefNumber5] DOUBLE
+    [UserDefNumber5] DOUBLE,
+    [empid] INTEGER,
+    [YearNo] VARCHAR(255) COLLATE NOCASE,
+    [BankHolidayProfile] VARCHAR(255) COLLATE NOCASE
 );
 CREATE TABLE [employeeJob] (
     [id] INTEGER,
@@ -1018,33 +1022,6 @@ CREATE TABLE [EmployeeJobs] (
     [FTEValue] DOUBLE,
     [Division] VARCHAR(255) COLLATE NOCASE
 );
-CREATE TABLE [EmployeeHolidayYears] (
-    [empid] INTEGER,
-    [Profile] VARCHAR(255) COLLATE NOCASE,
-    [YearNo] VARCHAR(255) COLLATE NOCASE,
-    [Entitlement] DOUBLE,
-    [PrevYear] DOUBLE,
-    [Notes] TEXT COLLATE NOCASE,
-    [Open] BIT,
-    [StartDate] DATETIME,
-    [EndDate] DATETIME,
-    [UserDefChar1] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar2] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar3] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar4] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar5] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar6] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar7] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar8] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar9] VARCHAR(255) COLLATE NOCASE,
-    [UserDefChar10] VARCHAR(255) COLLATE NOCASE,
-    [UserDefNumber1] DOUBLE,
-    [UserDefNumber2] DOUBLE,
-    [UserDefNumber3] DOUBLE,
-    [UserDefNumber4] DOUBLE,
-    [UserDefNumber5] DOUBLE,
-    [BankHolidayProfile] VARCHAR(255) COLLATE NOCASE
-);
 CREATE TABLE [AttendanceDays] (
     [AttendanceType] SMALLINT,
     [ParentID] INTEGER,
@@ -1097,10 +1074,6 @@ CREATE TABLE [EmployeeAppraisals] (
 -- The web data layer (002) reads employee holiday years from employeeHolidayYear under both name sets
 -- (calrinixID/elasid/empid, Name/YearNo) and writes them through the older name EmployeeHolidayYears: one table,
 -- the older name a view on it.
-ALTER TABLE [employeeHolidayYear] ADD [empid] INTEGER;
-ALTER TABLE [employeeHolidayYear] ADD [YearNo] VARCHAR(255) COLLATE NOCASE;
-ALTER TABLE [employeeHolidayYear] ADD [BankHolidayProfile] VARCHAR(255) COLLATE NOCASE;
-DROP TABLE [EmployeeHolidayYears];
 CREATE VIEW [EmployeeHolidayYears] AS SELECT [empid], [Profile], [YearNo], [Entitlement], [PrevYear], [Notes], [Open], [StartDate], [EndDate],
     [UserDefChar1], [UserDefChar2], [UserDefChar3], [UserDefChar4], [UserDefChar5], [UserDefChar6], [UserDefChar7], [UserDefChar8], [UserDefChar9], [UserDefChar10],
     [UserDefNumber1], [UserDefNumber2], [UserDefNumber3], [UserDefNumber4], [UserDefNumber5], [BankHolidayProfile] FROM [employeeHolidayYear];
@@ -1129,5 +1102,3 @@ CREATE TABLE [validHolidayYear] (
     [StartDate] DATETIME,
     [EndDate] DATETIME
 );
--- 001 clsEmployeeContact lists an employee's contacts by elasid
-ALTER TABLE [employeeContactDetails] ADD [elasid] INTEGER;
