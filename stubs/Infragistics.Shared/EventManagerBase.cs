@@ -12,7 +12,6 @@ namespace Infragistics.Shared
 	{
 		private bool[] disabled;
 		private int[] inProgress;
-		private bool allEventsEnabled = true;
 
 		/// <summary>
 		/// Creates the manager for the given number of event ids (0 to count - 1).
@@ -21,15 +20,6 @@ namespace Infragistics.Shared
 		{
 			this.disabled = new bool[ count ];
 			this.inProgress = new int[ count ];
-		}
-
-		/// <summary>
-		/// Turns every event off (false) or back to its own setting (true).
-		/// </summary>
-		public bool AllEventsEnabled
-		{
-			get { return this.allEventsEnabled; }
-			set { this.allEventsEnabled = value; }
 		}
 
 		/// <summary>
@@ -45,7 +35,7 @@ namespace Infragistics.Shared
 		/// </summary>
 		protected bool IsEnabled( int eventId )
 		{
-			return this.allEventsEnabled && !this.disabled[ eventId ];
+			return !this.disabled[ eventId ];
 		}
 
 		/// <summary>

@@ -60,19 +60,6 @@ namespace Infragistics.Shared
 			}
 			return null;
 		}
-
-		/// <summary>
-		/// Returns the change in the chain (this one or a trigger) with the given property id.
-		/// </summary>
-		public PropChangeInfo FindPropId( object propId )
-		{
-			for ( PropChangeInfo info = this; info != null; info = info.trigger )
-			{
-				if ( object.Equals( info.propId, propId ) )
-					return info;
-			}
-			return null;
-		}
 	}
 
 	/// <summary>
@@ -109,11 +96,6 @@ namespace Infragistics.Shared
 			add { this.subObjectDisposed += value; }
 			remove { this.subObjectDisposed -= value; }
 		}
-
-		/// <summary>
-		/// True when there are listeners for SubObjectPropChanged.
-		/// </summary>
-		protected bool HasListeners { get { return this.subObjectPropChanged != null; } }
 
 		/// <summary>
 		/// The handler this object hooks onto its own sub objects: it calls OnSubObjectPropChanged.
