@@ -1,5 +1,4 @@
 using System;
-using Calrinix.Data.Interfaces;
 
 namespace Calrinix.Data
 {
@@ -12,21 +11,5 @@ namespace Calrinix.Data
 		/// Table that holds the e-mail templates.
 		/// </summary>
 		public const string TableName = "EmailTemplates";
-
-		private IEmailTemplatesManagerAdo mAdo;
-
-		public EmailTemplatesManagerData()
-		{
-		}
-
-		public void setEmailTemplatesManagerAdo(IEmailTemplatesManagerAdo m)
-		{
-			mAdo = m;
-		}
-
-		public IEmailTemplatesManagerAdo getEmailTemplatesManagerAdo()
-		{
-			return mAdo;
-		}
 	}
 }
