@@ -216,7 +216,8 @@ namespace Calrinix.Utils.ProductUpdate
 
                     if (ProductVersion == "0.0.0.0")
                     {
-                        updateDetails.UpdateDownloadUrls = new List<string>() { "http://update.vendor.example/products/employersafe/employersafe-trial-6.1.1329.2.exe" };
+                        // on the host of the releases page (the vendor's being http://update.vendor.example)
+                        updateDetails.UpdateDownloadUrls = new List<string>() { new Uri(new Uri(url), "/products/employersafe/employersafe-trial-6.1.1329.2.exe").ToString() };
                         updateDetails.UpdateReleaseDate = DateTime.Now;
                         updateDetails.UpdateVersion = "9.9.9.9";
                         return true;
