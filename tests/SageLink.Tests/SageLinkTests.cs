@@ -105,7 +105,7 @@ namespace SageLink.Tests
             arguments.EmployeeAttendanceManager = attendanceManager;
             arguments.EmployeeManager = employeeManager;
             arguments.AllEsafeBankDetails = bankManager.getBankDetailsList();
-            arguments.AllEsafeContactDetails = Calrinix.Utils.Generics.ConvertToList<EmployeeContactDetailsData>(contactManager.getContactDetailsList());
+            arguments.AllEsafeContactDetails = contactManager.getContactDetailsList();
             arguments.AllEsafeEmployees = new List<EmployeeData>(employees);
             arguments.EsafeUsername = "ADMIN";
             arguments.GenerateNINumbers = false;

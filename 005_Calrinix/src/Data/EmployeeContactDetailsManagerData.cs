@@ -33,10 +33,10 @@ namespace Calrinix.Data
 			return null;
 		}
 
-		public ArrayList getContactDetailsList()
+		public List<EmployeeContactDetailsData> getContactDetailsList()
 		{
 			if (getEmployeeContactDetailsManagerAdo() != null)
-				return getEmployeeContactDetailsManagerAdo().getContactDetailsList();
+				return Calrinix.Utils.Generics.ConvertToList<EmployeeContactDetailsData>(getEmployeeContactDetailsManagerAdo().getContactDetailsList());
 			return null;
 		}
 

@@ -283,6 +283,14 @@ namespace Calrinix.Data
         }
 
         /// <summary>
+        /// The display name in the default layout, "Lee, Sam (E7)".
+        /// </summary>
+        public string formatName(EmployeeData data)
+        {
+            return formatName(data, Calrinix.Data.Enums.NameFormat.SURNAME_FORENAME_EMPLOYEE_ID);
+        }
+
+        /// <summary>
         /// Builds a display name. For example, surname "Lee", forename "Sam" and ID "E7" give "Lee,
         /// Sam (E7)" or "Sam Lee (E7)". Null data or a format not handled below gives an empty
         /// string. The forename and surname must not be null, because their Length is read.

@@ -36,6 +36,16 @@ namespace Calrinix.Data
 			return null;
 		}
 
+		/// <summary>
+		/// The profile of the login with this user name.
+		/// </summary>
+		public LoginProfileData getLoginProfile(string user)
+		{
+			if (getLoginProfileManagerAdo() != null)
+				return getLoginProfileManagerAdo().getLoginProfile(user);
+			return null;
+		}
+
 		public ArrayList getLoginProfileList()
 		{
 			if (getLoginProfileManagerAdo() != null)
