@@ -1095,7 +1095,7 @@ namespace Calrinix.Forms.Reports
                 OptionManagerData optionManager = new OptionManagerData();
                 optionManager.setOptionManagerAdo(adoManager.getOptionManagerAdo());
 
-                absenceList = optionManager.getOptionList((long)DataOptionType.ABSENCE_REASON, true);
+                absenceList = optionManager.getOptionList(DataOptionType.ABSENCE_REASON, true);
 
                 if (absenceList != null)
                 {

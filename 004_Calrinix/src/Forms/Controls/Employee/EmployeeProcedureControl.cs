@@ -368,7 +368,7 @@ namespace Calrinix.Forms.Controls.Employee
 			UltraGridColumn continueColumn = band.Columns["Continue"];
 			continueColumn.MaxWidth = (int)(gridWidth * 0.12 + 0.5);
 			continueColumn.MinWidth = continueColumn .MaxWidth;
-			continueColumn.Style = ColumnStyle.Button;
+			continueColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
 
 			try
 			{
