@@ -41,8 +41,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public int Add(global::Infragistics.Win.UltraWinToolbars.ToolBase tool) { int index = this.InternalAdd( tool ); this.NotifyToolsChanged(); return index; }
 		/// <summary>Adds the tools.</summary>
 		public void AddRange(global::Infragistics.Win.UltraWinToolbars.ToolBase[] tools) { foreach ( global::Infragistics.Win.UltraWinToolbars.ToolBase tool in tools ) this.InternalAdd( tool ); this.NotifyToolsChanged(); }
-		/// <summary>Adds instances of the manager's root tools with the keys.</summary>
-		public void AddToolRange(string[] keys) { foreach ( string key in keys ) this.AddTool( key ); }
 		/// <summary>Tells the manager that the tools changed, so the dock areas show them.</summary>
 		protected void NotifyToolsChanged()
 		{
