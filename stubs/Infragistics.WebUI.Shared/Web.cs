@@ -474,7 +474,7 @@ namespace Infragistics.WebUI.Shared.Util
 		/// <summary>Registers a script common to several controls, once per page, from the assembly of the control.</summary>
 		public static void RegisterCommonScriptResource(Control control, Page page, string resourceName)
 		{
-			if (page == null || control == null)
+			if (page == null || control == null || resourceName == null || resourceName.Length == 0)
 				return;
 			Type type = control.GetType();
 			if (page.ClientScript.IsClientScriptBlockRegistered(typeof(ClientScript), resourceName))
@@ -520,7 +520,7 @@ namespace Infragistics.WebUI.Shared.Util
 
 		private static string ReadResource(Type type, string resourceName)
 		{
-			if (type == null || resourceName == null)
+			if (type == null || resourceName == null || resourceName.Length == 0)
 				return null;
 			Stream s = type.Assembly.GetManifestResourceStream(resourceName);
 			if (s == null)
@@ -583,7 +583,9 @@ namespace Infragistics.WebUI.WebControls
 			isMac = b.Platform != null && b.Platform.StartsWith("Mac");
 			majorVersion = b.MajorVersion;
 			isIE4 = isIE && majorVersion == 4;
-			isUpLevel = b.EcmaScriptVersion.Major >= 1 && b.W3CDomVersion.Major >= 1 || isIE && majorVersion >= 5 || isFirefox;
+			// Every browser of today runs script and has a DOM (the browser definitions of the
+			// runtime often do not know them); only crawlers get the down-level rendering.
+			isUpLevel = !b.Crawler;
 		}
 
 		/// <summary>True when the request comes from a search engine's crawler.</summary>

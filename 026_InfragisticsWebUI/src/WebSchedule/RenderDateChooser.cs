@@ -54,8 +54,8 @@ namespace Infragistics.WebUI.WebSchedule
 
 	/// <summary>
 	/// Up-level rendering of a WebDateChooser: the browser's date box (yyyy-MM-dd) and the hidden field
-	/// UniqueID + "_hidden" that its change fills with &lt;DateChooser Value="yyyyxMxd"/&gt;, the form
-	/// LoadPostData reads; with the drop button's image beside it.
+	/// UniqueID + "_hidden" that its change fills with &lt;DateChooser Value="yyyyxMxd"/&gt; (url-encoded,
+	/// as LoadPostData decodes it), the form LoadPostData reads; with the drop button's image beside it.
 	/// </summary>
 	internal class RenderUpLevelDateChooser : RenderDownLevelDateChooser
 	{
@@ -111,7 +111,7 @@ namespace Infragistics.WebUI.WebSchedule
 				this.w(" disabled=\"disabled\"");
 			this.w(" onchange=\"document.getElementById('");
 			this.w(hidden);
-			this.w("').value='&lt;DateChooser Value=&quot;'+(this.value.length?this.value.replace(/-/g,'x'):'')+'&quot;/&gt;';\" />");
+			this.w("').value=encodeURIComponent('&lt;DateChooser Value=&quot;'+(this.value.length?this.value.replace(/-/g,'x'):'')+'&quot;/&gt;');\" />");
 			string img = this.chooser.DropButton.ImageUrl1;
 			if (img.Length > 0)
 			{
