@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" CodeFile="~/src/IUsers/IUsersTitle.aspx.cs" Inherits="IUsersTitle" %>
+<%@ Page Language="C#" AutoEventWireup="false" CodeFile="~/src/IUsers/IUsersTitle.aspx.cs" Inherits="PelreRia.IUsers.IUsersTitle" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>

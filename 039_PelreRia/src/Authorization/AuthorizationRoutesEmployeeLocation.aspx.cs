@@ -19,6 +19,7 @@ using Calrinix.Data.Enums;
 using System.Text;
 using DataAccess.Employee;
 using Microsoft.Web.UI;
+using UpdateProgress = Microsoft.Web.UI.UpdateProgress;
 using System.Resources;
 using System.Reflection.Emit;
 using BusinessRules.Department;

@@ -12,7 +12,6 @@ using Infragistics.WebUI.UltraWebGrid;
 using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.UltraWebChart;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.UltraWebListbar;
 using System.Text;
 
 using BusinessRules.SystemTables;
