@@ -2,10 +2,16 @@ using System;
 using System.Collections;
 using Calrinix.Ado;
 using Calrinix.Data;
+using Calrinix.Tests;
 using Xunit;
 
 namespace Data.Tests
 {
+    [CollectionDefinition("database")]
+    public class DatabaseCollection : ICollectionFixture<FreshDatabase>
+    {
+    }
+
     /// <summary>
     /// Employee records through EmployeeManagerData: save/read, the unique employee id rule and the leaver filter
     /// of the employee search.
@@ -18,7 +24,7 @@ namespace Data.Tests
 
         public EmployeeTests(FreshDatabase db)
         {
-            ado = db.Ado();
+            ado = new AdoConnectionManager(db.ConnectionString);
             manager.setEmployeeManagerAdo(ado.getEmployeeManagerAdo());
         }
 

@@ -1,6 +1,7 @@
 using System;
 using Calrinix.Ado;
 using Calrinix.Data;
+using Calrinix.Tests;
 using Xunit;
 
 namespace Data.Tests
@@ -17,7 +18,7 @@ namespace Data.Tests
 
         public EntitlementTests(FreshDatabase db)
         {
-            ado = db.Ado();
+            ado = new AdoConnectionManager(db.ConnectionString);
             rules.setEntitlementsManagerAdo(ado.getEntitlementsManagerAdo());
         }
 

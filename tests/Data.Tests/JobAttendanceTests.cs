@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Calrinix.Ado;
 using Calrinix.Data;
+using Calrinix.Tests;
 using Xunit;
 
 namespace Data.Tests
@@ -21,7 +22,7 @@ namespace Data.Tests
 
         public JobAttendanceTests(FreshDatabase db)
         {
-            ado = db.Ado();
+            ado = new AdoConnectionManager(db.ConnectionString);
             attendance.setEmployeeAttendanceManagerAdo(ado.getEmployeeAttendanceManagerAdo());
         }
 

@@ -4,6 +4,7 @@ using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
 using Calrinix.Data.Exceptions;
+using Calrinix.Tests;
 using Xunit;
 
 namespace Data.Tests
@@ -20,7 +21,7 @@ namespace Data.Tests
 
         public LoginTests(FreshDatabase db)
         {
-            ado = db.Ado();
+            ado = new AdoConnectionManager(db.ConnectionString);
             logins.setLoginManagerAdo(ado.getLoginManagerAdo());
             profiles.setLoginProfileManagerAdo(ado.getLoginProfileManagerAdo());
         }

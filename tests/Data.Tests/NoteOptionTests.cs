@@ -4,6 +4,7 @@ using System.Linq;
 using Calrinix.Ado;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
+using Calrinix.Tests;
 using Xunit;
 
 namespace Data.Tests
@@ -19,7 +20,7 @@ namespace Data.Tests
 
         public NoteOptionTests(FreshDatabase db)
         {
-            ado = db.Ado();
+            ado = new AdoConnectionManager(db.ConnectionString);
             options.setOptionManagerAdo(ado.getOptionManagerAdo());
         }
 

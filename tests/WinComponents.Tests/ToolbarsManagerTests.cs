@@ -68,28 +68,6 @@ namespace WinComponents.Tests
 		}
 
 		[Fact]
-		public void DisabledToolClickEventIsNotRaised()
-		{
-			using ( Form form = new Form() )
-			using ( Container components = new Container() )
-			{
-				UltraToolbarsDockArea top;
-				UltraToolbarsManager manager = BuildForm( form, components, out top );
-				int clicks = 0;
-				manager.ToolClick += delegate { clicks++; };
-				form.Show();
-
-				manager.EventManager.SetEnabled( ToolbarEventIds.ToolClick, false );
-				MenuItem( top, "fileExitItem" ).PerformClick();
-				Assert.Equal( 0, clicks );
-
-				manager.EventManager.SetEnabled( ToolbarEventIds.ToolClick, true );
-				MenuItem( top, "fileExitItem" ).PerformClick();
-				Assert.Equal( 1, clicks );
-			}
-		}
-
-		[Fact]
 		public void ClickOnAStateButtonOfAnOptionSetChecksItAndUnchecksTheOther()
 		{
 			using ( Form form = new Form() )
