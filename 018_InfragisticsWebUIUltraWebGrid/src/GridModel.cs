@@ -44,6 +44,32 @@ namespace Infragistics.WebUI.UltraWebGrid
 		}
 
 		[Browsable(false)] public UltraWebGrid Grid { get { return this.grid; } set { this.grid = value; } }
+
+		/// <summary>Whether the text of the cells wraps (false: nowrap).</summary>
+		[DefaultValue(true), NotifyParentProperty(true)]
+		public bool Wrap
+		{
+			get { object o = this.ViewState["Wrap"]; return o is bool ? (bool)o : true; }
+			set { this.ViewState["Wrap"] = value; }
+		}
+
+		private bool HasWrap { get { return this.ViewState["Wrap"] is bool; } }
+
+		public override void CopyFrom(System.Web.UI.WebControls.Style s)
+		{
+			base.CopyFrom(s);
+			GridItemStyle g = s as GridItemStyle;
+			if (g != null && g.HasWrap)
+				this.Wrap = g.Wrap;
+		}
+
+		public override void MergeWith(System.Web.UI.WebControls.Style s)
+		{
+			base.MergeWith(s);
+			GridItemStyle g = s as GridItemStyle;
+			if (g != null && g.HasWrap && !this.HasWrap)
+				this.Wrap = g.Wrap;
+		}
 		[Browsable(false)] public GridStyleRole Role { get { return this.role; } set { this.role = value; } }
 		[Browsable(false)] public int Priority { get { return this.priority; } set { this.priority = value; } }
 		[Browsable(false)] public string Key { get { return this.key; } set { this.key = value; } }

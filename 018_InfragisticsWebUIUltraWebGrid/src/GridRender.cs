@@ -247,7 +247,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					UltraGridCell cell = row.Cells[c.Index];
 					GridItemStyle cs = this.Merge(cell.HasStyle ? cell.Style : null, c.CellStyle);
 					string ccss = cellBorder + cs.ToCssString() + (c.Hidden ? "display:none;" : string.Empty);
-					if (c.CellMultiline == CellMultiline.No)
+					if (c.CellMultiline == CellMultiline.No || !cs.Wrap)
 						ccss += "white-space:nowrap;";
 					this.w("<td igv=\"" + Attr(ClientValue(cell.Value)) + "\"");
 					if (cs.CssClass.Length > 0) this.w(" class=\"" + Attr(cs.CssClass) + "\"");
