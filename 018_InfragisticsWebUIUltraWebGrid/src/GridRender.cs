@@ -181,8 +181,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.wl();
 			this.iw("<table id=\"" + Attr(name) + "_main\" cellspacing=\"0\" cellpadding=\"" + this.lo.CellPaddingDefault.ToString(CultureInfo.InvariantCulture) + "\"");
 			if (frame.CssClass.Length > 0) this.w(" class=\"" + Attr(frame.CssClass) + "\"");
-			string lines = this.lo.GridLinesDefault == UltraGridLines.None ? "border-collapse:collapse;" : "border-collapse:collapse;";
-			this.w(" style=\"width:100%;" + Attr(lines + frame.ToCssString()) + "\"");
+			this.w(" style=\"width:100%;border-collapse:collapse;" + Attr(frame.ToCssString()) + "\"");
 			if (this.lo.Section508Compliant) this.w(" summary=\"\"");
 			this.wl(">");
 
@@ -212,7 +211,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			RowsCollection rows = this.lo.Rows;
 			int first = 0, last = rows.Count;
 			Pager pager = this.lo.Pager;
-			if (pager.AllowPaging && pager.PageSize > 0 && grid.DataSource == null || pager.AllowPaging && pager.PageSize > 0 && rows.Count > pager.PageSize)
+			if (pager.AllowPaging && pager.PageSize > 0 && rows.Count > pager.PageSize)
 			{
 				first = Math.Max(0, (pager.CurrentPageIndex - 1) * pager.PageSize);
 				last = Math.Min(rows.Count, first + pager.PageSize);
@@ -239,8 +238,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				if (rs.CssClass.Length > 0) this.w(" class=\"" + Attr(rs.CssClass) + "\"");
 				string css = height + rs.ToCssString() + (row == active ? selDefault.ToCssString() : string.Empty);
 				if (css.Length > 0) this.w(" style=\"" + Attr(css) + "\"");
-				if (this.lo.ReadOnly == 0 || true)
-					this.w(" onclick=\"igtbl_rowClick('" + Attr(name) + "','" + Attr(rowId) + "')\"");
+				this.w(" onclick=\"igtbl_rowClick('" + Attr(name) + "','" + Attr(rowId) + "')\"");
 				this.w(">");
 				foreach (UltraGridColumn c in columns)
 				{
