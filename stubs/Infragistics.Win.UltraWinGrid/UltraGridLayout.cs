@@ -76,14 +76,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public DefaultableBoolean AllowRowFiltering { get; set; }
 		public AllowRowSummaries AllowRowSummaries { get; set; }
 		public DefaultableBoolean AllowUpdate { get; set; }
-		public Infragistics.Win.Appearance CardAreaAppearance { get; set; }
+		public Infragistics.Win.AppearanceBase CardAreaAppearance { get; set; }
 		public Infragistics.Win.Appearance CellButtonAppearance { get; set; }
 		public CellClickAction CellClickAction { get; set; }
 		public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
-		public Infragistics.Win.Appearance HeaderAppearance { get; set; }
+		public Infragistics.Win.AppearanceBase HeaderAppearance { get; set; }
 		public HeaderClickAction HeaderClickAction { get; set; }
 		public Infragistics.Win.Appearance RowAppearance { get; set; }
-		public Infragistics.Win.Appearance RowSelectorAppearance { get; set; }
+		public Infragistics.Win.AppearanceBase RowSelectorAppearance { get; set; }
 		public int RowSelectorWidth { get; set; }
 		public DefaultableBoolean RowSelectors { get; set; }
 		public RowSizing RowSizing { get; set; }
@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public SelectType SelectTypeCell { get; set; }
 		public SelectType SelectTypeCol { get; set; }
 		public SelectType SelectTypeRow { get; set; }
-		public Infragistics.Win.Appearance SelectedRowAppearance { get; set; }
+		public Infragistics.Win.AppearanceBase SelectedRowAppearance { get; set; }
 	}
 
 	/// <summary>
