@@ -21,6 +21,9 @@ using WebControlBase = Infragistics.WebUI.WebControls.WebControlBase;
 
 namespace Infragistics.WebUI.Misc
 {
+	// Util names the shared library's Util namespace (Infragistics.WebUI.Util holds no ClientScript here).
+	using Util = Infragistics.WebUI.Shared.Util;
+
 	[ToolboxData( "<{0}:WebAsyncRefreshPanel Width=\"80px\" Height=\"20px\" runat=server></{0}:WebAsyncRefreshPanel>" )]
 
 	[Designer( "Infragistics.WebUI.Misc.Design.WebAsyncRefreshPanelDesigner,Pelvalio.WebUI.Misc.v8.3.Design, Version=8.3.20083.1009, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb" )]
