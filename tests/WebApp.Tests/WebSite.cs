@@ -75,8 +75,12 @@ namespace WebApp.Tests
             Browser browser = new Browser(BaseUrl);
             Page login = browser.Get("Login/Login.aspx");
             Page menu = browser.Post(login, "btnLogin", new Dictionary<string, string> { { "txtUserName", user }, { "txtPassword", password } });
-            Match message = Regex.Match(menu.Html, "MsgBoxTextMessage=\"([^\"]*)\"");
-            Assert.True(menu.Url.Contains("MainMenu/MainMenu.aspx"), user + " not logged in: " + (message.Success ? message.Groups[1].Value : Regex.Replace(menu.Html, "<[^>]*>|\\s+", " ").Substring(0, Math.Min(3000, menu.Html.Length))));
+            if (!menu.Url.Contains("MainMenu/MainMenu.aspx"))
+            {
+                Match message = Regex.Match(menu.Html, "MsgBoxTextMessage=\"([^\"]*)\"");
+                string text = message.Success ? message.Groups[1].Value : Regex.Replace(menu.Html, "<[^>]*>|\\s+", " ");
+                Assert.True(false, user + " not logged in: " + text.Substring(0, Math.Min(3000, text.Length)));
+            }
             return browser;
         }
 
@@ -90,16 +94,18 @@ namespace WebApp.Tests
         }
 
         // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46), each
-        // with 25 days in this year's holiday year.
+        // with 25 days in this year's holiday year; Cara Brown (Sales, 47) has no login yet.
         private void AddPeople()
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
             {
                 connection.Open();
-                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract]) VALUES (101, 'E101', 'Smith', 'Ann', 'Ann', 0, 0, 1)");
-                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract]) VALUES (102, 'E102', 'Jones', 'Bob', 'Bob', 1, 0, 1)");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel]) VALUES (101, 'E101', 'Smith', 'Ann', 'Ann', 0, 0, 1, 0)");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel]) VALUES (102, 'E102', 'Jones', 'Bob', 'Bob', 1, 0, 1, 0)");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel]) VALUES (103, 'E103', 'Brown', 'Cara', 'Cara', 0, 0, 1, 0)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID]) VALUES (101, 101, '2020-01-01 00:00:00', 102, 46, 44)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID]) VALUES (102, 102, '2020-01-01 00:00:00', 0, 46, 44)");
+                Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID]) VALUES (103, 103, '2020-01-01 00:00:00', 102, 47, 44)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (2, 'ASMITH', 'apple', 0, '2020-01-01 00:00:00', 0, 0, 3, 0, 0, 0, 0, 0, 101)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (3, 'BJONES', 'banana', 0, '2020-01-01 00:00:00', 0, 0, 2, 1, 1, 0, 1, 0, 102)");
                 // employees book their own holidays (requests their manager authorises)

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace WebApp.Tests
+{
+    [Collection("web site")]
+    public class AdminJobTests
+    {
+        private readonly WebSite _site;
+
+        public AdminJobTests(WebSite site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void EmailSettingsAreSavedAndTheTestMailReachesTheServer()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page settings = admin.Get("EmailSettings/EmailSettings.aspx");
+            Page saved = admin.Post(settings, "btnSave", new Dictionary<string, string> { { "txtSMTPServer", "127.0.0.1" }, { "txtSMTPPort", _site.SmtpPort.ToString() } });
+            Assert.Equal(_site.SmtpPort.ToString(), Convert.ToString(_site.Scalar("SELECT [smtpPort] FROM [SelfServiceEmailSettings]")));
+
+            Page tested = admin.Post(saved, "btnTest", new Dictionary<string, string> { { "txtFrom", "hr@localhost" }, { "txtTo", "ann@localhost" } });
+            Assert.Contains("Test email sent successfully", tested.Html);
+            string[] mails = Directory.GetFiles(_site.MailFolder, "*.eml");
+            Assert.Contains(mails, mail => File.ReadAllText(mail).Contains("To: ann@localhost"));
+        }
+
+        [Fact]
+        public void AdminAddsAUserWhoCanThenLogIn()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page details = admin.Get("IUsers/IUsersDetails.aspx?Id=0");
+            Assert.Contains("Cara Brown", details.Html);
+            admin.Post(details, "btnSave", new Dictionary<string, string>
+            {
+                { "txtUsername", "CBROWN" }, { "txtPassword", "cherry" }, { "txtConfirmPassword", "cherry" }, { "ddlProfile", "3" }, { "ddlEmployees", "103" },
+            });
+            Assert.Equal(103L, Convert.ToInt64(_site.Scalar("SELECT [EmployeeId] FROM [SelfServiceIUsers] WHERE [Username] = 'CBROWN'")));
+            _site.LogIn("CBROWN", "cherry");
+        }
+
+        [Fact]
+        public void AdminChangesAProfileButCannotAddASecondOfTheSameType()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page teamLeader = admin.Get("IProfile/IProfileDetails.aspx?Id=5");
+            Assert.Equal("on", teamLeader.Value("chkAllowEmergencyUpdate"));
+            admin.Post(teamLeader, "btnSave", new Dictionary<string, string> { { "chkAllowEmergencyUpdate", null } });
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT [AllowEmergencyUpdate] FROM [SelfServiceIProfile] WHERE [Id] = 5")));
+
+            Page added = admin.Post(admin.Get("IProfile/IProfileDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "ddlProfileType", "5" } });
+            Assert.Contains("already exist", added.Html);
+            Assert.Equal(5L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceIProfile]")));
+        }
+    }
+}
