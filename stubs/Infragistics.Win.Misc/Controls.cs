@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.Misc
 {
 	/// <summary>
-	/// Copies the colours of an appearance onto a standard control.
+	/// Copies the colours, font and image of an appearance onto a standard control.
 	/// </summary>
 	internal static class AppearanceApplier
 	{
@@ -20,6 +20,14 @@ namespace Infragistics.Win.Misc
 				control.BackColor = appearance.BackColor;
 			if ( !appearance.ForeColor.IsEmpty )
 				control.ForeColor = appearance.ForeColor;
+			Font font = appearance.FontData.CreateFont( control.Font );
+			if ( font != null )
+				control.Font = font;
+			Image image = appearance.Image as Image;
+			if ( image != null && control is ButtonBase )
+				( (ButtonBase)control ).Image = image;
+			else if ( image != null && control is Label )
+				( (Label)control ).Image = image;
 		}
 	}
 

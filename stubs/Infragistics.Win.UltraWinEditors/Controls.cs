@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>
-	/// Copies the colours of an appearance onto a standard control.
+	/// Copies the colours and font of an appearance onto a standard control.
 	/// </summary>
 	internal static class AppearanceApplier
 	{
@@ -22,6 +22,9 @@ namespace Infragistics.Win.UltraWinEditors
 				control.BackColor = appearance.BackColor;
 			if ( !appearance.ForeColor.IsEmpty )
 				control.ForeColor = appearance.ForeColor;
+			Font font = appearance.FontData.CreateFont( control.Font );
+			if ( font != null )
+				control.Font = font;
 		}
 	}
 

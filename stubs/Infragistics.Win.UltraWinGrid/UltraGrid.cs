@@ -425,6 +425,9 @@ namespace Infragistics.Win.UltraWinGrid
 				e.CellStyle.BackColor = appearance.BackColor;
 			if ( !appearance.ForeColor.IsEmpty )
 				e.CellStyle.ForeColor = appearance.ForeColor;
+			Font font = appearance.FontData.CreateFont( e.CellStyle.Font ?? this.view.Font );
+			if ( font != null )
+				e.CellStyle.Font = font;
 		}
 
 		private UltraGridCell ViewCell( int rowIndex, int columnIndex )
