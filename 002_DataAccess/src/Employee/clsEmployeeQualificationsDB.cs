@@ -7,13 +7,6 @@ namespace DataAccess.Employee
 	{
 		public const string IdColumnName = "Id";
 		public const string EmployeeIDColumnName = "calrinixID";
-		public const string QualificationColumnName = "qualification";
-		public const string SubjectColumnName = "subject";
-		public const string DatePassedColumnName = "DatePassed";
-		public const string GradeColumnName = "Grade";
-		public const string EstablishmentColumnName = "establishment";
-		public const string ExpiryDateColumnName = "ExpiryDate";
-		public const string NotesColumnName = "Notes";
 
 
 		/// <summary>
