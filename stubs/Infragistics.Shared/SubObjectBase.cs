@@ -348,11 +348,6 @@ namespace Infragistics.Shared
 		protected virtual bool AllowDuplicateKeys { get { return false; } }
 
 		/// <summary>
-		/// True when items may have no key.
-		/// </summary>
-		public virtual bool AllowEmptyKeys { get { return true; } }
-
-		/// <summary>
 		/// True when the collection cannot be changed.
 		/// </summary>
 		public abstract bool IsReadOnly { get; }
@@ -410,11 +405,7 @@ namespace Infragistics.Shared
 		{
 			string key = item.Key;
 			if ( key == null || key.Length == 0 )
-			{
-				if ( !this.AllowEmptyKeys )
-					throw new ArgumentException( "An item of this collection needs a key." );
 				return;
-			}
 			if ( !this.AllowDuplicateKeys )
 			{
 				object other = this.GetItemByKey( key );
