@@ -623,6 +623,9 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public Infragistics.Win.ScaleImage ScaleImage { get { return this.scaleImage; } set { this.scaleImage = value; } }
 
+		// The screens set it from resources (an object) and read it back as an Image.
+		public new object Image { get { return base.Image; } set { base.Image = value as Image; } }
+
 		protected override void OnPaint( PaintEventArgs pe )
 		{
 			base.OnPaint( pe );
