@@ -112,6 +112,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			return holiday;
 		}
 
+		/// <summary>Removes the holiday.</summary>
+		public void Remove( Holiday holiday ) { this.list.Remove( holiday ); }
+
 		/// <summary>Removes every holiday.</summary>
 		public void Clear() { this.list.Clear(); }
 
@@ -330,6 +333,8 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class UltraCalendarCombo : Control
 	{
 		private DateTimePicker picker = new DateTimePicker();
+		private object value = DateTime.Today;
+		private bool settingPicker;
 		private CalendarCombo.DateButtonsCollection dateButtons = new CalendarCombo.DateButtonsCollection();
 		private Appearance appearance;
 		private bool readOnly;
@@ -339,16 +344,42 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.picker.Dock = DockStyle.Fill;
 			this.picker.Format = DateTimePickerFormat.Short;
-			this.picker.ValueChanged += delegate { this.OnValueChanged( EventArgs.Empty ); };
+			this.picker.ValueChanged += delegate
+			{
+				if ( this.settingPicker )
+					return;
+				this.value = this.picker.Value;
+				this.picker.Format = DateTimePickerFormat.Short;
+				this.OnValueChanged( EventArgs.Empty );
+			};
 			this.Controls.Add( this.picker );
 			this.Size = new Size( 121, 21 );
 		}
 
-		/// <summary>The date.</summary>
-		public DateTime Value
+		/// <summary>The date (a DateTime), or DBNull.Value when empty; set null, an empty string or DBNull to empty it.</summary>
+		public object Value
 		{
-			get { return this.picker.Value; }
-			set { this.picker.Value = value; }
+			get { return this.value; }
+			set
+			{
+				object old = this.value;
+				if ( value is DateTime )
+				{
+					this.value = value;
+					this.picker.Format = DateTimePickerFormat.Short;
+					this.settingPicker = true;
+					try { this.picker.Value = (DateTime)value; }
+					finally { this.settingPicker = false; }
+				}
+				else
+				{
+					this.value = DBNull.Value;
+					this.picker.Format = DateTimePickerFormat.Custom;
+					this.picker.CustomFormat = " ";
+				}
+				if ( !object.Equals( old, this.value ) )
+					this.OnValueChanged( EventArgs.Empty );
+			}
 		}
 
 		/// <summary>Occurs when the date changes.</summary>
@@ -431,6 +462,22 @@ namespace Infragistics.Win.UltraWinSchedule
 
 	/// <summary>Handles AfterDisplayMonthPopup.</summary>
 	public delegate void AfterDisplayMonthPopupEventHandler( object sender, AfterDisplayMonthPopupEventArgs e );
+
+	/// <summary>
+	/// The months a month view shows, first to last.
+	/// </summary>
+	public class VisibleMonthsCollection
+	{
+		private VisibleMonth[] months;
+
+		internal VisibleMonthsCollection( VisibleMonth[] months ) { this.months = months; }
+
+		/// <summary>The number of months shown.</summary>
+		public int Count { get { return this.months.Length; } }
+
+		/// <summary>The month at the index.</summary>
+		public VisibleMonth this[ int index ] { get { return this.months[ index ]; } }
+	}
 
 	/// <summary>
 	/// A visible month of a month view.
@@ -528,7 +575,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The months shown, first to last.</summary>
-		public VisibleMonth[] VisibleMonths
+		public VisibleMonthsCollection VisibleMonths
 		{
 			get
 			{
@@ -536,7 +583,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				ArrayList months = new ArrayList();
 				for ( DateTime month = new DateTime( range.Start.Year, range.Start.Month, 1 ); month <= range.End; month = month.AddMonths( 1 ) )
 					months.Add( new VisibleMonth( new Month( month ) ) );
-				return (VisibleMonth[])months.ToArray( typeof( VisibleMonth ) );
+				return new VisibleMonthsCollection( (VisibleMonth[])months.ToArray( typeof( VisibleMonth ) ) );
 			}
 		}
 
