@@ -40,6 +40,25 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>True when every button of the set may be unchecked.</summary>
 		public bool AllowAllUp { get; set; } = true;
+
+		internal UltraToolbarsManager Manager { get; set; }
+
+		/// <summary>The checked state button of the set, or null.</summary>
+		public StateButtonTool SelectedTool
+		{
+			get
+			{
+				if ( this.Manager == null )
+					return null;
+				foreach ( ToolBase tool in this.Manager.Tools )
+				{
+					StateButtonTool button = tool as StateButtonTool;
+					if ( button != null && button.OptionSetKey == this.Key && button.Checked )
+						return button;
+				}
+				return null;
+			}
+		}
 	}
 
 	/// <summary>
@@ -47,6 +66,10 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	public class OptionSetsCollection : KeyedSubObjectsCollectionBase
 	{
+		private UltraToolbarsManager manager;
+
+		internal OptionSetsCollection( UltraToolbarsManager manager ) { this.manager = manager; }
+
 		/// <summary>Option set keys are unique.</summary>
 		protected override bool AllowDuplicateKeys { get { return false; } }
 
@@ -54,7 +77,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		public override bool IsReadOnly { get { return false; } }
 
 		/// <summary>Adds the option set.</summary>
-		public int Add( OptionSet optionSet ) { return this.InternalAdd( optionSet ); }
+		public int Add( OptionSet optionSet )
+		{
+			optionSet.Manager = this.manager;
+			return this.InternalAdd( optionSet );
+		}
 
 		/// <summary>The option set with the key, or null.</summary>
 		public OptionSet this[ string key ] { get { return (OptionSet)this.GetItemByKey( key ); } }
@@ -180,7 +207,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				if ( this.optionSets == null )
-					this.optionSets = new OptionSetsCollection();
+					this.optionSets = new OptionSetsCollection( this );
 				return this.optionSets;
 			}
 		}
