@@ -29,6 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public event InitializeLayoutEventHandler InitializeLayout;
 		public event EventHandler AfterRowActivate;
+		public event CancelEventHandler BeforeRowDeactivate;
 		public event CellEventHandler AfterCellUpdate;
 		public event CellEventHandler ClickCellButton;
 		public event DoubleClickRowEventHandler DoubleClickRow;
@@ -99,33 +100,51 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( this.activeRow == value )
 					return;
+				if ( this.OnBeforeRowDeactivate() )
+					return;
 				this.activeRow = value;
-				this.binding = true;
-				try
+				this.ShowRow( value );
+				this.OnAfterRowActivate();
+			}
+		}
+
+		/// <summary>Moves the view's current cell to the row (null leaves none).</summary>
+		private void ShowRow( UltraGridRow row )
+		{
+			this.binding = true;
+			try
+			{
+				if ( row == null )
+					this.view.CurrentCell = null;
+				else if ( row.Index < this.view.Rows.Count )
 				{
-					if ( value == null )
-						this.view.CurrentCell = null;
-					else if ( value.Index < this.view.Rows.Count )
+					foreach ( DataGridViewCell cell in this.view.Rows[ row.Index ].Cells )
 					{
-						foreach ( DataGridViewCell cell in this.view.Rows[ value.Index ].Cells )
+						if ( cell.Visible )
 						{
-							if ( cell.Visible )
-							{
-								this.view.CurrentCell = cell;
-								break;
-							}
+							this.view.CurrentCell = cell;
+							break;
 						}
 					}
 				}
-				catch ( InvalidOperationException )
-				{
-				}
-				finally
-				{
-					this.binding = false;
-				}
-				this.OnAfterRowActivate();
 			}
+			catch ( InvalidOperationException )
+			{
+			}
+			finally
+			{
+				this.binding = false;
+			}
+		}
+
+		/// <summary>Raises BeforeRowDeactivate for the active row; true when a handler cancels the move.</summary>
+		private bool OnBeforeRowDeactivate()
+		{
+			if ( this.activeRow == null || this.BeforeRowDeactivate == null )
+				return false;
+			CancelEventArgs e = new CancelEventArgs();
+			this.BeforeRowDeactivate( this, e );
+			return e.Cancel;
 		}
 
 		public UltraGridCell ActiveCell
@@ -393,6 +412,14 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridRow row = viewRow == null ? null : this.Rows.RowAt( viewRow.Index );
 			if ( row != this.activeRow )
 			{
+				if ( this.OnBeforeRowDeactivate() )
+				{
+					// the view cannot move its current cell while it reports the move: go back afterwards
+					UltraGridRow keep = this.activeRow;
+					if ( this.IsHandleCreated )
+						this.BeginInvoke( (MethodInvoker)delegate { this.ShowRow( keep ); } );
+					return;
+				}
 				this.activeRow = row;
 				this.OnAfterRowActivate();
 			}
