@@ -9,6 +9,9 @@ using System.Text;
 
 namespace Infragistics.WebUI.WebCombo
 {
+	// Style is the ASP.NET style (the shared library's Style derives from it).
+	using Style = System.Web.UI.WebControls.Style;
+
 
 	/// <summary>
 	/// An abstract baseclass for renderers

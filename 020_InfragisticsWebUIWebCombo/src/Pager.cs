@@ -6,6 +6,10 @@ namespace Infragistics.WebUI.WebCombo
 	using System.ComponentModel;
 	using Infragistics.WebUI.UltraWebGrid;
 	using Infragistics.WebUI.Shared;
+	// The design-time warning box answers with the Windows Forms dialog types.
+	using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+	using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
+	using DialogResult = System.Windows.Forms.DialogResult;
 
 	/// <summary>
 	/// Represents the Pager object for the WebCombo control.

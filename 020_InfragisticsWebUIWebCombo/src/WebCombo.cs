@@ -23,6 +23,9 @@ using Infragistics.WebUI.Util.Serialization;
 
 namespace Infragistics.WebUI.WebCombo
 {
+	// AppStyling names the shared library's app-styling namespace.
+	using AppStyling = Infragistics.WebUI.Shared.AppStyling;
+
 	/// <summary>
 	/// Infragistics ASP.NET WebCombo Control: The purpose of the WebCombo control is to provide a highly-customizable select control with support for features such as column support and data binding.
 	/// </summary>

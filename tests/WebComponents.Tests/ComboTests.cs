@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+using System.Web.UI;
+using Infragistics.WebUI.WebCombo;
+using Xunit;
+
+namespace WebComponents.Tests
+{
+	// 020's WebCombo bound to a table: its drop-down grid holds the table's rows, and choosing a row
+	// shows that row's text field in the combo.
+	public class ComboTests
+	{
+		[Fact]
+		public void ComboBoundToTableListsRowsAndShowsTheChosenOne()
+		{
+			DataTable table = new DataTable("Departments");
+			table.Columns.Add("Id", typeof(int));
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add(1, "Sales");
+			table.Rows.Add(2, "Payroll");
+			WebCombo combo = new WebCombo();
+			combo.ID = "WebCombo1";
+			new Page().Controls.Add(combo);
+			combo.DataSource = table;
+			combo.DataTextField = "Name";
+			combo.DataValueField = "Id";
+
+			combo.DataBind();
+
+			Assert.Equal(2, combo.Rows.Count);
+			Assert.Null(combo.SelectedRow);
+			combo.SelectedIndex = 1;
+			Assert.Same(combo.Rows[1], combo.SelectedRow);
+			Assert.Equal("Payroll", combo.DisplayValue);
+		}
+	}
+}
