@@ -56,5 +56,26 @@ namespace WebApp.Tests
             Assert.Contains("already exist", added.Html);
             Assert.Equal(5L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceIProfile]")));
         }
+
+        [Fact]
+        public void AdminAddsARequestGroupWithItsAuthoriser()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page details = admin.Get("RequestGroups/RequestGroupDetails.aspx?Id=0");
+            admin.Post(details, "btnSave", new Dictionary<string, string> { { "txtRequestGroupName", "Office" }, { "txtRequestGroupEmail", "office@localhost" }, { "ddlAuthoriser", "102" } });
+            Assert.Equal(102L, Convert.ToInt64(_site.Scalar("SELECT [authoriserID] FROM [selfServiceRequestGroup] WHERE [groupName] = 'Office'")));
+            Assert.Contains("Office", admin.Get("RequestGroups/RequestGroupsTable.aspx").Html);
+        }
+
+        [Fact]
+        public void DeleteRequestsPurgesOnlyCancelledAndRejectedRequests()
+        {
+            _site.Execute("INSERT INTO [SelfServiceEmployeeHolidaysRequest] ([Id], [EmployeeId], [StartDate], [EndDate], [DurationDays], [RequestStatusTypeId], [Note]) VALUES (901, 103, '2020-05-04 00:00:00', '2020-05-04 00:00:00', 1, 2, 'cancelled')");
+            _site.Execute("INSERT INTO [SelfServiceEmployeeHolidaysRequest] ([Id], [EmployeeId], [StartDate], [EndDate], [DurationDays], [RequestStatusTypeId], [Note]) VALUES (902, 103, '2020-05-05 00:00:00', '2020-05-05 00:00:00', 1, 4, 'rejected')");
+            _site.Execute("INSERT INTO [SelfServiceEmployeeHolidaysRequest] ([Id], [EmployeeId], [StartDate], [EndDate], [DurationDays], [RequestStatusTypeId], [Note]) VALUES (903, 103, '2020-05-06 00:00:00', '2020-05-06 00:00:00', 1, 1, 'pending')");
+            Page page = _site.LogIn("ADMIN", "ADMIN").Get("EmployeeHolidaysRequest/DeleteRequests.aspx");
+            Assert.Contains("were deleted", page.Html);
+            Assert.Equal(903L, Convert.ToInt64(_site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 103")));
+        }
     }
 }

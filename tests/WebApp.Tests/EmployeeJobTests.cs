@@ -38,13 +38,20 @@ namespace WebApp.Tests
         }
 
         [Fact]
-        public void EmployeeChangeOfPersonalDetailsWaitsAsAChangeRequest()
+        public void EmployeeChangeOfPersonalDetailsWaitsUntilTheManagerApprovesIt()
         {
-            Browser browser = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
-            Page details = browser.Get("Employee/EmployeeMainDetails.aspx");
-            browser.Post(details, "btnSave", new Dictionary<string, string> { { "txtKnownAs", "Annie" } });
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Page details = employee.Get("Employee/EmployeeMainDetails.aspx");
+            employee.Post(details, "btnSave", new Dictionary<string, string> { { "txtKnownAs", "Annie" } });
             Assert.Equal("Ann", _site.Scalar("SELECT [knownAs] FROM [employee] WHERE [id] = 101"));
-            Assert.Equal("Annie", _site.Scalar("SELECT [knownAs] FROM [employeeDetailsChangeRequest] WHERE [elasid] = 101"));
+            object id = _site.Scalar("SELECT [id] FROM [employeeDetailsChangeRequest] WHERE [elasid] = 101 AND [knownas] = 'Annie'");
+
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Assert.Contains("Smith, Ann", manager.Get("EmployeeChangeRequests/EmployeeChangeRequestsTable.aspx").Html);
+            Page request = manager.Get("EmployeeChangeRequests/EmployeeChangeRequestsDetails.aspx?id=0&crid=" + id + "&crtype=EmployeeDetailsChangeRequestData");
+            manager.Post(request, "btnApprove", null);
+            Assert.Equal("Annie", _site.Scalar("SELECT [knownAs] FROM [employee] WHERE [id] = 101"));
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeDetailsChangeRequest] WHERE [elasid] = 101")));
         }
 
         [Fact]
@@ -71,6 +78,22 @@ namespace WebApp.Tests
 
             Assert.Equal("3", employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id).Value("ddlRequestStatus"));
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [requestID] = " + id)));
+        }
+
+        [Fact]
+        public void ManagerSavesEmergencyContactsAndAContactAddress()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page emergency = manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx");
+            manager.Post(emergency, "btnSave", new Dictionary<string, string> { { "txtnok1name", "Jane Jones" }, { "ddlNok1rel", "28" }, { "txtNok1homeph", "0123" } });
+            Assert.Equal("Jane Jones", manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx").Value("txtnok1name"));
+
+            Page contact = manager.Get("EmployeeContacts/EmployeeContactsDetails.aspx?Id=0");
+            manager.Post(contact, "btnSave", new Dictionary<string, string>
+            {
+                { "ddlContactType", "36" }, { "txtAddress1", "1 High Street" }, { "txtPostcode", "AB1 2CD" }, { "calEffectiveDate_hidden", Date(new DateTime(DateTime.Today.Year, 1, 1)) },
+            });
+            Assert.Equal("AB1 2CD", _site.Scalar("SELECT [postcode] FROM [employeeContactDetails] WHERE [calrinixID] = 102 AND [address1] = '1 High Street'"));
         }
     }
 }

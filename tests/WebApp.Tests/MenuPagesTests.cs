@@ -23,7 +23,11 @@ namespace WebApp.Tests
             {
                 Page page = browser.Get(path);
                 if (page.Status != 200 || page.Html.Contains("Application Exception") || page.Html.Contains("top.location.href="))
-                    failed.Add(path + " (" + page.Status + ")");
+                {
+                    string text = System.Text.RegularExpressions.Regex.Replace(page.Html, "<[^>]*>|\\s+", " ");
+                    int error = text.IndexOf("Application Exception", StringComparison.Ordinal);
+                    failed.Add(path + " (" + page.Status + (error < 0 ? "" : ": " + text.Substring(error, Math.Min(300, text.Length - error))) + ")");
+                }
             }
             Assert.True(failed.Count == 0, "pages that failed: " + string.Join(", ", failed));
         }

@@ -84,6 +84,15 @@ namespace WebApp.Tests
             return browser;
         }
 
+        public void Execute(string sql)
+        {
+            using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
+            {
+                connection.Open();
+                Execute(connection, sql);
+            }
+        }
+
         public object Scalar(string sql)
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
@@ -108,6 +117,8 @@ namespace WebApp.Tests
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID]) VALUES (103, 103, '2020-01-01 00:00:00', 102, 47, 44)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (2, 'ASMITH', 'apple', 0, '2020-01-01 00:00:00', 0, 0, 3, 0, 0, 0, 0, 0, 101)");
                 Execute(connection, "INSERT INTO [SelfServiceIUsers] ([Id], [Username], [Password], [Expires], [CreateDate], [SecurityLevel], [AccountDisabled], [ProfileId], [SeeDirectReport], [SeeAllSubordinates], [SeeAllEmployees], [AllowManagerToModifyRequests], [TimeSheetAccess], [EmployeeId]) VALUES (3, 'BJONES', 'banana', 0, '2020-01-01 00:00:00', 0, 0, 2, 1, 1, 0, 1, 0, 102)");
+                // the attendance category the dashboards look bank holidays up by (the seed has Holiday, Absence, Training)
+                Execute(connection, "INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (78, 11, 'Bank Holiday', 1, 0)");
                 // employees book their own holidays (requests their manager authorises)
                 Execute(connection, "UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 3");
                 foreach (long id in new[] { Employee, Manager })
