@@ -142,6 +142,9 @@ namespace XspHost
             _rawUrl = x.RawUrl; _method = x.Method; _headers = x.Headers; _body = x.Body;
             int q = _rawUrl.IndexOf('?');
             _path = HttpUtility.UrlDecode(q < 0 ? _rawUrl : _rawUrl.Substring(0, q));
+            // a folder is served by its Default.aspx, as xsp4 does
+            if (_path.EndsWith("/") && File.Exists(MapPath(_path + "Default.aspx")))
+                _path += "Default.aspx";
             _query = q < 0 ? string.Empty : _rawUrl.Substring(q + 1);
         }
 
