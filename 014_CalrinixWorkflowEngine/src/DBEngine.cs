@@ -28,8 +28,8 @@ namespace Calrinix.WorkflowEngine
 
         private static void CheckForAccess(string dsn, out string user, out string pass)
         {
-            user = "calrinix";
-            pass = "<password>";
+            user = "Calrinix";
+            pass = "DB_PASSWORD_PLACEHOLDER";
             return;
         }
 
@@ -372,7 +372,7 @@ namespace Calrinix.WorkflowEngine
             bConnected2 = true;
         }
 
-        private static string defaultDSN = "calrinix";
+        private static string defaultDSN = "CALRINIX";
         private static string dsnToUse = string.Empty;
 
         private static bool bConnected2 = false;
