@@ -1,4 +1,5 @@
 using System;
+using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
 
@@ -11,6 +12,14 @@ namespace Database.Tests
     public class FreshDatabase : IDisposable
     {
         public string Folder { get; private set; }
+        public string DatabaseFile { get { return Path.Combine(Folder, "calrinix.db"); } }
+        public string DriverFile { get { return Path.Combine(Folder, "libaccessqlodbc.so"); } }
+
+        /// <summary>DSN-less: the shim driver and this run's database file, whatever ODBCSYSINI says.</summary>
+        public string ConnectionString
+        {
+            get { return "Driver=" + DriverFile + ";Database=" + DatabaseFile + ";"; }
+        }
 
         public FreshDatabase()
         {
@@ -43,6 +52,13 @@ namespace Database.Tests
         }
 
         private readonly string previousOdbcIni;
+
+        public OdbcConnection Open()
+        {
+            OdbcConnection connection = new OdbcConnection(ConnectionString);
+            connection.Open();
+            return connection;
+        }
 
         public void Dispose()
         {

@@ -6,11 +6,6 @@ using Xunit;
 
 namespace Database.Tests
 {
-    [CollectionDefinition("database")]
-    public class DatabaseCollection : ICollectionFixture<FreshDatabase>
-    {
-    }
-
     /// <summary>
     /// The programs' own data layers over DSN CALRINIX: Calrinix.Data (005) as the desktop uses it, DataAccess (002) as
     /// the web app uses it.
