@@ -13,3 +13,4 @@ namespace Calrinix.Configuration.Settings { }
 namespace Calrinix.Utils.ProductUpdate.Data { }
 namespace Calrinix.Utils.ComboBoxDefaults { }
 namespace WebServiceUpdate { }
+namespace Calrinix.Utils.Logging { }

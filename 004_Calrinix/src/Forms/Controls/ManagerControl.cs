@@ -11,6 +11,7 @@ using System.Globalization;
 using System.ComponentModel;
 using System.Drawing;
 using Infragistics.Win;
+using Appearance = Infragistics.Win.Appearance;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
