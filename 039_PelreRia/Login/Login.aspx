@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.Login.Login" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title id="pageTitle" runat="server"></title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<head runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title id="pageTitle" runat="server"></title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
 <body class="Body">
 <form id="frmLogin" runat="server">
 <uc:TitleLabel ID="titleLabel" runat="server" />

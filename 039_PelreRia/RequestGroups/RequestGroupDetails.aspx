@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.RequestGroups.RequestGroupDetails" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<head id="Head1" runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
 <body class="Body">
 <form id="form1" runat="server">
 <uc:TitleLabel ID="titleLabel" runat="server" />

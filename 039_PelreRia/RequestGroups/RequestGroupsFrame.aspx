@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="PelreRia.RequestGroups.RequestGroupsFrame" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Frameset//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-frameset.dtd">
 <html>
-<head runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<head runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
 <frameset rows="50,*,*" frameborder="0" border="0">
 <frame name="RequestGroupsTitle" src="RequestGroupsTitle.aspx" frameborder="0" />
 <frame name="RequestGroupsTable" src="RequestGroupsTable.aspx" frameborder="0" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="WebSimplyPersonnel.ValidAbsenceReasonFrame" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Frameset//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-frameset.dtd">
 <html>
-<head id="Head1" runat="server"><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
+<head id="Head1" runat="server"><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>Self Service</title><link href="~/Styles.css" rel="stylesheet" type="text/css" /></head>
 <frameset rows="50,*,*" frameborder="0" border="0">
 <frame name="ValidAbsenceReasonTitle" src="ValidAbsenceReasonTitle.aspx" frameborder="0" />
 <frame name="ValidAbsenceReasonTable" src="ValidAbsenceReasonTable.aspx" frameborder="0" />

@@ -104,6 +104,7 @@ namespace XspHost
         {
             if (string.Equals(name, "Content-Length", StringComparison.OrdinalIgnoreCase)) return;
             if (string.Equals(name, "Transfer-Encoding", StringComparison.OrdinalIgnoreCase)) return;
+            if (string.Equals(name, "Content-Type", StringComparison.OrdinalIgnoreCase)) { _context.Response.ContentType = value; return; }
             _context.Response.Headers.Add(name, value);
         }
         public void Write(byte[] data, int length) { _context.Response.OutputStream.Write(data, 0, length); }
