@@ -15,6 +15,9 @@ using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.WebHtmlEditor
 {
+	// Style is the ASP.NET style (as the doc comments say; the shared library's Style derives from it).
+	using Style = System.Web.UI.WebControls.Style;
+
 	/// <summary>
 	/// Class that contains style information for buttons.
 	/// </summary>

@@ -549,7 +549,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				this._defStrings = this.GetDefaultStrings();
 
 			// Keys found in Strings take precedence over the localized defaults.
-			return Infragistics.WebUI.Shared.Shared.GetStr(key, this._Strings, this._defStrings);
+			return Shared.GetStr(key, this._Strings, this._defStrings);
 		}
 
 		private StringValueCollection GetDefaultStrings()
