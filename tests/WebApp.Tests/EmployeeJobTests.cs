@@ -95,5 +95,14 @@ namespace WebApp.Tests
             });
             Assert.Equal("AB1 2CD", _site.Scalar("SELECT [postcode] FROM [employeeContactDetails] WHERE [calrinixID] = 102 AND [address1] = '1 High Street'"));
         }
+
+        [Fact]
+        public void ManagerSeesTheReportingHierarchy()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            string tree = System.Text.RegularExpressions.Regex.Replace(manager.Get("EmployeeSearch/EmployeeHierarchy.aspx").Html, "<[^>]*>|\\s+", " ");
+            int bob = tree.IndexOf("Jones Bob", StringComparison.Ordinal);
+            Assert.True(bob >= 0 && tree.IndexOf("Smith Ann", bob, StringComparison.Ordinal) > bob && tree.IndexOf("Brown Cara", bob, StringComparison.Ordinal) > bob, tree);
+        }
     }
 }
