@@ -227,7 +227,7 @@ namespace Calrinix.Utils.Patching.DatabasePatching
             cmd.Parameters.Clear();
 
             //replace the parsed value 
-            long value = (long)dataOptionID;
+            long value = Convert.ToInt64(dataOptionID);
             line = line.Replace(sOriginal, value.ToString());
         }
 
