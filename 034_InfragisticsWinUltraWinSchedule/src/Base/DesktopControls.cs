@@ -330,8 +330,12 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// A date entry box with a drop-down calendar.
 	/// </summary>
-	public partial class UltraCalendarCombo : Control
+	public partial class UltraCalendarCombo : Control, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private DateTimePicker picker = new DateTimePicker();
 		private object value = DateTime.Today;
 		private bool settingPicker;
@@ -494,8 +498,12 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// Several months side by side; dates with a look or a holiday are shown bold, and a day's
 	/// tool tip comes from BeforeDisplayDayToolTip.
 	/// </summary>
-	public partial class UltraMonthViewMulti : Control
+	public partial class UltraMonthViewMulti : Control, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
+
 		private MonthCalendar calendar = new MonthCalendar();
 		private UltraCalendarInfo calendarInfo;
 		private UltraCalendarLook calendarLook;
