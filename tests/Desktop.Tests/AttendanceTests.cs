@@ -1,0 +1,89 @@
+using System;
+using System.Windows.Forms;
+using Calrinix.Data;
+using Calrinix.Forms.Controls.DropDownLists;
+using Calrinix.Forms.Controls.Employee;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// Employee→Attendance (EmployeeAttendanceControl) records an absence; Employee→Attendance Summary
+    /// (EmployeeAttendanceSummaryControl) shows it on the calendar and counts it.
+    /// </summary>
+    [Collection("desktop")]
+    public class AttendanceTests
+    {
+        private const long AbsenceCategory = 41;   // seed: option 'Absence' of the attendance list
+
+        private readonly DesktopDatabase db;
+
+        public AttendanceTests(DesktopDatabase db)
+        {
+            this.db = db;
+        }
+
+        private static DateTime LastWeekday()
+        {
+            DateTime day = DateTime.Today.AddDays(-1);
+            while (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)
+                day = day.AddDays(-1);
+            return day;
+        }
+
+        [Fact]
+        public void RecordedAbsenceShowsInTheAttendanceSummary()
+        {
+            string surname = Screen.Unique("Pickles");
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, surname, new DateTime(2020, 1, 6)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            long id = employees.getEmployee(employeeID).getID();
+            DateTime day = LastWeekday();
+
+            ApplicationData appData = db.AppData("ADMIN");
+            using (Form host = new Form())
+            {
+                EmployeeAttendanceControl attendance = new EmployeeAttendanceControl();
+                host.Controls.Add(attendance);
+                attendance.setManagers(db.Ado, appData);
+                host.Show();
+                attendance.showEmployee(id);
+
+                Screen.Call(attendance, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraCalendarCombo>(attendance, "startDate").Value = day;
+                Screen.Field<UltraCalendarCombo>(attendance, "endDate").Value = day;
+                Screen.Field<DataAttendanceComboBox>(attendance, "attendanceCategory").setSelectedItem(AbsenceCategory);
+                Screen.Field<DataAbsenceReasonComboBox>(attendance, "absenceReason").SelectedIndex = 1;
+                Screen.Field<UltraTextEditor>(attendance, "notified").Text = "Line manager";
+                using (new MessageBoxAnswerer())
+                {
+                    Assert.True(attendance.saveEmployee());
+                }
+            }
+
+            using (Form host = new Form())
+            {
+                EmployeeAttendanceSummaryControl summary = new EmployeeAttendanceSummaryControl();
+                host.Controls.Add(summary);
+                summary.setManagers(db.Ado, appData);
+                summary.setInitialDate(day);
+                host.Show();
+                summary.showEmployee(id);
+
+                Assert.Equal("1", Screen.Field<UltraTextEditor>(summary, "startAbsences").Text);
+                bool shown = false;
+                foreach (Holiday holiday in Screen.Field<UltraMonthViewMulti>(summary, "ultraMonthViewMulti").CalendarInfo.Holidays)
+                {
+                    EmployeeAttendanceData data = holiday.Tag as EmployeeAttendanceData;
+                    if (data != null && data.getStartDate() == day && data.getCategoryID() == AbsenceCategory)
+                        shown = true;
+                }
+                Assert.True(shown);
+            }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Windows.Forms;
+using Calrinix.Data;
+using Calrinix.Forms;
+using Calrinix.Forms.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// File→New Employee (AddEmployeeForm) and File→Employee Details (EmployeeSearchControl), on the program's
+    /// ApplicationData for ADMIN.
+    /// </summary>
+    [Collection("desktop")]
+    public class EmployeeTests
+    {
+        private readonly DesktopDatabase db;
+
+        public EmployeeTests(DesktopDatabase db)
+        {
+            this.db = db;
+        }
+
+        /// <summary>Fills the new-employee form's required fields as a user would and saves it.</summary>
+        internal static bool AddEmployee(DesktopDatabase db, string employeeID, string surname, DateTime startDate)
+        {
+            using (AddEmployeeForm form = new AddEmployeeForm())
+            {
+                form.setConnectionManager(db.Ado);
+                form.setSecurityLevel(db.AppData("ADMIN").getSecurityLevel());
+                form.Show();
+
+                Screen.Field<UltraTextEditor>(form, "employeeID").Text = employeeID;
+                Screen.Field<Control>(form, "surname").Text = surname;
+                Screen.Field<Control>(form, "forename").Text = "Robin";
+                Screen.Field<UltraCalendarCombo>(form, "startDate").Value = startDate;
+                Screen.Field<DataNoticePeriodComboBox>(form, "noticePeriod").SelectedIndex = 0;
+                Screen.Field<UltraTextEditor>(form, "address1").Text = "1 Mill Lane";
+                Screen.Field<UltraTextEditor>(form, "address2").Text = "Leeds";
+
+                bool saved = form.saveEmployee();
+                form.Close();
+                return saved;
+            }
+        }
+
+        [Fact]
+        public void NewEmployeeIsFoundBySearch()
+        {
+            string surname = Screen.Unique("Hartley");
+            Assert.True(AddEmployee(db, Screen.Unique("E"), surname, new DateTime(2024, 3, 4)));
+
+            using (Form host = new Form())
+            {
+                EmployeeSearchControl search = new EmployeeSearchControl();
+                host.Controls.Add(search);
+                search.setConnectionManager(db.Ado);
+                search.setApplicationData(db.AppData("ADMIN"));
+                host.Show();
+
+                Screen.Field<Control>(search, "surname").Text = surname;
+                search.search();
+
+                CalrinixUltraGrid results = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid");
+                Assert.Equal(1, results.getRowCount());
+                Assert.Equal(surname, results.getCellText(0, "Surname"));
+            }
+        }
+
+        [Fact]
+        public void EmployeeWithoutAddressIsNotSaved()
+        {
+            string employeeID = Screen.Unique("E");
+            using (AddEmployeeForm form = new AddEmployeeForm())
+            {
+                form.setConnectionManager(db.Ado);
+                form.Show();
+                Screen.Field<UltraTextEditor>(form, "employeeID").Text = employeeID;
+                Screen.Field<Control>(form, "surname").Text = "Noaddress";
+                Screen.Field<Control>(form, "forename").Text = "Sam";
+                Screen.Field<DataNoticePeriodComboBox>(form, "noticePeriod").SelectedIndex = 0;
+
+                // the form refuses it with a message, which the test answers
+                using (new MessageBoxAnswerer())
+                {
+                    Assert.False(form.saveEmployee());
+                }
+                form.Close();
+            }
+
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            Assert.Null(employees.getEmployee(employeeID));
+        }
+    }
+}

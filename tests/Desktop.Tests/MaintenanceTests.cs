@@ -1,0 +1,120 @@
+using System;
+using System.Windows.Forms;
+using Calrinix.Data;
+using Calrinix.Data.Enums;
+using Calrinix.Forms;
+using Calrinix.Forms.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// System maintenance: System→Drop-Down Lists (OptionMaintenanceForm) and System→User Maintenance
+    /// (UserMaintenanceForm), each followed by the place the change shows up.
+    /// </summary>
+    [Collection("desktop")]
+    public class MaintenanceTests
+    {
+        private readonly DesktopDatabase db;
+
+        public MaintenanceTests(DesktopDatabase db)
+        {
+            this.db = db;
+        }
+
+        [Fact]
+        public void NewReligionIsOfferedInTheReligionList()
+        {
+            string religion = Screen.Unique("Faith");
+            using (OptionMaintenanceForm form = new OptionMaintenanceForm())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+                Screen.Field<DataOptionTypeComboBox>(form, "typeCombo").setSelectedItem((long)DataOptionType.RELIGION);
+
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "optionName").Text = religion;
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(form, "dataGrid");
+                Assert.True(grid.getRowCount("Option", religion) == 1);
+                form.Close();
+            }
+
+            OptionManagerData options = new OptionManagerData();
+            options.setOptionManagerAdo(db.Ado.getOptionManagerAdo());
+            DataReligionComboBox combo = new DataReligionComboBox();
+            combo.setOptionManager(options);
+            combo.getOptions(false, true);
+            int found = 0;
+            foreach (ValueListItem item in combo.Items)
+            {
+                if (item.DisplayText == religion)
+                    found++;
+            }
+            Assert.Equal(1, found);
+        }
+
+        [Fact]
+        public void NewUserCanLogIn()
+        {
+            string user = Screen.Unique("CLERK");
+            using (UserMaintenanceForm form = new UserMaintenanceForm())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "username").Text = user;
+                Screen.Field<UltraTextEditor>(form, "password").Text = "Secret1";
+                Screen.Field<UltraTextEditor>(form, "confirmPassword").Text = "Secret1";
+                Screen.Field<LoginProfileComboBox>(form, "loginProfile").SelectedIndex = 0;
+                using (new MessageBoxAnswerer())
+                {
+                    Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                }
+                form.Close();
+            }
+
+            using (LoginForm login = new LoginForm())
+            {
+                login.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
+                login.Show();
+                Screen.Field<TextBox>(login, "usernameText").Text = user;
+                Screen.Field<TextBox>(login, "passwordText").Text = "Secret1";
+                Screen.Field<Button>(login, "okButton").PerformClick();
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+                Assert.Equal(user, login.getUsername());
+            }
+        }
+
+        [Fact]
+        public void MismatchedPasswordsAreNotSaved()
+        {
+            string user = Screen.Unique("TEMP");
+            using (UserMaintenanceForm form = new UserMaintenanceForm())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "username").Text = user;
+                Screen.Field<UltraTextEditor>(form, "password").Text = "one";
+                Screen.Field<UltraTextEditor>(form, "confirmPassword").Text = "two";
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+                {
+                    Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                    Assert.Contains(answerer.Texts, text => text.Contains("The passwords do not match"));
+                }
+                form.Close();
+            }
+
+            LoginManagerData logins = new LoginManagerData();
+            logins.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
+            Assert.Null(logins.getLogin(user));
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// While it lives, closes every message box the screens under test show (as a user clicking its first
+    /// button) and keeps their texts, so a test can run code that asks the user something.
+    /// </summary>
+    internal sealed class MessageBoxAnswerer : IDisposable
+    {
+        private readonly Timer timer = new Timer();
+        public readonly List<string> Texts = new List<string>();
+
+        public MessageBoxAnswerer()
+        {
+            timer.Interval = 100;
+            timer.Tick += delegate { Answer(); };
+            timer.Start();
+        }
+
+        private void Answer()
+        {
+            foreach (Form form in new List<Form>(OpenForms()))
+            {
+                if (form.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                    form.DialogResult = DialogResult.OK;
+                    form.Close();
+                }
+            }
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                yield return form;
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
