@@ -84,6 +84,14 @@ namespace DataAccess.Authorization
 			return MapRecords(_db.CreateGetCommand(_TableName, false, 0, string.Empty, whereSql, orderBySql));
 		} // End of GetAsArray()
 
+		/// <summary>Runs a ready-made select command (all columns of the table) and maps its rows.</summary>
+		/// <param name="command">The select command, made on this database's connection.</param>
+		/// <returns>Row[]</returns>
+		public clsEmployeeHolidaysRequestRow[] GetAsArray(IDbCommand command)
+		{
+			return MapRecords(command);
+		} // End of GetAsArray()
+
 		/// <summary>Standard select functionality, returns all records, ordered by supplied SQL statement.</summary>
 		/// <param name="whereSql">SQL conditional statement.</param>
 		/// <param name="orderBySql">SQL order by statement.</param>

@@ -43,6 +43,12 @@ namespace Calrinix.Data.Enums
         [Description("Holiday Authorisation")]
         HolidayAuthorisation = 5,
 
+        /// <summary>
+        /// Request for an absence.
+        /// </summary>
+        [Description("Absence Request")]
+        AbsenceRequest = 6,
+
         // Names the callers use for the members above.
         [Description("Employee Contact Details")]
         Change = ContactDetails,
@@ -57,8 +63,6 @@ namespace Calrinix.Data.Enums
         [Description("Holiday Request")]
         HOLIDAYS_6 = HolidayRequest,
         [Description("Holiday Request")]
-        Holiday = HolidayRequest,
-        [Description("Holiday Request")]
-        AbsenceRequest = HolidayRequest
+        Holiday = HolidayRequest
     }//enum
 }//namespace
