@@ -55,6 +55,8 @@ namespace Infragistics.UltraGauge.Resources
 				if (path == null || path.PointCount == 0)
 					return;
 				RectangleF bounds = path.GetBounds();
+				// A shape without area is not filled (gradient brushes cannot span it).
+				if (bounds.Width > 0 && bounds.Height > 0)
 				foreach (BrushElement brushElement in brushElements)
 				{
 					using (Brush brush = brushElement.GetBrush(brushElement.GetBrushBounds(bounds)))
