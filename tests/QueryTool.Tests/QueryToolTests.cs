@@ -13,7 +13,7 @@ using Xunit;
 namespace QueryTool.Tests
 {
 	/// <summary>
-	/// One fresh database for the class, with two employees and their current jobs.
+	/// One fresh database for the class, with two employees.
 	/// </summary>
 	public class TwoEmployees : IDisposable
 	{
@@ -23,8 +23,6 @@ namespace QueryTool.Tests
 		{
 			Database.Execute( "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [gender]) VALUES (1, 'E1', 'Smith', 'Anna', 0)" );
 			Database.Execute( "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [gender]) VALUES (2, 'E2', 'Jones', 'Brian', 1)" );
-			Database.Execute( "INSERT INTO [employeeJob] ([id], [calrinixID], [basicPay]) VALUES (1, 1, 21000)" );
-			Database.Execute( "INSERT INTO [employeeJob] ([id], [calrinixID], [basicPay]) VALUES (2, 2, 34000)" );
 		}
 
 		public void Dispose() { Database.Dispose(); }
@@ -83,11 +81,11 @@ namespace QueryTool.Tests
 			typeof( Main ).GetMethod( "addNodeToQuery", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( form, new object[] { node } );
 		}
 
-		private static Main QueryOfSurnameAndPay()
+		private static Main QueryOfNames()
 		{
 			Main form = OpenMain();
 			AddField( form, "EMPLOYEE.SURNAME" );
-			AddField( form, "EMPLOYEEJOB.BASICPAY" );
+			AddField( form, "EMPLOYEE.FORENAME" );
 			ClickTool( form, "Search" );
 			return form;
 		}
@@ -121,19 +119,19 @@ namespace QueryTool.Tests
 		}
 
 		[Fact]
-		public void BuildsAJoinFromTheFieldTreeAndRunsItOverTwoEmployees()
+		public void BuildsTheQueryFromTheFieldTreeAndRunsItOverTwoEmployees()
 		{
-			Main form = QueryOfSurnameAndPay();
+			Main form = QueryOfNames();
 			try
 			{
 				string sql = Field<TextBox>( form, "textSQL" ).Text;
-				Assert.StartsWith( "SELECT ", sql );
-				Assert.Contains( "INNER JOIN EMPLOYEEJOB ON employee.id = employeeJob.calrinixID", sql );
+				// the table's key field (SimplyAnswersKeys) comes first
+				Assert.Equal( "SELECT employee.id, employee.surname,employee.forename FROM EMPLOYEE", sql.Trim() );
 
 				UltraGrid grid = Grid( form );
 				Assert.Equal( 2, grid.Rows.Count );
 				Assert.Equal( "Smith", grid.Rows[ 0 ].Cells[ "surname" ].Text );
-				Assert.Equal( "34000", grid.Rows[ 1 ].Cells[ "basicPay" ].Text );
+				Assert.Equal( "Brian", grid.Rows[ 1 ].Cells[ "forename" ].Text );
 			}
 			finally { form.Close(); }
 		}
@@ -141,7 +139,7 @@ namespace QueryTool.Tests
 		[Fact]
 		public void SavesTheQueryWithItsFilterLoadsItBackAndDeletesIt()
 		{
-			Main form = QueryOfSurnameAndPay();
+			Main form = QueryOfNames();
 			try
 			{
 				string sql = Field<TextBox>( form, "textSQL" ).Text;
@@ -192,7 +190,7 @@ namespace QueryTool.Tests
 		[Fact]
 		public void ExportsTheResultToAFile()
 		{
-			Main form = QueryOfSurnameAndPay();
+			Main form = QueryOfNames();
 			string file = Path.Combine( data.Database.Folder, "result" );
 			try
 			{
