@@ -345,6 +345,7 @@ namespace Infragistics.WebUI.Shared
 		string StyleSetPathResolved { get; }
 		string StyleSheetFileName { get; set; }
 		string StylePrefix { get; set; }
+		string ImageDirectory { get; set; }
 	}
 
 	/// <summary>Style rules read from a style set, by class name.</summary>

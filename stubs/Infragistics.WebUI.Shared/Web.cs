@@ -388,6 +388,33 @@ namespace Infragistics.WebUI.Shared
 			return false;
 		}
 
+		/// <summary>The server form holding control (or, without one, the page's form); null when none.</summary>
+		public static System.Web.UI.HtmlControls.HtmlForm GetHtmlForm(Page page, Control control)
+		{
+			for (Control c = control; c != null; c = c.Parent)
+				if (c is System.Web.UI.HtmlControls.HtmlForm)
+					return (System.Web.UI.HtmlControls.HtmlForm)c;
+			if (page == null)
+				return null;
+			return page.Form != null ? page.Form : FindForm(page);
+		}
+
+		private static System.Web.UI.HtmlControls.HtmlForm FindForm(Control parent)
+		{
+			if (parent == null)
+				return null;
+			System.Web.UI.HtmlControls.HtmlForm form = parent as System.Web.UI.HtmlControls.HtmlForm;
+			if (form != null)
+				return form;
+			foreach (Control child in parent.Controls)
+			{
+				form = FindForm(child);
+				if (form != null)
+					return form;
+			}
+			return null;
+		}
+
 		public bool IsCallBack { get { return false; } }
 
 		public void OnPreRender()
