@@ -1299,7 +1299,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	}
 	#endregion Template items
 
-	public interface IPlugInFactory { }
+	public interface IPlugInFactory { IPlugInRender CreateExternalRenderer(); }
 	public interface IResolveStyles { }
 	public interface ICanEditNavBar { }
 }

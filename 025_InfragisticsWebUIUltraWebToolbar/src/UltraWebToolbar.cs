@@ -68,15 +68,33 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		string GetDisabledImage();
 	}
 
-	/// <summary>Data of a button event.</summary>
+	/// <summary>A button that renders more name/value pairs (name, value, name, value...) as attributes of its element.</summary>
+	public interface IRenderExtraButtonProps : System.Collections.IEnumerable
+	{
+	}
+
+	/// <summary>Data of a button event: the button and what the event carries with it (a nav button's step).</summary>
 	public class ButtonEvent : EventArgs
 	{
 		private TBarButton button;
+		private object argument;
 		public ButtonEvent(TBarButton button) { this.button = button; }
+		public ButtonEvent(TBarButton button, object argument) { this.button = button; this.argument = argument; }
 		public TBarButton Button { get { return this.button; } }
+		public object Argument { get { return this.argument; } }
 	}
 
-	public delegate void ButtonClickedEventHandler(object sender, ButtonEvent e);
+	/// <summary>Data of a button's coming visibility change; Cancel keeps the button as it is.</summary>
+	public class VisibleChangingEvent : EventArgs
+	{
+		private TBarButton button;
+		private bool newValue;
+		private bool cancel;
+		public VisibleChangingEvent(TBarButton button, bool newValue) { this.button = button; this.newValue = newValue; }
+		public TBarButton Button { get { return this.button; } }
+		public bool NewValue { get { return this.newValue; } }
+		public bool Cancel { get { return this.cancel; } set { this.cancel = value; } }
+	}
 	#endregion
 
 	#region Style
@@ -209,6 +227,20 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		public int Add(TBCustom item)
 		{
 			return this.InternalAdd(item);
+		}
+
+		/// <summary>The button with the given key, or null when no button has it.</summary>
+		public TBarButton FromKeyButton(string key)
+		{
+			int index = this.IndexOf(key);
+			return index < 0 ? null : this.List[index] as TBarButton;
+		}
+
+		/// <summary>The button item with the given key, or null when no button item has it.</summary>
+		public ITBarButton FromKeyIButton(string key)
+		{
+			int index = this.IndexOf(key);
+			return index < 0 ? null : this.List[index] as ITBarButton;
 		}
 
 		public void Insert(int index, TBObject item)
@@ -441,6 +473,17 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			string frame = b.TargetFrame == null ? string.Empty : b.TargetFrame;
 			string text = b.Text == null ? string.Empty : b.Text;
 			if (tip.Length > 0) { this.w(" title=\""); this.w(HttpUtility.HtmlAttributeEncode(tip)); this.w("\""); }
+			IRenderExtraButtonProps extra = b as IRenderExtraButtonProps;
+			if (extra != null)
+			{
+				System.Collections.IEnumerator props = extra.GetEnumerator();
+				while (props.MoveNext())
+				{
+					string name = Convert.ToString(props.Current, CultureInfo.InvariantCulture);
+					string value = props.MoveNext() ? Convert.ToString(props.Current, CultureInfo.InvariantCulture) : string.Empty;
+					this.w(" " + name + "=\"" + HttpUtility.HtmlAttributeEncode(value) + "\"");
+				}
+			}
 			if (b.Enabled)
 			{
 				StringBuilder click = new StringBuilder();
@@ -500,7 +543,13 @@ namespace Infragistics.WebUI.UltraWebToolbar
 			this.items = new ToolbarItems(this);
 		}
 
+		public delegate void ButtonClickedEventHandler(object sender, ButtonEvent e);
+		public delegate void VisibleChangingEventHandler(object sender, VisibleChangingEvent e);
+
 		public event ButtonClickedEventHandler ButtonClicked;
+
+		/// <summary>A button's visibility is about to change; a handler may cancel it.</summary>
+		public event VisibleChangingEventHandler VisibleChanging;
 
 		#region Properties
 		[PersistenceMode(PersistenceMode.InnerProperty)]
@@ -575,10 +624,14 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		internal string GetHovStyleClsName() { return this.HoverStyle.CssClass.Length > 0 ? this.HoverStyle.CssClass : this.ClientID + "hov"; }
 		internal string GetSelStyleClsName() { return this.SelectedStyle.CssClass.Length > 0 ? this.SelectedStyle.CssClass : this.ClientID + "sel"; }
 
-		/// <summary>An item's visibility is about to change; returns whether it may.</summary>
+		/// <summary>An item's visibility is about to change; returns whether it may (no VisibleChanging handler cancelled it).</summary>
 		internal bool OnVisibleChanging(TBObject item, bool visible)
 		{
-			return true;
+			if (this.VisibleChanging == null)
+				return true;
+			VisibleChangingEvent e = new VisibleChangingEvent(item as TBarButton, visible);
+			this.VisibleChanging(this, e);
+			return !e.Cancel;
 		}
 
 		ITBarButton IButtonFactory.Create()

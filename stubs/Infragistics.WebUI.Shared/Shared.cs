@@ -442,6 +442,12 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		public Delegate this[object key] { get { return this.handlers[key]; } }
+
+		/// <summary>A new event object of type, made by its constructor that takes args.</summary>
+		public object CreateEvent(Type type, object[] args)
+		{
+			return Activator.CreateInstance(type, args);
+		}
 	}
 	#endregion
 }

@@ -1,25 +1,31 @@
 using System;
-using System.Collections;
+using System.IO;
+using System.Web.UI;
+using Infragistics.WebUI.UltraWebToolbar;
 using Infragistics.WebUI.WebNavBar;
 using Xunit;
 
 namespace WebComponents.Tests
 {
-	// 028's NavButton hands the toolbar its step settings as extra button properties (name, value, ...).
+	// 028's NavButton hands the toolbar its step settings as extra button properties, which the
+	// toolbar writes on the button's element.
 	public class NavBarTests
 	{
 		[Fact]
-		public void NavButtonGivesItsStepAsExtraProperties()
+		public void NavButtonRendersItsStepOnTheToolbar()
 		{
+			UltraWebToolbar toolbar = new UltraWebToolbar();
+			toolbar.ID = "nav";
+			new Page().Controls.Add(toolbar);
 			NavButton button = new NavButton();
 			button.Step = 2;
 			button.StepUnit = NavUnit.Pages;
+			toolbar.Items.Add(button);
 
-			ArrayList props = new ArrayList();
-			foreach (object o in (IEnumerable)button)
-				props.Add(o);
+			StringWriter sw = new StringWriter();
+			toolbar.RenderControl(new HtmlTextWriter(sw));
 
-			Assert.Equal(new object[] { "NavStep", "2", "NavUnit", "pages", "DepthFirst", "0" }, props.ToArray());
+			Assert.Contains(" NavStep=\"2\" NavUnit=\"pages\" DepthFirst=\"0\"", sw.ToString());
 		}
 	}
 }
