@@ -1102,3 +1102,8 @@ CREATE TABLE [validHolidayYear] (
     [StartDate] DATETIME,
     [EndDate] DATETIME
 );
+-- employeeAttendance: the desktop (005) and the web's absence insert (002) write the employee under calrinixID, the web's
+-- readers (001, 002) select and read it under the older name elasid: a row written without elasid takes calrinixID.
+CREATE TRIGGER [employeeAttendance_elasid] AFTER INSERT ON [employeeAttendance] WHEN NEW.[elasid] IS NULL BEGIN
+    UPDATE [employeeAttendance] SET [elasid] = NEW.[calrinixID] WHERE rowid = NEW.rowid;
+END;

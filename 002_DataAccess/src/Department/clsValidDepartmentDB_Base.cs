@@ -428,7 +428,11 @@ namespace DataAccess.Department
 			// length - 1 are loaded.
 			int currentIndex = -startIndex;
 			
-			DataTable table = CreateDataTable();
+			// The table takes the columns read from dataoption (the pages ask for typeid, name and
+			// InUse).
+			DataTable table = new DataTable(_TableName);
+			for (int i = 0; i < fieldCount; i++)
+				table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
 			// Load mode pauses notifications, index maintenance and constraint checks until
 			// EndLoadData below.
 			table.BeginLoadData();
@@ -439,8 +443,7 @@ namespace DataAccess.Department
 				++currentIndex;
 				if (0 < currentIndex && length >= currentIndex) 
 				{
-					// LoadDataRow matches values by position, so the reader's column order must
-					// line up with the columns built in CreateDataTable.
+					// LoadDataRow matches values by position, in the reader's column order.
 					reader.GetValues(values);
 					table.LoadDataRow(values, true);	
 					if (currentIndex == length && totalRecordCount != 0) 

@@ -406,8 +406,10 @@ namespace DataAccess.Employee
 			// there.
 			table.BeginLoadData();
 			// One buffer is reused for every row; LoadDataRow copies the values into the table, so
-			// overwriting it on the next read is harmless.
-			object[] values = new object[fieldCountr];
+			// overwriting it on the next read is harmless. It holds as many values as the table has
+			// columns: GetValues fills the first ones and leaves out the employee table's later
+			// columns (empid, coemail).
+			object[] values = new object[Math.Min(fieldCountr, table.Columns.Count)];
 			while (reader.Read())
 			{
 				++currentIndex;

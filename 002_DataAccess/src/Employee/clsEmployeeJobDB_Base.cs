@@ -473,7 +473,7 @@ namespace DataAccess.Employee
                 throw new ArgumentOutOfRangeException("length", length, "Length cannot be less than zero.");
             
             int idColumn = reader.GetOrdinal("id");
-            int empidColumn = reader.GetOrdinal("elasid");
+            int empidColumn = reader.GetOrdinal(EmpidColumnName);
             int datefromColumn = reader.GetOrdinal("startdate");
             int datetoColumn = reader.GetOrdinal(DatetoColumnName);
             int positionColumn = reader.GetOrdinal(PositionColumnName);

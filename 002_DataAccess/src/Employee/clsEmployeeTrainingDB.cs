@@ -56,7 +56,9 @@ namespace DataAccess.Employee
             IDbCommand command = CreateCommand(sql);
             AddParameter(command, "EmpID", DbType.Int64, empId);
             // A null courseStatus is passed through as is. The SQL treats it the same as an empty
-            // string.
+            // string. The text names @Status three times and each mark is bound in its turn.
+            AddParameter(command, "Status", DbType.String, courseStatus);
+            AddParameter(command, "Status", DbType.String, courseStatus);
             AddParameter(command, "Status", DbType.String, courseStatus);
             return CreateDataTable(command);
         }

@@ -378,10 +378,11 @@ namespace DataAccess.Location
 
 			int fieldCount = reader.FieldCount;
 			int pos = 0 - startIndex; // we need to offset the list pos by the startIndex value
-			// LoadDataRow maps values by position onto the columns built in CreateDataTable. The
-			// reader's columns must therefore come in the order LocCode, LocDesc, InUse, Colour
-			// and number no more than four.
-			DataTable table = CreateDataTable();
+			// LoadDataRow maps values by position, so the table takes the columns read from
+			// dataoption (the pages ask for typeid, name and InUse).
+			DataTable table = new DataTable(_TableName);
+			for (int i = 0; i < fieldCount; i++)
+				table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
 			// BeginLoadData suspends constraint checks and index upkeep while rows load.
 			// EndLoadData then re-checks them and throws if a loaded row breaks one.
 			table.BeginLoadData();
