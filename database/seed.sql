@@ -132,6 +132,8 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (75, 25, 'Employee Details', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (76, 25, 'Employee Contact Details', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (77, 25, 'Emergency Contact', 1, 0);
+-- the holiday reason the dashboards, the holiday grids and the desktop's reports find bank holidays by (by name)
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (78, 4, 'Bank Holiday', 1, 0);
 
 -- option properties: absence reasons (Bradford factor, sick pay) and attendance categories (planner colour, holiday)
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (1, 13, 1, 255, 1, 0, 0, 0);
@@ -141,6 +143,7 @@ INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [pla
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 40, 0, 65280, 0, 0, 1, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 41, 0, 255, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, 16711680, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, 65280, 0, 0, 1, 0);
 
 -- the web's older option tables
 INSERT INTO [validAbsenceReason] ([Reason], [BradfordFactor], [InUse], [Colour], [Late]) VALUES ('Sickness', 1, 1, 255, 0);
