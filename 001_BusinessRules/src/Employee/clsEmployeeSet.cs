@@ -132,11 +132,12 @@ namespace BusinessRules.Employee
 		private static string ToIdList(string InIds)
 		{
 			// Every entry must parse as a long or long.Parse throws, so only digits reach the SQL.
-			// Example: " 5, 07" becomes "5,7". An empty string fails with a FormatException.
+			// Example: " 5, '07'" becomes "5,7" (the job set's lists quote their ids). An empty
+			// string fails with a FormatException.
 			string[] parts = InIds.Split(',');
 			for(int i = 0; i < parts.Length; i++)
 			{
-				parts[i] = long.Parse(parts[i].Trim(), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+				parts[i] = long.Parse(parts[i].Trim().Trim('\''), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 			}
 			return string.Join(",", parts);
 		}
