@@ -596,6 +596,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			// processing the nested bands
 			bands.Lo = this;
+			// the root band is there before the grid is bound (pages set up Bands[0] first)
+			bands.Add(new UltraGridBand());
 		}
 
 		internal bool OptSelectRow

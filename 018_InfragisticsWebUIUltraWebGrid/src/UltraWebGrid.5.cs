@@ -135,12 +135,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 		#endregion DisplayLayout, Browser, presets
 
 		#region Life cycle
-		/// <summary>Raises InitializeDataSource (once), where the page gives the grid its data and binds it.</summary>
+		/// <summary>Raises InitializeDataSource (once), where the page gives the grid its data; the grid then binds it.</summary>
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			if (!this.IsDesign)
-				this.OnInitializeDataSource();
+			if (!this.IsDesign && !this.OnInitializeDataSource())
+				this.DataBind();
 		}
 
 		/// <summary>Readies the rows, the renderer and the client script for rendering.</summary>

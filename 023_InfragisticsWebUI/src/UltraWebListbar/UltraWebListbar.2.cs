@@ -1982,7 +1982,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				string browserName = this.Page.Request.Browser.Browser;
 				string versionString = this.Page.Request.Browser.Version;
 				int major = Convert.ToInt32(versionString.Substring(0,1));
-				int minor = Convert.ToInt32(versionString.Substring(2,1));
+				int minor = (int)(this.Page.Request.Browser.MinorVersion * 10);
 				if (browserName == "IE" || browserName == "Netscape")
 				{
 					rp.Browser = browserName;
