@@ -79,8 +79,9 @@ namespace PelreRia.Authorization
             // Add the EmployeeJob table to the dataset
             data.Tables.Add(table);
 
-            // Relate the EmployeeJob table to the Locations table
-            data.Relations.Add("Location", data.Tables["dataoption"].Columns["typeid"], data.Tables["EmployeeJob"].Columns["locationID"]);
+            // Relate the EmployeeJob table to the Locations table (no constraints: the option rows
+            // repeat their typeid)
+            data.Relations.Add("Location", data.Tables["dataoption"].Columns["typeid"], data.Tables["EmployeeJob"].Columns["locationID"], false);
 
            
 

@@ -251,7 +251,7 @@ namespace PelreRia.EmployeeTraining
 			//======================
 			x = -1;
 
-			column = e.Layout.Bands[0].Columns.FromKey("StartDate");
+			column = e.Layout.Bands[0].Columns.FromKey("CourseDate");
 			if (isTrain)
 			{
 				// rename
@@ -288,7 +288,7 @@ namespace PelreRia.EmployeeTraining
 
 			//3. Course
 			//==============
-			column = e.Layout.Bands[0].Columns.FromKey("CourseID");
+			column = e.Layout.Bands[0].Columns.FromKey("CourseCode");
 			column.HeaderText = ResourceManager.Messages.MSG.COURSE;
 			column.Header.Style.HorizontalAlign = HorizontalAlign.Left;
 			column.CellStyle.HorizontalAlign = HorizontalAlign.Left;
@@ -301,7 +301,7 @@ namespace PelreRia.EmployeeTraining
 
 			//4. Duration
 			//================
-			column = e.Layout.Bands[0].Columns.FromKey("Duration");
+			column = e.Layout.Bands[0].Columns.FromKey("DurationDays");
 			column.HeaderText = ResourceManager.Messages.MSG.DURATION;
 			column.Header.Style.HorizontalAlign = HorizontalAlign.Right;
 			column.CellStyle.HorizontalAlign = HorizontalAlign.Right;
