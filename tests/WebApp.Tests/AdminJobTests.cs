@@ -77,5 +77,13 @@ namespace WebApp.Tests
             Assert.Contains("were deleted", page.Html);
             Assert.Equal(903L, Convert.ToInt64(_site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 103")));
         }
+
+        [Fact]
+        public void SystemTablesListTheirRows()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Assert.Contains("Administration", admin.Get("Sys/DepartmentTable.aspx").Html);
+            Assert.Contains("Head Office", admin.Get("Sys/LocationTable.aspx").Html);
+        }
     }
 }

@@ -51,7 +51,6 @@ namespace WebApp.Tests
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
             request.CookieContainer = _cookies;
-            request.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1)";
             request.AllowAutoRedirect = true;
             request.Timeout = 180000;
             if (body != null)

@@ -104,5 +104,15 @@ namespace WebApp.Tests
             int bob = tree.IndexOf("Jones Bob", StringComparison.Ordinal);
             Assert.True(bob >= 0 && tree.IndexOf("Smith Ann", bob, StringComparison.Ordinal) > bob && tree.IndexOf("Brown Cara", bob, StringComparison.Ordinal) > bob, tree);
         }
+
+        // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
+        [Fact]
+        public void ManagerSearchListsHisDepartment()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            string list = manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html;
+            Assert.Contains("Smith", list);
+            Assert.DoesNotContain("Brown", list);
+        }
     }
 }

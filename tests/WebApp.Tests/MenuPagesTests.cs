@@ -69,5 +69,15 @@ namespace WebApp.Tests
                 "EmployeeSearch/EmployeeSearchTable.aspx", "EmployeeSearch/EmployeeHierarchy.aspx",
                 "Employee/EmployeeMainFrame.aspx?Id=101");
         }
+
+        // pages no menu links (system tables, authorisation routes, company hierarchy, phone list, training, holidays)
+        [Fact]
+        public void UnlinkedPagesOpen()
+        {
+            AllOpen(_site.LogIn(WebSite.ManagerUser, WebSite.ManagerPassword),
+                "Sys/DepartmentFrame.aspx", "Sys/DepartmentTable.aspx", "Sys/LocationFrame.aspx", "Sys/LocationTable.aspx",
+                "Authorization/AuthorizationRoutesTree.aspx", "EmployeeSearch/CompanyHierarchy.aspx", "WebSimplyPersonnel/EmployeePhoneSearch.aspx",
+                "EmployeeTraining/EmployeeTrainingTable.aspx", "EmployeeHolidays/EmployeeHolidaysTable.aspx");
+        }
     }
 }

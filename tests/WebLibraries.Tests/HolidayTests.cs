@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WebLibraries.Tests
 {
-    // 001 BusinessRules over 002 DataAccess and the database: an employee's holidays and holiday years.
+    // 001 BusinessRules over 002 DataAccess and the database: an employee's holidays, holiday years and absences.
     public class HolidayTests
     {
         private const long HolidayCategory = 40;    // dataOption 'Holiday'
@@ -46,6 +46,28 @@ namespace WebLibraries.Tests
             Assert.Equal(5, byId.Taken);
             Assert.Equal("Booked by test", byId.Nar);
             Assert.Equal(TestDatabase.Employee, byId.Employee.Id);
+        }
+
+        // 002 writes the absence under calrinixID and reads it back under elasid (the database gives a row written
+        // without elasid its calrinixID).
+        [Fact]
+        public void AbsenceIsWrittenAndReadBack()
+        {
+            clsEmployeeAbsence absence = new clsEmployeeAbsence();
+            absence.Employee = new clsEmployee(TestDatabase.Employee);
+            absence.DateFrom = new DateTime(2031, 3, 3);
+            absence.DateTo = new DateTime(2031, 3, 4);
+            absence.Noofdays = 2;
+            absence.CategoryID = 41;    // dataOption 'Absence'
+            absence.AbsReason = 13;     // dataOption 'Sickness'
+            absence.Comments = "Recorded by test";
+            absence.Update(true);
+
+            clsEmployeeAbsence read = new clsEmployeeAbsence(absence.AbsenceID);
+
+            Assert.Equal(TestDatabase.Employee, read.Employee.Id);
+            Assert.Equal(new DateTime(2031, 3, 4), read.DateTo);
+            Assert.Equal("Recorded by test", read.Comments);
         }
 
         // 002 writes holiday years to EmployeeHolidayYears and reads them from employeeHolidayYear under both column
