@@ -7,15 +7,18 @@ namespace Desktop.Tests
 {
     /// <summary>
     /// While it lives, closes every message box the screens under test show (as a user clicking its first
-    /// button) and keeps their texts, so a test can run code that asks the user something.
+    /// button) and keeps their texts, so a test can run code that asks the user something; dialogs of the
+    /// named form classes are answered OK as well.
     /// </summary>
     internal sealed class MessageBoxAnswerer : IDisposable
     {
         private readonly Timer timer = new Timer();
+        private readonly string[] dialogs;
         public readonly List<string> Texts = new List<string>();
 
-        public MessageBoxAnswerer()
+        public MessageBoxAnswerer(params string[] dialogs)
         {
+            this.dialogs = dialogs;
             timer.Interval = 100;
             timer.Tick += delegate { Answer(); };
             timer.Start();
@@ -31,6 +34,10 @@ namespace Desktop.Tests
                     Texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
                     form.DialogResult = DialogResult.OK;
                     form.Close();
+                }
+                else if (Array.IndexOf(dialogs, form.GetType().Name) >= 0 && form.Modal)
+                {
+                    form.DialogResult = DialogResult.OK;
                 }
             }
         }
