@@ -135,12 +135,21 @@ namespace Infragistics.WebUI.UltraWebGrid
 		#endregion DisplayLayout, Browser, presets
 
 		#region Life cycle
-		/// <summary>Raises InitializeDataSource (once), where the page gives the grid its data; the grid then binds it.</summary>
+		private bool dataBound;
+
+		/// <summary>Raises InitializeDataSource (once), where the page gives the grid its data; the grid then binds it
+		/// unless the page bound it there.</summary>
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			if (!this.IsDesign && !this.OnInitializeDataSource())
+			if (!this.IsDesign && !this.OnInitializeDataSource() && !this.dataBound)
 				this.DataBind();
+		}
+
+		protected override void OnDataBinding(EventArgs e)
+		{
+			this.dataBound = true;
+			base.OnDataBinding(e);
 		}
 
 		/// <summary>Readies the rows, the renderer and the client script for rendering.</summary>
