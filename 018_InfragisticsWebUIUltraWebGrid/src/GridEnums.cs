@@ -11,7 +11,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>What a click on a cell does.</summary>
 	public enum CellClickAction { NotSet = 0, Edit = 1, RowSelect = 2, CellSelect = 3 }
 	/// <summary>How much the grid relies on browser script.</summary>
-	public enum BrowserLevel { NotSet = 0, Auto = 0, UpLevel = 1, DownLevel = 2, Xml = 3 }
+	public enum BrowserLevel { NotSet = 0, Auto = 0, Default = 0, UpLevel = 1, DownLevel = 2, Xml = 3 }
 	/// <summary>Browser the rendering aims at.</summary>
 	public enum BrowserTarget { Auto = 0, IE4 = 1, IE5 = 2, IE6 = 3, Net4 = 4, Net6 = 5, Net7 = 6, FireFox = 7, Custom = 8 }
 	public enum AllowSorting { NotSet = 0, No = 1, Yes = 2, OnClient = 3 }

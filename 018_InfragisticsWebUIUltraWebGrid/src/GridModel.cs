@@ -333,7 +333,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	}
 
 	/// <summary>A cell of a row.</summary>
-	public class UltraGridCell
+	public partial class UltraGridCell
 	{
 		private UltraGridRow row;
 		private object value;
@@ -429,7 +429,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	public enum ValueListDisplayStyle { NotSet = 0, DisplayText = 1, DataValue = 2, DisplayTextAndValue = 3 }
 
 	/// <summary>A column of a band: its key (the data field), header, format and cell style.</summary>
-	public class UltraGridColumn : KeyedObjectBase, IStateManager
+	public partial class UltraGridColumn : KeyedObjectBase, IStateManager
 	{
 		internal ColumnsCollection primaryCollection;
 		private StateBag viewState = new StateBag();
@@ -552,7 +552,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	}
 
 	/// <summary>A band: one level of the grid's rows with its columns and the data key field.</summary>
-	public class UltraGridBand : KeyedObjectBase, IStateManager
+	public partial class UltraGridBand : KeyedObjectBase, IStateManager
 	{
 		internal BandsCollection primaryCollection;
 		internal string lastKey;
@@ -684,7 +684,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public RowsCollection(bool trackViewState) { this.tracking = trackViewState; }
 
 		public int Count { get { return this.list.Count; } }
-		public UltraGridRow this[int index] { get { return (UltraGridRow)this.list[index]; } }
+		/// <summary>The row at index; null out of range (the combo asks for its selected index, -1 when none).</summary>
+		public UltraGridRow this[int index] { get { return index >= 0 && index < this.list.Count ? (UltraGridRow)this.list[index] : null; } }
 		public UltraGridBand Band { get { return this.band; } set { this.band = value; } }
 		public object Owner { get { return this.owner; } }
 		public bool IsTrackingViewState { get { return this.tracking; } }
@@ -1107,7 +1108,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 	/// <summary>The values a column's cells choose from.</summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class ValueList
+	public partial class ValueList
 	{
 		private ValueListItemsCollection items = new ValueListItemsCollection();
 		private string dataSourceID = string.Empty;

@@ -182,6 +182,8 @@ namespace Infragistics.WebUI.UltraWebGrid
                 }
             }
         }
+
+        this.OnDataBound( EventArgs.Empty );
     }
 
         /// <summary>

@@ -25,6 +25,8 @@ namespace Infragistics.WebUI.WebCombo
 {
 	// AppStyling names the shared library's app-styling namespace.
 	using AppStyling = Infragistics.WebUI.Shared.AppStyling;
+	// PageEventArgs names the grid's paging event data (System.Web.Extensions has one too).
+	using PageEventArgs = Infragistics.WebUI.UltraWebGrid.PageEventArgs;
 
 	/// <summary>
 	/// Infragistics ASP.NET WebCombo Control: The purpose of the WebCombo control is to provide a highly-customizable select control with support for features such as column support and data binding.

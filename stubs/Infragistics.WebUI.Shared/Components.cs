@@ -101,6 +101,7 @@ namespace Infragistics.WebUI.Shared
 	/// <summary>A control that names its style sheet.</summary>
 	public interface IProvideStyleSheet
 	{
+		string StyleSheetDirectory { get; set; }
 	}
 
 	/// <summary>A control that gives default styles to app styling.</summary>

@@ -13,7 +13,8 @@ namespace Infragistics.WebUI.Shared.AppStyling
 		Colors = 2,
 		Font = 4,
 		Calendar = 8,
-		UltraWebTab = 16
+		UltraWebTab = 16,
+		WebCombo = 32
 	}
 }
 
@@ -576,6 +577,7 @@ namespace Infragistics.WebUI.WebControls
 		public bool IsReady { get { return ready; } }
 		public bool IsIE { get { return isIE; } }
 		public bool IsIE4 { get { return isIE4; } }
+		public bool IsIE7 { get { return isIE && majorVersion == 7; } }
 		public bool IsFirefox { get { return isFirefox; } }
 		public bool IsNetscape { get { return isNetscape; } }
 		public bool IsMac { get { return isMac; } }

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace WebComponents.Tests
 {
-	// 020's WebCombo bound to a table: its drop-down grid holds the table's rows, and choosing a row
-	// shows that row's text field in the combo.
+	// 020's WebCombo bound to a table: its drop-down grid holds the table's rows (and the combo tells
+	// the page it is bound), and choosing a row shows that row's text field in the combo.
 	public class ComboTests
 	{
 		[Fact]
@@ -24,9 +24,12 @@ namespace WebComponents.Tests
 			combo.DataSource = table;
 			combo.DataTextField = "Name";
 			combo.DataValueField = "Id";
+			bool bound = false;
+			combo.DataBound += delegate { bound = true; };
 
 			combo.DataBind();
 
+			Assert.True(bound);
 			Assert.Equal(2, combo.Rows.Count);
 			Assert.Null(combo.SelectedRow);
 			combo.SelectedIndex = 1;
