@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Calrinix.Forms;
+using Calrinix.Forms.Controls;
+using Calrinix.Forms.Reports;
+using Calrinix.Tests;
+using ESafeManager;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace ESafeManager.Tests
+{
+	/// <summary>
+	/// One fresh database for the class: two employees in one department and location, each with a day's absence today
+	/// and a holiday starting today (the module's default period is today).
+	/// </summary>
+	public class TwoEmployeesWithAbsences : IDisposable
+	{
+		public readonly TestDatabase Database = new TestDatabase();
+
+		public TwoEmployeesWithAbsences()
+		{
+			DateTime today = DateTime.Today;
+			string[] surnames = { "Smith", "Jones" };
+			for ( int id = 1; id <= 2; id++ )
+			{
+				Database.Execute( "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [gender], [startDate], [securityLevel]) VALUES (?, ?, ?, ?, 0, ?, 0)",
+					id, "E" + id, surnames[ id - 1 ], "Anna", new DateTime( 2020, 1, 6 ) );
+				Database.Execute( "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [departmentID], [locationID], [normalHours], [basicPay]) VALUES (?, ?, ?, 46, 44, 37.5, 20000)",
+					id, id, new DateTime( 2020, 1, 6 ) );
+				// an absence (Sickness) of one day and a holiday (reason Bank Holiday) of one or two days
+				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 41, 13, 1, 1, '', 0, 0, 0)",
+					id * 2 - 1, id, today, today );
+				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 40, 78, 1, 1, '', 0, 0, 0)",
+					id * 2, id, today, today.AddDays( id ) );
+			}
+		}
+
+		public void Dispose() { Database.Dispose(); }
+	}
+
+	/// <summary>
+	/// ESafeManager as Employersafe starts it: the log-in from its arguments, then each report of its Reports menu.
+	/// </summary>
+	public class ESafeManagerTests : IClassFixture<TwoEmployeesWithAbsences>
+	{
+		private readonly TwoEmployeesWithAbsences data;
+
+		public ESafeManagerTests( TwoEmployeesWithAbsences data ) { this.data = data; }
+
+		private static void RunProgram( params string[] args )
+		{
+			typeof( ManagerForm ).Assembly.GetType( "ESafeManager.Program" ).GetMethod( "Main", BindingFlags.NonPublic | BindingFlags.Static ).Invoke( null, new object[] { args } );
+		}
+
+		private static T Field<T>( object target, string name )
+		{
+			for ( Type type = target.GetType(); type != null; type = type.BaseType )
+			{
+				FieldInfo field = type.GetField( name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly );
+				if ( field != null )
+					return (T)field.GetValue( target );
+			}
+			throw new MissingFieldException( target.GetType().Name, name );
+		}
+
+		/// <summary>Clicks the tool of the menu as the user does (posted, so the report runs outside the driver's tick).</summary>
+		private static bool ClickMenu( Form form, string menu, string tool )
+		{
+			UltraToolbarsManager manager = Field<UltraToolbarsManager>( form, "ultraToolbarsManager" );
+			ToolBase item = ( (PopupMenuTool)manager.Tools[ menu ] ).Tools[ tool ];
+			MethodInfo click = typeof( ToolBase ).GetMethod( "OnToolClick", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null );
+			form.BeginInvoke( (MethodInvoker)delegate { click.Invoke( item, null ); } );
+			return true;
+		}
+
+		private static bool Close( Form form )
+		{
+			form.BeginInvoke( (MethodInvoker)form.Close );
+			return true;
+		}
+
+		/// <summary>
+		/// Starts the program as Employersafe does (user, password, DSN, connection type), opens the report from the Reports
+		/// menu, hands the report form to look to, then closes the report and the program.
+		/// </summary>
+		private static void ShowReport( string tool, Type reportType, Action<Form> look )
+		{
+			using ( DialogDriver driver = new DialogDriver()
+				.Then( f => f is ManagerForm && ClickMenu( f, "reportsItem", tool ) )
+				.Then( f => { if ( f.GetType() != reportType ) return false; look( f ); return Close( f ); } )
+				.Then( f => f is ManagerForm && Close( f ) ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+		}
+
+		/// <summary>The texts of every cell of the report's grid.</summary>
+		private static List<string> GridTexts( Form report )
+		{
+			List<string> texts = new List<string>();
+			CalrinixUltraGrid grid = Field<CalrinixUltraGrid>( report, "dataGrid" );
+			foreach ( Infragistics.Win.UltraWinGrid.UltraGridRow row in grid.Rows )
+				foreach ( Infragistics.Win.UltraWinGrid.UltraGridCell cell in row.Cells )
+					texts.Add( cell.Text );
+			return texts;
+		}
+
+		[Theory]
+		[InlineData( "reportsEmployeeAbsenceItem", typeof( ReportsEmployeeAbsenceHolidayForm ), "Sickness" )]
+		[InlineData( "reportsEmployeeHolidayItem", typeof( ReportsEmployeeAbsenceHolidayForm ), "Bank Holiday" )]
+		[InlineData( "reportsBradfordFactorItem", typeof( ReportsBradfordFactorForm ), "1.00" )]
+		[InlineData( "reportsEmployeeAttendanceSummaryItem", typeof( ReportsEmployeeAttendanceSummaryForm ), "1.00" )]
+		public void LogsInAndShowsTheReportForBothEmployees( string tool, Type reportType, string shown )
+		{
+			List<string> texts = null;
+			ShowReport( tool, reportType, f => texts = GridTexts( f ) );
+			Assert.Contains( texts, t => t.Contains( "Smith" ) );
+			Assert.Contains( texts, t => t.Contains( "Jones" ) );
+			Assert.Contains( shown, texts );
+		}
+
+		[Fact]
+		public void WrongPasswordAsksForTheLoginThatThenOpensTheModule()
+		{
+			using ( DialogDriver driver = new DialogDriver()
+				.Then( f =>
+				{
+					if ( !( f is LoginForm ) ) return false;
+					Field<TextBox>( f, "usernameText" ).Text = "ADMIN";
+					Field<TextBox>( f, "passwordText" ).Text = "ADMIN";
+					return DialogDriver.Click( f, "OK" );
+				} )
+				.Then( f => f is ManagerForm && Close( f ) ) )
+			{
+				RunProgram( "ADMIN", "wrong", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+		}
+
+		[Fact]
+		public void WithoutCredentialsSaysItMustBeStartedFromEmployersafe()
+		{
+			string caption = null;
+			// after the message the program exits (Application.Exit): no login, no module
+			using ( DialogDriver driver = new DialogDriver()
+				.Then( f => { caption = f.Text; return !( f is LoginForm || f is ManagerForm ) && DialogDriver.Click( f, "OK" ); } ) )
+			{
+				RunProgram();
+				Assert.True( driver.Done );
+			}
+			Assert.Equal( "ESafeManager", caption );
+		}
+
+		[Fact]
+		public void LogsInAndForecastsTheDaysLostOfBothEmployees()
+		{
+			System.Data.DataTable absence = null;
+			ShowReport( "reportsDaysLostForecastItem", typeof( ReportsDaysLostForecastForm ), f => absence = Field<System.Data.DataTable>( f, "absenceDataTable" ) );
+			// the holiday year is the calendar year: this month's days lost are the two absences
+			Assert.Equal( "Absence", absence.Rows[ 0 ][ "Title" ] );
+			Assert.Equal( 2.0, absence.Rows[ 0 ][ "Days" + DateTime.Today.Month ] );
+		}
+	}
+}
