@@ -14,7 +14,15 @@ namespace Desktop.Tests
     {
         private readonly Timer timer = new Timer();
         private readonly string[] dialogs;
+        private readonly Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>();
+        private Form answering;
         public readonly List<string> Texts = new List<string>();
+
+        /// <summary>Answers the dialogs of this form class with the given action (typing into it, clicking its buttons).</summary>
+        public void Answer(string dialog, Action<Form> answer)
+        {
+            answers[dialog] = answer;
+        }
 
         public MessageBoxAnswerer(params string[] dialogs)
         {
@@ -34,6 +42,16 @@ namespace Desktop.Tests
                     Texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
                     form.DialogResult = DialogResult.OK;
                     form.Close();
+                }
+                else if (answers.ContainsKey(form.GetType().Name) && form.Visible && answering == null)
+                {
+                    // posted, so that a message box the answer raises is answered by a later tick
+                    Form dialog = answering = form;
+                    dialog.BeginInvoke((MethodInvoker)delegate
+                    {
+                        answers[dialog.GetType().Name](dialog);
+                        answering = null;
+                    });
                 }
                 else if (Array.IndexOf(dialogs, form.GetType().Name) >= 0 && form.Modal)
                 {
