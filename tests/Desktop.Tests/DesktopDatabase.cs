@@ -21,11 +21,11 @@ namespace Desktop.Tests
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ODBCSYSINI")))
             {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (root != null && !File.Exists(Path.Combine(root, "database", "make-db.sh")))
-                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-                if (root == null)
-                    throw new InvalidOperationException("database/make-db.sh not found above " + AppDomain.CurrentDomain.BaseDirectory);
+                string root = Path.GetDirectoryName(typeof(DesktopDatabase).Assembly.Location);
+                while (!string.IsNullOrEmpty(root) && !File.Exists(Path.Combine(root, "database", "make-db.sh")))
+                    root = Path.GetDirectoryName(root);
+                if (string.IsNullOrEmpty(root))
+                    throw new InvalidOperationException("database/make-db.sh not found above " + typeof(DesktopDatabase).Assembly.Location);
 
                 // kept short: the driver cuts longer database paths
                 folder = Path.Combine(Path.GetTempPath(), "cdk-" + Guid.NewGuid().ToString("N").Substring(0, 8));

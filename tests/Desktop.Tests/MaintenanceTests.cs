@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using Calrinix.Data;
 using Calrinix.Data.Enums;
@@ -115,6 +116,45 @@ namespace Desktop.Tests
             LoginManagerData logins = new LoginManagerData();
             logins.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
             Assert.Null(logins.getLogin(user));
+        }
+    
+        [Fact]
+        public void UserCanBeRestrictedToADepartment()
+        {
+            string user = Screen.Unique("SUPER");
+            long department = 0;
+            using (UserMaintenanceForm form = new UserMaintenanceForm())
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "username").Text = user;
+                Screen.Field<UltraTextEditor>(form, "password").Text = "Secret2";
+                Screen.Field<UltraTextEditor>(form, "confirmPassword").Text = "Secret2";
+                Screen.Field<LoginProfileComboBox>(form, "loginProfile").SelectedIndex = 0;
+
+                // the department/location dialog: the first department, any location
+                answerer.Answer("LoginDepartmentLocationForm", dialog =>
+                {
+                    DataDepartmentComboBox departments = Screen.Field<DataDepartmentComboBox>(dialog, "department");
+                    departments.SelectedIndex = 1;
+                    department = departments.getSelectedItem();
+                    Screen.Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                });
+                Screen.Call(form, "addDeptButton_Click", null, EventArgs.Empty);
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                form.Close();
+            }
+
+            Assert.NotEqual(0, department);
+            LoginDepartmentLocationManagerData deptLocations = new LoginDepartmentLocationManagerData();
+            deptLocations.setLoginDepartmentLocationManagerAdo(db.Ado.getLoginDepartmentLocationManagerAdo());
+            ArrayList saved = deptLocations.getLoginDepartmentLocationList(user);
+            Assert.Single(saved);
+            Assert.Equal(department, ((LoginDepartmentLocationData)saved[0]).getDepartmentID());
+            Assert.Equal(0, ((LoginDepartmentLocationData)saved[0]).getLocationID());
         }
     }
 }
