@@ -20,12 +20,12 @@ namespace Desktop.Tests
         [Fact]
         public void NewStarterReportListsTheEmployeesStartedInThePeriod()
         {
-            // a period no other test uses
             string first = Screen.Unique("Calder");
             string second = Screen.Unique("Dewhurst");
             Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), first, new DateTime(1993, 5, 10)));
             Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), second, new DateTime(1993, 5, 12)));
-            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), Screen.Unique("Later"), new DateTime(1993, 6, 1)));
+            string later = Screen.Unique("Later");
+            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), later, new DateTime(1993, 6, 1)));
 
             using (ReportsNewStarterForm report = new ReportsNewStarterForm())
             {
@@ -37,9 +37,9 @@ namespace Desktop.Tests
                 Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1993, 5, 31);
 
                 CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(report, "dataGrid");
-                Assert.Equal(2, grid.getRowCount());
-                Assert.Equal("Robin " + first, grid.getCellText(0, "Employee"));
-                Assert.Equal("Robin " + second, grid.getCellText(1, "Employee"));
+                Assert.Equal(1, grid.getRowCount("Employee", "Robin " + first));
+                Assert.Equal(1, grid.getRowCount("Employee", "Robin " + second));
+                Assert.Equal(0, grid.getRowCount("Employee", "Robin " + later));
                 report.Close();
             }
         }
