@@ -154,7 +154,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class UltraToolbar
 	{
 		private ToolbarSettings settings;
-		private ToolsCollection nonInheritedTools;
 
 		/// <summary>The toolbar's own settings.</summary>
 		public ToolbarSettings Settings
@@ -167,15 +166,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		/// <summary>The tools an MDI child's toolbar adds without merging them.</summary>
+		/// <summary>The toolbar's own tools (none are merged from an MDI parent here): the ones it shows.</summary>
 		public ToolsCollection NonInheritedTools
 		{
-			get
-			{
-				if ( this.nonInheritedTools == null )
-					this.nonInheritedTools = new ToolsCollection( this );
-				return this.nonInheritedTools;
-			}
+			get { return this.Tools; }
 		}
 	}
 

@@ -38,9 +38,15 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Keys may repeat except among the manager's root tools.</summary>
 		protected override bool AllowDuplicateKeys { get { return !this.OwnerIsToolbarsManager; } }
 		/// <summary>Adds the tool and returns its index.</summary>
-		public int Add(global::Infragistics.Win.UltraWinToolbars.ToolBase tool) { int index = this.InternalAdd( tool ); this.NotifyToolsChanged(); return index; }
+		public int Add(global::Infragistics.Win.UltraWinToolbars.ToolBase tool) { this.TakeOwnership( tool ); int index = this.InternalAdd( tool ); this.NotifyToolsChanged(); return index; }
 		/// <summary>Adds the tools.</summary>
-		public void AddRange(global::Infragistics.Win.UltraWinToolbars.ToolBase[] tools) { foreach ( global::Infragistics.Win.UltraWinToolbars.ToolBase tool in tools ) this.InternalAdd( tool ); this.NotifyToolsChanged(); }
+		public void AddRange(global::Infragistics.Win.UltraWinToolbars.ToolBase[] tools) { foreach ( global::Infragistics.Win.UltraWinToolbars.ToolBase tool in tools ) { this.TakeOwnership( tool ); this.InternalAdd( tool ); } this.NotifyToolsChanged(); }
+		/// <summary>A tool added to a toolbar or a menu belongs to it (its OwningMenu / OwningToolbar); root tools have none.</summary>
+		private void TakeOwnership(global::Infragistics.Win.UltraWinToolbars.ToolBase tool)
+		{
+			if ( !this.OwnerIsToolbarsManager )
+				tool.ParentCollectionOwner = this.owner;
+		}
 		/// <summary>Tells the manager that the tools changed, so the dock areas show them.</summary>
 		protected void NotifyToolsChanged()
 		{
