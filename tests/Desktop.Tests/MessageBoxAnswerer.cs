@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Desktop.Tests
 {
     /// <summary>
-    /// While it lives, closes every message box the screens under test show (as a user clicking its first
-    /// button) and keeps their texts, so a test can run code that asks the user something; dialogs of the
+    /// While it lives, closes every message box the screens under test show (the program's MessageDialogue too)
+    /// as a user clicking its first button, and keeps their texts, so a test can run code that asks the user something; dialogs of the
     /// named form classes are answered OK as well.
     /// </summary>
     internal sealed class MessageBoxAnswerer : IDisposable
@@ -36,7 +36,13 @@ namespace Desktop.Tests
         {
             foreach (Form form in new List<Form>(OpenForms()))
             {
-                if (form.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
+                if (form.GetType().Name == "MessageDialogue" && form.Visible)
+                {
+                    // the program's own message box (subject, message, don't-show-again tick)
+                    Texts.Add((string)form.GetType().GetProperty("Message").GetValue(form, null));
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (form.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
