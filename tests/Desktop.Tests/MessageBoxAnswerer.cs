@@ -46,8 +46,23 @@ namespace Desktop.Tests
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                    form.DialogResult = DialogResult.OK;
-                    form.Close();
+                    // the first button: OK, or Yes of a question
+                    Button first = null;
+                    foreach (Control control in form.Controls)
+                    {
+                        Button button = control as Button;
+                        if (button != null && button.Visible && (first == null || button.Left < first.Left))
+                            first = button;
+                    }
+                    if (first != null)
+                    {
+                        first.PerformClick();
+                    }
+                    else
+                    {
+                        form.DialogResult = DialogResult.OK;
+                        form.Close();
+                    }
                 }
                 else if (answers.ContainsKey(form.GetType().Name) && form.Visible && answering == null)
                 {
