@@ -25,6 +25,30 @@ namespace Desktop.Tests
             this.db = db;
         }
 
+        /// <summary>Adds a note to the employee on the notes screen, with a follow-up on the date given.</summary>
+        internal static void AddNoteWithFollowUp(DesktopDatabase db, long id, DateTime followUpDate)
+        {
+            using (Form host = new Form())
+            {
+                EmployeeNotesControl notes = new EmployeeNotesControl();
+                host.Controls.Add(notes);
+                notes.setManagers(db.Ado, db.AppData("ADMIN"));
+                host.Show();
+                notes.showEmployee(id);
+
+                Screen.Call(notes, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<DataNoteCategoryComboBox>(notes, "noteCategory").SelectedIndex = 0;
+                Screen.Field<UltraCalendarCombo>(notes, "noteDate").Value = followUpDate.AddDays(-7);
+                Screen.Field<UltraTextEditor>(notes, "notes").Text = "Asked for flexible hours";
+                Screen.Field<UltraCheckEditor>(notes, "followUp").Checked = true;
+                Screen.Field<UltraCalendarCombo>(notes, "followUpDate").Value = followUpDate;
+                using (new MessageBoxAnswerer())
+                {
+                    Assert.True(notes.saveEmployee());
+                }
+            }
+        }
+
         [Fact]
         public void NoteWithFollowUpIsReported()
         {
@@ -36,25 +60,7 @@ namespace Desktop.Tests
             long id = employees.getEmployee(employeeID).getID();
 
             ApplicationData appData = db.AppData("ADMIN");
-            using (Form host = new Form())
-            {
-                EmployeeNotesControl notes = new EmployeeNotesControl();
-                host.Controls.Add(notes);
-                notes.setManagers(db.Ado, appData);
-                host.Show();
-                notes.showEmployee(id);
-
-                Screen.Call(notes, "addButton_Click", null, EventArgs.Empty);
-                Screen.Field<DataNoteCategoryComboBox>(notes, "noteCategory").SelectedIndex = 0;
-                Screen.Field<UltraCalendarCombo>(notes, "noteDate").Value = DateTime.Today.AddDays(-2);
-                Screen.Field<UltraTextEditor>(notes, "notes").Text = "Asked for flexible hours";
-                Screen.Field<UltraCheckEditor>(notes, "followUp").Checked = true;
-                Screen.Field<UltraCalendarCombo>(notes, "followUpDate").Value = DateTime.Today.AddDays(7);
-                using (new MessageBoxAnswerer())
-                {
-                    Assert.True(notes.saveEmployee());
-                }
-            }
+            AddNoteWithFollowUp(db, id, DateTime.Today.AddDays(7));
 
             using (ReportsNotesForm report = new ReportsNotesForm())
             {
