@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
+using Calrinix.Controls;
 using Calrinix.Data;
 using Calrinix.Forms;
 using Calrinix.Forms.Controls;
@@ -12,8 +13,9 @@ using Xunit;
 namespace Desktop.Tests
 {
     /// <summary>
-    /// System→Holiday Year (HolidayYearMaintenanceForm) and System→Holiday Maintenance (HolidayMaintenanceForm with
-    /// its HolidayMaintenanceAddForm), on years long past so that no other test's dates are touched.
+    /// System→Holiday Year (HolidayYearMaintenanceForm), System→Holiday Maintenance (HolidayMaintenanceForm with
+    /// its HolidayMaintenanceAddForm) and System→Holiday Entitlement (HolidayEntitlementMaintenanceForm); years and
+    /// rules of their own, so that no other test's dates are touched.
     /// </summary>
     [Collection("desktop")]
     public class HolidayTests
@@ -67,7 +69,10 @@ namespace Desktop.Tests
             Assert.True(Years().save(ref holidayYear));
 
             string name = Screen.Unique("Jubilee");
-            DateTime day = new DateTime(year, 6, 3);
+            // the first Monday of June: a weekday, so the dialog counts it as one day
+            DateTime day = new DateTime(year, 6, 1);
+            while (day.DayOfWeek != DayOfWeek.Monday)
+                day = day.AddDays(1);
             using (HolidayMaintenanceForm form = new HolidayMaintenanceForm())
             using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
             {
@@ -95,6 +100,40 @@ namespace Desktop.Tests
             Assert.Equal(name, saved.getName());
             Assert.Equal(day, saved.getStartDate());
             Assert.Equal(1.0, saved.getDuration());
+        }
+            [Fact]
+        public void EntitlementRuleIsSaved()
+        {
+            int day = new Random().Next(1, 29);
+            EntitlementsManagerData rules = new EntitlementsManagerData();
+            rules.setEntitlementsManagerAdo(db.Ado.getEntitlementsManagerAdo());
+            using (HolidayEntitlementMaintenanceForm form = new HolidayEntitlementMaintenanceForm())
+            {
+                form.setConnectionManager(db.Ado);
+                form.Show();
+                Screen.Call(form, "newButton_Click", null, EventArgs.Empty);
+                Screen.Field<CalrinixNumericEditor>(form, "month").Value = 2;
+                Screen.Field<CalrinixNumericEditor>(form, "day").Value = day;
+                Screen.Field<CalrinixNumericEditor>(form, "entitlement").Value = 12.5;
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                form.Close();
+            }
+
+            EntitlementsData saved = null;
+            foreach (EntitlementsData rule in rules.getEntitlementsList())
+            {
+                if (rule.getMonth() == 2 && rule.getDay() == day)
+                    saved = rule;
+            }
+            Assert.NotNull(saved);
+            try
+            {
+                Assert.Equal(12.5, saved.getProRataEntitlement());
+            }
+            finally
+            {
+                rules.delete(saved.getID());
+            }
         }
     }
 }
