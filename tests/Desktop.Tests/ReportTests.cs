@@ -1,12 +1,15 @@
 using System;
+using System.IO;
 using Calrinix.Forms.Controls;
 using Calrinix.Forms.Reports;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 using Xunit;
 
 namespace Desktop.Tests
 {
-    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees.</summary>
+    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees, and its export (ReportsExportForm).</summary>
     [Collection("desktop")]
     public class ReportTests
     {
@@ -41,6 +44,47 @@ namespace Desktop.Tests
                 Assert.Equal(1, grid.getRowCount("Employee", "Robin " + second));
                 Assert.Equal(0, grid.getRowCount("Employee", "Robin " + later));
                 report.Close();
+            }
+        }
+            [Fact]
+        public void ReportIsExportedAsCsv()
+        {
+            string surname = Screen.Unique("Ormerod");
+            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(1994, 2, 7)));
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("starters"));
+
+            using (ReportsNewStarterForm report = new ReportsNewStarterForm())
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            {
+                report.setApplicationData(db.AppData("ADMIN"));
+                report.setConnectionManager(db.Ado);
+                report.Show();
+                Screen.Field<UltraCalendarCombo>(report, "startDate").Value = new DateTime(1994, 2, 1);
+                Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1994, 2, 28);
+
+                answerer.Answer("ReportsExportForm", dialog =>
+                {
+                    Screen.Field<UltraTextEditor>(dialog, "filename").Text = file;
+                    UltraComboEditor formats = Screen.Field<UltraComboEditor>(dialog, "formatList");
+                    foreach (ValueListItem item in formats.Items)
+                    {
+                        if (item.DisplayText == "CSV")
+                            formats.SelectedItem = item;
+                    }
+                    Screen.Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                });
+                Screen.Call(report, "exportButton_Click", null, EventArgs.Empty);
+                Assert.Contains("Export complete.", answerer.Texts);
+                report.Close();
+            }
+
+            try
+            {
+                Assert.Contains("Robin " + surname, File.ReadAllText(file + ".csv"));
+            }
+            finally
+            {
+                File.Delete(file + ".csv");
             }
         }
     }
