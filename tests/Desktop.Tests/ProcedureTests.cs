@@ -9,7 +9,8 @@ namespace Desktop.Tests
 {
     /// <summary>
     /// Employee→Disciplinary / Grievance: starting a procedure from the start form (ProcedureFormStart, confirmed in
-    /// ProcedureFormStartConfirmation) saves the disciplinary record and starts its workflow.
+    /// ProcedureFormStartConfirmation) saves the disciplinary record and starts its workflow; Employee→Other Procedures
+    /// (ProcedureFormStartOther) starts a maternity workflow.
     /// </summary>
     [Collection("desktop")]
     public class ProcedureTests
@@ -52,6 +53,31 @@ namespace Desktop.Tests
                 EmployeeDisciplinaryManagerData disciplinaries = new EmployeeDisciplinaryManagerData();
                 disciplinaries.setEmployeeDisciplinaryManagerAdo(db.Ado.getEmployeeDisciplinaryManagerAdo());
                 Assert.Equal(id, disciplinaries.getDisciplinary(instance).getCalrinixID());
+                Workflow workflow = new Workflow();
+                workflow.setManagers(db.Ado);
+                Assert.False(workflow.isLifeCycleComplete(instance));
+            }
+        }
+            [Fact]
+        public void MaternityStartsFromOtherProcedures()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Sutcliffe"), new DateTime(2018, 4, 9)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            long id = employees.getEmployee(employeeID).getID();
+
+            using (new MessageBoxAnswerer("ProcedureFormStartConfirmation"))
+            using (ProcedureFormStartOther form = new ProcedureFormStartOther())
+            {
+                form.setManager(db.Ado);
+                form.setEmployeeID(id);
+                form.Show();
+                Screen.Call(form, "maternity_Click", null, EventArgs.Empty);
+                string instance = form.getInstanceAdded();
+                form.Close();
+
+                Assert.NotEqual(string.Empty, instance);
                 Workflow workflow = new Workflow();
                 workflow.setManagers(db.Ado);
                 Assert.False(workflow.isLifeCycleComplete(instance));
