@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Calrinix.Data;
+using Calrinix.Forms.Controls;
 using Calrinix.Forms.Controls.DropDownLists;
 using Calrinix.Forms.Controls.Employee;
 using Infragistics.Win.UltraWinEditors;
@@ -11,7 +12,8 @@ namespace Desktop.Tests
 {
     /// <summary>
     /// Employee→Attendance (EmployeeAttendanceControl) records an absence; Employee→Attendance Summary
-    /// (EmployeeAttendanceSummaryControl) shows it on the calendar and counts it.
+    /// (EmployeeAttendanceSummaryControl) shows it on the calendar and counts it; File→Attendance (AttendanceControl)
+    /// adds one absence for every employee ticked.
     /// </summary>
     [Collection("desktop")]
     public class AttendanceTests
@@ -84,6 +86,56 @@ namespace Desktop.Tests
                 }
                 Assert.True(shown);
             }
+        }
+            [Fact]
+        public void AbsenceAddedForTickedEmployeesOnly()
+        {
+            string[] ids = { Screen.Unique("E"), Screen.Unique("E"), Screen.Unique("E") };
+            foreach (string employeeID in ids)
+                Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Brear"), new DateTime(2020, 1, 6)));
+            DateTime day = LastWeekday();
+
+            ApplicationData appData = db.AppData("ADMIN");
+            using (Form host = new Form())
+            using (new MessageBoxAnswerer())
+            {
+                AttendanceControl attendance = new AttendanceControl();
+                attendance.GetApplicationData += delegate { return appData; };
+                host.Controls.Add(attendance);
+                attendance.setConnectionManager(db.Ado);
+                host.Show();
+                Screen.Call(attendance, "showEmployees", 0L, 0L);
+
+                // the first two employees ticked absent, as clicking their check boxes does
+                CalrinixUltraGrid employees = Screen.Field<CalrinixUltraGrid>(attendance, "employeeGrid");
+                for (int row = 0; row < employees.getRowCount(); row++)
+                {
+                    string employeeID = employees.getCellText(row, 2);
+                    if (employeeID == ids[0] || employeeID == ids[1])
+                        employees.setCellValue(row, employees.getColumnIndex("Absent"), true);
+                }
+                Screen.Field<UltraCalendarCombo>(attendance, "startDate").Value = day;
+                Screen.Field<UltraCalendarCombo>(attendance, "endDate").Value = day;
+                Screen.Field<DataAttendanceComboBox>(attendance, "category").setSelectedItem(AbsenceCategory);
+                Screen.Field<DataAbsenceReasonComboBox>(attendance, "reason").SelectedIndex = 1;
+                Screen.Field<Calrinix.Controls.CalrinixNumericEditor>(attendance, "duration").Value = 1.0;
+                Screen.Call(attendance, "addButton_Click", null, EventArgs.Empty);
+            }
+
+            EmployeeManagerData employeeManager = new EmployeeManagerData();
+            employeeManager.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            EmployeeAttendanceManagerData absences = new EmployeeAttendanceManagerData();
+            absences.setEmployeeAttendanceManagerAdo(db.Ado.getEmployeeAttendanceManagerAdo());
+            int[] counts = new int[3];
+            for (int i = 0; i < ids.Length; i++)
+            {
+                foreach (EmployeeAttendanceData data in absences.getEmployeeAttendanceList(employeeManager.getEmployee(ids[i]).getID()))
+                {
+                    if (data.getStartDate() == day && data.getCategoryID() == AbsenceCategory)
+                        counts[i]++;
+                }
+            }
+            Assert.Equal(new[] { 1, 1, 0 }, counts);
         }
     }
 }
