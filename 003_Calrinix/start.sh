@@ -6,7 +6,7 @@
 set -e
 root="$(cd "$(dirname "$0")/.." && pwd)"
 run="${1:-/tmp/calrinix}"
-if [ ! -f "$run/calrinix.db" ]; then
+if [ ! -f "$run/calrinix.mdb" ]; then
     bash "$root/database/make-db.sh" "$run" >/dev/null
 fi
 export ODBCSYSINI="$(cd "$run" && pwd)" MONO_IOMAP=all LANG=C.UTF-8

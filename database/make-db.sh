@@ -2,7 +2,7 @@
 # Makes a fresh Calrinix database and its ODBC settings in a run folder (nothing goes to /etc).
 #   bash database/make-db.sh RUNDIR
 # RUNDIR gets: libaccessqlodbc.so (the ODBC shim driver, built from stubs/odbc/shim.c with gcc),
-#   calrinix.db (database/schema.sql + database/seed.sql), the document folders the database names,
+#   calrinix.mdb (SQLite, under the Access file name the backup copies; database/schema.sql + seed.sql), the document folders the database names,
 #   odbcinst.ini and odbc.ini (DSN CALRINIX).
 # Then: export ODBCSYSINI=<absolute RUNDIR>
 # Needs: gcc, unixodbc-dev, libsqliteodbc, sqlite3.
@@ -20,7 +20,7 @@ if [ ! -f "$shim" ] || [ "$root/stubs/odbc/shim.c" -nt "$shim" ]; then
         -Wl,--no-as-needed -L"$odbcdir" -l:libsqlite3odbc.so -Wl,-rpath,"$odbcdir" -ldl
 fi
 
-db="$run/calrinix.db"
+db="$run/calrinix.mdb"
 rm -f "$db" "$db-journal"
 sqlite3 -bail "$db" < "$here/schema.sql"
 sqlite3 -bail "$db" < "$here/seed.sql"

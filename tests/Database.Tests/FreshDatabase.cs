@@ -6,13 +6,13 @@ using System.IO;
 namespace Database.Tests
 {
     /// <summary>
-    /// A fresh database made by database/make-db.sh in a folder of its own (shim driver, calrinix.db, odbcinst.ini and
+    /// A fresh database made by database/make-db.sh in a folder of its own (shim driver, calrinix.mdb, odbcinst.ini and
     /// odbc.ini with DSN CALRINIX), made once per test run; DSN CALRINIX points at it while the tests run.
     /// </summary>
     public class FreshDatabase : IDisposable
     {
         public string Folder { get; private set; }
-        public string DatabaseFile { get { return Path.Combine(Folder, "calrinix.db"); } }
+        public string DatabaseFile { get { return Path.Combine(Folder, "calrinix.mdb"); } }
         public string DriverFile { get { return Path.Combine(Folder, "libaccessqlodbc.so"); } }
 
         /// <summary>DSN-less: the shim driver and this run's database file, whatever ODBCSYSINI says.</summary>

@@ -6,14 +6,14 @@ using System.IO;
 namespace Calrinix.Tests
 {
     /// <summary>
-    /// A fresh database made by database/make-db.sh in a folder of its own (shim driver, calrinix.db and the ODBC ini
+    /// A fresh database made by database/make-db.sh in a folder of its own (shim driver, calrinix.mdb and the ODBC ini
     /// files of DSN CALRINIX). When ODBCSYSINI is not set, it is pointed at this folder, so the DSN CALRINIX that the
     /// code falls back to reaches this database.
     /// </summary>
     public class FreshDatabase : IDisposable
     {
         public string Folder { get; private set; }
-        public string DatabaseFile { get { return Path.Combine(Folder, "calrinix.db"); } }
+        public string DatabaseFile { get { return Path.Combine(Folder, "calrinix.mdb"); } }
 
         /// <summary>DSN-less: the shim driver and this database file, whatever ODBCSYSINI says.</summary>
         public string ConnectionString
