@@ -9,7 +9,7 @@ namespace Desktop.Tests
 {
     /// <summary>
     /// Help→Backup (BackupForm): the backup runs only once the ADMIN password is given in the authorisation
-    /// dialog, and copies the chosen items into a dated folder.
+    /// dialog, and copies the chosen items (the database file, the employee documents) into a dated folder.
     /// </summary>
     [Collection("desktop")]
     public class BackupTests
@@ -34,7 +34,7 @@ namespace Desktop.Tests
                     form.setConnectionManager(db.Ado);
                     form.Show();
                     Screen.Field<UltraTextEditor>(form, "backupLocation").Text = target;
-                    Screen.Field<UltraCheckEditor>(form, "database").Checked = false;
+                    Screen.Field<UltraCheckEditor>(form, "database").Checked = true;
                     Screen.Field<UltraCheckEditor>(form, "employeeDocuments").Checked = true;
                     Screen.Field<UltraCheckEditor>(form, "stationeryPack").Checked = false;
 
@@ -60,6 +60,9 @@ namespace Desktop.Tests
                 string[] backups = Directory.GetDirectories(target);
                 Assert.Single(backups);
                 Assert.True(Directory.Exists(Path.Combine(backups[0], "EmployeeDocuments")));
+                // the database file, under its own name
+                string database = db.Ado.getDatabaseLocation();
+                Assert.True(File.Exists(Path.Combine(backups[0], "Database", Path.GetFileName(database))));
             }
             finally
             {

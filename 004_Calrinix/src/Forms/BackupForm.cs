@@ -367,9 +367,8 @@ namespace Calrinix.Forms
                     {
                         dbLocation += ".mdb";
                     }
-                    // Keeps only the file name. With no backslash, LastIndexOf gives -1, so +1
-                    // gives 0 and the whole string is used.
-                    backupPath += dbLocation.Substring(dbLocation.LastIndexOf(@"\") + 1);
+                    // Keeps only the file name.
+                    backupPath += System.IO.Path.GetFileName(dbLocation);
                     System.IO.File.Copy(dbLocation, backupPath, true);
                 }
             }
