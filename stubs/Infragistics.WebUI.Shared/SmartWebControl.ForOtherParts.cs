@@ -14,10 +14,10 @@ namespace Infragistics.WebUI.WebControls
 	using Infragistics.WebUI.Shared;
 
 	/// <summary>A web control that renders through a <see cref="SmartRenderer"/>.</summary>
-	public abstract class SmartWebControl : WebControl
+	public abstract partial class SmartWebControl : WebControl
 	{
-		private SmartRenderer renderer;
-		private WebAgent webAgent;
+		protected SmartRenderer renderer;
+		private SmartWebAgent webAgent;
 
 		protected SmartWebControl() : base(HtmlTextWriterTag.Div)
 		{
@@ -36,23 +36,26 @@ namespace Infragistics.WebUI.WebControls
 			}
 		}
 
-		public WebAgent WebAgent
+		public SmartWebAgent WebAgent
 		{
 			get
 			{
 				if (this.webAgent == null)
-					this.webAgent = new WebAgent(this);
+					this.webAgent = new SmartWebAgent(this, this.styleInfoName);
 				return this.webAgent;
 			}
 		}
 
 		/// <summary>True in a designer.</summary>
-		public bool IsDesignMode { get { return WebAgent.IsDesignMode(this); } }
+		public bool IsDesignMode { get { return Infragistics.WebUI.Shared.WebAgent.IsDesignMode(this); } }
 
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			if (this.Page != null && this.Renderer != null)
+			// A control that names its client script file registers it; it writes its client object itself.
+			if (this.Page != null && this.resourceJavaScript != null)
+				this.RegisterClientScriptInclude();
+			else if (this.Page != null && this.Renderer != null)
 			{
 				StringBuilder script = this.Renderer.RenderControlScript(this.GetType().Name);
 				if (script != null && script.Length > 0)
@@ -63,13 +66,12 @@ namespace Infragistics.WebUI.WebControls
 		/// <summary>The html of the control is the renderer's.</summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
-			if (this.Renderer != null)
-				this.Renderer.RenderContents(writer);
+			this.RenderContents(writer);
 		}
 	}
 
 	/// <summary>Writes a <see cref="SmartWebControl"/>: its html and its client object.</summary>
-	public abstract class SmartRenderer
+	public abstract partial class SmartRenderer
 	{
 		protected SmartWebControl smartWebControl;
 		protected WebAgent webAgent;
@@ -116,6 +118,7 @@ namespace Infragistics.WebUI.WebControls
 		/// <summary>Writes the client events (none in the base).</summary>
 		protected virtual void RenderClientEvents(ArrayList propertyList, StringBuilder buffer)
 		{
+			this.RenderSmartClientEvents(buffer);
 		}
 
 		/// <summary>Writes the inner html of the control.</summary>
@@ -124,7 +127,7 @@ namespace Infragistics.WebUI.WebControls
 		}
 
 		/// <summary>The hidden field the client writes its state to (posted back as &lt;UniqueID&gt;_Data).</summary>
-		protected void RenderPostDataField(HtmlTextWriter output)
+		public void RenderPostDataField(HtmlTextWriter output)
 		{
 			output.Write("<input type=\"hidden\" name=\"");
 			output.Write(this.smartWebControl.UniqueID);
@@ -144,6 +147,8 @@ namespace Infragistics.WebUI.WebControls
 				return Convert.ToInt32(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 			if (value is int || value is long || value is short || value is byte || value is double || value is float || value is decimal)
 				return Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (value is System.Web.UI.WebControls.Style)
+				return "\"" + ((System.Web.UI.WebControls.Style)value).CssClass + "\"";
 			if (value is Unit)
 				return "\"" + ((Unit)value).ToString(CultureInfo.InvariantCulture) + "\"";
 			string s = value.ToString();

@@ -14,7 +14,8 @@ namespace Infragistics.WebUI.Shared.AppStyling
 		Font = 4,
 		Calendar = 8,
 		UltraWebTab = 16,
-		WebCombo = 32
+		WebCombo = 32,
+		WebCalendarView = 64
 	}
 }
 
@@ -438,7 +439,7 @@ namespace Infragistics.WebUI.Shared.Util
 	using System.Web.UI;
 
 	/// <summary>Script registration and url resolution for the controls.</summary>
-	public sealed class ClientScript
+	public sealed partial class ClientScript
 	{
 		private ClientScript() { }
 

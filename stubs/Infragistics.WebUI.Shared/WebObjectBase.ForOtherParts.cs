@@ -137,7 +137,7 @@ namespace Infragistics.WebUI.WebControls
 	using Infragistics.WebUI.Shared;
 
 	/// <summary>The client-side event handlers (script function names) of a control, by event name.</summary>
-	public abstract class SmartClientEvents : WebObjectBase
+	public abstract partial class SmartClientEvents : WebObjectBase
 	{
 		private object owner;
 
