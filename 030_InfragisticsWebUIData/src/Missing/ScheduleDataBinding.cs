@@ -244,12 +244,12 @@ namespace Infragistics.WebUI.Data
 
 		/// <summary>
 		/// Converts a property value to the type of its field; no value (null, an empty key, an
-		/// empty Guid) becomes DBNull.
+		/// empty Guid) gives null.
 		/// </summary>
 		internal static object ToFieldValue(object value, Type dataType)
 		{
 			if (value == null)
-				return DBNull.Value;
+				return null;
 
 			if (value is SmartDate)
 				value = ((SmartDate)value).Value;
@@ -258,9 +258,9 @@ namespace Infragistics.WebUI.Data
 			else if (value is Enum)
 				value = Convert.ToInt32(value, CultureInfo.InvariantCulture);
 			else if (value is Guid && (Guid)value == Guid.Empty)
-				return DBNull.Value;
+				return null;
 			else if (value is string && ((string)value).Length == 0 && dataType != typeof(string))
-				return DBNull.Value;
+				return null;
 
 			if (dataType == typeof(char))
 				return Convert.ToString(value, CultureInfo.InvariantCulture);
