@@ -264,7 +264,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					if ( !activity.AllDayEvent && !activity.IsMultiDay )
 						continue;
-					html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAllDayEventApp ) + "_" + ActivityKey( activity ) );
+					html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAllDayEventApp ) + "_" + ActivityKey( activity ), true );
 					html.AddAttribute( WebDayView.ClientAppAttrKey, ActivityKey( activity ) );
 					html.AddAttribute( HtmlTextWriterAttribute.Title, this.FormatActivity( view.AppointmentTooltipFormatString, activity, null ) );
 					AddStyle( html, view.AllDayEventStyle );
@@ -357,7 +357,7 @@ namespace Infragistics.WebUI.WebSchedule
 			int slots = Math.Max( 1, (int)Math.Ceiling( ( end - slotStart ).TotalMinutes / slotMinutes ) );
 			string key = ActivityKey( activity );
 
-			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppTABLE ) + "_" + key );
+			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppTABLE ) + "_" + key, true );
 			html.AddAttribute( WebDayView.ClientAppAttrKey, key );
 			html.AddAttribute( "slots", slots.ToString( CultureInfo.InvariantCulture ) );
 			html.AddAttribute( HtmlTextWriterAttribute.Title, this.FormatActivity( view.AppointmentTooltipFormatString, activity, null ) );
@@ -369,13 +369,13 @@ namespace Infragistics.WebUI.WebSchedule
 			html.RenderBeginTag( HtmlTextWriterTag.Table );
 			html.RenderBeginTag( HtmlTextWriterTag.Tr );
 
-			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppLeftTD ) + "_" + key );
+			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppLeftTD ) + "_" + key, true );
 			AddStyle( html, this.EdgeStyle( activity ) );
 			html.RenderBeginTag( HtmlTextWriterTag.Td );
 			html.Write( "&nbsp;" );
 			html.RenderEndTag();
 
-			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppTextTD ) + "_" + key );
+			html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAppTextTD ) + "_" + key, true );
 			html.RenderBeginTag( HtmlTextWriterTag.Td );
 			html.Write( this.FormatActivity( view.AppointmentFormatString, activity, html ) );
 			html.RenderEndTag();
@@ -416,11 +416,13 @@ namespace Infragistics.WebUI.WebSchedule
 			CultureInfo culture = this.View.CultureInfoResolved;
 			string dateTimePattern = culture.DateTimeFormat.ShortDatePattern + " " + this.View.timePattern;
 
+			// Html text is encoded here; a tooltip is encoded as an attribute when it is written.
+			bool encode = html != null;
 			string text = format;
-			text = text.Replace( "<SUBJECT>", WebScheduleInfo.ToInnerText( subject, false ) );
-			text = text.Replace( "<LOCATION>", WebScheduleInfo.ToInnerText( location, false ) );
-			text = text.Replace( "<START_DATE_TIME>", WebScheduleInfo.ToInnerText( activity.StartDateTime.Value.ToString( dateTimePattern, culture ), false ) );
-			text = text.Replace( "<END_DATE_TIME>", WebScheduleInfo.ToInnerText( activity.EndDateTime.Value.ToString( dateTimePattern, culture ), false ) );
+			text = text.Replace( "<SUBJECT>", encode ? WebScheduleInfo.ToInnerText( subject, false ) : subject );
+			text = text.Replace( "<LOCATION>", encode ? WebScheduleInfo.ToInnerText( location, false ) : location );
+			text = text.Replace( "<START_DATE_TIME>", activity.StartDateTime.Value.ToString( dateTimePattern, culture ) );
+			text = text.Replace( "<END_DATE_TIME>", activity.EndDateTime.Value.ToString( dateTimePattern, culture ) );
 			text = text.Replace( "<NEW_LINE>", html == null ? "\n" : "<br/>" );
 			text = text.Replace( "<REMINDER_IMAGE>", html != null && activity.EnableReminder ? this.ImageHtml( ImageTypes.Reminder ) : string.Empty );
 			text = text.Replace( "<RECURRENCE_IMAGE>", html != null && ( activity.IsOccurrence || activity.IsRecurring ) ? this.ImageHtml( ImageTypes.Recurrence ) : string.Empty );
