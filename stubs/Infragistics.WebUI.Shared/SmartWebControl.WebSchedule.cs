@@ -554,7 +554,7 @@ namespace Infragistics.WebUI.Shared.Render
 	using System.Web.UI;
 
 	/// <summary>A node of a rendered element tree: writes its html.</summary>
-	public interface IUIHierarchyNode
+	public partial interface IUIHierarchyNode
 	{
 		IUIHierarchyNode ParentNode { get; }
 
