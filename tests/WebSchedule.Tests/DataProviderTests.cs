@@ -71,6 +71,28 @@ namespace WebSchedule.Tests
 		}
 
 		[Fact]
+		public void DayView_ShowsTheAppointmentTheProviderRead()
+		{
+			WebScheduleInfo info = new WebScheduleInfo();
+			info.ID = "Info1";
+			info.ActiveDayUtc = new SmartDate(new DateTime(2024, 3, 4));
+			WebScheduleSqlClientProvider provider = NewProvider(info);
+			DataTable activities = Activities();
+			activities.Rows.Add(5, 1, new DateTime(2024, 3, 4, 11, 0, 0), 60, "Return to work interview", "Room 2", DBNull.Value, DBNull.Value, DBNull.Value);
+			provider.ResourceBinding.DataKeyMember = "ID";
+			provider.LoadResources(Resources().CreateDataReader());
+			provider.LoadActivities(activities.CreateDataReader());
+			WebDayView view = new WebDayView();
+			view.ID = "Day1";
+			view.WebScheduleInfo = info;
+
+			System.IO.StringWriter html = new System.IO.StringWriter();
+			view.RenderControl(new System.Web.UI.HtmlTextWriter(html));
+
+			Assert.Contains("Return to work interview (Room 2)", html.ToString());
+		}
+
+		[Fact]
 		public void Fetch_LinksARecurrenceToItsRootAndItsVariance()
 		{
 			WebScheduleInfo info = new WebScheduleInfo();
