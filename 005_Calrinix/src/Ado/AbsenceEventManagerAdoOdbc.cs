@@ -101,13 +101,13 @@ namespace Calrinix.Ado
 			cmd.Parameters.Add("eventComment", OdbcType.Text).Value = data.EventComment;
 			cmd.Parameters.Add("eventDate", OdbcType.DateTime).Value = data.EventDate.Date;
 			cmd.Parameters.Add("eventName", OdbcType.Text).Value = data.EventName;
-			// A null creator is stored as an empty string; the other text fields get no such
-			// substitution.
+			// A null creator, and the null guid of an event made here (not downloaded), are stored as
+			// empty strings: ODBC takes a null value as a request for the column default.
 			cmd.Parameters.Add("eventThreshold", OdbcType.Int).Value = (long)data.EventThreshold;
 			cmd.Parameters.Add("eventTypeID", OdbcType.Int).Value = data.EventTypeID;
 			cmd.Parameters.Add("expectedAbsenceDate", OdbcType.DateTime).Value = data.ExpectedAbsenceDate;
 			cmd.Parameters.Add("inUse", OdbcType.Bit).Value = data.InUse;
-			cmd.Parameters.Add("eventGuid", OdbcType.Text).Value = data.EventGuid;
+			cmd.Parameters.Add("eventGuid", OdbcType.Text).Value = (data.EventGuid == null) ? "" : data.EventGuid;
 
 		}//mapData
 
