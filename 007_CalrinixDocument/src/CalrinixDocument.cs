@@ -133,7 +133,7 @@ namespace Calrinix.Document
             try
             {
                 // Create Directory if it does not already exist.
-                string directory = filename.Substring(0, filename.LastIndexOf('\\'));
+                string directory = filename.Substring(0, filename.LastIndexOfAny(new char[] { '\\', '/' }));
                 // CreateDirectory does nothing when the folder already exists, so regenerating
                 // into an existing folder is fine.
                 Directory.CreateDirectory(directory);
