@@ -85,8 +85,7 @@ namespace Desktop.Tests
                 Assert.Equal(1, Screen.Field<CalrinixUltraGrid>(documents, "dataGrid").getRowCount("Stationery", template));
             }
 
-            ArrayList list = Documents(id);
-            EmployeeDocumentData letter = Assert.Single(list) as EmployeeDocumentData;
+            EmployeeDocumentData letter = SavedDocument(id);
             Assert.Equal("Letter", letter.getDocumentType());
             Assert.Equal("Dear Robin (" + employeeID + ") of Calrinix Company",
                 File.ReadAllText(Path.Combine(settings.getSavedDocumentsLocation(), letter.getFilename())));
@@ -116,17 +115,24 @@ namespace Desktop.Tests
                 Assert.Equal(1, Screen.Field<CalrinixUltraGrid>(documents, "contractGrid").getRowCount("Description", "Added by a test"));
             }
 
-            EmployeeDocumentData document = Assert.Single(Documents(id)) as EmployeeDocumentData;
+            EmployeeDocumentData document = SavedDocument(id);
             Assert.Equal("Signed contract of employment",
                 File.ReadAllText(Path.Combine(settings.getSavedDocumentsLocation(), document.getFilename())));
             File.Delete(attachment);
         }
 
-        private ArrayList Documents(long id)
+        /// <summary>
+        /// The employee's one document as the database holds it. Its record is then removed: the start-up migration
+        /// (MigrationTests, on the same database) moves every document the database names.
+        /// </summary>
+        private EmployeeDocumentData SavedDocument(long id)
         {
             EmployeeDocumentManagerData documents = new EmployeeDocumentManagerData();
             documents.setEmployeeDocumentManagerAdo(db.Ado.getEmployeeDocumentManagerAdo());
-            return documents.getEmployeeDocumentList(id);
+            ArrayList list = documents.getEmployeeDocumentList(id);
+            foreach (EmployeeDocumentData data in list)
+                Assert.True(documents.delete(data.getID()));
+            return Assert.Single(list) as EmployeeDocumentData;
         }
     }
 }
