@@ -270,7 +270,8 @@ namespace Infragistics.Win.UltraWinGrid
 		void ISupportInitialize.EndInit()
 		{
 			this.initializing = false;
-			if ( this.dataSource != null )
+			// a source with no columns yet (a screen's empty table) is laid out when the screen binds it
+			if ( this.dataSource != null && ListBindingHelper.GetListItemProperties( this.dataSource ).Count > 0 )
 				this.DataBind();
 			else
 				this.ApplyLayout();
