@@ -64,7 +64,7 @@ namespace Calrinix.Ado
 
             // GetOrdinal runs outside the try, so a missing column throws to the caller instead of
             // being traced. A failure inside the try returns a partly filled object.
-            int calrinixIDIndex = reader.GetOrdinal("elasid");
+            int calrinixIDIndex = reader.GetOrdinal("calrinixID");
             int qualificationIndex = reader.GetOrdinal("qualification");
             int subjectIndex = reader.GetOrdinal("subject");
             int gradeIndex = reader.GetOrdinal("grade");
