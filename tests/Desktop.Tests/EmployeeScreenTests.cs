@@ -1,0 +1,314 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Calrinix.Data;
+using Calrinix.Forms.Controls;
+using Calrinix.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
+using Calrinix.Forms.Controls.Employee;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// The employee screen (EmployeeControl, as File→Employee Details opens it) for ADMIN: File→Save / Delete,
+    /// Prev/Next, Main Details and the Benefits, Emergency Contacts, Qualifications, Training and Vehicle panels.
+    /// </summary>
+    [Collection("desktop")]
+    public class EmployeeScreenTests
+    {
+        private readonly DesktopDatabase db;
+        private readonly EmployeeManagerData employees = new EmployeeManagerData();
+
+        public EmployeeScreenTests(DesktopDatabase db)
+        {
+            this.db = db;
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+        }
+
+        /// <summary>The employee screen in a window, wired as the main window wires it, showing one employee on one panel.</summary>
+        private sealed class EmployeeScreen : IDisposable
+        {
+            private readonly Form host = new Form();
+            public readonly EmployeeControl Control = new EmployeeControl();
+
+            public EmployeeScreen(DesktopDatabase db, EmployeeData employee, string menuItem)
+            {
+                ApplicationData appData = db.AppData("ADMIN");
+                Control.GetApplicationData += delegate { return appData; };
+                Control.UpdateEmployeeScreenList += delegate { };
+                Control.ShowTasks += delegate { };
+                Control.ShowHome += delegate { };
+                host.Size = new Size(1024, 700);
+                host.Controls.Add(Control);
+                Control.setConnectionManager(db.Ado);
+                host.Show();
+                Control.showEmployee(employee, menuItem, null);
+            }
+
+            public T Field<T>(string panel, string name)
+            {
+                return Screen.Field<T>(Screen.Field<object>(Control, panel), name);
+            }
+
+            public object Panel(string panel)
+            {
+                return Screen.Field<object>(Control, panel);
+            }
+
+            /// <summary>A grid panel's Add button: a blank entry to fill in.</summary>
+            public object Add(string panel)
+            {
+                Screen.Call(Panel(panel), "addButton_Click", null, EventArgs.Empty);
+                return Panel(panel);
+            }
+
+            /// <summary>A grid panel's own Save button; the entry is saved when its fields leave edit mode.</summary>
+            public void SaveEntry(string panel)
+            {
+                using (new MessageBoxAnswerer())
+                {
+                    Screen.Call(Panel(panel), "saveButton_Click", null, EventArgs.Empty);
+                }
+                Assert.False(Screen.Field<Control>(Panel(panel), "saveButton").Enabled);
+            }
+
+            /// <summary>File→Save: the screen asks, the test answers Yes.</summary>
+            public void Save()
+            {
+                using (new MessageBoxAnswerer())
+                {
+                    Assert.True(Control.saveEmployee(false));
+                }
+            }
+
+            public void Dispose()
+            {
+                host.Close();
+                host.Dispose();
+            }
+        }
+
+        private EmployeeData NewEmployee(string surname)
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, surname, new DateTime(2020, 6, 1)));
+            return employees.getEmployee(employeeID);
+        }
+
+        [Fact]
+        public void DeletedEmployeeIsGoneFromTheSearch()
+        {
+            string surname = Screen.Unique("Holroyd");
+            EmployeeData employee = NewEmployee(surname);
+
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeMainDetailsItem"))
+            using (new MessageBoxAnswerer())
+            {
+                Assert.True(screen.Control.deleteEmployee());
+            }
+
+            Assert.Null(employees.getEmployee(employee.getID()));
+            using (Form host = new Form())
+            {
+                EmployeeSearchControl search = new EmployeeSearchControl();
+                host.Controls.Add(search);
+                search.setConnectionManager(db.Ado);
+                search.setApplicationData(db.AppData("ADMIN"));
+                host.Show();
+                Screen.Field<Control>(search, "surname").Text = surname;
+                search.search();
+                Assert.Equal(0, Screen.Field<CalrinixUltraGrid>(search, "resultsGrid").getRowCount());
+            }
+        }
+
+        [Fact]
+        public void PrevAndNextAreTheNeighboursInNameOrder()
+        {
+            string surname = Screen.Unique("Pickles");
+            EmployeeData first = NewEmployee(surname + "A");
+            EmployeeData middle = NewEmployee(surname + "B");
+            EmployeeData last = NewEmployee(surname + "C");
+
+            // the main window looks the neighbours up as the user may see them and shows them on Prev / Next
+            ApplicationData appData = db.AppData("ADMIN");
+            EmployeeData prev = employees.getPreviousEmployee(middle, appData.getSecurityLevel(), appData.getDepartmentLocationList());
+            EmployeeData next = employees.getNextEmployee(middle, appData.getSecurityLevel(), appData.getDepartmentLocationList());
+            Assert.Equal(first.getID(), prev.getID());
+            Assert.Equal(last.getID(), next.getID());
+
+            using (EmployeeScreen screen = new EmployeeScreen(db, next, "employeeMainDetailsItem"))
+            {
+                Assert.Equal(last.getID(), screen.Control.getCurrentEmployeeID());
+                Assert.Equal(surname + "C", screen.Field<Control>("employeeMainDetails", "surname").Text);
+            }
+        }
+
+        [Fact]
+        public void MainDetailsAreSavedAndReadBack()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Greenwood"));
+            string photo = Path.Combine(Path.GetTempPath(), Screen.Unique("photo") + ".png");
+            using (Bitmap image = new Bitmap(8, 8))
+            {
+                image.Save(photo, ImageFormat.Png);
+            }
+
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeMainDetailsItem"))
+            {
+                screen.Field<UltraTextEditor>("employeeMainDetails", "NINumber").Text = "AB123456C";
+                screen.Field<UltraTextEditor>("employeeMainDetails", "telephone").Text = "0113 496 0000";
+                Screen.Call(Screen.Field<object>(screen.Control, "employeeMainDetails"), "setEmployeePicture", photo);
+                screen.Save();
+            }
+            File.Delete(photo);
+
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeMainDetailsItem"))
+            {
+                Assert.Equal("AB123456C", screen.Field<UltraTextEditor>("employeeMainDetails", "NINumber").Text);
+                Assert.Equal("0113 496 0000", screen.Field<UltraTextEditor>("employeeMainDetails", "telephone").Text);
+                Assert.NotNull(screen.Field<UltraPictureBox>("employeeMainDetails", "employeePicture").Image);
+            }
+            Assert.Equal("AB123456C", employees.getEmployee(employee.getID()).getNationalInsuranceNumber());
+        }
+
+        [Fact]
+        public void EmployeeIDOfAnotherEmployeeIsRefused()
+        {
+            EmployeeData other = NewEmployee(Screen.Unique("Ramsden"));
+            EmployeeData employee = NewEmployee(Screen.Unique("Ramsden"));
+
+            // (leaving the screen asks again to save the change: answered too)
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeMainDetailsItem"))
+            {
+                screen.Field<UltraTextEditor>("employeeMainDetails", "employeeID").Text = other.getEmployeeID();
+                Assert.False(screen.Control.saveEmployee(false));
+                Assert.Contains(answerer.Texts, text => text.Contains("must be unique"));
+            }
+            Assert.Equal(employee.getEmployeeID(), employees.getEmployee(employee.getID()).getEmployeeID());
+        }
+        [Fact]
+        public void BenefitAddedOnItsPanelIsSaved()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Crowther"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeBenefitsItem"))
+            {
+                object panel = screen.Add("employeeBenefits");
+                Screen.Field<DataBenefitComboBox>(panel, "benefit").selectString("Company Car");
+                Screen.Field<CalrinixNumericEditor>(panel, "benefitValue").Value = 3200.0;
+                screen.SaveEntry("employeeBenefits");
+            }
+
+            EmployeeBenefitManagerData benefits = new EmployeeBenefitManagerData();
+            benefits.setEmployeeBenefitManagerAdo(db.Ado.getEmployeeBenefitManagerAdo());
+            EmployeeBenefitData saved = (EmployeeBenefitData)Assert.Single(benefits.getEmployeeBenefitList(employee.getID()));
+            Assert.Equal("Company Car", OptionName(saved.getBenefitID()));
+            Assert.Equal(3200.0, saved.getBenefitValue());
+        }
+
+        [Fact]
+        public void EmergencyAndMedicalContactsAreSaved()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Illingworth"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeEmergencyContactsItem"))
+            {
+                screen.Field<UltraTextEditor>("employeeEmergencyContacts", "name1").Text = "Jo Illingworth";
+                screen.Field<DataRelationComboBox>("employeeEmergencyContacts", "relation1").selectString("Spouse");
+                screen.Field<UltraTextEditor>("employeeEmergencyContacts", "telephone1").Text = "0113 496 0101";
+                screen.Field<UltraTextEditor>("employeeEmergencyContacts", "medicalName").Text = "Dr Kaye";
+                screen.Field<UltraTextEditor>("employeeEmergencyContacts", "medicalTelephone").Text = "0113 496 0202";
+                screen.Save();
+            }
+
+            EmployeeEmergencyContactManagerData contacts = new EmployeeEmergencyContactManagerData();
+            contacts.setEmployeeEmergencyContactManagerAdo(db.Ado.getEmployeeEmergencyContactManagerAdo());
+            EmployeeEmergencyContactData contact = (EmployeeEmergencyContactData)contacts.getEmployeeEmergencyContactList(employee.getID())[0];
+            Assert.Equal("Jo Illingworth", contact.getName());
+            Assert.Equal("Spouse", OptionName(contact.getRelationID()));
+            Assert.Equal("0113 496 0101", contact.getTelephone());
+            EmployeeMedicalContactsManagerData medical = new EmployeeMedicalContactsManagerData();
+            medical.setEmployeeMedicalContactsManagerAdo(db.Ado.getEmployeeMedicalContactsManagerAdo());
+            EmployeeMedicalContactsData doctor = (EmployeeMedicalContactsData)Assert.Single(medical.getEmployeeMedicalContactsList(employee.getID()));
+            Assert.Equal("Dr Kaye", doctor.getName());
+            Assert.Equal("0113 496 0202", doctor.getTelephone());
+        }
+
+        [Fact]
+        public void QualificationAddedOnItsPanelIsSaved()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Bairstow"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeQualificationsItem"))
+            {
+                object panel = screen.Add("employeeQualifications");
+                Screen.Field<UltraTextEditor>(panel, "qualification").Text = "NVQ Level 3";
+                Screen.Field<UltraTextEditor>(panel, "subject").Text = "Engineering";
+                Screen.Field<UltraCalendarCombo>(panel, "datePassed").Value = new DateTime(2019, 7, 12);
+                screen.SaveEntry("employeeQualifications");
+            }
+
+            EmployeeQualificationManagerData qualifications = new EmployeeQualificationManagerData();
+            qualifications.setEmployeeQualificationManagerAdo(db.Ado.getEmployeeQualificationManagerAdo());
+            EmployeeQualificationData saved = (EmployeeQualificationData)Assert.Single(qualifications.getEmployeeQualificationList(employee.getID()));
+            Assert.Equal("NVQ Level 3", saved.getQualification());
+            Assert.Equal("Engineering", saved.getSubject());
+            Assert.Equal(new DateTime(2019, 7, 12), saved.getDatePassed());
+        }
+
+        [Fact]
+        public void TrainingCourseAddedOnItsPanelIsSaved()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Pennock"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeTrainingItem"))
+            {
+                object panel = screen.Add("employeeTraining");
+                Screen.Field<DataCourseComboBox>(panel, "course").selectString("First Aid");
+                Screen.Field<UltraCalendarCombo>(panel, "startDate").Value = new DateTime(2024, 2, 5);
+                Screen.Field<UltraCalendarCombo>(panel, "endDate").Value = new DateTime(2024, 2, 6);
+                Screen.Field<UltraCheckEditor>(panel, "passed").Checked = true;
+                screen.SaveEntry("employeeTraining");
+            }
+
+            EmployeeTrainingManagerData training = new EmployeeTrainingManagerData();
+            training.setEmployeeTrainingManagerAdo(db.Ado.getEmployeeTrainingManagerAdo());
+            EmployeeTrainingData saved = (EmployeeTrainingData)Assert.Single(training.getEmployeeTrainingList(employee.getID()));
+            Assert.Equal("First Aid", OptionName(saved.getCourseID()));
+            Assert.Equal(new DateTime(2024, 2, 5), saved.getStartDate());
+            Assert.True(saved.getPassed());
+        }
+
+        [Fact]
+        public void VehicleAddedOnItsPanelIsSaved()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Oldroyd"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeVehicleItem"))
+            {
+                object panel = screen.Add("employeeVehicle");
+                Screen.Field<UltraCalendarCombo>(panel, "startDate").Value = new DateTime(2023, 9, 1);
+                Screen.Field<UltraTextEditor>(panel, "make").Text = "Ford";
+                Screen.Field<UltraTextEditor>(panel, "registration").Text = "YK23 ABC";
+                screen.SaveEntry("employeeVehicle");
+            }
+
+            EmployeeVehicleDetailsManagerData vehicles = new EmployeeVehicleDetailsManagerData();
+            vehicles.setEmployeeVehicleDetailsManagerAdo(db.Ado.getEmployeeVehicleDetailsManagerAdo());
+            EmployeeVehicleDetailsData saved = (EmployeeVehicleDetailsData)Assert.Single(vehicles.getEmployeeVehicleDetailsList(employee.getID()));
+            Assert.Equal("Ford", saved.getMake());
+            Assert.Equal("YK23 ABC", saved.getRegistration());
+            Assert.Equal(new DateTime(2023, 9, 1), saved.getStartDate());
+        }
+
+        private string OptionName(long id)
+        {
+            OptionManagerData options = new OptionManagerData();
+            options.setOptionManagerAdo(db.Ado.getOptionManagerAdo());
+            return options.getOption(id).getName();
+        }
+    }
+}
