@@ -10,12 +10,15 @@ using System.Windows.Forms;
 namespace Infragistics.Win.Printing
 {
 	/// <summary>
-	/// A print document with a page header and footer; PageHeaderPrinting lets the screen fill the header.
+	/// A print document with a page header and footer; PageHeaderPrinting lets the screen fill the header. In their
+	/// texts "<#>" stands for the page number, "[Date Printed]" and "[Time Printed]" for when printing began.
 	/// </summary>
 	public class UltraPrintDocument : PrintDocument
 	{
 		private HeaderFooterSection header = new HeaderFooterSection();
 		private HeaderFooterSection footer = new HeaderFooterSection();
+		private int pageNumber;
+		private DateTime printed;
 
 		/// <summary>Raised before the page header is printed.</summary>
 		public event HeaderFooterPrintingEventHandler PageHeaderPrinting;
@@ -36,13 +39,21 @@ namespace Infragistics.Win.Printing
 			Rectangle area = e.MarginBounds;
 			if ( this.PageHeaderPrinting != null )
 				this.PageHeaderPrinting( this, new HeaderFooterPrintingEventArgs( this.header, area ) );
-			int headerHeight = this.header.Print( e.Graphics, area, true );
-			int footerHeight = this.footer.Print( e.Graphics, area, false );
+			int headerHeight = this.header.Print( e.Graphics, area, true, this.pageNumber, this.printed );
+			int footerHeight = this.footer.Print( e.Graphics, area, false, this.pageNumber, this.printed );
 			return new Rectangle( area.Left, area.Top + headerHeight, area.Width, area.Height - headerHeight - footerHeight );
+		}
+
+		protected override void OnBeginPrint( PrintEventArgs e )
+		{
+			this.pageNumber = 0;
+			this.printed = DateTime.Now;
+			base.OnBeginPrint( e );
 		}
 
 		protected override void OnPrintPage( PrintPageEventArgs e )
 		{
+			this.pageNumber++;
 			this.PrintHeaderAndFooter( e );
 			base.OnPrintPage( e );
 		}
@@ -65,21 +76,32 @@ namespace Infragistics.Win.Printing
 		/// <summary>
 		/// Prints the texts at the top (header) or bottom (footer) of the area; returns the height used.
 		/// </summary>
-		internal int Print( Graphics g, Rectangle area, bool top )
+		internal int Print( Graphics g, Rectangle area, bool top, int pageNumber, DateTime printed )
 		{
 			if ( string.IsNullOrEmpty( this.TextLeft ) && string.IsNullOrEmpty( this.TextCenter ) && string.IsNullOrEmpty( this.TextRight ) )
 				return this.Height;
+			string left = Fill( this.TextLeft, pageNumber, printed );
+			string center = Fill( this.TextCenter, pageNumber, printed );
+			string right = Fill( this.TextRight, pageNumber, printed );
 			Color color = this.appearance.ForeColor.IsEmpty ? Color.Black : this.appearance.ForeColor;
 			using ( Font font = new Font( FontFamily.GenericSansSerif, 10f ) )
 			using ( SolidBrush brush = new SolidBrush( color ) )
 			{
-				int height = Math.Max( this.Height, (int)Math.Ceiling( g.MeasureString( ( this.TextLeft ?? "" ) + ( this.TextCenter ?? "" ) + ( this.TextRight ?? "" ) + "X", font, area.Width ).Height ) );
+				int height = Math.Max( this.Height, (int)Math.Ceiling( g.MeasureString( ( left ?? "" ) + ( center ?? "" ) + ( right ?? "" ) + "X", font, area.Width ).Height ) );
 				RectangleF rect = new RectangleF( area.Left, top ? area.Top : area.Bottom - height, area.Width, height );
-				this.Draw( g, this.TextLeft, font, brush, rect, StringAlignment.Near );
-				this.Draw( g, this.TextCenter, font, brush, rect, StringAlignment.Center );
-				this.Draw( g, this.TextRight, font, brush, rect, StringAlignment.Far );
+				this.Draw( g, left, font, brush, rect, StringAlignment.Near );
+				this.Draw( g, center, font, brush, rect, StringAlignment.Center );
+				this.Draw( g, right, font, brush, rect, StringAlignment.Far );
 				return height;
 			}
+		}
+
+		/// <summary>The text with the page number and the date and time printing began in place of their tokens.</summary>
+		private static string Fill( string text, int pageNumber, DateTime printed )
+		{
+			if ( string.IsNullOrEmpty( text ) )
+				return text;
+			return text.Replace( "<#>", pageNumber.ToString() ).Replace( "[Date Printed]", printed.ToShortDateString() ).Replace( "[Time Printed]", printed.ToShortTimeString() );
 		}
 
 		private void Draw( Graphics g, string text, Font font, Brush brush, RectangleF rect, StringAlignment alignment )

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Calrinix.Forms.Controls;
+using Calrinix.Forms.Reports;
+using Calrinix.Printing;
+using Infragistics.Win.Printing;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    /// <summary>
+    /// A printer for the print preview, as the users' machines have one (Mono previews only for a valid printer): the
+    /// run's (CUPS_SERVER set) or a print server of its own (cupsd, package cups-daemon) with one queue that prints
+    /// to nothing. The print client reads CUPS_SERVER once per thread, so the tests preview on a thread of their own.
+    /// </summary>
+    public class PrintServer : IDisposable
+    {
+        private const string Ppd = "*PPD-Adobe: \"4.3\"\n*FormatVersion: \"4.3\"\n*FileVersion: \"1.0\"\n*LanguageVersion: English\n" +
+            "*LanguageEncoding: ISOLatin1\n*PCFileName: \"CALRINIX.PPD\"\n*Manufacturer: \"Generic\"\n*Product: \"(Generic)\"\n" +
+            "*ModelName: \"Generic PostScript\"\n*ShortNickName: \"Generic PostScript\"\n*NickName: \"Generic PostScript\"\n" +
+            "*PSVersion: \"(3010.000) 0\"\n*LanguageLevel: \"3\"\n*ColorDevice: False\n*DefaultColorSpace: Gray\n*FileSystem: False\n" +
+            "*Throughput: \"1\"\n*LandscapeOrientation: Plus90\n*TTRasterizer: Type42\n" +
+            "*OpenUI *PageSize: PickOne\n*OrderDependency: 10 AnySetup *PageSize\n*DefaultPageSize: A4\n" +
+            "*PageSize A4/A4: \"<</PageSize[595 842]>>setpagedevice\"\n*CloseUI: *PageSize\n" +
+            "*OpenUI *PageRegion: PickOne\n*OrderDependency: 10 AnySetup *PageRegion\n*DefaultPageRegion: A4\n" +
+            "*PageRegion A4/A4: \"<</PageSize[595 842]>>setpagedevice\"\n*CloseUI: *PageRegion\n" +
+            "*DefaultImageableArea: A4\n*ImageableArea A4/A4: \"18 18 577 824\"\n*DefaultPaperDimension: A4\n*PaperDimension A4/A4: \"595 842\"\n";
+
+        private readonly string folder;
+        private readonly Process cupsd;
+
+        public PrintServer()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CUPS_SERVER")))
+                return;
+            // kept short: the server's socket path has a length limit
+            folder = Path.Combine(Path.GetTempPath(), "cps-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string socket = Path.Combine(folder, "cups.sock");
+            Directory.CreateDirectory(Path.Combine(folder, "ppd"));
+            File.WriteAllText(Path.Combine(folder, "cupsd.conf"), "Listen " + socket + "\nBrowsing No\n<Location />\n  Order allow,deny\n  Allow all\n</Location>\n");
+            File.WriteAllText(Path.Combine(folder, "cups-files.conf"), "ServerRoot " + folder + "\nRequestRoot " + folder + "\nCacheDir " + folder +
+                "\nStateDir " + folder + "\nErrorLog " + folder + "/error_log\nAccessLog /dev/null\nPageLog /dev/null\nFileDevice Yes\n");
+            File.WriteAllText(Path.Combine(folder, "printers.conf"), "<DefaultPrinter Calrinix>\nDeviceURI file:///dev/null\nState Idle\nAccepting Yes\n</DefaultPrinter>\n");
+            File.WriteAllText(Path.Combine(folder, "ppd", "Calrinix.ppd"), Ppd);
+
+            ProcessStartInfo info = new ProcessStartInfo("/usr/sbin/cupsd", "-f -c " + folder + "/cupsd.conf -s " + folder + "/cups-files.conf");
+            info.UseShellExecute = false;
+            cupsd = Process.Start(info);
+            for (int i = 0; i < 100 && !File.Exists(socket); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("CUPS_SERVER", socket);
+        }
+
+        /// <summary>Runs the action on a new thread of its own (as a UI thread) and hands back what it throws.</summary>
+        public void Run(Action action)
+        {
+            Exception thrown = null;
+            Thread thread = new Thread(() =>
+            {
+                try { action(); }
+                catch (Exception ex) { thrown = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (thrown != null)
+                throw new AggregateException(thrown);
+        }
+
+        public void Dispose()
+        {
+            if (cupsd == null)
+                return;
+            cupsd.Kill();
+            cupsd.WaitForExit();
+            Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>A report's Print button: the print dialog, then the print preview of the report's pages.</summary>
+    [Collection("desktop")]
+    public class PrintTests : IClassFixture<PrintServer>
+    {
+        private readonly DesktopDatabase db;
+        private readonly PrintServer printer;
+
+        public PrintTests(DesktopDatabase db, PrintServer printer)
+        {
+            this.db = db;
+            this.printer = printer;
+        }
+
+        [Fact]
+        public void PrintPreviewShowsEveryRowOfTheReportOverItsPages()
+        {
+            // more starters than one page holds
+            for (int i = 0; i < 45; i++)
+                Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), Screen.Unique("Pickles"), new DateTime(1987, 3, 2)));
+
+            List<int> rowsOnPage = new List<int>();
+            int rowCount = 0;
+            printer.Run(() =>
+            {
+                using (ReportsNewStarterForm report = new ReportsNewStarterForm())
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("DialogForm"))
+                {
+                    report.setApplicationData(db.AppData("ADMIN"));
+                    report.setConnectionManager(db.Ado);
+                    report.Show();
+                    Screen.Field<UltraCalendarCombo>(report, "startDate").Value = new DateTime(1987, 3, 1);
+                    Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1987, 3, 31);
+                    rowCount = Screen.Field<CalrinixUltraGrid>(report, "dataGrid").getRowCount();
+
+                    // each page the preview renders: the grid rows it printed on it
+                    CalrinixPrinting printing = Screen.Field<CalrinixPrinting>(report, "calrinixPrinting");
+                    UltraPrintDocument document = Screen.Field<UltraPrintDocument>(report, "ultraPrintDocument");
+                    int printed = 0;
+                    bool rendered = false;
+                    document.PrintPage += delegate(object sender, PrintPageEventArgs e)
+                    {
+                        rowsOnPage.Add(printing.startRow - printed);
+                        printed = printing.startRow;
+                    };
+                    document.EndPrint += delegate { rendered = true; };
+
+                    // the print dialog is answered OK, the preview closed once its pages are rendered
+                    answerer.Answer("UltraPrintPreviewDialog", dialog =>
+                    {
+                        if (rendered)
+                            dialog.Close();
+                    });
+                    Screen.Call(report, "printButton_Click", null, EventArgs.Empty);
+                    report.Close();
+                }
+            });
+
+            Assert.True(rowCount >= 45);
+            Assert.True(rowsOnPage.Count > 1, "pages: " + rowsOnPage.Count);
+            Assert.DoesNotContain(0, rowsOnPage);
+            int total = 0;
+            foreach (int rows in rowsOnPage)
+                total += rows;
+            Assert.Equal(rowCount, total);
+        }
+    }
+}
