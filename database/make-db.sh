@@ -26,6 +26,8 @@ sqlite3 -bail "$db" < "$here/schema.sql"
 sqlite3 -bail "$db" < "$here/seed.sql"
 # the document folders beside the database
 for d in Stationery Documents RiskAssessments Photos; do mkdir -p "$run/$d"; done
+# the stationery pack's folders, one a kind of letter (StationeryType's document filters)
+mkdir -p "$run/Stationery/New Starter" "$run/Stationery/Disciplinary" "$run/Stationery/Grievance"
 sqlite3 -bail "$db" "UPDATE [documentSettings] SET [stationeryLocation] = '$run/Stationery', [savedDocumentsLocation] = '$run/Documents', [riskAssessmentsLocation] = '$run/RiskAssessments', [savedPhotosLocation] = '$run/Photos'"
 
 sed "s|@SHIM@|$shim|" "$root/stubs/odbc/odbcinst.ini" > "$run/odbcinst.ini"

@@ -35,8 +35,6 @@ namespace Desktop.Tests
             DocumentSettingsManagerData settingsManager = new DocumentSettingsManagerData();
             settingsManager.setDocumentSettingsManagerAdo(db.Ado.getDocumentSettingsManagerAdo());
             settings = settingsManager.getDocumentSettings(0);
-            // the stationery pack's folder of contract letters, which the Add Document dialog opens first (type Contract)
-            Directory.CreateDirectory(Path.Combine(settings.getStationeryLocation(), "New Starter"));
             return employees.getEmployee(employeeID).getID();
         }
 
