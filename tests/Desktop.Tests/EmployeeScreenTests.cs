@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -9,7 +8,6 @@ using Calrinix.Forms.Controls;
 using Calrinix.Controls;
 using Calrinix.Forms.Controls.DropDownLists;
 using Calrinix.Forms.Controls.Employee;
-using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 using Xunit;
@@ -309,6 +307,71 @@ namespace Desktop.Tests
             OptionManagerData options = new OptionManagerData();
             options.setOptionManagerAdo(db.Ado.getOptionManagerAdo());
             return options.getOption(id).getName();
+        }
+    }
+}
+
+namespace Desktop.Tests
+{
+    /// <summary>The employee search's Print button: the print dialog, then the preview of the listed employees under the company's name.</summary>
+    [Collection("desktop")]
+    public class EmployeeListPrintTests : IClassFixture<PrintServer>
+    {
+        private readonly DesktopDatabase db;
+        private readonly PrintServer printer;
+
+        public EmployeeListPrintTests(DesktopDatabase db, PrintServer printer)
+        {
+            this.db = db;
+            this.printer = printer;
+        }
+
+        [Fact]
+        public void SearchListIsPrintedUnderTheCompanyName()
+        {
+            string surname = Screen.Unique("Sugden");
+            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(2016, 5, 9)));
+            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(2016, 5, 9)));
+            CompanyManagerData companies = new CompanyManagerData();
+            companies.setCompanyManagerAdo(db.Ado.getCompanyManagerAdo());
+            string company = ((CompanyData)companies.getCompanyList()[0]).getName();
+
+            int pages = 0;
+            int rows = 0;
+            string header = null;
+            printer.Run(() =>
+            {
+                using (Form host = new Form())
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("DialogForm"))
+                {
+                    EmployeeSearchControl search = new EmployeeSearchControl();
+                    host.Controls.Add(search);
+                    search.setConnectionManager(db.Ado);
+                    search.setApplicationData(db.AppData("ADMIN"));
+                    host.Show();
+                    Screen.Field<Control>(search, "surname").Text = surname;
+                    search.search();
+                    rows = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid").getRowCount();
+
+                    Infragistics.Win.UltraWinGrid.UltraGridPrintDocument document = Screen.Field<Infragistics.Win.UltraWinGrid.UltraGridPrintDocument>(search, "ultraPrintDocument");
+                    bool rendered = false;
+                    // each page printed starts with its header
+                    document.PageHeaderPrinting += delegate { pages++; };
+                    document.EndPrint += delegate { rendered = true; };
+                    // the print dialog is answered OK, the preview closed once its pages are rendered
+                    answerer.Answer("UltraPrintPreviewDialog", dialog =>
+                    {
+                        if (rendered)
+                            dialog.Close();
+                    });
+                    Screen.Call(search, "printButton_Click", null, EventArgs.Empty);
+                    header = document.Header.TextLeft;
+                }
+            });
+
+            Assert.Equal(2, rows);
+            Assert.Equal(1, pages);
+            Assert.Equal(company + "\nEmployee List\n", header);
         }
     }
 }
