@@ -39,9 +39,10 @@ namespace Desktop.Tests
                 using (MigrationWizardForm wizard = new MigrationWizardForm(new AdoConnectionManager("CALRINIX", 0)))
                 using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
                 {
+                    // the start-up hands the wizard the saved documents location, where the documents page starts
+                    MigrationWizardForm.DocumentLocation = documents;
                     wizard.Show();
                     UltraButton next = Screen.Field<UltraButton>(wizard, "nextButton");
-                    Screen.Field<UltraTextEditor>(Screen.Field<object>(wizard, "pageDocuments"), "location").Text = documents;
                     next.PerformClick();
                     Screen.Field<UltraTextEditor>(Screen.Field<object>(wizard, "pagePhotos"), "location").Text = photos;
                     next.PerformClick();

@@ -7,8 +7,9 @@ using Calrinix.Controls.Wizard;
 namespace Calrinix.Controls
 {
 	/// <summary>
-	/// Migration wizard page choosing the folder the employee documents are copied to. The folder is kept
-	/// in MigrationHelper.NewDocumentLocation once the page validates.
+	/// Migration wizard page choosing the folder the employee documents are copied to. It starts from the
+	/// saved documents location the start-up gives the wizard (MigrationWizardForm.DocumentLocation); the
+	/// folder is kept in MigrationHelper.NewDocumentLocation once the page validates.
 	/// </summary>
 	public class MigrationDocumentsControl : WizardControlData
 	{
@@ -81,10 +82,19 @@ namespace Calrinix.Controls
 			this.Controls.Add(this.location);
 			this.Controls.Add(this.browseButton);
 			this.Name = "MigrationDocumentsControl";
+			this.Load += new System.EventHandler(this.MigrationDocumentsControl_Load);
 			((System.ComponentModel.ISupportInitialize)(this.location)).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion
+
+		private void MigrationDocumentsControl_Load(object sender, EventArgs e)
+		{
+			if (location.Text.Length == 0)
+			{
+				location.Text = MigrationWizardForm.DocumentLocation;
+			}
+		}
 
 		private void browseButton_Click(object sender, EventArgs e)
 		{
