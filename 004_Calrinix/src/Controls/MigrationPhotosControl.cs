@@ -101,8 +101,13 @@ namespace Calrinix.Controls
 		public override bool validateData()
 		{
 			string folder = location.Text.Trim();
-			// Photos are optional: an empty folder leaves them where they are.
-			if (folder.Length > 0 && !Directory.Exists(folder))
+			// The wizard stores this folder as the saved photos location, so one must be chosen.
+			if (folder.Length == 0)
+			{
+				MessageBox.Show("Please choose a folder for the employee photos.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return false;
+			}
+			else if (!Directory.Exists(folder))
 			{
 				MessageBox.Show("The folder " + folder + " does not exist.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return false;
