@@ -26,6 +26,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private SelectedRows selected;
 		private bool binding;
 		private bool initializing;
+		// a source bound while the designer code initialises the grid is bound at EndInit
+		private bool bindPending;
 
 		public event InitializeLayoutEventHandler InitializeLayout;
 		public event EventHandler AfterRowActivate;
@@ -164,7 +166,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public void DataBind()
 		{
 			if ( this.initializing )
+			{
+				this.bindPending = true;
 				return;
+			}
 			IBindingList oldList = this.list as IBindingList;
 			if ( oldList != null )
 				oldList.ListChanged -= new ListChangedEventHandler( this.OnListChanged );
@@ -270,9 +275,11 @@ namespace Infragistics.Win.UltraWinGrid
 		void ISupportInitialize.EndInit()
 		{
 			this.initializing = false;
-			// a source with no columns yet (a screen's empty table) is laid out when the screen binds it
-			if ( this.dataSource != null && ListBindingHelper.GetListItemProperties( this.dataSource ).Count > 0 )
+			if ( this.bindPending )
+			{
+				this.bindPending = false;
 				this.DataBind();
+			}
 			else
 				this.ApplyLayout();
 		}

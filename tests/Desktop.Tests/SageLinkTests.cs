@@ -26,7 +26,7 @@ namespace Desktop.Tests
         }
 
         [Fact]
-        public void PayrollLinkIsConfiguredOnlyWithItsDataFolder()
+        public void PayrollLinkIsConfiguredOnlyWithItsDataFile()
         {
             CompanyManagerData companies = new CompanyManagerData();
             companies.setCompanyManagerAdo(db.Ado.getCompanyManagerAdo());
@@ -34,7 +34,7 @@ namespace Desktop.Tests
             bool enabled = before.getPayrollLinkEnabled();
             string location = before.getSagePayrollDatabaseLocation();
             string username = before.getSageUsername();
-            string folder = Path.Combine(Path.GetTempPath(), Screen.Unique("sage-"));
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("sage-") + ".xml");
             try
             {
                 using (SageLinkConfigurationForm form = new SageLinkConfigurationForm(db.Ado, Company(companies), db.AppData("ADMIN")))
@@ -42,22 +42,22 @@ namespace Desktop.Tests
                 {
                     form.Show();
                     Screen.Field<CheckBox>(form, "payrollLinkEnabled").Checked = true;
-                    Screen.Field<TextBox>(form, "payrollLocation").Text = folder;
+                    Screen.Field<TextBox>(form, "payrollLocation").Text = file;
                     Screen.Field<TextBox>(form, "sageUsername").Text = "MANAGER";
 
-                    // the folder does not exist yet: refused
+                    // the file does not exist yet: refused
                     Screen.Field<Button>(form, "okButton").PerformClick();
-                    Assert.Contains("Please choose the folder that holds the Sage Payroll company data.", answerer.Texts);
+                    Assert.Contains("Please choose the Sage Payroll company data file.", answerer.Texts);
                     Assert.False(Company(companies).getPayrollLinkEnabled());
 
-                    Directory.CreateDirectory(folder);
+                    File.WriteAllText(file, string.Empty);
                     Screen.Field<Button>(form, "okButton").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
 
                 CompanyData saved = Company(companies);
                 Assert.True(saved.getPayrollLinkEnabled());
-                Assert.Equal(folder, saved.getSagePayrollDatabaseLocation());
+                Assert.Equal(file, saved.getSagePayrollDatabaseLocation());
                 Assert.Equal("MANAGER", saved.getSageUsername());
             }
             finally
@@ -67,8 +67,7 @@ namespace Desktop.Tests
                 company.setSagePayrollDatabaseLocation(location);
                 company.setSageUsername(username);
                 companies.update(company);
-                if (Directory.Exists(folder))
-                    Directory.Delete(folder);
+                File.Delete(file);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace Calrinix.Controls.SageForms
 {
 	/// <summary>
 	/// Sage→Configure Payroll Link: turns the payroll link on or off, names the Sage Payroll
-	/// company data folder and the Sage user the link logs in as, and holds the advanced
+	/// company data file (the path the payroll link connects to) and the Sage user the link logs in as, and holds the advanced
 	/// transfer options. OK stores the settings in the company details and the program options.
 	/// </summary>
 	public class SageLinkConfigurationForm : System.Windows.Forms.Form
@@ -81,7 +81,7 @@ namespace Calrinix.Controls.SageForms
 			this.locationLabel.Name = "locationLabel";
 			this.locationLabel.Size = new System.Drawing.Size(120, 20);
 			this.locationLabel.TabIndex = 1;
-			this.locationLabel.Text = "Payroll data folder";
+			this.locationLabel.Text = "Payroll data file";
 			// 
 			// payrollLocation
 			// 
@@ -201,25 +201,25 @@ namespace Calrinix.Controls.SageForms
 
 		private void browseButton_Click(object sender, EventArgs e)
 		{
-			using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				dialog.SelectedPath = payrollLocation.Text;
+				dialog.FileName = payrollLocation.Text;
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					payrollLocation.Text = dialog.SelectedPath;
+					payrollLocation.Text = dialog.FileName;
 				}
 			}
 		}
 
 		/// <summary>
-		/// With the link on, the payroll folder must exist; the settings are stored only when
+		/// With the link on, the payroll data file must exist (the payroll link opens it by its path); the settings are stored only when
 		/// every check passes.
 		/// </summary>
 		private void okButton_Click(object sender, EventArgs e)
 		{
-			if (payrollLinkEnabled.Checked && !Directory.Exists(payrollLocation.Text.Trim()))
+			if (payrollLinkEnabled.Checked && !File.Exists(payrollLocation.Text.Trim()))
 			{
-				MessageBox.Show("Please choose the folder that holds the Sage Payroll company data.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show("Please choose the Sage Payroll company data file.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				payrollLocation.Focus();
 				return;
 			}
