@@ -187,6 +187,14 @@ namespace Desktop.Tests
                 }
                 Assert.Equal(ExcellenceManagerData.StatusFlag.Applied, excellence.getStatus());
                 Assert.Equal("hr@example.com", excellence.getExcellenceStatus().getEmail());
+                // the home tile now opens the status screen
+                using (EmployerOfExcellenceForm form = new EmployerOfExcellenceForm())
+                {
+                    form.setApplicationData(db.AppData("ADMIN"));
+                    form.setConnectionManager(db.Ado);
+                    form.Show();
+                    Assert.Equal("Awaiting acceptance", Screen.Field<Control>(form, "dateAwardedLabel").Text);
+                }
                 lock (received)
                 {
                     Assert.Single(received);
