@@ -16,6 +16,12 @@ namespace Infragistics.Win.UltraWinGauge
 		private GaugeObjectsCollection gauges = new GaugeObjectsCollection();
 		private GaugeObjectsCollection annotations = new GaugeObjectsCollection();
 
+		public UltraGauge()
+		{
+			// the gauge is drawn over its parent's background (BackColor Transparent in the designer code)
+			this.SetStyle( ControlStyles.SupportsTransparentBackColor, true );
+		}
+
 		public GaugeObjectsCollection Gauges { get { return this.gauges; } }
 		public GaugeObjectsCollection Annotations { get { return this.annotations; } }
 
