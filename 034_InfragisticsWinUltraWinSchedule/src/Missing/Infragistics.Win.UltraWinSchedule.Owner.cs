@@ -2,8 +2,8 @@ namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class Owner
 	{
-		public virtual bool HasHeaderAppearance { get; set; }
-		public virtual dynamic HeaderAppearance { get; set; }
+		public virtual bool HasHeaderAppearance { get { return this.HeaderAppearance != null; } }
+		public virtual global::Infragistics.Win.Appearance HeaderAppearance { get; set; }
 		public virtual bool Locked { get; set; }
 	}
 }

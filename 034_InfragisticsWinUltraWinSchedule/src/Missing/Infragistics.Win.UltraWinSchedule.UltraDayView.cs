@@ -3,24 +3,28 @@ namespace Infragistics.Win.UltraWinSchedule
 	partial class UltraDayView
 	{
 		global::Infragistics.Shared.UltraLicense global::Infragistics.Shared.IUltraLicensedComponent.License { get { return default(global::Infragistics.Shared.UltraLicense); } }
-		public virtual bool HasEditAppearance { get; set; }
-		public virtual dynamic EditAppearance { get; set; }
-		public virtual dynamic CalendarLook { get; set; }
-		public virtual bool HasAppearance { get; set; }
+		public virtual bool HasEditAppearance { get { return this.EditAppearance != null; } }
+		public virtual global::Infragistics.Win.Appearance EditAppearance { get; set; }
+		private global::Infragistics.Win.UltraWinSchedule.UltraCalendarLook calendarLook;
+		public virtual global::Infragistics.Win.UltraWinSchedule.UltraCalendarLook CalendarLook
+		{
+			get
+			{
+				if ( this.calendarLook == null )
+					this.calendarLook = new global::Infragistics.Win.UltraWinSchedule.UltraCalendarLook();
+				return this.calendarLook;
+			}
+			set { this.calendarLook = value; }
+		}
+		public virtual bool HasAppearance { get { return this.Appearance != null; } }
 		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
-		internal virtual dynamic AllDayEventUIElement { get; set; }
-		public virtual bool HasAllDayEventAreaAppearance { get; set; }
-		public virtual dynamic AllDayEventAreaAppearance { get; set; }
-		internal virtual dynamic VisualStudio2005ColorTable { get; set; }
-		public virtual bool HasTimeSlotDescriptorAppearance { get; set; }
-		public virtual dynamic TimeSlotDescriptorAppearance { get; set; }
+		public virtual bool HasAllDayEventAreaAppearance { get { return this.AllDayEventAreaAppearance != null; } }
+		public virtual global::Infragistics.Win.Appearance AllDayEventAreaAppearance { get; set; }
+		public virtual bool HasTimeSlotDescriptorAppearance { get { return this.TimeSlotDescriptorAppearance != null; } }
+		public virtual global::Infragistics.Win.Appearance TimeSlotDescriptorAppearance { get; set; }
 		public virtual bool UseLargeFontOnHourElement { get; set; }
-		internal virtual dynamic HourUIElement { get; set; }
 		public virtual bool ThemesActive { get; set; }
-		internal virtual dynamic Outlook2003Colors { get; set; }
-		public virtual object groupingStyle { get; set; }
-		internal virtual dynamic DayViewGroupingStyle { get; set; }
-		internal virtual dynamic DayHeaderUIElement { get; set; }
+		public virtual global::Infragistics.Win.UltraWinSchedule.DayViewGroupingStyle groupingStyle { get; set; }
 		public virtual global::Infragistics.Win.UltraWinSchedule.Owner ActiveOwner { get; set; }
 		public virtual global::Infragistics.Win.UltraWinSchedule.Appointment autoCreatedAppointment { get; set; }
 		public virtual void ConfigureColumnGroupScrollBar() {  }
@@ -33,19 +37,35 @@ namespace Infragistics.Win.UltraWinSchedule
 		public virtual int LogicalColumnCount { get; set; }
 		public virtual global::System.DateTime GetDateAtLogicalColumn(int logicalColumnIndex) {  return default(global::System.DateTime); }
 		public virtual global::Infragistics.Win.UltraWinSchedule.Owner GetOwnerAtLogicalColumn(int logicalColumnIndex) {  return default(global::Infragistics.Win.UltraWinSchedule.Owner); }
-		internal virtual dynamic DayViewScrollType { get; set; }
 		public virtual bool initializing { get; set; }
-		internal virtual dynamic DayViewEventIds { get; set; }
-		public virtual void FireEvent(object eventId, global::System.EventArgs e) {  }
-		public virtual dynamic InPlaceApptEditManager { get; set; }
+		public virtual void FireEvent(global::Infragistics.Win.UltraWinSchedule.DayViewEventIds eventId, global::System.EventArgs e) {  }
+		private global::Infragistics.Win.UltraWinSchedule.InPlaceApptEditManager inPlaceApptEditManager;
+		internal global::Infragistics.Win.UltraWinSchedule.InPlaceApptEditManager InPlaceApptEditManager
+		{
+			get
+			{
+				if ( this.inPlaceApptEditManager == null )
+					this.inPlaceApptEditManager = new global::Infragistics.Win.UltraWinSchedule.InPlaceApptEditManager();
+				return this.inPlaceApptEditManager;
+			}
+		}
 		public virtual void ResetColumnGroupScrollbarMetrics() {  }
-		public virtual dynamic ControlUIElement { get; set; }
+		public virtual global::Infragistics.Win.UltraWinSchedule.UltraDayViewUIElement ControlUIElement { get; set; }
 		public virtual int groupScrollPosition { get; set; }
 		public virtual int LargestGroupScrollPosition { get; set; }
 		public virtual bool NeedColumnGroupScrollBar { get; set; }
 		public virtual global::Infragistics.Win.UltraWinSchedule.TimeSlotDescriptorAreaMetrics timeSlotDescriptorAreaMetrics { get; set; }
 		public virtual int DayHeaderHeightMinimum { get; set; }
-		public virtual dynamic AllDayEventManager { get; set; }
+		private global::Infragistics.Win.UltraWinSchedule.AllDayEventManager allDayEventManager;
+		internal global::Infragistics.Win.UltraWinSchedule.AllDayEventManager AllDayEventManager
+		{
+			get
+			{
+				if ( this.allDayEventManager == null )
+					this.allDayEventManager = new global::Infragistics.Win.UltraWinSchedule.AllDayEventManager();
+				return this.allDayEventManager;
+			}
+		}
 		public virtual int OwnerHeaderHeight { get; set; }
 		public virtual int TotalTimeSlots { get; set; }
 		public virtual int TimeSlotHeight { get; set; }

@@ -1,7 +1,0 @@
-namespace Infragistics.Win.UltraWinSchedule
-{
-	partial class AppointmentDialog
-	{
-		internal virtual dynamic DisposableObject { get; set; }
-	}
-}

@@ -1,0 +1,13 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The events the day view fires through FireEvent.
+	/// </summary>
+	public enum DayViewEventIds
+	{
+		/// <summary>Before the columns or groups scroll (can be cancelled).</summary>
+		BeforeScroll = 0,
+		/// <summary>After the columns or groups have scrolled.</summary>
+		AfterScroll = 1,
+	}
+}

@@ -1,0 +1,16 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// Looks after the in-place editing of an appointment's subject in the day view.
+	/// </summary>
+	internal class InPlaceApptEditManager
+	{
+		/// <summary>
+		/// Ends the in-place edit going on, keeping the typed text unless cancel is true. No
+		/// in-place edit is started in this build of the day view, so there is never one to end.
+		/// </summary>
+		internal void EndCurrentEdit( bool cancel )
+		{
+		}
+	}
+}

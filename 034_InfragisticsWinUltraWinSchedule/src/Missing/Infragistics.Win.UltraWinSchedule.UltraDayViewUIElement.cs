@@ -1,0 +1,20 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The main element of a day view control.
+	/// </summary>
+	public class UltraDayViewUIElement : ControlUIElementBase
+	{
+		/// <summary>Creates the main element of the control.</summary>
+		public UltraDayViewUIElement( System.Windows.Forms.Control control ) : base( control ) { }
+
+		/// <summary>
+		/// Repaints the element's area. The child elements lie inside that area, so they are
+		/// repainted with it whatever invalidateChildren says.
+		/// </summary>
+		public void Invalidate( bool invalidateChildren )
+		{
+			this.Invalidate();
+		}
+	}
+}
