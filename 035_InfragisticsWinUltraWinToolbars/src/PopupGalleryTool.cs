@@ -2535,7 +2535,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				return this.ToolbarsManagerInControl != null &&
-					( this.ToolbarsManagerInControl.TransitionAreasResolved & TransitionAreas.GalleryItems ) != 0;
+					( this.ToolbarsManagerInControl.TransitionAreasResolved & ToolbarTransitionAreas.GalleryItems ) != 0;
 			}
 		}
 

@@ -472,7 +472,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// and no tab popup is open. Once the ribbon drops down a tab, the focus flag is
 				// cleared so the focus border and glow are not drawn over the popup.
 				if ( null != tab && null != this.ribbon.itemWithFocus 
-					&& ToolbarItemType.Tab == this.ribbon.itemWithFocus.ItemType 
+					&& RibbonItemType.TabItem == this.ribbon.itemWithFocus.ItemType 
 					&& this.ribbon.itemWithFocus.Context == tab 
 					&& ! this.ribbon.IsTabPopupOpen )
 					state |= TabState.FocusTabItem;

@@ -380,7 +380,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				return null != this.toolbarsManager 
-					&& ( TransitionAreas.None != ( this.toolbarsManager.TransitionAreasResolved & TransitionAreas.Ribbon ) );
+					&& ( ToolbarTransitionAreas.None != ( this.toolbarsManager.TransitionAreasResolved & ToolbarTransitionAreas.Ribbon ) );
 			}
 		}
 

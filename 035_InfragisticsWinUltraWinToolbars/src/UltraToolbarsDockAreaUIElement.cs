@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 if (this.ToolbarsManager != null &&
                     this.ToolbarsManager.CurrentFormWindowState == System.Windows.Forms.FormWindowState.Maximized && 
-                    this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == UltraToolbarsLocation.Above &&
+                    this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon &&
                     clientPt.Y < 6)
                 {
                     UIElement element = this.ElementFromPoint(clientPt, false, default(UIElementInputType));

@@ -12,7 +12,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsMouseDown { get; set; }
 		public virtual bool IsPressed { get; set; }
 		public virtual bool IsStateButtonDown { get; set; }
-		internal virtual dynamic BackHatchStyle { get; set; }
 		public virtual global::Infragistics.Win.UIElementButtonType ButtonType { get; set; }
 		public virtual bool IsDrawing { get; set; }
 		public virtual bool UseTextPlacement { get; set; }

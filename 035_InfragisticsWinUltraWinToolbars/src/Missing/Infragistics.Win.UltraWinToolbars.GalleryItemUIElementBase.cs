@@ -9,6 +9,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual bool ShowText { get { return default(bool); } }
 		protected virtual global::System.Drawing.Rectangle ToolTipExclusionRect { get { return default(global::System.Drawing.Rectangle); } }
 		protected virtual global::System.Drawing.Point ToolTipLocation { get { return default(global::System.Drawing.Point); } }
-		public GalleryItemUIElementBase(global::Infragistics.Win.UIElement parent, global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item) {  }
+		public GalleryItemUIElementBase(global::Infragistics.Win.UIElement parent, global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item) { this.Parent = parent; this.item = item; }
+		private global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item;
+		/// <summary>The gallery item this element shows.</summary>
+		internal global::Infragistics.Win.UltraWinToolbars.GalleryToolItem Item { get { return this.item; } }
 	}
 }

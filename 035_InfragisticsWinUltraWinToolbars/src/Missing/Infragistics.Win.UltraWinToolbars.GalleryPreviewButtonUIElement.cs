@@ -5,7 +5,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected internal virtual global::Infragistics.Win.ArrowUIElement.ArrowOrientation ArrowOrientation { get { return default(global::Infragistics.Win.ArrowUIElement.ArrowOrientation); } }
 		protected virtual bool ButtonClick() {  return default(bool); }
 		protected virtual global::Infragistics.Win.Corners RoundedCorners { get { return default(global::Infragistics.Win.Corners); } }
-		public GalleryPreviewButtonUIElement(global::Infragistics.Win.UIElement parent) {  }
+		public GalleryPreviewButtonUIElement(global::Infragistics.Win.UIElement parent) { this.Parent = parent; }
+		/// <summary>The gallery whose preview holds this button.</summary>
+		internal global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool GalleryTool
+		{
+			get
+			{
+				global::Infragistics.Win.UltraWinToolbars.GalleryPreviewUIElement previewElement = this.GetAncestor( typeof( global::Infragistics.Win.UltraWinToolbars.GalleryPreviewUIElement ) ) as global::Infragistics.Win.UltraWinToolbars.GalleryPreviewUIElement;
+				return previewElement != null ? previewElement.GalleryTool : null;
+			}
+		}
 		protected GalleryPreviewButtonUIElement() { }
 	}
 }

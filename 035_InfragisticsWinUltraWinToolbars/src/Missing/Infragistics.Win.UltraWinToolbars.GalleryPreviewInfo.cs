@@ -2,6 +2,5 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class GalleryPreviewInfo
 	{
-		internal virtual dynamic GalleryPreviewInfoPropertyIds { get; set; }
 	}
 }

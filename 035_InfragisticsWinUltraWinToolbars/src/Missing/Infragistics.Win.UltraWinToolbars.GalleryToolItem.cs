@@ -3,6 +3,17 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class GalleryToolItem : global::Infragistics.Shared.KeyedSubObjectBase
 	{
 		public virtual int ColumnSpan { get; set; }
+		/// <summary>The role the item takes in its gallery's preview area.</summary>
+		internal global::Infragistics.Win.AppStyling.UIRole PreviewUIRole
+		{
+			get
+			{
+				global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool gallery = this.GalleryTool as global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool;
+				if ( gallery == null || gallery.ToolbarsManager == null )
+					return null;
+				return global::Infragistics.Win.UltraWinToolbars.StyleUtils.GetRole( gallery.ToolbarsManager, global::Infragistics.Win.UltraWinToolbars.StyleUtils.Role.PopupGalleryItemPreview );
+			}
+		}
 		public virtual object GalleryTool { get; set; }
 		public virtual string AccessibleNameResolved { get; set; }
 		public virtual bool IsActive(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  return default(bool); }

@@ -10,7 +10,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSharedProps SharedProps { get; set; }
 		public event global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChanged;
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSizeInfo CurrentToolSizeInfo { get; set; }
-		internal virtual dynamic Utils { get; set; }
 		public virtual bool OwnerIsRibbonGroup { get; set; }
 		public virtual string Key { get; set; }
 		public virtual void InitializeMenuAgent(global::Infragistics.Win.UltraWinToolbars.PopupGalleryAgent menuAgent) {  }
@@ -25,9 +24,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void VerifyCanBeModified() {  }
 		public virtual bool IsSerializing { get; set; }
 		public virtual global::Infragistics.Win.UIElement UIElement { get; set; }
-		internal virtual dynamic TransitionAreas { get; set; }
-		internal virtual dynamic Office2003ColorTable { get; set; }
-		internal virtual dynamic VisualStudio2005ColorTable { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject AccessibilityObject { get; set; }
 		public virtual void RefreshDropDownContents() {  }
 		private global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool.GalleryToolExtraSharedProps GetExtraSharedProps(object extraSharedPropsCount) {  return default(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool.GalleryToolExtraSharedProps); }
@@ -41,7 +37,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		partial class GalleryToolExtraSharedProps
 		{
-			internal virtual dynamic UIElementTransitionType { get; set; }
 		}
 	}
 }

@@ -2,7 +2,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class QatCustomizeHeaderMenuItem
 	{
-		internal virtual dynamic AppearanceProvider { get; set; }
 		internal virtual bool DrawAsActive { get; set; }
 		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData appearance, object p1, string text) {  return default(global::System.Drawing.Size); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }

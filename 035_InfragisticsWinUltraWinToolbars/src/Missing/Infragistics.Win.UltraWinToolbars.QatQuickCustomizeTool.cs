@@ -6,7 +6,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase Toolbar { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManagerInControl { get; set; }
-		public virtual dynamic ImageSizeResolved { get; set; }
 		internal virtual int DEFAULT_BORDER_WIDTH { get; set; }
 		internal virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool p0, bool cloneNewInstance) {  }
 		public virtual bool IsOpen { get; set; }

@@ -13,8 +13,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool VisibleResolved { get; set; }
 		public virtual int MinimumWidth { get; set; }
 		public virtual bool ToolsHaveBeenBumped { get; set; }
-		internal virtual dynamic Utils { get; set; }
-		internal virtual dynamic ToolbarTransitionArea { get; set; }
 		public virtual global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChangeHandler { get; set; }
 		public virtual void VerifyCanBeModified() {  }
 		public virtual void NotifyPropChange(object location) {  }

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.RibbonGroupSettings.AppearanceIds appearanceId, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
 		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
 		public virtual bool HasToolAppearance { get; set; }
-		public virtual dynamic ToolAppearance { get; set; }
+		public virtual global::Infragistics.Win.Appearance ToolAppearance { get; set; }
 		public RibbonGroupSettings(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual void Reset() {  }

@@ -3,9 +3,9 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class RibbonTabSettings : global::Infragistics.Win.UltraWinToolbars.SettingsBase
 	{
 		public virtual bool HasSelectedAppearance { get; set; }
-		public virtual dynamic SelectedAppearance { get; set; }
+		public virtual global::Infragistics.Win.Appearance SelectedAppearance { get; set; }
 		public virtual bool HasClientAreaAppearance { get; set; }
-		public virtual dynamic ClientAreaAppearance { get; set; }
+		public virtual global::Infragistics.Win.Appearance ClientAreaAppearance { get; set; }
 		public virtual bool HasAppearance { get; set; }
 		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
 		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }

@@ -54,7 +54,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual bool RequiresOffice2007Support { get { return false; } }
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.LargeRibbonButtonTextInfoCache LargeRibbonButtonTextInfo { get; set; }
 		internal virtual object OwnerInternal { get; set; }
-		internal virtual dynamic UIElementTransitionType { get; set; }
 		protected virtual int ExtraSharedPropsCount { get { return 0; } }
 		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonToolSize PreferredSizeOnRibbonResolved { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonToolSize MinimumSizeOnRibbonResolved { get; set; }
@@ -75,9 +74,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual object IsTextRotated { get; set; }
 		public virtual int SpringWidth { get; set; }
 		public virtual int OwnerOccurrence { get; set; }
-		internal virtual dynamic Utils { get; set; }
 		public virtual string KeyTipResolvedInternal { get; set; }
-		internal virtual dynamic BackHatchStyle { get; set; }
 		protected ToolBase() { }
 		public virtual bool IsOpen { get; set; }
 		public virtual dynamic MenuAgent { get; set; }

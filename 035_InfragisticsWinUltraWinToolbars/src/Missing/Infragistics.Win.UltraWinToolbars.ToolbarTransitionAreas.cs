@@ -8,5 +8,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		MenuItems = 4,
 		RibbonTools = 8,
 		ToolbarTools = 16,
+		Ribbon = 32,
+		GalleryItems = 64,
+		TabbedMdiMenu = 128,
 	}
 }

@@ -2,10 +2,8 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class UltraToolbarsDockAreaUIElement
 	{
-		internal virtual dynamic UltraToolbarsLocation { get; set; }
 		public virtual global::Infragistics.Win.UIElement ElementFromPoint(global::System.Drawing.Point clientPt, bool p1, global::Infragistics.Win.UIElementInputType p2) {  return default(global::Infragistics.Win.UIElement); }
 		public virtual object childElementsCollection { get; set; }
-		internal virtual dynamic NativeWindowMessages { get; set; }
 		public static object ControlElementWithMouseCapture { get; set; }
 		public virtual void TerminateCapture() {  }
 		public virtual void CaptureMouseForElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement dockAreaToReceiveCapture) {  }

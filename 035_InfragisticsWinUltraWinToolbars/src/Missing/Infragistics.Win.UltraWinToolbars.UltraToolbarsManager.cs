@@ -83,7 +83,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual object ToolbarBeingDragged { get; set; }
 		public virtual object ToolBeingResized { get; set; }
 		public virtual object ToolBeingDragged { get; set; }
-		internal virtual dynamic ToolbarsManagerUtilities { get; set; }
 		public virtual global::System.Windows.Forms.Control dockWithinContainer { get; set; }
 		public virtual bool HasAppearance { get; set; }
 		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
@@ -216,7 +215,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager mdiParentManager { get; set; }
 		public virtual bool Enabled { get; set; }
 		public virtual void ShowToolbarListPopup(global::System.Drawing.Point p0, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingDragged, global::System.Windows.Forms.Control control) {  }
-		public static bool PointInToolResizeArea(object p0, global::System.Drawing.Rectangle rect, global::System.Drawing.Point point) {  return default(bool); }
+		internal static bool PointInToolResizeArea(global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges p0, global::System.Drawing.Rectangle rect, global::System.Drawing.Point point) {  return default(bool); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ActiveMdiChildManager { get; set; }
 		public virtual global::Infragistics.Win.MenuAnimationStyle menuAnimationStyle { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuSettings menuSettings { get; set; }
@@ -289,10 +288,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual void OnEditor_KeyPress(object editor, global::System.Windows.Forms.KeyPressEventArgs e) {  }
 		public virtual global::Infragistics.Win.UIElement UIElementFromPoint(global::System.Drawing.Point point) {  return default(global::Infragistics.Win.UIElement); }
 		internal virtual void OnEditor_KeyUp(global::Infragistics.Win.EmbeddableEditorBase editor, global::System.Windows.Forms.KeyEventArgs e) {  }
-		internal virtual dynamic CachedBitmapIndex { get; set; }
-		public virtual global::System.Drawing.Image GetCachedBitmap(object ribbonGroupDialogBoxLauncher) {  return default(global::System.Drawing.Image); }
-		internal virtual dynamic ToolResizeEdges { get; set; }
-		public virtual object ElementEdgeContainingPoint(global::Infragistics.Win.UIElement element, global::System.Drawing.Point point) {  return default(object); }
+		internal virtual global::System.Drawing.Image GetCachedBitmap(global::Infragistics.Win.UltraWinToolbars.CachedBitmapIndex ribbonGroupDialogBoxLauncher) {  return default(global::System.Drawing.Image); }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges ElementEdgeContainingPoint(global::Infragistics.Win.UIElement element, global::System.Drawing.Point point) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges); }
 		public virtual global::Infragistics.Win.UIElementBorderWidths CalculateBorderWidths(global::Infragistics.Win.UIElementBorderStyle style, global::System.Windows.Forms.Border3DSide sides) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
 		public virtual bool UseFlatModeResolved { get; set; }
 		private static void RegisterToolType(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.ToolProvider p0, object BUTTON_TOOLID, string p2, string p3, bool p4) {  }
@@ -366,11 +363,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			public virtual bool correctFormSizeInNCCalcSize { get; set; }
 			public virtual bool correctFormSizeInWindowPosChanging { get; set; }
 			public virtual dynamic toolbarsManager { get; set; }
-			internal virtual dynamic WmPaintEvents { get; set; }
 			public virtual int correctFormSizeInWindowPosChangingCount { get; set; }
 			public virtual int performAutoScaleBaseSizeCheckCount { get; set; }
 			public virtual global::System.Windows.Forms.Form form { get; set; }
-			internal virtual dynamic ToolbarsManagerUtilities { get; set; }
 			public virtual bool assignHandleNeeded { get; set; }
 		}
 	}

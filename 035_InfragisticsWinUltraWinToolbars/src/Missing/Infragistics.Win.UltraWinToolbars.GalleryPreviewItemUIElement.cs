@@ -1,7 +1,0 @@
-namespace Infragistics.Win.UltraWinToolbars
-{
-	partial class GalleryPreviewItemUIElement
-	{
-		internal virtual dynamic Item { get; set; }
-	}
-}

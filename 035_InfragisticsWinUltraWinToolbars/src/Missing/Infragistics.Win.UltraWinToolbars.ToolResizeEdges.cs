@@ -1,0 +1,15 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	/// <summary>
+	/// The edges of a tool from which it is resized while customizing.
+	/// </summary>
+	[System.Flags]
+	internal enum ToolResizeEdges
+	{
+		None = 0,
+		Left = 1,
+		Top = 2,
+		Right = 4,
+		Bottom = 8,
+	}
+}
