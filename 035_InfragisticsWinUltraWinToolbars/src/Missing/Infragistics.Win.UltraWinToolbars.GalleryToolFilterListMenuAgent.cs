@@ -3,10 +3,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	partial class GalleryToolFilterListMenuAgent
 	{
 		public global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
-		public global::System.Drawing.Size CalculateRequiredDropDownSize() {  return default(global::System.Drawing.Size); }
 		public int VisibleMenuItemCount { get; set; }
-		public dynamic ActiveMenuItem { get; set; }
-		public dynamic MenuItems { get; set; }
 		public void DropDown(global::System.Windows.Forms.Control owningControl, global::System.Drawing.Point dropDownPoint, global::System.Drawing.Rectangle exclusionRect, object belowExclusionRect, bool p4, bool p5, object rightAlignedMenusResolved, bool p7) {  }
 		public void ActivateMenuItem(global::Infragistics.Win.UltraWinToolbars.MenuItemBase menuItemToActivate) {  }
 	}

@@ -13,8 +13,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected internal virtual void ResolveAppearance(ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool drawAsActive) {  }
 		protected internal virtual string Text { get { return default(string); } }
 		public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
-		public virtual dynamic MenuAgent { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		public virtual void Activate() {  }
+		protected internal virtual void OnClick() {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase Tool { get; set; }
 	}
 }

@@ -14,7 +14,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected internal virtual bool ShouldShowAddRemoveCheckColumn(object context) {  return default(bool); }
 		protected internal virtual bool ShouldShowImages(object context) {  return default(bool); }
 		protected virtual bool ShowSupplementalDropShadows { get { return default(bool); } }
-		internal virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		public MenuItemMenuAgentBase(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager) {  }
 		protected MenuItemMenuAgentBase() { }
 	}

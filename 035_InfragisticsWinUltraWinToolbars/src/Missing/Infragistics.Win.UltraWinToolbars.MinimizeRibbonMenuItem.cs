@@ -3,6 +3,5 @@ namespace Infragistics.Win.UltraWinToolbars
 	partial class MinimizeRibbonMenuItem
 	{
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
-		public virtual dynamic MenuAgent { get; set; }
 	}
 }

@@ -1,8 +1,7 @@
 namespace Infragistics.Win.UltraWinToolbars
 {
-	public partial class PopupControlContainer : global::Infragistics.Win.UltraWinToolbars.PopupToolBase
+	public partial class PopupControlContainer : global::Infragistics.Win.UltraWinToolbars.PopupControlBase
 	{
-		public PopupControlContainer(string key) : base( key ) {  }
-		public virtual global::Infragistics.Win.UIElement GetControlUIElement() {  return default(global::Infragistics.Win.UIElement); }
+		public virtual global::Infragistics.Win.UIElement GetControlUIElement() {  return this.ControlElement; }
 	}
 }

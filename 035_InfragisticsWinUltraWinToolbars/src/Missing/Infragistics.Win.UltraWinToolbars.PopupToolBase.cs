@@ -21,7 +21,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsSegmentedDropDownArrowStyle { get; set; }
 		public virtual void ClosePopup() {  }
 		public virtual bool IsMenuAgentCreated { get; set; }
-		public virtual dynamic MenuAgent { get; set; }
 		public virtual object ArrowSize { get; set; }
 		public virtual bool OverlapMenuBorders { get; set; }
 		public virtual void RepositionDropDown(global::System.Drawing.Point p0, global::System.Drawing.Rectangle rect) {  }

@@ -2,6 +2,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QuickCustomizeAgentBase : global::Infragistics.Win.UltraWinToolbars.MenuItemMenuAgentBase
 	{
-		public virtual dynamic BumpedToolsToolbar { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbar BumpedToolsToolbar { get; set; }
 	}
 }

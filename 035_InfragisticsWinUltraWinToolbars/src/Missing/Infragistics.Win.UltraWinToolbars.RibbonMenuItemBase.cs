@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		protected virtual global::Infragistics.Win.UIElement GetMenuUIElement(global::Infragistics.Win.UIElement parentElement, global::Infragistics.Win.UIElement previousElement) {  return default(global::Infragistics.Win.UIElement); }
 		protected internal virtual global::System.Type GetMenuUIElementType() {  return default(global::System.Type); }
-		protected internal virtual void OnClick() {  }
 		protected internal virtual string Text { get { return default(string); } }
 		public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }
 		protected internal virtual bool IsCheckedAsVisible { get { return default(bool); } }

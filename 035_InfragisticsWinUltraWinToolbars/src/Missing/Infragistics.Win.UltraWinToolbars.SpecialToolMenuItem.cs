@@ -5,7 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected internal virtual bool CanDisplayToolTip { get { return default(bool); } }
 		internal virtual bool CanSetToolWidth { get { return default(bool); } }
 		protected internal virtual void DisplayToolTip() {  }
-		protected internal virtual void OnClick() {  }
 		protected internal virtual bool IsCheckedAsVisible { get { return default(bool); } }
 		protected internal virtual string ShortcutText { get { return default(string); } }
 		public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get { return default(global::Infragistics.Win.AppStyling.UIRole); } }

@@ -77,7 +77,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string KeyTipResolvedInternal { get; set; }
 		protected ToolBase() { }
 		public virtual bool IsOpen { get; set; }
-		public virtual dynamic MenuAgent { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		public partial class ToolSharedProps
 		{
 			public virtual dynamic Events { get; set; }
