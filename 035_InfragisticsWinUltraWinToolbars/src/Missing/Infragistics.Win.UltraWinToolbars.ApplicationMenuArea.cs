@@ -5,6 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.ApplicationMenu ApplicationMenu { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollection Tools { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject AccessibilityObject { get; set; }
-		public virtual dynamic SettingsResolved { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ApplicationMenuAreaSettingsResolved SettingsResolved { get { if ( this.settingsResolved == null ) this.settingsResolved = new global::Infragistics.Win.UltraWinToolbars.ApplicationMenuAreaSettingsResolved( this ); return this.settingsResolved; } }
+		private global::Infragistics.Win.UltraWinToolbars.ApplicationMenuAreaSettingsResolved settingsResolved;
 	}
 }

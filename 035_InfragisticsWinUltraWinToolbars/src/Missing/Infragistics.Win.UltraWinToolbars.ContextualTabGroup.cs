@@ -4,7 +4,16 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public virtual bool HasGroupSettings { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonGroupSettings GroupSettings { get; set; }
-		public virtual dynamic Tabs { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.ContextualTabGroupTabsCollection tabs;
+		internal virtual global::Infragistics.Win.UltraWinToolbars.ContextualTabGroupTabsCollection Tabs
+		{
+			get
+			{
+				if ( this.tabs == null )
+					this.tabs = new global::Infragistics.Win.UltraWinToolbars.ContextualTabGroupTabsCollection();
+				return this.tabs;
+			}
+		}
 		public virtual bool HasTabSettings { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonTabSettings TabSettings { get; set; }
 		public virtual bool Inherited { get; set; }

@@ -5,6 +5,15 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual int Padding { get; set; }
 		public virtual int CachedLogicalHeight { get; set; }
 		public virtual global::System.Drawing.Rectangle[] CachedToolbarPositions { get; set; }
-		public virtual dynamic Toolbars { get; set; }
+		private global::System.Collections.ArrayList toolbars;
+		public virtual global::System.Collections.ArrayList Toolbars
+		{
+			get
+			{
+				if ( this.toolbars == null )
+					this.toolbars = new global::System.Collections.ArrayList();
+				return this.toolbars;
+			}
+		}
 	}
 }

@@ -17,7 +17,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual object GalleryTool { get; set; }
 		public virtual string AccessibleNameResolved { get; set; }
 		public virtual bool IsActive(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  return default(bool); }
-		public virtual dynamic AccessibleObjects { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.GalleryToolItemAccessibleObjects accessibleObjects;
+		internal virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemAccessibleObjects AccessibleObjects
+		{
+			get
+			{
+				if ( this.accessibleObjects == null )
+					this.accessibleObjects = new global::Infragistics.Win.UltraWinToolbars.GalleryToolItemAccessibleObjects( this );
+				return this.accessibleObjects;
+			}
+		}
 		public virtual global::Infragistics.Win.UIElement GetUIElement(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool galleryInstanceWithActiveItem, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup groupWithActiveItem, global::Infragistics.Win.UltraWinToolbars.GalleryArea activeItemLocation) {  return default(global::Infragistics.Win.UIElement); }
 		public virtual void SetIsActiveInternal(bool p0) {  }
 		public virtual global::System.Drawing.Size CalculateCellSizeRequired(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, bool showText) {  return default(global::System.Drawing.Size); }

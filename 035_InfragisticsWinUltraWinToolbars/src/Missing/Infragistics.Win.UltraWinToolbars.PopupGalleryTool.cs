@@ -9,7 +9,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void DropDown(bool delay) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSharedProps SharedProps { get; set; }
 		public event global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChanged;
-		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSizeInfo CurrentToolSizeInfo { get; set; }
 		public virtual bool OwnerIsRibbonGroup { get; set; }
 		public virtual string Key { get; set; }
 		public virtual void InitializeMenuAgent(global::Infragistics.Win.UltraWinToolbars.PopupGalleryAgent menuAgent) {  }

@@ -35,7 +35,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsMdiChildMenu { get; set; }
 		public virtual bool IsMenuAgentCreated { get; set; }
 		public virtual bool IsOpen { get; set; }
-		public virtual dynamic SettingsResolved { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved SettingsResolved { get { if ( this.settingsResolved == null ) this.settingsResolved = new global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved( this ); return this.settingsResolved; } }
+		private global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved settingsResolved;
 		protected PopupMenuTool() { }
 		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
 	}

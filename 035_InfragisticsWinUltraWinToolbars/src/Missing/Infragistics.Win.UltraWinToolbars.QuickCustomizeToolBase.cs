@@ -11,3 +11,15 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected QuickCustomizeToolBase() { }
 	}
 }
+namespace Infragistics.Win.UltraWinToolbars
+{
+	partial class QuickCustomizeToolBase
+	{
+		/// <summary>Closes the tool's drop down.</summary>
+		internal void CloseDropDown()
+		{
+			if ( this.MenuAgent != null )
+				this.MenuAgent.CloseDropDown( false );
+		}
+	}
+}

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		partial class RibbonTabManager
 		{
-			public virtual dynamic TabProvider { get; set; }
+			public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon.RibbonTabProvider TabProvider { get { return (global::Infragistics.Win.UltraWinToolbars.Ribbon.RibbonTabProvider)this.ribbon.TabProvider; } }
 			public virtual global::Infragistics.Win.UltraWinTabs.TabOrientation TabOrientationResolved { get; set; }
 			public virtual global::Infragistics.Win.UIElementBorderWidths TabBorderWidths { get; set; }
 		}

@@ -20,13 +20,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void InvalidateElements() {  }
 		public virtual void SetDialogBoxLauncherForceMouseOver(bool p0) {  }
 		public virtual void SetDropDownButtonForceMouseOver(bool p0) {  }
-		public virtual dynamic GroupMenuAgent { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonGroupMenuAgent GroupMenuAgent { get; set; }
 		public virtual void BringIntoView() {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
 		public virtual object GetPopupGroupKey() {  return default(object); }
 		public virtual void HookUpDeserializedPopupGroup(global::Infragistics.Win.UltraWinToolbars.PopupRibbonGroupTool groupTool) {  }
 		public virtual void DropDown() {  }
-		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonContainerLayoutItem Layout { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonGroupLayoutItem Layout { get; set; }
 		public virtual bool IsDialogBoxLauncherActivatable { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.RibbonGroupLayoutItem GetCurrentToolLayout(bool p0) {  return default(global::Infragistics.Win.UltraWinToolbars.RibbonGroupLayoutItem); }
 		public virtual int GetKeyTipCenterLine(object p0) {  return default(int); }

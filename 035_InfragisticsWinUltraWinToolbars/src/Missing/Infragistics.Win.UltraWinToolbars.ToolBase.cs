@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool InstanceDisplaysText { get; set; }
 		public virtual bool InstanceDisplaysImage { get; set; }
 		public virtual bool IsVertical { get; set; }
-		public virtual dynamic CurrentToolSizeInfo { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSizeInfo CurrentToolSizeInfo { get; set; }
 		public virtual global::Infragistics.Win.TextPlacement CaptionPlacement { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase OwningToolbarInternal { get; set; }
 		public virtual bool IsToolInEditMode { get; set; }
@@ -50,7 +50,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolTypeID UnderlyingToolTypeID { get; set; }
 		public virtual bool IsLargeRibbonTool { get; set; }
 		public virtual void SetToolWithContainedControl(bool p0, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea dockArea) {  }
-		public virtual dynamic UnderlyingToolRaw { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase UnderlyingToolRaw { get; set; }
 		internal virtual bool RequiresOffice2007Support { get { return false; } }
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.LargeRibbonButtonTextInfoCache LargeRibbonButtonTextInfo { get; set; }
 		internal virtual object OwnerInternal { get; set; }
@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string KeyboardShortcut { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.PopupMenuTool OwningMenuInternal { get; set; }
 		protected internal virtual string AccessibleValue { get { return null; } set { } }
-		public virtual dynamic ToolWithCustomizeSettings { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ToolWithCustomizeSettings { get; set; }
 		public virtual bool IsToolWithCustomizeSettings { get; set; }
 		public virtual bool UseLargeImagesOnMenuResolved { get; set; }
 		public virtual bool UseLargeImagesOnToolbarResolved { get; set; }
@@ -80,7 +80,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		public partial class ToolSharedProps
 		{
-			public virtual dynamic Events { get; set; }
+			private global::System.ComponentModel.EventHandlerList events;
+			public virtual global::System.ComponentModel.EventHandlerList Events
+			{
+				get
+				{
+					if ( this.events == null )
+						this.events = new global::System.ComponentModel.EventHandlerList();
+					return this.events;
+				}
+			}
 			public virtual global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool RootTool { get; set; }
 			public virtual global::System.Collections.ArrayList ToolInstances { get; set; }
 			public virtual bool HasEvents { get; set; }

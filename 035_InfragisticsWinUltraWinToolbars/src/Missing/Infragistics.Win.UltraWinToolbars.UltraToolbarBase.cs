@@ -53,10 +53,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar OwningTaskPaneToolbar { get; set; }
 		public virtual bool VisibleResolved { get; set; }
 		public virtual bool ToolsHaveBeenBumped { get; set; }
-		public virtual dynamic TearawayToolOwnerInternal { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase TearawayToolOwnerInternal { get; set; }
 		public virtual bool ShowFloatingWindowCaption { get; set; }
 		public virtual bool IsBumpedToolsToolbar { get; set; }
-		public virtual dynamic MainRootToolbar { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase MainRootToolbar { get; set; }
 		public UltraToolbarBase(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) {  }
 		protected UltraToolbarBase() { }
 		protected UltraToolbarBase(string key) : base( key ) { }
@@ -74,7 +74,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public partial class ToolAreaInformation
 		{
 			public static global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase.ToolAreaInformation FromToolbar(global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase TabItemToolbar, global::System.Drawing.Rectangle tabItemToolbarRect) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase.ToolAreaInformation); }
-			public virtual dynamic ToolbarMetrics { get; set; }
+			public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase.ToolbarMetrics ToolbarMetrics { get; set; }
 		}
 		public virtual bool AutoDropDownMode { get; set; }
 		public virtual void CancelPendingSubmenuDropDowns() {  }

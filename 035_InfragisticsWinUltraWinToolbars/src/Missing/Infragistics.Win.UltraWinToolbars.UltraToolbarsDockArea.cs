@@ -203,7 +203,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			base.OnHandleCreated( e );
 			this.RebuildToolbars();
 		}
-		public virtual dynamic DockRows { get; set; }
+		private global::System.Collections.ArrayList dockRows;
+		public virtual global::System.Collections.ArrayList DockRows
+		{
+			get
+			{
+				if ( this.dockRows == null )
+					this.dockRows = new global::System.Collections.ArrayList();
+				return this.dockRows;
+			}
+		}
 		public virtual bool OnlyShowToolbarListForTools { get; set; }
 		public virtual object OwningMenuAgent { get; set; }
 		public virtual global::Infragistics.Win.AppStyling.UIRole UIRole { get; set; }
@@ -217,5 +226,15 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void RefreshDockAreaSize() {  }
 		public virtual void MakeRoomJustClickedTool(global::Infragistics.Win.UltraWinToolbars.ToolBase ClonedFromTool) {  }
 		public virtual void DirtyChildElements() {  }
+	}
+}
+namespace Infragistics.Win.UltraWinToolbars
+{
+	partial class UltraToolbarsDockArea
+	{
+		/// <summary>The manager entered customize mode: the area repaints its toolbars.</summary>
+		internal void OnBeginCustomizing() { this.Invalidate(); }
+		/// <summary>The manager left customize mode: the area repaints its toolbars.</summary>
+		internal void OnEndCustomizing() { this.Invalidate(); }
 	}
 }
