@@ -5,5 +5,15 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 		bool ShouldDisplayNewToolPlaceHolder { get; set; }
 		void OnEnterCustomizeMode(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager p0);
 		void OnExitCustomizeMode();
+		/// <summary>Whether toolbars grow to show all their tools while customizing.</summary>
+		bool ExpandToolbarsToDisplayAllTools { get; }
+		/// <summary>Whether a right click on a dock area shows the list of toolbars.</summary>
+		bool ShouldDisplayToolbarList { get; }
+		/// <summary>Shows the list of toolbars at the screen point.</summary>
+		void DisplayToolbarList(global::System.Drawing.Point screenPoint);
+		/// <summary>The object selected in the customizer.</summary>
+		object SelectedObject { get; }
+		/// <summary>A ribbon tab was clicked while customizing.</summary>
+		void OnTabClicked(global::Infragistics.Win.UltraWinToolbars.RibbonTab tab);
 	}
 }

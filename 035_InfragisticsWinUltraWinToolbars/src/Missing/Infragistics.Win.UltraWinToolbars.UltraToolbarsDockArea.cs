@@ -236,5 +236,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void OnBeginCustomizing() { this.Invalidate(); }
 		/// <summary>The manager left customize mode: the area repaints its toolbars.</summary>
 		internal void OnEndCustomizing() { this.Invalidate(); }
+		/// <summary>The element that draws the area.</summary>
+		internal global::Infragistics.Win.UIElement ControlElement { get { return this.MainUIElement; } }
 	}
 }

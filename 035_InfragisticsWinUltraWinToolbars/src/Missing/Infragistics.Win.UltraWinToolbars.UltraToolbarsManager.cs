@@ -63,13 +63,22 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool EnforceOffice2007Resolution { get; set; }
 		public virtual void HideToolTip() {  }
 		public virtual bool altKeyPending { get; set; }
-		public virtual dynamic toolbarBeingDragged { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbar toolbarBeingDragged { get; set; }
 		public virtual void OnDragToolbarMove() {  }
 		public virtual bool AreKeyTipsShown { get; set; }
 		public virtual bool ProcessEscapeKey(bool p0) {  return default(bool); }
 		public virtual bool IsFormActiveInternal { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.PopupControlBase CurrentPopupControl { get; set; }
-		public virtual dynamic PopupManager { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.PopupManager PopupManager
+		{
+			get
+			{
+				if ( this.popupManager == null )
+					this.popupManager = new global::Infragistics.Win.UltraWinToolbars.PopupManager( this );
+				return this.popupManager;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.PopupManager popupManager;
 		public virtual object ToolOwnerWithCapture { get; set; }
 		public virtual object toolBeingEdited { get; set; }
 		public virtual bool TryProcessShortcut(int p0, global::System.Windows.Forms.Keys navModKeys) {  return default(bool); }
@@ -125,7 +134,19 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		public virtual void LoadFromBinary(global::System.IO.MemoryStream stream) {  }
 		public virtual void LoadFromXml(global::System.IO.MemoryStream stream) {  }
-		public virtual dynamic CaptionSystemMenu { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.SystemMenuTool CaptionSystemMenu { get { return this.captionSystemMenu; } }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.SystemMenuTool captionSystemMenu { get; set; }
+		internal virtual bool isCaptionSystemMenuDirty { get; set; }
+		internal virtual bool PreventMdiParentPaintProcessing { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.WmPaintEvents MdiParentInvalidationFlags { get; set; }
+		/// <summary>Notes a paint message of the MDI parent after which it must be invalidated.</summary>
+		internal void UpdateMdiParentInvalidationFlags(global::Infragistics.Win.UltraWinToolbars.WmPaintEvents paintEvent) { this.MdiParentInvalidationFlags |= paintEvent; }
+		internal virtual bool updatingFormRegion { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.FormDisplayStyle currentFormDisplayStyle { get; set; }
+		internal virtual int LastNCHitTestCode { get; set; }
+		internal virtual bool IsApplicationActive { get; set; }
+		internal virtual bool isInResize { get; set; }
+		internal virtual void RefreshEnteredElementsOnDockAreas() {  }
 		public virtual void SaveAsBinary(global::System.IO.MemoryStream stream, bool p1) {  }
 		public virtual void SaveAsXml(global::System.IO.MemoryStream stream, bool p1) {  }
 		public virtual bool saveSettings { get; set; }
@@ -167,16 +188,30 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void CreateDockingAreas(global::System.Windows.Forms.Control @value) {  }
 		public virtual void InitializeDockAreaToolbars() {  }
 		public virtual void CheckIfMdiClientSubclasserNeeded(global::System.Windows.Forms.Form p0) {  }
-		public virtual dynamic ribbon { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon { get; set; }
 		public virtual void AddMessageFilter() {  }
 		public virtual void RemoveMessageFilter() {  }
 		public virtual global::System.Type dockWithinContainerBaseType { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarFormBorderStyle CurrentToolbarFormBorderStyle { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.FormDisplayStyle formDisplayStyle { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolbarStyle cachedResolvedStyle { get; set; }
-		public virtual dynamic MSColors { get; set; }
+		internal virtual global::Infragistics.Win.MicrosoftColorTable MSColors
+		{
+			get
+			{
+				switch ( this.StyleResolved )
+				{
+					case global::Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003:
+						return global::Infragistics.Win.Office2003ColorTable.Colors;
+					case global::Infragistics.Win.UltraWinToolbars.ToolbarStyle.VisualStudio2005:
+						return global::Infragistics.Win.VisualStudio2005ColorTable.Colors;
+					default:
+						return null;
+				}
+			}
+		}
 		public virtual global::System.Windows.Forms.FormWindowState CurrentFormWindowState { get; set; }
-		public virtual dynamic CustomizeDialog { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.Design.IToolbarCustomizer CustomizeDialog { get; set; }
 		public virtual void ResolveDockAreaAppearance(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
 		public virtual void OnDrawToolResizeRect(global::System.Windows.Forms.Control control, ref global::Infragistics.Win.UIElementDrawParams drawParams) {  }
 		public virtual int floatingToolbarFadeDelay { get; set; }
@@ -188,7 +223,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void OnDragToolbarEnd() {  }
 		public virtual void OnDragToolEnd() {  }
 		public virtual void OnResizeToolEnd() {  }
-		public virtual dynamic DropdownCloseupManager { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.DropdownCloseupManager DropdownCloseupManager
+		{
+			get
+			{
+				if ( this.dropdownCloseupManager == null )
+					this.dropdownCloseupManager = new global::Infragistics.Win.UltraWinToolbars.DropdownCloseupManager();
+				return this.dropdownCloseupManager;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.DropdownCloseupManager dropdownCloseupManager;
 		public virtual global::Infragistics.Win.AppearanceHolder horizontalToolbarGrabHandleAppearanceHolder { get; set; }
 		public virtual global::System.Drawing.Color DefaultBackColor { get; set; }
 		public static global::System.Drawing.Color LightenColor(object defaultBackColor) {  return default(global::System.Drawing.Color); }
@@ -223,30 +267,66 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsInResize { get; set; }
 		public virtual bool IsUpdating { get; set; }
 		public virtual bool ShouldScaleImage(global::System.Drawing.Size size, global::System.Drawing.Size sizeResolved) {  return default(bool); }
-		public virtual dynamic Metrics { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolbarsManagerMetrics Metrics
+		{
+			get
+			{
+				if ( this.metrics == null )
+					this.metrics = new global::Infragistics.Win.UltraWinToolbars.ToolbarsManagerMetrics();
+				return this.metrics;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.ToolbarsManagerMetrics metrics;
 		public virtual bool OwnerIsPopup(object owner) {  return default(bool); }
 		public virtual void CloseAllOpenToolbarSubmenus() {  }
 		public virtual void NotifyAccessibilityClients(global::System.Windows.Forms.AccessibleEvents eventId) {  }
 		public virtual global::Infragistics.Win.Pager.UltraPagerContentControl GetToolbarPagerControl(global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar toolbar) {  return default(global::Infragistics.Win.Pager.UltraPagerContentControl); }
-		public virtual dynamic ToolbarPagerControlList { get; set; }
-		public virtual void ShowSystemMenu(bool p0) {  }
-		public virtual dynamic ToolBeingCustomized { get; set; }
+		public virtual global::System.Collections.Hashtable ToolbarPagerControlList
+		{
+			get
+			{
+				if ( this.toolbarPagerControlList == null )
+					this.toolbarPagerControlList = new global::System.Collections.Hashtable();
+				return this.toolbarPagerControlList;
+			}
+		}
+		private global::System.Collections.Hashtable toolbarPagerControlList;
+		public virtual bool ShowSystemMenu(bool p0) {  return default(bool); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ToolBeingCustomized { get; set; }
 		public virtual void DirtyChildElements() {  }
 		public virtual global::Infragistics.Win.AppStyling.ComponentRole ComponentRole { get; set; }
 		public virtual bool ShowToolTipsResolved { get; set; }
 		public virtual global::Infragistics.Win.UIElement GetUIElement(global::System.Type p0, object owningToolbarInternal) {  return default(global::Infragistics.Win.UIElement); }
-		public virtual dynamic dockAreas { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea[] dockAreas
+		{
+			get
+			{
+				if ( this.dockAreasArray == null )
+					this.dockAreasArray = new global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea[ 5 ];
+				return this.dockAreasArray;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea[] dockAreasArray;
 		public virtual bool IsDisposed { get; set; }
 		public virtual global::Infragistics.Win.ToolTipDisplayStyle ToolTipDisplayStyle { get; set; }
 		public virtual bool ShowShortcutsInToolTips { get; set; }
-		public virtual dynamic ToolTip { get; set; }
+		internal virtual global::Infragistics.Win.ToolTip ToolTip
+		{
+			get
+			{
+				if ( this.toolTip == null )
+					this.toolTip = new global::Infragistics.Win.ToolTip();
+				return this.toolTip;
+			}
+		}
+		private global::Infragistics.Win.ToolTip toolTip;
 		public virtual bool RightAlignedMenusResolved { get; set; }
 		public virtual bool Initializing { get; set; }
 		public virtual void AddToolbarsToDockArea(object dockedPosition) {  }
 		public virtual global::System.Collections.ArrayList cachedDockAreas { get; set; }
 		public virtual object toolBeingDragged { get; set; }
 		public virtual object toolDragPointInfo { get; set; }
-		public virtual dynamic ToolDragPointInfo { get; set; }
+		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolDragPointInfo ToolDragPointInfo { get { return this.toolDragPointInfo as global::Infragistics.Win.UltraWinToolbars.ToolDragPointInfo; } }
 		public virtual bool HasMdiParentManagerBeenSet { get; set; }
 		public virtual bool HasBeenMergedAtLeastOnce { get; set; }
 		public virtual bool Office2007UICompatibility { get; set; }
@@ -275,16 +355,25 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void SetCustomizeDialogCapture(bool p0) {  }
 		public virtual object toolBeingCustomized { get; set; }
 		public virtual object menuItemBeingCustomized { get; set; }
-		public virtual dynamic GetDockAreas() {  return default(dynamic); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea[] GetDockAreas() {  return this.dockAreas; }
 		public virtual global::System.Drawing.Size NewToolbarButtonSize { get; set; }
 		public virtual global::System.Drawing.Size ShowRibbonButtonSize { get; set; }
 		public virtual global::System.Drawing.Size ToggleOffice2007CompatibilityButtonSize { get; set; }
-		public virtual dynamic activeTool { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase activeTool { get; set; }
 		public virtual bool IsEditorOnActiveForm(object editor) {  return default(bool); }
-		public virtual dynamic ToolbarWithCapture { get; set; }
+		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase ToolbarWithCapture { get; set; }
 		public virtual bool editorWantedLastKeyDown { get; set; }
 		internal virtual void OnEditor_KeyDown(global::Infragistics.Win.EmbeddableEditorBase editor, global::System.Windows.Forms.KeyEventArgs e) {  }
-		public virtual dynamic editorOwner { get; set; }
+		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.EditorOwner editorOwner
+		{
+			get
+			{
+				if ( this.editorOwnerInstance == null )
+					this.editorOwnerInstance = new global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.EditorOwner( this );
+				return this.editorOwnerInstance;
+			}
+		}
+		private global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.EditorOwner editorOwnerInstance;
 		internal virtual void OnEditor_KeyPress(object editor, global::System.Windows.Forms.KeyPressEventArgs e) {  }
 		public virtual global::Infragistics.Win.UIElement UIElementFromPoint(global::System.Drawing.Point point) {  return default(global::Infragistics.Win.UIElement); }
 		internal virtual void OnEditor_KeyUp(global::Infragistics.Win.EmbeddableEditorBase editor, global::System.Windows.Forms.KeyEventArgs e) {  }
@@ -330,12 +419,33 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string QatCustomizeHeader { get; set; }
 		public virtual string QatQuickCustomizeToolTipBumped { get; set; }
 		public virtual string QatQuickCustomizeToolTip { get; set; }
-		public virtual dynamic GetArrowBitmap(object down, object arrowSize) {  return default(dynamic); }
+		public virtual global::System.Drawing.Image GetArrowBitmap(object down, object arrowSize) {  return default(global::System.Drawing.Image); }
 		public virtual object RibbonGroupWithCapture { get; set; }
 		public virtual void ResolvePopupAppearance(object p0, global::Infragistics.Win.AppStyling.UIRole uIRole, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MdiParentMainMenuBar MdiParentMainMenuBar { get; set; }
 		partial class EditorOwner
 		{
+			/// <summary>The tool in edit mode raises ToolKeyDown.</summary>
+			internal void RaiseKeyDown(global::System.Windows.Forms.KeyEventArgs e)
+			{
+				global::Infragistics.Win.UltraWinToolbars.ToolBase tool = this.toolbarsManager.ActiveTool;
+				if ( tool != null )
+					tool.OnToolKeyDown( new global::Infragistics.Win.UltraWinToolbars.ToolKeyEventArgs( tool, e ) );
+			}
+			/// <summary>The tool in edit mode raises ToolKeyPress.</summary>
+			internal void RaiseKeyPress(global::System.Windows.Forms.KeyPressEventArgs e)
+			{
+				global::Infragistics.Win.UltraWinToolbars.ToolBase tool = this.toolbarsManager.ActiveTool;
+				if ( tool != null )
+					tool.OnToolKeyPress( new global::Infragistics.Win.UltraWinToolbars.ToolKeyPressEventArgs( tool, e ) );
+			}
+			/// <summary>The tool in edit mode raises ToolKeyUp.</summary>
+			internal void RaiseKeyUp(global::System.Windows.Forms.KeyEventArgs e)
+			{
+				global::Infragistics.Win.UltraWinToolbars.ToolBase tool = this.toolbarsManager.ActiveTool;
+				if ( tool != null )
+					tool.OnToolKeyUp( new global::Infragistics.Win.UltraWinToolbars.ToolKeyEventArgs( tool, e ) );
+			}
 			public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase GetTool(object ownerContext) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolBase); }
 		}
 		partial class ToolProvider
@@ -362,7 +472,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			public virtual bool active { get; set; }
 			public virtual bool correctFormSizeInNCCalcSize { get; set; }
 			public virtual bool correctFormSizeInWindowPosChanging { get; set; }
-			public virtual dynamic toolbarsManager { get; set; }
+			public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager { get; set; }
 			public virtual int correctFormSizeInWindowPosChangingCount { get; set; }
 			public virtual int performAutoScaleBaseSizeCheckCount { get; set; }
 			public virtual global::System.Windows.Forms.Form form { get; set; }

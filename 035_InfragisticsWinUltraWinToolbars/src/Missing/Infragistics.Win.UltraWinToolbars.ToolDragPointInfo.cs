@@ -1,0 +1,13 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+	/// <summary>
+	/// The state of a tool being dragged while customizing.
+	/// </summary>
+	internal class ToolDragPointInfo
+	{
+		/// <summary>
+		/// Whether the drag was cancelled, so that ending it drops nothing.
+		/// </summary>
+		public bool DragCancelled { get; set; }
+	}
+}
