@@ -15,7 +15,17 @@ namespace Infragistics.Win
 		public global::Infragistics.Win.VAlign TextVAlign { get; set; }
 		public global::Infragistics.Win.HAlign ImageHAlign { get; set; }
 		public global::Infragistics.Win.VAlign ImageVAlign { get; set; }
-		public dynamic FontData { get; set; }
+		public global::Infragistics.Win.FontData FontData
+		{
+			get
+			{
+				if ( this.fontData == null )
+					this.fontData = new global::Infragistics.Win.FontData();
+				return this.fontData;
+			}
+			set { this.fontData = value; }
+		}
+		private global::Infragistics.Win.FontData fontData;
 		public global::Infragistics.Win.Alpha ThemedElementAlpha { get; set; }
 		public dynamic BackHatchStyle { get; set; }
 		public global::Infragistics.Win.Alpha BackColorAlpha { get; set; }

@@ -12,10 +12,10 @@ namespace Infragistics.Win
 		public static void AdjustVAlign(object middle, ref global::System.Drawing.Rectangle containerRect, global::System.Drawing.Rectangle textRect) {  }
 		public static global::System.Drawing.Region CreateBorderRegion(global::System.Drawing.Rectangle rect, object rounded1) {  return default(global::System.Drawing.Region); }
 		public static global::Infragistics.Win.UIElementBorderWidths CalculateBorderWidths(global::Infragistics.Win.UIElementBorderStyle style, global::System.Windows.Forms.Border3DSide sides) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
-		public static dynamic MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font, int DESCRIPTION_LABEL_WIDTH, global::System.Drawing.StringFormat format) {  return default(dynamic); }
+		public static global::System.Drawing.SizeF MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font, int width, global::System.Drawing.StringFormat format) {  return g.MeasureString(text, font, width, format); }
 		public static global::Infragistics.Win.UIElementBorderWidths CalculateButtonBorderWidths(global::Infragistics.Win.UIElementButtonStyle dialogBoxLauncherStyle, object normal, global::System.Windows.Forms.Border3DSide all, object p3, bool p4) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
 		public static object GetGdiDrawStringFlags(object tbm) {  return default(object); }
-		public static global::System.Drawing.SizeF MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font) {  return default(global::System.Drawing.SizeF); }
-		public static global::System.Drawing.SizeF MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font, int maxWidth) {  return default(global::System.Drawing.SizeF); }
+		public static global::System.Drawing.SizeF MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font) {  return g.MeasureString(text, font); }
+		public static global::System.Drawing.SizeF MeasureString(global::System.Drawing.Graphics g, string text, global::System.Drawing.Font font, int maxWidth) {  return g.MeasureString(text, font, maxWidth); }
 	}
 }

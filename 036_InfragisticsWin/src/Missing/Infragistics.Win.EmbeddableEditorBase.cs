@@ -3,7 +3,7 @@ namespace Infragistics.Win
 	public partial class EmbeddableEditorBase
 	{
 		public virtual bool IsInEditMode { get; set; }
-		public virtual dynamic ElementBeingEdited { get; set; }
+		public virtual global::Infragistics.Win.EmbeddableUIElementBase ElementBeingEdited { get; set; }
 		public virtual object CurrentEditText { get; set; }
 		public virtual object Value { get; set; }
 		public virtual bool IsValid { get; set; }

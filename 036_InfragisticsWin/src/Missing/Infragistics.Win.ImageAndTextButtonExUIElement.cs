@@ -2,7 +2,6 @@ namespace Infragistics.Win
 {
 	public partial class ImageAndTextButtonExUIElement : global::Infragistics.Win.ImageAndTextButtonUIElement
 	{
-		public virtual dynamic ImageAndTextElement { get; set; }
 		public virtual global::Infragistics.Win.UIElementButtonStyle Style { get; set; }
 		public virtual global::Infragistics.Win.UIElementButtonState ButtonState { get; set; }
 	}

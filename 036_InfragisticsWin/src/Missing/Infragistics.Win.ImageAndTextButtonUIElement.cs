@@ -17,5 +17,18 @@ namespace Infragistics.Win
 		public ImageAndTextButtonUIElement(global::Infragistics.Win.UIElement parent, global::Infragistics.Win.UIElementButtonType buttonType) {  }
 		public virtual bool IsMouseDownAndOver { get; set; }
 		protected ImageAndTextButtonUIElement() { }
+		public virtual global::Infragistics.Win.ImageAndTextUIElement ImageAndTextElement
+		{
+			get
+			{
+				if ( this.imageAndTextElement == null )
+				{
+					this.imageAndTextElement = new global::Infragistics.Win.ImageAndTextUIElement( this );
+					this.ChildElements.Add( this.imageAndTextElement );
+				}
+				return this.imageAndTextElement;
+			}
+		}
+		private global::Infragistics.Win.ImageAndTextUIElement imageAndTextElement;
 	}
 }

@@ -4,6 +4,6 @@ namespace Infragistics.Win
 	{
 		public virtual global::System.Drawing.Image Image { get; set; }
 		public virtual global::System.Drawing.Imaging.ColorMap[] ColorMaps { get; set; }
-		public ImageUIElement(global::Infragistics.Win.UIElement parent, global::System.Drawing.Image image) {  }
+		public ImageUIElement(global::Infragistics.Win.UIElement parent, global::System.Drawing.Image image) : base( parent ) { this.Image = image; }
 	}
 }

@@ -7,7 +7,7 @@ namespace Infragistics.Win
 		public global::System.Drawing.Graphics Graphics { get; set; }
 		public global::System.Drawing.Rectangle InvalidRect { get; set; }
 		public void DrawBackColor(ref global::Infragistics.Win.AppearanceData appearanceData, global::System.Drawing.Rectangle rect, global::System.Drawing.Rectangle invalidRect, bool enabled) {  }
-		public global::System.Drawing.Pen GetPen(object solid, global::System.Drawing.Color buttonGroupSeparatorDark) {  return default(global::System.Drawing.Pen); }
+		public global::System.Drawing.Pen GetPen(global::Infragistics.Win.DrawCache.PenType penType, global::System.Drawing.Color color) {  return default(global::System.Drawing.Pen); }
 		public void DrawBorders() {  }
 		public global::Infragistics.Win.UIElement Element { get; set; }
 	}

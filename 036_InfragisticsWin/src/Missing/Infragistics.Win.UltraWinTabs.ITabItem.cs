@@ -5,5 +5,6 @@ namespace Infragistics.Win.UltraWinTabs
 		global::System.Windows.Forms.AccessibleObject AccessibilityObject { get; set; }
 		bool HotTrack { get; set; }
 		bool Visible { get; set; }
+		int Index { get; }
 	}
 }

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinTabs
 		public event global::Infragistics.Win.UltraWinTabs.TabScrollingEventHandler TabScrolling;
 		public event global::Infragistics.Win.UltraWinTabs.TabScrolledEventHandler TabScrolled;
 		public virtual global::Infragistics.Win.UIElement GetUIElement(global::Infragistics.Win.UltraWinTabs.ITabItem selectedTab) {  return default(global::Infragistics.Win.UIElement); }
-		public virtual dynamic FirstDisplayedTabItem { get; set; }
+		public virtual global::Infragistics.Win.UltraWinTabs.ITabItem FirstDisplayedTabItem { get; set; }
 		public virtual global::Infragistics.Win.UltraWinTabs.ITabItem LastSelectableTabItem { get; set; }
 		public virtual global::Infragistics.Win.UltraWinTabs.ITabItem FirstSelectableTabItem { get; set; }
 		public virtual object GetPreviousSelectableTabItem(global::Infragistics.Win.UltraWinTabs.ITabItem tab2, bool p1) {  return default(object); }
@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinTabs
 		public virtual global::Infragistics.Win.UltraWinTabs.TabState GetTabItemState(global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  return default(global::Infragistics.Win.UltraWinTabs.TabState); }
 		public virtual void DrawVisualStudio2005Tab(global::Infragistics.Win.UltraWinTabs.TabOrientation tabOrientationResolved, global::System.Drawing.Rectangle rect, ref global::Infragistics.Win.UIElementDrawParams drawParams, global::System.Drawing.Color baseColor, global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  }
 		public virtual object HotTrackTabItem { get; set; }
-		public virtual dynamic GetRequiredSize() {  return default(dynamic); }
+		public virtual global::System.Drawing.Size GetRequiredSize() {  return default(global::System.Drawing.Size); }
 		public virtual global::System.Drawing.Size GetTabItemSize(global::Infragistics.Win.UltraWinTabs.ITabItem tab) {  return default(global::System.Drawing.Size); }
 		public virtual global::System.Drawing.Size TabAreaSize { get; set; }
 		public virtual global::Infragistics.Win.UIElementBorderStyle TabPageBorderStyle { get; set; }
