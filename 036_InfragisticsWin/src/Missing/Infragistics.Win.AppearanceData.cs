@@ -27,7 +27,7 @@ namespace Infragistics.Win
 		}
 		private global::Infragistics.Win.FontData fontData;
 		public global::Infragistics.Win.Alpha ThemedElementAlpha { get; set; }
-		public dynamic BackHatchStyle { get; set; }
+		public global::Infragistics.Win.BackHatchStyle BackHatchStyle { get; set; }
 		public global::Infragistics.Win.Alpha BackColorAlpha { get; set; }
 		public global::System.Drawing.Image GetImage(global::System.Windows.Forms.ImageList imageList) {  return default(global::System.Drawing.Image); }
 		public static global::System.Drawing.ContentAlignment ContentAlignmentFromHVAlign(object imageHAlign, object imageVAlign) {  return default(global::System.Drawing.ContentAlignment); }

@@ -3,6 +3,20 @@ namespace Infragistics.Win
 	public partial class ThemedWindow
 	{
 		/// <summary>
+		/// The window theme's colour for the id; the system colour when no theme paints it.
+		/// </summary>
+		public global::System.Drawing.Color GetThemeSystemColor(global::Infragistics.Win.SystemColor color)
+		{
+			switch ( color )
+			{
+				case global::Infragistics.Win.SystemColor.WindowTitleTextInactive:
+					return global::System.Drawing.SystemColors.InactiveCaptionText;
+				default:
+					return global::System.Drawing.SystemColors.ActiveCaptionText;
+			}
+		}
+
+		/// <summary>
 		/// The size of a caption button of a window (of a tool window when toolWindow is true).
 		/// </summary>
 		public global::System.Drawing.Size GetCaptionButtonSize(global::Infragistics.Win.ThemedWindow.SystemButtonType buttonType, bool toolWindow)

@@ -2,7 +2,8 @@ namespace Infragistics.Win
 {
 	public partial class XPThemes
 	{
-		public static dynamic Window { get; set; }
+		public static global::Infragistics.Win.ThemedWindow Window { get { return XPThemes.window; } }
+		private static readonly global::Infragistics.Win.ThemedWindow window = new global::Infragistics.Win.ThemedWindow();
 		public static bool IsThemeActive { get; set; }
 		public static bool NonClientAreaThemed { get; set; }
 	}

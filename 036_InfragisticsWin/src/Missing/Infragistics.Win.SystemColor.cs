@@ -1,11 +1,9 @@
-// Stand-in for the theme system colour ids that XPThemes.Window.GetThemeSystemColor takes, written
-// from the ribbon caption's callers.
 namespace Infragistics.Win
 {
 	/// <summary>
-	/// The themed system colours asked of the window theme.
+	/// The theme system colours ThemedWindow.GetThemeSystemColor returns.
 	/// </summary>
-	internal enum SystemColor
+	public enum SystemColor
 	{
 		/// <summary>The text of an active window's caption.</summary>
 		WindowTitleText,
