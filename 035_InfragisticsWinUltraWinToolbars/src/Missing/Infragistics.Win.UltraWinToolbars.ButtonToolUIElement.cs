@@ -3,7 +3,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	partial class ButtonToolUIElement
 	{
 		public virtual global::System.Drawing.Image Image { get; set; }
-		public virtual dynamic ImageAndTextElement { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase PrimaryContext { get; set; }
 		public virtual bool IsMouseOver { get; set; }
 		public virtual global::Infragistics.Win.UIElementButtonState buttonStateValue { get; set; }

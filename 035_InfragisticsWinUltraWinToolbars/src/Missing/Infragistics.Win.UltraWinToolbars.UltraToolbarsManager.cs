@@ -80,13 +80,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		private global::Infragistics.Win.UltraWinToolbars.PopupManager popupManager;
 		public virtual object ToolOwnerWithCapture { get; set; }
-		public virtual object toolBeingEdited { get; set; }
+		internal global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingEdited;
 		public virtual bool TryProcessShortcut(int p0, global::System.Windows.Forms.Keys navModKeys) {  return default(bool); }
 		public virtual bool ProcessNavigationKey(global::System.Windows.Forms.Keys p0, bool p1) {  return default(bool); }
 		internal virtual bool hideKeyTipsOnF10KeyUp { get; set; }
 		public virtual bool ToggleFirstMenuItemFocus() {  return default(bool); }
 		public virtual bool ShouldKeyMessageBeEaten() {  return default(bool); }
-		public virtual dynamic ToolBeingEdited { get; set; }
+		/// <summary>The tool whose editor is in edit mode, or null.</summary>
+		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ToolBeingEdited { get { return this.toolBeingEdited; } set { this.toolBeingEdited = value; } }
 		public virtual bool ProcessMnemonic(char ch) {  return default(bool); }
 		internal virtual object ObjectWithFocus { get; set; }
 		public virtual object ToolbarBeingDragged { get; set; }

@@ -4,6 +4,20 @@ namespace Infragistics.Win
 	{
 		public virtual bool IsInEditMode { get; set; }
 		public virtual global::Infragistics.Win.EmbeddableUIElementBase ElementBeingEdited { get; set; }
+		/// <summary>
+		/// True while the editor is in edit mode and the control of the element being edited (or its
+		/// edit control inside it) has the focus.
+		/// </summary>
+		public virtual bool Focused
+		{
+			get
+			{
+				if ( !this.IsInEditMode || this.ElementBeingEdited == null )
+					return false;
+				global::System.Windows.Forms.Control control = this.ElementBeingEdited.Control;
+				return control != null && control.ContainsFocus;
+			}
+		}
 		public virtual object CurrentEditText { get; set; }
 		public virtual object Value { get; set; }
 		public virtual bool IsValid { get; set; }
