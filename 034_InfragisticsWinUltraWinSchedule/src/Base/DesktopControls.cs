@@ -507,7 +507,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private MonthCalendar calendar = new MonthCalendar();
 		private UltraCalendarInfo calendarInfo;
 		private UltraCalendarLook calendarLook;
-		private ToolTip toolTip = new ToolTip();
+		private System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 		private DateTime toolTipDate;
 
 		/// <summary>Creates the control.</summary>

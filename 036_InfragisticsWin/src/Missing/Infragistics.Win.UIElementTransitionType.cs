@@ -5,7 +5,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// How an element moves from its old look to its new one.
 	/// </summary>
-	internal enum UIElementTransitionType
+	public enum UIElementTransitionType
 	{
 		/// <summary>The transition the settings choose.</summary>
 		Default,

@@ -5,7 +5,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Appearance property sets asked for when resolving an element's appearance.
 	/// </summary>
-	internal static class AppearanceProvider
+	public static class AppearanceProvider
 	{
 		/// <summary>
 		/// The properties an embeddable element draws its background, border, image and text with.

@@ -5,7 +5,7 @@ namespace Infragistics.Shared
 	/// <summary>
 	/// Design-time helper for keyed collections.
 	/// </summary>
-	internal static class KeyedCollectionEditor
+	public static class KeyedCollectionEditor
 	{
 		/// <summary>
 		/// Returns the prefix followed by the first number (from 1) that no item of the collection

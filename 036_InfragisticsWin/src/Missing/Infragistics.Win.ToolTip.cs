@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// A tool tip with a title and text, shown at a screen point over its owner form.
 	/// </summary>
-	internal class ToolTip
+	public class ToolTip
 	{
 		private System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
 		private Font font;

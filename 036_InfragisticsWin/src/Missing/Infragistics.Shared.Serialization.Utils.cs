@@ -8,7 +8,7 @@ namespace Infragistics.Shared.Serialization
 	/// <summary>
 	/// Writes and reads one named property of a serialized object.
 	/// </summary>
-	internal static class Utils
+	public static class Utils
 	{
 		/// <summary>
 		/// Adds the property's value to the serialization info under its name.

@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// The Office 2003 colours: tool and toolbar colours worked out from the current system colours.
 	/// </summary>
-	internal class Office2003ColorTable : MicrosoftColorTable
+	public class Office2003ColorTable : MicrosoftColorTable
 	{
 		private static Office2003ColorTable colors;
 
@@ -31,7 +31,7 @@ namespace Infragistics.Win
 		/// <summary>
 		/// Mixes two colours: amount is the share of the first one.
 		/// </summary>
-		protected static Color Blend( Color first, Color second, float amount )
+		public static Color Blend( Color first, Color second, float amount )
 		{
 			return Color.FromArgb(
 				(int)( first.R * amount + second.R * ( 1 - amount ) ),

@@ -5,7 +5,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Hit-test results of the window's sizing borders.
 	/// </summary>
-	internal static class NativeWindowMessages
+	public static class NativeWindowMessages
 	{
 		public const int HTLEFT = 10;
 		public const int HTRIGHT = 11;
