@@ -66,6 +66,32 @@ namespace WebSchedule.Tests
 		}
 
 		[Fact]
+		public void DayViewShowsTheOccurrenceOfAWeeklySeriesUnlessAVarianceMovedIt()
+		{
+			DateTime thursday = new DateTime(2026, 3, 5);
+			string DayHtml(DateTime shown)
+			{
+				WebScheduleInfo info = Schedule(shown);
+				Appointment root = AddAppointment(info, thursday.AddHours(10), 60, "Weekly review", "A5");
+				root.CreateRecurrence();
+				root.Recurrence.Period = 'W';
+				root.Recurrence.DayOfWeekMaskUtc = 1 << (int)DayOfWeek.Thursday;
+				info.Activities.Add(root.CreateVariance(new SmartDate(thursday.AddDays(7).AddHours(10)), new SmartDate(thursday.AddDays(8).AddHours(10))));
+				WebDayView view = new WebDayView();
+				view.ID = "Day1";
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				view.WebScheduleInfo = info;
+				return Render(view);
+			}
+
+			// Two weeks on, the occurrence sits in the 10:00 slot; the week the variance moved to Friday shows none.
+			string html = DayHtml(thursday.AddDays(14));
+			int app = html.IndexOf("Weekly review");
+			Assert.True(app > html.IndexOf("id=\"Day1_SLOT20\"") && app < html.IndexOf("id=\"Day1_SLOT21\""), html);
+			Assert.DoesNotContain("Weekly review", DayHtml(thursday.AddDays(7)));
+		}
+
+		[Fact]
 		public void DayViewCallbackAnswersWithItsHtmlWithoutTheOuterDiv()
 		{
 			DateTime day = new DateTime(2026, 3, 5);

@@ -43,6 +43,38 @@ namespace Infragistics.WebUI.WebSchedule
 				return this.variances;
 			}
 		}
+
+		/// <summary>
+		/// True when the series has an occurrence on a day (UTC date) after the root's first day and up to
+		/// EndDateUtc that no variance replaces: by Period 'D' every PeriodMultiple days, 'W' on the days
+		/// of DayOfWeekMaskUtc (1 &lt;&lt; DayOfWeek; the root's day when empty) every PeriodMultiple weeks,
+		/// 'M' on DayOfMonth every PeriodMultiple months, 'Y' on DayOfMonth of MonthOfYear (the root's
+		/// when 0) every PeriodMultiple years.
+		/// </summary>
+		internal bool OccursOn( DateTime dayUtc )
+		{
+			DateTime first = this.rootActivity.StartDateTimeUtc.Value.Date;
+			if ( dayUtc <= first || ( this.EndDateUtc != null && dayUtc > this.EndDateUtc.Value.Date ) )
+				return false;
+			foreach ( Activity variance in this.Variances )
+				if ( variance.OriginalStartDateTimeUtc != null && variance.OriginalStartDateTimeUtc.Value.Date == dayUtc )
+					return false;
+			int every = this.PeriodMultiple > 0 ? this.PeriodMultiple : 1;
+			int dayOfMonth = this.DayOfMonth > 0 ? this.DayOfMonth : first.Day;
+			switch ( this.Period )
+			{
+				case 'D':
+					return ( dayUtc - first ).Days % every == 0;
+				case 'W':
+					int mask = this.DayOfWeekMaskUtc != 0 ? this.DayOfWeekMaskUtc : 1 << (int)first.DayOfWeek;
+					return ( mask & 1 << (int)dayUtc.DayOfWeek ) != 0 && ( dayUtc - first.AddDays( -(int)first.DayOfWeek ) ).Days / 7 % every == 0;
+				case 'M':
+					return dayUtc.Day == dayOfMonth && ( ( dayUtc.Year - first.Year ) * 12 + dayUtc.Month - first.Month ) % every == 0;
+				case 'Y':
+					return dayUtc.Day == dayOfMonth && dayUtc.Month == ( this.MonthOfYear > 0 ? this.MonthOfYear : first.Month ) && ( dayUtc.Year - first.Year ) % every == 0;
+			}
+			return false;
+		}
 	}
 
 	/// <summary>

@@ -192,16 +192,30 @@ namespace Infragistics.WebUI.WebSchedule
 
 		/// <summary>
 		/// The activities of a day of the schedule's time zone that show in the views: visible ones with a
-		/// visible resource, those of the day first by start time.
+		/// visible resource and the occurrences of their series, those of the day first by start time.
 		/// </summary>
 		internal System.Collections.ArrayList GetActivitiesOfDay( SmartDate day )
 		{
 			System.Collections.ArrayList result = new System.Collections.ArrayList();
+			System.Collections.ArrayList shown = new System.Collections.ArrayList();
 			DateTime dayStart = day.Value.Date;
 			DateTime dayEnd = dayStart.AddDays( 1 );
+			DateTime utcStart = this.ConvertTimeZoneTimeToUtc( new SmartDate( dayStart ) ).Value.Date;
+			DateTime utcEnd = this.ConvertTimeZoneTimeToUtc( new SmartDate( dayEnd ) ).Value;
 			foreach ( Activity a in this.Activities )
 			{
 				if ( !a.VisibleResolved )
+					continue;
+				shown.Add( a );
+				// A recurring root also shows the occurrences of the UTC days that may reach into the day.
+				if ( a.IsRecurring && a.Recurrence != null )
+					for ( DateTime d = utcStart.AddDays( -1 - a.Duration.Days ); d < utcEnd; d = d.AddDays( 1 ) )
+						if ( a.Recurrence.OccursOn( d ) )
+							shown.Add( a.CreateOccurrence( new SmartDate( d + a.StartDateTimeUtc.Value.TimeOfDay ) ) );
+			}
+			foreach ( Activity a in shown )
+			{
+				if ( a == null )
 					continue;
 				DateTime start = a.StartDateTime.Value;
 				DateTime end = a.EndDateTime.Value;
