@@ -75,7 +75,7 @@ namespace WebSchedule.Tests
 		{
 			WebScheduleInfo info = new WebScheduleInfo();
 			info.ID = "Info1";
-			info.ActiveDayUtc = new SmartDate(new DateTime(2024, 3, 4));
+			info.ActiveDayUtc = info.ConvertTimeZoneTimeToUtc(new SmartDate(new DateTime(2024, 3, 4)));
 			WebScheduleSqlClientProvider provider = NewProvider(info);
 			DataTable activities = Activities();
 			activities.Rows.Add(5, 1, new DateTime(2024, 3, 4, 11, 0, 0), 60, "Return to work interview", "Room 2", DBNull.Value, DBNull.Value, DBNull.Value);

@@ -17,7 +17,8 @@ namespace WebSchedule.Tests
 		{
 			WebScheduleInfo info = new WebScheduleInfo();
 			info.ID = "Info1";
-			info.ActiveDayUtc = new SmartDate(activeDay);
+			// the active day begins at the local midnight of the day shown
+			info.ActiveDayUtc = info.ConvertTimeZoneTimeToUtc(new SmartDate(activeDay));
 			return info;
 		}
 
@@ -68,15 +69,17 @@ namespace WebSchedule.Tests
 		[Fact]
 		public void DayViewShowsTheOccurrenceOfAWeeklySeriesUnlessAVarianceMovedIt()
 		{
-			DateTime thursday = new DateTime(2026, 3, 5);
+			// weeks with no change of summer time in them
+			DateTime thursday = new DateTime(2026, 6, 4);
 			string DayHtml(DateTime shown)
 			{
 				WebScheduleInfo info = Schedule(shown);
 				Appointment root = AddAppointment(info, thursday.AddHours(10), 60, "Weekly review", "A5");
+				DateTime startUtc = root.StartDateTimeUtc.Value;
 				root.CreateRecurrence();
 				root.Recurrence.Period = 'W';
-				root.Recurrence.DayOfWeekMaskUtc = 1 << (int)DayOfWeek.Thursday;
-				info.Activities.Add(root.CreateVariance(new SmartDate(thursday.AddDays(7).AddHours(10)), new SmartDate(thursday.AddDays(8).AddHours(10))));
+				root.Recurrence.DayOfWeekMaskUtc = 1 << (int)startUtc.DayOfWeek;
+				info.Activities.Add(root.CreateVariance(new SmartDate(startUtc.AddDays(7)), new SmartDate(startUtc.AddDays(8))));
 				WebDayView view = new WebDayView();
 				view.ID = "Day1";
 				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
