@@ -1,8 +1,4 @@
 using System;
-using System.IO;
-using System.Windows.Forms;
-
-using Calrinix.Controls.Wizard;
 
 namespace Calrinix.Controls
 {
@@ -11,82 +7,13 @@ namespace Calrinix.Controls
 	/// saved documents location the start-up gives the wizard (MigrationWizardForm.DocumentLocation); the
 	/// folder is kept in MigrationHelper.NewDocumentLocation once the page validates.
 	/// </summary>
-	public class MigrationDocumentsControl : WizardControlData
+	public class MigrationDocumentsControl : MigrationFolderControl
 	{
-		private System.ComponentModel.IContainer components = null;
-		private Infragistics.Win.Misc.UltraLabel locationLabel;
-		private Infragistics.Win.UltraWinEditors.UltraTextEditor location;
-		private Infragistics.Win.Misc.UltraButton browseButton;
-
-		public MigrationDocumentsControl()
+		public MigrationDocumentsControl() : base("documents")
 		{
-			InitializeComponent();
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
-		}
-
-		#region Component Designer generated code
-		private void InitializeComponent()
-		{
-			this.locationLabel = new Infragistics.Win.Misc.UltraLabel();
-			this.location = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
-			this.browseButton = new Infragistics.Win.Misc.UltraButton();
-			((System.ComponentModel.ISupportInitialize)(this.location)).BeginInit();
-			this.SuspendLayout();
-			// 
-			// titleLabel
-			// 
-			this.titleLabel.Text = "Location of employee documents";
-			// 
-			// instructionsLabel
-			// 
-			this.instructionsLabel.Text = "Choose the folder the employee documents will be copied to. Each employee's files go into a folder of their own inside it.";
-			// 
-			// locationLabel
-			// 
-			this.locationLabel.Location = new System.Drawing.Point(256, 130);
-			this.locationLabel.Name = "locationLabel";
-			this.locationLabel.Size = new System.Drawing.Size(561, 20);
-			this.locationLabel.TabIndex = 4;
-			this.locationLabel.Text = "Folder:";
-			// 
-			// location
-			// 
-			this.location.Location = new System.Drawing.Point(256, 154);
-			this.location.Name = "location";
-			this.location.Size = new System.Drawing.Size(480, 21);
-			this.location.TabIndex = 5;
-			// 
-			// browseButton
-			// 
-			this.browseButton.Location = new System.Drawing.Point(742, 152);
-			this.browseButton.Name = "browseButton";
-			this.browseButton.Size = new System.Drawing.Size(75, 24);
-			this.browseButton.TabIndex = 6;
-			this.browseButton.Text = "Browse...";
-			this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
-			// 
-			// MigrationDocumentsControl
-			// 
-			this.Controls.Add(this.locationLabel);
-			this.Controls.Add(this.location);
-			this.Controls.Add(this.browseButton);
 			this.Name = "MigrationDocumentsControl";
 			this.Load += new System.EventHandler(this.MigrationDocumentsControl_Load);
-			((System.ComponentModel.ISupportInitialize)(this.location)).EndInit();
-			this.ResumeLayout(false);
 		}
-		#endregion
 
 		private void MigrationDocumentsControl_Load(object sender, EventArgs e)
 		{
@@ -96,33 +23,9 @@ namespace Calrinix.Controls
 			}
 		}
 
-		private void browseButton_Click(object sender, EventArgs e)
+		protected override void keepFolder(string folder)
 		{
-			using (FolderBrowserDialog dialog = new FolderBrowserDialog())
-			{
-				dialog.SelectedPath = location.Text;
-				if (dialog.ShowDialog() == DialogResult.OK)
-				{
-					location.Text = dialog.SelectedPath;
-				}
-			}
-		}
-
-		public override bool validateData()
-		{
-			string folder = location.Text.Trim();
-			if (folder.Length == 0)
-			{
-				MessageBox.Show("Please choose a folder for the employee documents.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return false;
-			}
-			else if (!Directory.Exists(folder))
-			{
-				MessageBox.Show("The folder " + folder + " does not exist.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return false;
-			}
 			MigrationHelper.NewDocumentLocation = folder;
-			return true;
 		}
 	}
 }
