@@ -151,9 +151,13 @@ namespace Infragistics.WebUI.WebSchedule
 
 			if ( view.CaptionHeaderVisible )
 				this.RenderCaption( html, days, columns );
+			// The activities of each day (with the occurrences of series), listed once for both areas.
+			ArrayList[] activities = new ArrayList[ days.Length ];
+			for ( int d = 0; d < days.Length; d++ )
+				activities[ d ] = view.WebScheduleInfo.GetActivitiesOfDay( days[ d ] );
 			this.RenderDayHeaders( html, days, labels );
-			this.RenderAllDayArea( html, days, labels );
-			this.RenderSlots( html, days, labels );
+			this.RenderAllDayArea( html, days, activities, labels );
+			this.RenderSlots( html, days, activities, labels );
 
 			html.RenderEndTag(); // table
 			html.RenderEndTag(); // div
@@ -244,7 +248,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <summary>
 		/// The all-day event area: the all-day and multi-day activities of each day.
 		/// </summary>
-		private void RenderAllDayArea( HtmlTextWriter html, SmartDate[] days, bool labels )
+		private void RenderAllDayArea( HtmlTextWriter html, SmartDate[] days, ArrayList[] activities, bool labels )
 		{
 			WebDayView view = this.View;
 			html.RenderBeginTag( HtmlTextWriterTag.Tr );
@@ -254,13 +258,14 @@ namespace Infragistics.WebUI.WebSchedule
 				html.Write( "&nbsp;" );
 				html.RenderEndTag();
 			}
-			foreach ( SmartDate day in days )
+			for ( int d = 0; d < days.Length; d++ )
 			{
+				SmartDate day = days[ d ];
 				html.AddAttribute( HtmlTextWriterAttribute.Id, this.Id( WebDayView.ClientAllDayEventArea ) + "_" + DayAttribute( day ) );
 				html.AddAttribute( WebDayView.ClientAttrDayID, DayAttribute( day ) );
 				AddStyle( html, view.AllDayEventAreaStyle );
 				html.RenderBeginTag( HtmlTextWriterTag.Td );
-				foreach ( Activity activity in view.WebScheduleInfo.GetActivitiesOfDay( day ) )
+				foreach ( Activity activity in activities[ d ] )
 				{
 					if ( !activity.AllDayEvent && !activity.IsMultiDay )
 						continue;
@@ -285,7 +290,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// and each timed activity in the slot it starts in (or the first slot when it began the day
 		/// before), as tall as the slots it covers.
 		/// </summary>
-		private void RenderSlots( HtmlTextWriter html, SmartDate[] days, bool labels )
+		private void RenderSlots( HtmlTextWriter html, SmartDate[] days, ArrayList[] activities, bool labels )
 		{
 			WebDayView view = this.View;
 			int slotMinutes = this.context.SlotMinutes;
@@ -296,7 +301,7 @@ namespace Infragistics.WebUI.WebSchedule
 			for ( int d = 0; d < days.Length; d++ )
 			{
 				bySlot[ d ] = new Hashtable();
-				foreach ( Activity activity in view.WebScheduleInfo.GetActivitiesOfDay( days[ d ] ) )
+				foreach ( Activity activity in activities[ d ] )
 				{
 					if ( activity.AllDayEvent || activity.IsMultiDay )
 						continue;
