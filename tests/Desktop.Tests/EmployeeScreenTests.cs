@@ -115,13 +115,7 @@ namespace Desktop.Tests
             Assert.Null(employees.getEmployee(employee.getID()));
             using (Form host = new Form())
             {
-                EmployeeSearchControl search = new EmployeeSearchControl();
-                host.Controls.Add(search);
-                search.setConnectionManager(db.Ado);
-                search.setApplicationData(db.AppData("ADMIN"));
-                host.Show();
-                Screen.Field<Control>(search, "surname").Text = surname;
-                search.search();
+                EmployeeSearchControl search = EmployeeTests.Search(db, host, surname);
                 Assert.Equal(0, Screen.Field<CalrinixUltraGrid>(search, "resultsGrid").getRowCount());
             }
         }
@@ -344,13 +338,7 @@ namespace Desktop.Tests
                 using (Form host = new Form())
                 using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("DialogForm"))
                 {
-                    EmployeeSearchControl search = new EmployeeSearchControl();
-                    host.Controls.Add(search);
-                    search.setConnectionManager(db.Ado);
-                    search.setApplicationData(db.AppData("ADMIN"));
-                    host.Show();
-                    Screen.Field<Control>(search, "surname").Text = surname;
-                    search.search();
+                    EmployeeSearchControl search = EmployeeTests.Search(db, host, surname);
                     rows = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid").getRowCount();
 
                     Infragistics.Win.UltraWinGrid.UltraGridPrintDocument document = Screen.Field<Infragistics.Win.UltraWinGrid.UltraGridPrintDocument>(search, "ultraPrintDocument");

@@ -47,6 +47,19 @@ namespace Desktop.Tests
             }
         }
 
+        /// <summary>File→Employee Details in the host, as ADMIN: the search control after searching for the surname.</summary>
+        internal static EmployeeSearchControl Search(DesktopDatabase db, Form host, string surname)
+        {
+            EmployeeSearchControl search = new EmployeeSearchControl();
+            host.Controls.Add(search);
+            search.setConnectionManager(db.Ado);
+            search.setApplicationData(db.AppData("ADMIN"));
+            host.Show();
+            Screen.Field<Control>(search, "surname").Text = surname;
+            search.search();
+            return search;
+        }
+
         [Fact]
         public void NewEmployeeIsFoundBySearch()
         {
@@ -55,14 +68,7 @@ namespace Desktop.Tests
 
             using (Form host = new Form())
             {
-                EmployeeSearchControl search = new EmployeeSearchControl();
-                host.Controls.Add(search);
-                search.setConnectionManager(db.Ado);
-                search.setApplicationData(db.AppData("ADMIN"));
-                host.Show();
-
-                Screen.Field<Control>(search, "surname").Text = surname;
-                search.search();
+                EmployeeSearchControl search = Search(db, host, surname);
 
                 CalrinixUltraGrid results = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid");
                 Assert.Equal(1, results.getRowCount());
