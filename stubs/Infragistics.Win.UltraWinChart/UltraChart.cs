@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics.Win.UltraWinChart library (outside code no registry serves), written from its
 // callers: the chart reads its DataSource (a DataTable, DataView or list of rows) and draws it as a line, column,
-// pie or doughnut chart; each plotted column is a series, each row a data point (for pies, the rows are slices).
+// pie or doughnut chart; a line chart draws a line per row through its columns, a column chart a group per row with a
+// bar per plotted column, a pie a slice per row.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -216,36 +217,62 @@ namespace Infragistics.Win.UltraWinChart
 			g.DrawString( max.ToString( "0.##", CultureInfo.CurrentCulture ), font, Brushes.Black, area.Left, plot.Top );
 			g.DrawString( min.ToString( "0.##", CultureInfo.CurrentCulture ), font, Brushes.Black, area.Left, plot.Bottom - font.Height );
 			int rows = this.table.Rows.Count;
+			if ( this.chartType == ChartType.LineChart )
+			{
+				this.PaintLines( g, plot, series, font, min, max );
+				return;
+			}
 			float step = plot.Width / (float)rows;
 			for ( int r = 0; r < rows; r++ )
 				g.DrawString( this.RowLabel( r ), font, Brushes.Black, plot.Left + r * step, plot.Bottom + 2 );
 			for ( int s = 0; s < series.Count; s++ )
 			{
 				Color color = this.SeriesColor( s );
-				PointF? last = null;
-				using ( Pen pen = new Pen( color, 2f ) )
 				using ( SolidBrush brush = new SolidBrush( color ) )
 				{
 					for ( int r = 0; r < rows; r++ )
 					{
 						double v = this.Value( r, series[ s ] );
 						float y = plot.Bottom - (float)( ( v - min ) / ( max - min ) * plot.Height );
-						RectangleF hit;
-						if ( this.chartType == ChartType.LineChart )
+						float width = step / ( series.Count + 1 );
+						RectangleF hit = new RectangleF( plot.Left + r * step + s * width + width / 2, Math.Min( y, plot.Bottom ), width, Math.Abs( plot.Bottom - y ) );
+						g.FillRectangle( brush, hit );
+						this.items.Add( new KeyValuePair<RectangleF, ChartDataEventArgs>( hit, new ChartDataEventArgs( r, series[ s ], v, this.RowLabel( r ), this.table.Columns[ series[ s ] ].ColumnName ) ) );
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// A line chart: one line per row, through its plotted columns along the x axis; with NullHandling.DontPlot an
+		/// empty value leaves a gap.
+		/// </summary>
+		private void PaintLines( Graphics g, Rectangle plot, List<int> series, Font font, double min, double max )
+		{
+			float step = plot.Width / (float)series.Count;
+			for ( int s = 0; s < series.Count; s++ )
+				g.DrawString( this.table.Columns[ series[ s ] ].ColumnName, font, Brushes.Black, plot.Left + s * step, plot.Bottom + 2 );
+			for ( int r = 0; r < this.table.Rows.Count; r++ )
+			{
+				Color color = this.SeriesColor( r );
+				PointF? last = null;
+				using ( Pen pen = new Pen( color, 2f ) )
+				using ( SolidBrush brush = new SolidBrush( color ) )
+				{
+					for ( int s = 0; s < series.Count; s++ )
+					{
+						if ( this.lineChart.NullHandling == NullHandling.DontPlot && this.table.Rows[ r ][ series[ s ] ] is DBNull )
 						{
-							PointF point = new PointF( plot.Left + r * step + step / 2, y );
-							if ( last.HasValue )
-								g.DrawLine( pen, last.Value, point );
-							last = point;
-							hit = new RectangleF( point.X - 4, point.Y - 4, 8, 8 );
-							g.FillEllipse( brush, hit );
+							last = null;
+							continue;
 						}
-						else
-						{
-							float width = step / ( series.Count + 1 );
-							hit = new RectangleF( plot.Left + r * step + s * width + width / 2, Math.Min( y, plot.Bottom ), width, Math.Abs( plot.Bottom - y ) );
-							g.FillRectangle( brush, hit );
-						}
+						double v = this.Value( r, series[ s ] );
+						PointF point = new PointF( plot.Left + s * step + step / 2, plot.Bottom - (float)( ( v - min ) / ( max - min ) * plot.Height ) );
+						if ( last.HasValue )
+							g.DrawLine( pen, last.Value, point );
+						last = point;
+						RectangleF hit = new RectangleF( point.X - 4, point.Y - 4, 8, 8 );
+						g.FillEllipse( brush, hit );
 						this.items.Add( new KeyValuePair<RectangleF, ChartDataEventArgs>( hit, new ChartDataEventArgs( r, series[ s ], v, this.RowLabel( r ), this.table.Columns[ series[ s ] ].ColumnName ) ) );
 					}
 				}

@@ -12,37 +12,45 @@ namespace DesktopControls.Tests
 	public class ChartAndDockTests
 	{
 		/// <summary>
-		/// A line chart given one series (monthly days lost) draws it in the first skin colour.
+		/// A line chart draws one line per row (as the days lost forecast builds its rows) with the columns along the x
+		/// axis: the steady row is one flat line across the chart in its skin colour.
 		/// </summary>
 		[Fact]
-		public void ChartDrawsItsDataSeries()
+		public void LineChartDrawsALinePerRow()
 		{
 			DataTable table = new DataTable();
-			table.Columns.Add( "Month", typeof( string ) );
-			table.Columns.Add( "Days", typeof( double ) );
-			table.Rows.Add( "Jan", 1.0 );
-			table.Rows.Add( "Feb", 5.0 );
-			table.Rows.Add( "Mar", 3.0 );
+			table.Columns.Add( "Title", typeof( string ) );
+			foreach ( string month in new[] { "Jan", "Feb", "Mar" } )
+				table.Columns.Add( month, typeof( double ) );
+			table.Rows.Add( "Actual", 1.0, 5.0, 3.0 );
+			table.Rows.Add( "Baseline", 2.0, 2.0, 2.0 );
 			UltraChart chart = new UltraChart();
 			chart.Size = new Size( 300, 200 );
 			chart.ChartType = ChartType.LineChart;
 			chart.ColorModel.ModelStyle = ColorModels.CustomSkin;
 			chart.ColorModel.Skin.PEs.Add( new Infragistics.UltraChart.Resources.Appearance.PaintElement( Color.Red ) );
+			chart.ColorModel.Skin.PEs.Add( new Infragistics.UltraChart.Resources.Appearance.PaintElement( Color.Blue ) );
 			chart.Data.RowLabelsColumn = 0;
 			chart.DataSource = table;
 
 			chart.DataBind();
 			Bitmap image = (Bitmap)chart.Image;
 
-			int red = 0;
+			int left = image.Width, right = 0, top = image.Height, bottom = 0;
 			for ( int x = 0; x < image.Width; x++ )
 				for ( int y = 0; y < image.Height; y++ )
 				{
 					Color c = image.GetPixel( x, y );
-					if ( c.R > 200 && c.G < 60 && c.B < 60 )
-						red++;
+					if ( c.B > 200 && c.R < 60 && c.G < 60 )
+					{
+						left = Math.Min( left, x );
+						right = Math.Max( right, x );
+						top = Math.Min( top, y );
+						bottom = Math.Max( bottom, y );
+					}
 				}
-			Assert.True( red > 50, "series pixels: " + red );
+			Assert.True( right - left > image.Width / 2, "blue from x " + left + " to " + right );
+			Assert.True( bottom - top < 12, "blue from y " + top + " to " + bottom );
 		}
 
 		/// <summary>
