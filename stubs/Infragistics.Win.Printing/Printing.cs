@@ -130,6 +130,19 @@ namespace Infragistics.Win.Printing
 		public PreviewSettings PreviewSettings { get { return this.previewSettings; } }
 
 		/// <summary>
+		/// Renders the document's pages afresh each time the preview opens, through the preview's own controller: the
+		/// standard print dialog's OK (on Mono) and an export leave the document a controller that sends its pages to
+		/// the printer or to files, which the preview would keep and then show no page.
+		/// </summary>
+		protected override void OnLoad( EventArgs e )
+		{
+			if ( this.Document != null )
+				this.Document.PrintController = null;
+			this.PrintPreviewControl.InvalidatePreview();
+			base.OnLoad( e );
+		}
+
+		/// <summary>
 		/// The toolbar style (a value of the toolbars library; kept, not used by the standard dialog).
 		/// </summary>
 		public object Style { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Threading;
@@ -105,11 +106,12 @@ namespace Desktop.Tests
                 Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), Screen.Unique("Pickles"), new DateTime(1987, 3, 2)));
 
             List<int> rowsOnPage = new List<int>();
+            int pagePixels = 0;
             int rowCount = 0;
             printer.Run(() =>
             {
                 using (ReportsNewStarterForm report = new ReportsNewStarterForm())
-                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("DialogForm"))
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
                 {
                     report.setApplicationData(db.AppData("ADMIN"));
                     report.setConnectionManager(db.Ado);
@@ -130,11 +132,22 @@ namespace Desktop.Tests
                     };
                     document.EndPrint += delegate { rendered = true; };
 
-                    // the print dialog is answered OK, the preview closed once its pages are rendered
+                    // the print dialog's OK clicked, the preview closed once it shows its pages
+                    answerer.Answer("DialogForm", dialog => ((Button)dialog.AcceptButton).PerformClick());
                     answerer.Answer("UltraPrintPreviewDialog", dialog =>
                     {
-                        if (rendered)
-                            dialog.Close();
+                        if (!rendered)
+                            return;
+                        PrintPreviewControl preview = ((PrintPreviewDialog)dialog).PrintPreviewControl;
+                        using (Bitmap shown = new Bitmap(preview.Width, preview.Height))
+                        {
+                            preview.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
+                            for (int x = 0; x < shown.Width; x += 4)
+                                for (int y = 0; y < shown.Height; y += 4)
+                                    if (shown.GetPixel(x, y).ToArgb() == Color.White.ToArgb())
+                                        pagePixels++;
+                        }
+                        dialog.Close();
                     });
                     Screen.Call(report, "printButton_Click", null, EventArgs.Empty);
                     report.Close();
@@ -142,6 +155,7 @@ namespace Desktop.Tests
             });
 
             Assert.True(rowCount >= 45);
+            Assert.True(pagePixels > 100, "page pixels in the preview: " + pagePixels);
             Assert.True(rowsOnPage.Count > 1, "pages: " + rowsOnPage.Count);
             Assert.DoesNotContain(0, rowsOnPage);
             int total = 0;
