@@ -180,17 +180,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.activeRow = null;
 			this.displayLayout.Bands.Band0.BindColumns( this.list );
 			this.rows.Invalidate();
-			this.binding = true;
-			try
-			{
-				this.view.DataSource = null;
-				this.view.DataSource = this.list;
-			}
-			finally
-			{
-				this.binding = false;
-			}
-			this.ApplyLayout();
+			this.BindView();
 			if ( this.InitializeLayout != null )
 				this.InitializeLayout( this, new InitializeLayoutEventArgs( this.displayLayout ) );
 			this.ApplyLayout();
@@ -400,11 +390,32 @@ namespace Infragistics.Win.UltraWinGrid
 			return null;
 		}
 
+		/// <summary>
+		/// Binds the view to the list again: it makes its columns only when bound.
+		/// </summary>
+		private void BindView()
+		{
+			this.binding = true;
+			try
+			{
+				this.view.DataSource = null;
+				this.view.DataSource = this.list;
+			}
+			finally
+			{
+				this.binding = false;
+			}
+			this.ApplyLayout();
+		}
+
 		private void OnListChanged( object sender, ListChangedEventArgs e )
 		{
-			if ( e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged )
-				this.displayLayout.Bands.Band0.BindColumns( this.list );
 			this.rows.Invalidate();
+			if ( e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged )
+			{
+				this.displayLayout.Bands.Band0.BindColumns( this.list );
+				this.BindView();
+			}
 		}
 
 		private void OnViewBindingComplete( object sender, DataGridViewBindingCompleteEventArgs e )

@@ -128,10 +128,11 @@ namespace QueryTool.Tests
 				// the table's key field (SimplyAnswersKeys) comes first
 				Assert.Equal( "SELECT employee.id, employee.surname,employee.forename FROM EMPLOYEE", sql.Trim() );
 
-				UltraGrid grid = Grid( form );
-				Assert.Equal( 2, grid.Rows.Count );
-				Assert.Equal( "Smith", grid.Rows[ 0 ].Cells[ "surname" ].Text );
-				Assert.Equal( "Brian", grid.Rows[ 1 ].Cells[ "forename" ].Text );
+				// the rows as the grid shows them
+				DataGridView shown = (DataGridView)Grid( form ).Controls[ 0 ];
+				Assert.Equal( 2, shown.Rows.Count );
+				Assert.Equal( "Smith", shown.Rows[ 0 ].Cells[ "surname" ].FormattedValue );
+				Assert.Equal( "Brian", shown.Rows[ 1 ].Cells[ "forename" ].FormattedValue );
 			}
 			finally { form.Close(); }
 		}
