@@ -413,6 +413,10 @@ namespace Infragistics.Win.UltraWinGrid
 			this.rows.Invalidate();
 			if ( e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged )
 			{
+				// the list's sort goes with the columns it was on (a data view keeps sorting by a removed column)
+				IBindingList sorted = this.list as IBindingList;
+				if ( sorted != null && sorted.IsSorted )
+					sorted.RemoveSort();
 				this.displayLayout.Bands.Band0.BindColumns( this.list );
 				this.BindView();
 			}

@@ -138,6 +138,20 @@ namespace QueryTool.Tests
 		}
 
 		[Fact]
+		public void RunsAgainAfterTheResultIsSortedByAColumn()
+		{
+			Main form = QueryOfNames();
+			try
+			{
+				// the column's menu: Sort Asc.
+				Grid( form ).DisplayLayout.Bands[ 0 ].Columns[ "surname" ].SortIndicator = SortIndicator.Ascending;
+				ClickTool( form, "Search" );
+				Assert.Equal( 2, ( (DataGridView)Grid( form ).Controls[ 0 ] ).Rows.Count );
+			}
+			finally { form.Close(); }
+		}
+
+		[Fact]
 		public void SavesTheQueryWithItsFilterLoadsItBackAndDeletesIt()
 		{
 			Main form = QueryOfNames();
