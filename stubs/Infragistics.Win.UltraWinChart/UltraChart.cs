@@ -156,9 +156,11 @@ namespace Infragistics.Win.UltraWinChart
 			return labelColumn < 0 ? ( row + 1 ).ToString( CultureInfo.CurrentCulture ) : Convert.ToString( this.table.Rows[ row ][ labelColumn ], CultureInfo.CurrentCulture );
 		}
 
+		/// <summary>The colour of a series or slice: the skin's, in order, when the screen gave it paint elements (whatever
+		/// the colour model), else one of the default colours.</summary>
 		private Color SeriesColor( int index )
 		{
-			if ( this.colorModel.ModelStyle == ColorModels.CustomSkin && this.colorModel.Skin.PEs.Count > 0 )
+			if ( this.colorModel.Skin.PEs.Count > 0 )
 				return this.colorModel.Skin.PEs[ index % this.colorModel.Skin.PEs.Count ].Fill;
 			return DefaultColors[ index % DefaultColors.Length ];
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Calrinix.Data;
 using Calrinix.Forms.Controls;
@@ -77,14 +78,34 @@ namespace Desktop.Tests
                 summary.showEmployee(id);
 
                 Assert.Equal("1", Screen.Field<UltraTextEditor>(summary, "startAbsences").Text);
-                bool shown = false;
-                foreach (Holiday holiday in Screen.Field<UltraMonthViewMulti>(summary, "ultraMonthViewMulti").CalendarInfo.Holidays)
+                long reason = 0;
+                UltraMonthViewMulti calendar = Screen.Field<UltraMonthViewMulti>(summary, "ultraMonthViewMulti");
+                foreach (Holiday holiday in calendar.CalendarInfo.Holidays)
                 {
                     EmployeeAttendanceData data = holiday.Tag as EmployeeAttendanceData;
                     if (data != null && data.getStartDate() == day && data.getCategoryID() == AbsenceCategory)
-                        shown = true;
+                        reason = data.getReasonID();
                 }
-                Assert.True(shown);
+                Assert.NotEqual(0, reason);
+
+                // the calendar as drawn: the absence's day in its reason's planner colour
+                OptionPropertiesManagerData properties = new OptionPropertiesManagerData();
+                properties.setOptionPropertiesManagerAdo(db.Ado.getOptionPropertiesManagerAdo());
+                Color colour = Color.FromArgb(properties.getPropertiesForOption(reason).getPlannerColour());
+                int coloured = 0;
+                using (Bitmap shown = new Bitmap(calendar.Width, calendar.Height))
+                {
+                    calendar.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
+                    for (int x = 0; x < shown.Width; x++)
+                        for (int y = 0; y < shown.Height; y++)
+                        {
+                            Color pixel = shown.GetPixel(x, y);
+                            Infragistics.Win.UltraWinSchedule.Day at = calendar.GetDayFromPoint(x, y);
+                            if (at != null && at.Date == day && Math.Abs(pixel.R - colour.R) + Math.Abs(pixel.G - colour.G) + Math.Abs(pixel.B - colour.B) < 160)
+                                coloured++;
+                        }
+                }
+                Assert.True(coloured > 20, "pixels of the day in the reason's colour: " + coloured);
             }
         }
             [Fact]

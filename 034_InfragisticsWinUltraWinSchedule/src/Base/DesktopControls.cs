@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -34,8 +35,14 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class DayLook
 	{
 		private DateTime date;
+		private UltraCalendarLook owner;
+		private Appearance appearance;
 
-		internal DayLook( DateTime date ) { this.date = date.Date; }
+		internal DayLook( DateTime date, UltraCalendarLook owner )
+		{
+			this.date = date.Date;
+			this.owner = owner;
+		}
 
 		/// <summary>The date.</summary>
 		public DateTime Date { get { return this.date; } }
@@ -44,7 +51,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool HasAppearance { get { return this.Appearance != null; } }
 
 		/// <summary>The date's appearance, or null.</summary>
-		public Appearance Appearance { get; set; }
+		public Appearance Appearance
+		{
+			get { return this.appearance; }
+			set { this.appearance = value; this.owner.OnChanged(); }
+		}
 
 		/// <summary>Clears the appearance.</summary>
 		public void ResetAppearance() { this.Appearance = null; }
@@ -98,6 +109,15 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private ArrayList list = new ArrayList();
 
+		/// <summary>Occurs when a holiday is added or removed.</summary>
+		internal event EventHandler Changed;
+
+		private void OnChanged()
+		{
+			if ( this.Changed != null )
+				this.Changed( this, EventArgs.Empty );
+		}
+
 		/// <summary>The number of holidays.</summary>
 		public int Count { get { return this.list.Count; } }
 
@@ -109,14 +129,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			Holiday holiday = new Holiday( startDate, numberOfDays, name );
 			this.list.Add( holiday );
+			this.OnChanged();
 			return holiday;
 		}
 
 		/// <summary>Removes the holiday.</summary>
-		public void Remove( Holiday holiday ) { this.list.Remove( holiday ); }
+		public void Remove( Holiday holiday ) { this.list.Remove( holiday ); this.OnChanged(); }
 
 		/// <summary>Removes every holiday.</summary>
-		public void Clear() { this.list.Clear(); }
+		public void Clear() { this.list.Clear(); this.OnChanged(); }
 
 		/// <summary>The holidays that include the date.</summary>
 		public HolidaysCollection On( DateTime date )
@@ -262,22 +283,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			DayLook look = (DayLook)this.dayLooks[ date.Date ];
 			if ( look == null && create )
 			{
-				look = new DayLook( date );
+				look = new DayLook( date, this );
 				this.dayLooks[ date.Date ] = look;
 			}
 			return look;
-		}
-
-		/// <summary>The dates that have a look with an appearance.</summary>
-		internal DateTime[] GetDatesWithLooks()
-		{
-			ArrayList dates = new ArrayList();
-			foreach ( DayLook look in this.dayLooks.Values )
-			{
-				if ( look.HasAppearance )
-					dates.Add( look.Date );
-			}
-			return (DateTime[])dates.ToArray( typeof( DateTime ) );
 		}
 
 		/// <summary>Removes the looks of the kind.</summary>
@@ -285,6 +294,16 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if ( lookObjects == LookObjects.DayLook )
 				this.dayLooks.Clear();
+			this.OnChanged();
+		}
+
+		/// <summary>Occurs when a date's look changes.</summary>
+		internal event EventHandler Changed;
+
+		internal void OnChanged()
+		{
+			if ( this.Changed != null )
+				this.Changed( this, EventArgs.Empty );
 		}
 	}
 
@@ -495,8 +514,10 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>
-	/// Several months side by side; dates with a look or a holiday are shown bold, and a day's
-	/// tool tip comes from BeforeDisplayDayToolTip.
+	/// Several months side by side, drawn day by day: a date with a look shows its appearance (back colours and
+	/// gradient, fore colour, bold), a date with a holiday and no look of its own is bold. The arrows in the top
+	/// corners scroll a month; a day's tool tip comes from BeforeDisplayDayToolTip. It redraws when its holidays or
+	/// date looks change.
 	/// </summary>
 	public partial class UltraMonthViewMulti : Control, ISupportInitialize
 	{
@@ -504,21 +525,18 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		void ISupportInitialize.EndInit() { }
 
-		private MonthCalendar calendar = new MonthCalendar();
 		private UltraCalendarInfo calendarInfo;
 		private UltraCalendarLook calendarLook;
+		private Size monthDimensions = new Size( 1, 1 );
+		private DateTime firstMonth = new DateTime( DateTime.Today.Year, DateTime.Today.Month, 1 );
 		private System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 		private DateTime toolTipDate;
 
 		/// <summary>Creates the control.</summary>
 		public UltraMonthViewMulti()
 		{
-			this.calendar.Dock = DockStyle.Fill;
-			this.calendar.MaxSelectionCount = 1;
-			this.calendar.DateChanged += delegate { this.OnVisibleMonthsChanged(); };
-			this.calendar.MouseMove += this.OnCalendarMouseMove;
-			this.calendar.MouseDown += delegate( object sender, MouseEventArgs e ) { this.OnMouseDown( e ); };
-			this.Controls.Add( this.calendar );
+			this.SetStyle( ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true );
+			this.BackColor = SystemColors.Window;
 		}
 
 		/// <summary>The calendar data (appointments and holidays).</summary>
@@ -527,10 +545,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				if ( this.calendarInfo == null )
-					this.calendarInfo = new UltraCalendarInfo();
+					this.CalendarInfo = new UltraCalendarInfo();
 				return this.calendarInfo;
 			}
-			set { this.calendarInfo = value; }
+			set
+			{
+				this.calendarInfo = value;
+				value.Holidays.Changed += delegate { this.Invalidate(); };
+				this.Invalidate();
+			}
 		}
 
 		/// <summary>The looks of the dates.</summary>
@@ -539,17 +562,27 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				if ( this.calendarLook == null )
-					this.calendarLook = new UltraCalendarLook();
+					this.CalendarLook = new UltraCalendarLook();
 				return this.calendarLook;
 			}
-			set { this.calendarLook = value; }
+			set
+			{
+				this.calendarLook = value;
+				value.Changed += delegate { this.Invalidate(); };
+				this.Invalidate();
+			}
 		}
 
 		/// <summary>Columns and rows of months shown.</summary>
 		public Size MonthDimensions
 		{
-			get { return this.calendar.CalendarDimensions; }
-			set { this.calendar.CalendarDimensions = value; }
+			get { return this.monthDimensions; }
+			set
+			{
+				this.monthDimensions = new Size( Math.Max( 1, value.Width ), Math.Max( 1, value.Height ) );
+				this.Size = this.GetControlSize( this.monthDimensions.Width, this.monthDimensions.Height );
+				this.Invalidate();
+			}
 		}
 
 		/// <summary>True when a month can be selected.</summary>
@@ -564,10 +597,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>How day tips show.</summary>
 		public TipStyleDay TipStyle { get; set; }
 
-		/// <summary>The first month shown.</summary>
+		/// <summary>The first month shown; BeforeMonthScroll may cancel the change, VisibleMonthsChanged follows it.</summary>
 		public Month FirstMonth
 		{
-			get { return new Month( this.calendar.SelectionStart ); }
+			get { return new Month( this.firstMonth ); }
 			set
 			{
 				if ( value == null )
@@ -575,10 +608,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				BeforeMonthScrollEventArgs e = new BeforeMonthScrollEventArgs( value );
 				if ( this.BeforeMonthScroll != null )
 					this.BeforeMonthScroll( this, e );
-				if ( e.Cancel )
+				if ( e.Cancel || value.FirstDay == this.firstMonth )
 					return;
-				this.calendar.SetDate( value.FirstDay );
-				this.RefreshDates();
+				this.firstMonth = value.FirstDay;
+				this.Invalidate();
+				this.OnVisibleMonthsChanged();
 			}
 		}
 
@@ -587,11 +621,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				SelectionRange range = this.calendar.GetDisplayRange( true );
-				ArrayList months = new ArrayList();
-				for ( DateTime month = new DateTime( range.Start.Year, range.Start.Month, 1 ); month <= range.End; month = month.AddMonths( 1 ) )
-					months.Add( new VisibleMonth( new Month( month ) ) );
-				return new VisibleMonthsCollection( (VisibleMonth[])months.ToArray( typeof( VisibleMonth ) ) );
+				VisibleMonth[] months = new VisibleMonth[ this.monthDimensions.Width * this.monthDimensions.Height ];
+				for ( int i = 0; i < months.Length; i++ )
+					months[ i ] = new VisibleMonth( new Month( this.firstMonth.AddMonths( i ) ) );
+				return new VisibleMonthsCollection( months );
 			}
 		}
 
@@ -613,36 +646,155 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.VisibleMonthsChanged( this, EventArgs.Empty );
 		}
 
-		/// <summary>Shows the dates that have a look or a holiday in bold.</summary>
-		public void RefreshDates()
+		private int HeaderHeight { get { return this.Font.Height + 4; } }
+
+		/// <summary>The size of one month: a title, the day names and six weeks of days, from the font.</summary>
+		private Size MonthSize
 		{
-			ArrayList dates = new ArrayList( this.CalendarLook.GetDatesWithLooks() );
-			foreach ( Holiday holiday in this.CalendarInfo.Holidays )
-			{
-				for ( int i = 0; i < Math.Max( 1, holiday.NumberOfDays ); i++ )
-					dates.Add( holiday.StartDate.AddDays( i ) );
-			}
-			this.calendar.BoldedDates = (DateTime[])dates.ToArray( typeof( DateTime ) );
+			get { return new Size( 7 * ( this.Font.Height + 6 ) + 4, 2 * this.HeaderHeight + 6 * ( this.Font.Height + 2 ) + 4 ); }
 		}
 
 		/// <summary>The size that shows the columns and rows of months.</summary>
 		public Size GetControlSize( int columns, int rows )
 		{
-			Size single = this.calendar.SingleMonthSize;
-			return new Size( single.Width * columns, single.Height * rows );
+			Size month = this.MonthSize;
+			return new Size( month.Width * columns, month.Height * rows );
+		}
+
+		/// <summary>The view is as large as its months.</summary>
+		protected override void SetBoundsCore( int x, int y, int width, int height, BoundsSpecified specified )
+		{
+			Size size = this.GetControlSize( this.monthDimensions.Width, this.monthDimensions.Height );
+			base.SetBoundsCore( x, y, size.Width, size.Height, specified );
+		}
+
+		protected override void OnFontChanged( EventArgs e )
+		{
+			base.OnFontChanged( e );
+			this.Size = this.GetControlSize( this.monthDimensions.Width, this.monthDimensions.Height );
+		}
+
+		/// <summary>The first date of the six weeks shown for the month (the start of its first week).</summary>
+		private static DateTime GridStart( DateTime month )
+		{
+			int offset = ( 7 + (int)month.DayOfWeek - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek ) % 7;
+			return month.AddDays( -offset );
 		}
 
 		/// <summary>The day under the point (control coordinates), or null.</summary>
 		public Day GetDayFromPoint( int x, int y )
 		{
-			MonthCalendar.HitTestInfo hit = this.calendar.HitTest( x, y );
-			if ( hit.HitArea != MonthCalendar.HitArea.Date )
+			Size size = this.MonthSize;
+			if ( x < 0 || y < 0 )
 				return null;
-			return this.CalendarInfo.GetDay( hit.Time );
+			int column = x / size.Width, row = y / size.Height;
+			if ( column >= this.monthDimensions.Width || row >= this.monthDimensions.Height )
+				return null;
+			int inX = x % size.Width - 2, inY = y % size.Height - 2 * this.HeaderHeight - 2;
+			if ( inX < 0 || inY < 0 || inX >= 7 * ( this.Font.Height + 6 ) || inY >= 6 * ( this.Font.Height + 2 ) )
+				return null;
+			DateTime month = this.firstMonth.AddMonths( row * this.monthDimensions.Width + column );
+			DateTime date = GridStart( month ).AddDays( inY / ( this.Font.Height + 2 ) * 7 + inX / ( this.Font.Height + 6 ) );
+			return date.Month == month.Month ? this.CalendarInfo.GetDay( date ) : null;
 		}
 
-		private void OnCalendarMouseMove( object sender, MouseEventArgs e )
+		protected override void OnPaint( PaintEventArgs e )
 		{
+			base.OnPaint( e );
+			Size size = this.MonthSize;
+			for ( int row = 0; row < this.monthDimensions.Height; row++ )
+			{
+				for ( int column = 0; column < this.monthDimensions.Width; column++ )
+				{
+					Rectangle area = new Rectangle( column * size.Width, row * size.Height, size.Width, size.Height );
+					this.PaintMonth( e.Graphics, area, this.firstMonth.AddMonths( row * this.monthDimensions.Width + column ), row == 0 && column == 0, row == 0 && column == this.monthDimensions.Width - 1 );
+				}
+			}
+		}
+
+		private void PaintMonth( Graphics g, Rectangle area, DateTime month, bool backArrow, bool forwardArrow )
+		{
+			System.Globalization.DateTimeFormatInfo format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+			int header = this.HeaderHeight;
+			using ( StringFormat centre = new StringFormat() )
+			using ( Font bold = new Font( this.Font, FontStyle.Bold ) )
+			using ( SolidBrush text = new SolidBrush( this.ForeColor ) )
+			{
+				centre.Alignment = StringAlignment.Center;
+				centre.LineAlignment = StringAlignment.Center;
+				centre.FormatFlags = StringFormatFlags.NoWrap;
+				area.Inflate( -2, -2 );
+				Rectangle title = new Rectangle( area.Left, area.Top, area.Width, header - 1 );
+				g.FillRectangle( SystemBrushes.Control, title );
+				g.DrawString( month.ToString( "MMMM yyyy", format ), bold, text, title, centre );
+				if ( backArrow )
+					g.DrawString( "\u25C4", this.Font, text, new Rectangle( title.Left, title.Top, header, title.Height ), centre );
+				if ( forwardArrow )
+					g.DrawString( "\u25BA", this.Font, text, new Rectangle( title.Right - header, title.Top, header, title.Height ), centre );
+				int dayWidth = this.Font.Height + 6, weekHeight = this.Font.Height + 2;
+				DateTime start = GridStart( month );
+				for ( int i = 0; i < 7; i++ )
+				{
+					Rectangle cell = new Rectangle( area.Left + i * dayWidth, area.Top + header, dayWidth, header );
+					g.DrawString( format.GetShortestDayName( start.AddDays( i ).DayOfWeek ), this.Font, SystemBrushes.GrayText, cell, centre );
+				}
+				for ( int i = 0; i < 42; i++ )
+				{
+					DateTime date = start.AddDays( i );
+					if ( date.Month != month.Month )
+						continue;
+					Rectangle cell = new Rectangle( area.Left + ( i % 7 ) * dayWidth, area.Top + 2 * header + ( i / 7 ) * weekHeight, dayWidth, weekHeight );
+					this.PaintDay( g, cell, date, centre, bold );
+				}
+			}
+		}
+
+		/// <summary>Draws the day with its look's appearance; a day with a holiday and no bold setting of its own is bold.</summary>
+		private void PaintDay( Graphics g, Rectangle cell, DateTime date, StringFormat centre, Font bold )
+		{
+			DayLook look = this.CalendarLook.GetDayLook( date, false );
+			Appearance appearance = look == null ? null : look.Appearance;
+			bool isBold = this.CalendarInfo.Holidays.On( date ).Count > 0;
+			Color fore = this.ForeColor;
+			if ( appearance != null )
+			{
+				Rectangle back = Rectangle.Inflate( cell, -1, -1 );
+				if ( !appearance.BackColor2.IsEmpty && !appearance.BackColor.IsEmpty && appearance.BackGradientStyle != GradientStyle.None && appearance.BackGradientStyle != GradientStyle.Default )
+				{
+					LinearGradientMode mode = appearance.BackGradientStyle == GradientStyle.Horizontal ? LinearGradientMode.Horizontal
+						: appearance.BackGradientStyle == GradientStyle.ForwardDiagonal ? LinearGradientMode.ForwardDiagonal
+						: appearance.BackGradientStyle == GradientStyle.BackwardDiagonal ? LinearGradientMode.BackwardDiagonal : LinearGradientMode.Vertical;
+					using ( LinearGradientBrush brush = new LinearGradientBrush( back, appearance.BackColor, appearance.BackColor2, mode ) )
+						g.FillRectangle( brush, back );
+				}
+				else if ( !appearance.BackColor.IsEmpty )
+				{
+					using ( SolidBrush brush = new SolidBrush( appearance.BackColor ) )
+						g.FillRectangle( brush, back );
+				}
+				if ( !appearance.ForeColor.IsEmpty )
+					fore = appearance.ForeColor;
+				if ( appearance.FontData.Bold != DefaultableBoolean.Default )
+					isBold = appearance.FontData.Bold == DefaultableBoolean.True;
+			}
+			using ( SolidBrush brush = new SolidBrush( fore ) )
+				g.DrawString( date.Day.ToString(), isBold ? bold : this.Font, brush, cell, centre );
+		}
+
+		/// <summary>A click on a top corner arrow scrolls a month back or on.</summary>
+		protected override void OnMouseDown( MouseEventArgs e )
+		{
+			int header = this.HeaderHeight;
+			if ( e.Button == MouseButtons.Left && e.Y < header && e.X < header )
+				this.FirstMonth = new Month( this.firstMonth.AddMonths( -1 ) );
+			else if ( e.Button == MouseButtons.Left && e.Y < header && e.X >= this.MonthSize.Width * this.monthDimensions.Width - header )
+				this.FirstMonth = new Month( this.firstMonth.AddMonths( 1 ) );
+			base.OnMouseDown( e );
+		}
+
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			base.OnMouseMove( e );
 			if ( this.TipStyle == TipStyleDay.None )
 				return;
 			Day day = this.GetDayFromPoint( e.X, e.Y );
@@ -652,7 +804,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			DayToolTipEventArgs args = new DayToolTipEventArgs( day );
 			if ( this.BeforeDisplayDayToolTip != null )
 				this.BeforeDisplayDayToolTip( this, args );
-			this.toolTip.SetToolTip( this.calendar, args.ToolTip ?? string.Empty );
+			this.toolTip.SetToolTip( this, args.ToolTip ?? string.Empty );
 		}
 	}
 }
