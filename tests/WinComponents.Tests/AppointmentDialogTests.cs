@@ -24,6 +24,8 @@ namespace WinComponents.Tests
 			{
 				dialog.Show();
 				Assert.Equal( "Review", Field<TextBox>( dialog, "txtSubject" ).Text );
+				// the times without their seconds
+				Assert.Equal( day.AddHours( 9 ).ToShortTimeString(), Field<ComboBox>( dialog, "cboStartTime" ).Text );
 
 				Field<TextBox>( dialog, "txtSubject" ).Text = "Annual review";
 				Field<ComboBox>( dialog, "cboStartTime" ).Text = "13:30";

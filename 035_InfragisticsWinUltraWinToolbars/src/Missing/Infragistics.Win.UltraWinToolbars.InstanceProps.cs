@@ -1,3 +1,5 @@
+// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.InstanceProps that the part's own
+// files call and the component family's absent base would supply.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class InstanceProps : global::Infragistics.Shared.SubObjectBase
@@ -24,7 +26,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string Caption { get; set; }
 		public virtual bool ShouldSerializeDisplayStyle() {  return default(bool); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle DisplayStyle { get; set; }
-		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) { this.Tool = p0; }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual bool IsFirstInGroup { get; set; }
 		internal virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.ToolBase.AppearanceResolutionPhase phase, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool largeImages, bool onMenu, bool onToolbarItem, bool onRibbonGroup) {  }

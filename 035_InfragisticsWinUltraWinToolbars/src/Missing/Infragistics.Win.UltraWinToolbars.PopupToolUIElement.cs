@@ -1,3 +1,5 @@
+// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.PopupToolUIElement that the part's own
+// files call and the component family's absent base would supply.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class PopupToolUIElement

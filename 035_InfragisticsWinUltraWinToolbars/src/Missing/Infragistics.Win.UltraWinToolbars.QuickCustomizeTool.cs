@@ -1,3 +1,5 @@
+// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.QuickCustomizeTool that the part's own
+// files call and the component family's absent base would supply.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QuickCustomizeTool : global::Infragistics.Win.UltraWinToolbars.QuickCustomizeToolBase

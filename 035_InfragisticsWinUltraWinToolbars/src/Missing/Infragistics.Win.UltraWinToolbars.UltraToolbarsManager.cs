@@ -1,10 +1,12 @@
+// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.UltraToolbarsManager that the part's own
+// files call and the component family's absent base would supply.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class UltraToolbarsManager
 	{
 		global::Infragistics.Shared.UltraLicense global::Infragistics.Shared.IUltraLicensedComponent.License { get { return default(global::Infragistics.Shared.UltraLicense); } }
-		void global::System.ComponentModel.ISupportInitialize.BeginInit() {  }
-		void global::System.ComponentModel.ISupportInitialize.EndInit() { this.OnToolbarsLayoutChanged(); }
+		void global::System.ComponentModel.ISupportInitialize.BeginInit() { this.initializing = true; }
+		void global::System.ComponentModel.ISupportInitialize.EndInit() { this.initializing = false; this.OnToolbarsLayoutChanged(); }
 		bool global::System.ComponentModel.IExtenderProvider.CanExtend(object extendee) {  return default(bool); }
 		public static global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager FromContainer(global::System.Windows.Forms.Control parent) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager); }
 		/// <summary>Creates the manager.</summary>

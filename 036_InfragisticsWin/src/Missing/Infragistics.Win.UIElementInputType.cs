@@ -1,3 +1,5 @@
+// Missing piece of part 036 (Infragistics.Win), written from its callers: the members of Infragistics.Win.UIElementInputType that the part's own
+// files call and the component family's absent base would supply.
 namespace Infragistics.Win
 {
 	public enum UIElementInputType
