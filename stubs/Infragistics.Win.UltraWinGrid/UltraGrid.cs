@@ -60,6 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.CurrentCellChanged += new EventHandler( this.OnViewCurrentCellChanged );
 			this.view.SelectionChanged += new EventHandler( this.OnViewSelectionChanged );
 			this.view.CellFormatting += new DataGridViewCellFormattingEventHandler( this.OnViewCellFormatting );
+			this.view.CellPainting += new DataGridViewCellPaintingEventHandler( this.OnViewCellPainting );
 			this.view.CellValueChanged += new DataGridViewCellEventHandler( this.OnViewCellValueChanged );
 			this.view.CellContentClick += new DataGridViewCellEventHandler( this.OnViewCellContentClick );
 			this.view.CellDoubleClick += new DataGridViewCellEventHandler( this.OnViewCellDoubleClick );
@@ -478,6 +479,26 @@ namespace Infragistics.Win.UltraWinGrid
 			Font font = appearance.FontData.CreateFont( e.CellStyle.Font ?? this.view.Font );
 			if ( font != null )
 				e.CellStyle.Font = font;
+		}
+
+		/// <summary>
+		/// Paints the back of a cell whose appearance blends BackColor into BackColor2 as its gradient style says.
+		/// </summary>
+		private void OnViewCellPainting( object sender, DataGridViewCellPaintingEventArgs e )
+		{
+			UltraGridRow row = this.Rows.RowAt( e.RowIndex );
+			UltraGridColumn column = row == null || e.ColumnIndex < 0 ? null : this.displayLayout.Bands.Band0.Columns.FromKey( this.view.Columns[ e.ColumnIndex ].DataPropertyName );
+			UltraGridCell cell = column == null ? null : row.CellIfAny( column );
+			Infragistics.Win.Appearance appearance = cell == null ? null : cell.AppearanceIfAny;
+			if ( appearance == null || appearance.BackColor.IsEmpty || appearance.BackColor2.IsEmpty || appearance.BackGradientStyle == GradientStyle.None || appearance.BackGradientStyle == GradientStyle.Default || e.CellBounds.Width <= 0 || e.CellBounds.Height <= 0 )
+				return;
+			System.Drawing.Drawing2D.LinearGradientMode mode = appearance.BackGradientStyle == GradientStyle.Horizontal ? System.Drawing.Drawing2D.LinearGradientMode.Horizontal
+				: appearance.BackGradientStyle == GradientStyle.ForwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal
+				: appearance.BackGradientStyle == GradientStyle.BackwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal : System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+			using ( System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush( e.CellBounds, appearance.BackColor, appearance.BackColor2, mode ) )
+				e.Graphics.FillRectangle( brush, e.CellBounds );
+			e.Paint( e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.Background & ~DataGridViewPaintParts.SelectionBackground );
+			e.Handled = true;
 		}
 
 		private UltraGridCell ViewCell( int rowIndex, int columnIndex )
