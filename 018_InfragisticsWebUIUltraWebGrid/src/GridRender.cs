@@ -325,7 +325,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>
 	/// Binds a data source to the grid: makes the band's columns from the data's fields (keeping the
 	/// columns already there), raises InitializeLayout, then makes one row per item with its cells and
-	/// DataKey (the band's DataKeyField) and raises InitializeRow for each.
+	/// DataKey (the band's DataKeyField), raises InitializeRow for each, and works out the page count.
 	/// </summary>
 	internal class GridDataBinding
 	{
@@ -417,6 +417,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				}
 				this.grid.OnInitializeRow(row);
 			}
+			this.grid.CalculatePageCount();
 		}
 	}
 	#endregion GridDataBinding
