@@ -3432,6 +3432,18 @@ namespace Infragistics.WebUI.WebCombo
 
 				string[] args = _value.Split( new char[]{ (char) 0x02 } );
 
+				// The down-level renderer's plain <select> posts one part, the chosen option's value
+				// (the text of its row's DataValueField cell): that row is taken as selected, its text
+				// as the display value.
+				if ( args.Length == 1 )
+				{
+					UltraGridColumn valueCol = this.Columns.FromKey( DataValueField );
+					UltraGridCell valueCell = valueCol == null ? null : valueCol.Find( args[ 0 ], false, false );
+					UltraGridColumn textCol = this.Columns.FromKey( DataTextField );
+					args = new string[]{ "Select", valueCell == null ? "-1" : valueCell.Row.Index.ToString(),
+						"Value", valueCell == null ? null : ( textCol == null ? valueCell : valueCell.Row.Cells[ textCol.Index ] ).Text };
+				}
+
 				this.oldDisplayValue = rp.DisplayValue;
 				this.oldDataValue = rp.DataValue;
 				// create a hashtable accessed by key of changed value

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Data;
 using System.Web.UI;
 using Infragistics.WebUI.WebCombo;
@@ -35,6 +36,34 @@ namespace WebComponents.Tests
 			combo.SelectedIndex = 1;
 			Assert.Same(combo.Rows[1], combo.SelectedRow);
 			Assert.Equal("Payroll", combo.DisplayValue);
+		}
+
+		// The down-level renderer's plain <select> posts only the chosen option's value: the combo
+		// selects that row and shows its text.
+		[Fact]
+		public void PlainSelectPostSelectsTheRowOfThePostedValue()
+		{
+			DataTable table = new DataTable("Departments");
+			table.Columns.Add("Id", typeof(int));
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add(1, "Sales");
+			table.Rows.Add(2, "Payroll");
+			WebCombo combo = new WebCombo();
+			combo.ID = "WebCombo1";
+			new Page().Controls.Add(combo);
+			combo.DataSource = table;
+			combo.DataTextField = "Name";
+			combo.DataValueField = "Id";
+			combo.DataBind();
+			NameValueCollection post = new NameValueCollection();
+			post["WebCombo1"] = "2";
+
+			Assert.True(combo.LoadPostData("WebCombo1", post));
+			combo.RaisePostDataChangedEvent();
+
+			Assert.Equal(1, combo.SelectedIndex);
+			Assert.Equal("Payroll", combo.DisplayValue);
+			Assert.Equal(2, combo.DataValue);
 		}
 	}
 }
