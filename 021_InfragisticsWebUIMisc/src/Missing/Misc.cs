@@ -1,7 +1,8 @@
 // Missing pieces of Infragistics.WebUI.Misc written from the part's own files: the enums and delegate
 // of the refresh panel, its client events object and linked-manager interface, the localized
-// attributes, and the group box (absent from the first commit: only the members its renderer calls)
-// with the renderer base and css classes the up-level group box renderer uses.
+// attributes, and the group box (absent from the first commit: the members its renderer calls, its
+// child controls, its render through that renderer) with the renderer base and css classes the
+// up-level group box renderer uses.
 namespace Infragistics.WebUI.Misc
 {
 	using System;
@@ -117,8 +118,10 @@ namespace Infragistics.WebUI.Misc
 	}
 
 	/// <summary>
-	/// The group box control (absent from the first commit): only the members its renderer calls.
+	/// The group box control (absent from the first commit): the members its renderer calls; it takes
+	/// the controls in its markup as its children and renders through RenderUpLevelGroupBox.
 	/// </summary>
+	[ParseChildren(false), PersistChildren(true)]
 	public class WebGroupBox : WebControl
 	{
 		public WebGroupBox() : base(HtmlTextWriterTag.Fieldset)
@@ -145,6 +148,12 @@ namespace Infragistics.WebUI.Misc
 		internal void RenderContentsInternal(HtmlTextWriter writer)
 		{
 			this.RenderContents(writer);
+		}
+
+		/// <summary>Writes the box (fieldset, legend with the title, the child controls).</summary>
+		protected override void Render(HtmlTextWriter writer)
+		{
+			new RenderUpLevelGroupBox(this).Render(writer);
 		}
 	}
 }
