@@ -1,6 +1,7 @@
 // Missing pieces of Infragistics.WebUI.WebHtmlEditor written from the part's own files: the base of the
 // editor's child controls, their styles and helpers, the built-in dialogs, and the editor control
-// (absent from the first commit: only the members its child controls call).
+// (absent from the first commit: the members its child controls call; it composes those children,
+// shows its text and takes the posted text back).
 namespace Infragistics.WebUI.WebHtmlEditor
 {
 	using System;
@@ -55,18 +56,15 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		}
 	}
 
-	/// <summary>The localized texts of the editor's child controls, by key (a key without text gives itself).</summary>
+	/// <summary>The localized texts of the editor's child controls, by key (null for a key without text: the
+	/// callers then use their own default).</summary>
 	public class StringResolver
 	{
 		internal StringResolver() { }
 
 		public string this[string key]
 		{
-			get
-			{
-				string s = SR.GetString(key);
-				return s == null ? key : s;
-			}
+			get { return SR.GetString(key); }
 		}
 	}
 
@@ -265,12 +263,113 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	}
 
 	/// <summary>
-	/// The html editor control (absent from the first commit): only the members its child controls call.
+	/// The html editor control (absent from the first commit): the members its child controls call, and
+	/// the editor made of the part's pieces: the tab strip, the text window showing the text, the menu
+	/// with its items' dialogs and a hidden field that the client script fills with the edited text; a
+	/// down-level browser gets the label and the text area instead. The posted text becomes Text.
 	/// </summary>
-	public class WebHtmlEditor : WebControl
+	public class WebHtmlEditor : WebControl, INamingContainer, IPostBackDataHandler
 	{
+		internal const string ScriptResource = "Infragistics.WebUI.WebHtmlEditor.js.ig_WebHtmlEditor.js";
+
 		/// <summary>The html the editor's text window starts with, as the client gets it.</summary>
 		internal string clientText;
+
+		private HtmlBoxTabStrip tabStrip;
+		private HtmlBoxTextWindow textWindow;
+		private DownlevelLabel downlevelLabel;
+		private DownlevelTextArea downlevelTextArea;
+		private HtmlBoxMenu menu;
+
+		public HtmlBoxTabStrip TabStrip { get { this.EnsureChildControls(); return this.tabStrip; } }
+
+		public HtmlBoxTextWindow TextWindow { get { this.EnsureChildControls(); return this.textWindow; } }
+
+		public DownlevelLabel DownlevelLabel { get { this.EnsureChildControls(); return this.downlevelLabel; } }
+
+		public DownlevelTextArea DownlevelTextArea { get { this.EnsureChildControls(); return this.downlevelTextArea; } }
+
+		/// <summary>The items of the editor's menu (shown on a right click in the text window).</summary>
+		public HtmlBoxMenuItemCollection MenuItems { get { this.EnsureChildControls(); return this.menu.Items; } }
+
+		protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Div; } }
+
+		protected override void CreateChildControls()
+		{
+			if (this.tabStrip != null)
+				return;
+			this.tabStrip = new HtmlBoxTabStrip();
+			this.textWindow = new HtmlBoxTextWindow();
+			this.downlevelLabel = new DownlevelLabel(string.Empty);
+			this.downlevelTextArea = new DownlevelTextArea();
+			this.downlevelTextArea.ID = "DownlevelTextBox";
+			this.downlevelTextArea.TextChanged += delegate { this.Text = this.downlevelTextArea.Text; };
+			this.menu = new HtmlBoxMenu();
+			this.menu.ID = "menu";
+			this.menu.Style["display"] = "none";
+			foreach (Control c in new Control[] { this.tabStrip, this.textWindow, this.downlevelLabel, this.downlevelTextArea, this.menu })
+				this.Controls.Add(c);
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (this.Page == null || this.DetectedBrowserType == BrowserType.Downlevel)
+				return;
+			using (System.IO.StreamReader r = new System.IO.StreamReader(typeof(WebHtmlEditor).Assembly.GetManifestResourceStream(ScriptResource)))
+				this.Page.ClientScript.RegisterClientScriptBlock(typeof(WebHtmlEditor), "iged", r.ReadToEnd(), true);
+			this.Page.ClientScript.RegisterOnSubmitStatement(typeof(WebHtmlEditor), this.ClientID, "iged_save('" + this.ClientID + "');");
+		}
+
+		/// <summary>Writes the pieces for the browser: down-level the label and the text area with the text; up-level
+		/// the tab strip, the text window, the menu and its items' dialogs, the field the text is posted in and the
+		/// call that starts the client script.</summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			this.EnsureChildControls();
+			if (this.DetectedBrowserType == BrowserType.Downlevel)
+			{
+				this.downlevelTextArea.Text = this.Text;
+				this.downlevelLabel.RenderControl(writer);
+				writer.WriteBreak();
+				this.downlevelTextArea.RenderControl(writer);
+				return;
+			}
+			if (this.TabStripDisplay)
+				this.tabStrip.RenderControl(writer);
+			this.clientText = null;
+			this.textWindow.RenderControl(writer);
+			this.menu.RenderControl(writer);
+			foreach (HtmlBoxMenuItem item in this.menu.Items)
+				if (item.Dialog != null && item.Dialog.DialogID.Length > 0)
+				{
+					TextDialog text = item.Dialog.InternalDialog as TextDialog;
+					if (text != null)
+						text.Text = item.Dialog.Text;
+					item.Dialog.RenderControl(writer);
+				}
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_t");
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, this.Text);
+			writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			writer.RenderEndTag();
+			writer.Write("<script type=\"text/javascript\">iged_init('" + this.ClientID + "','" + HttpUtility.JavaScriptStringEncode(this.clientText) + "');</script>");
+		}
+
+		/// <summary>The text posted in the editor's field (up-level) becomes its Text.</summary>
+		public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection values)
+		{
+			string posted = values[postDataKey];
+			if (posted == null || posted == this.Text)
+				return false;
+			this.Text = posted;
+			return true;
+		}
+
+		public void RaisePostDataChangedEvent()
+		{
+		}
 
 		/// <summary>The html text.</summary>
 		[DefaultValue("")]
@@ -316,11 +415,13 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 		internal bool IsDesignMode { get { return this.Site != null && this.Site.DesignMode; } }
 
-		/// <summary>The browser of the request (Mozilla-like unless Internet Explorer).</summary>
+		/// <summary>The browser of the request (Mozilla-like unless Internet Explorer; a search engine's crawler is down-level).</summary>
 		internal BrowserType DetectedBrowserType
 		{
 			get
 			{
+				if (Infragistics.WebUI.WebControls.ClientMachine.IsWebCrawler(this.Page))
+					return BrowserType.Downlevel;
 				try
 				{
 					HttpContext context = HttpContext.Current;

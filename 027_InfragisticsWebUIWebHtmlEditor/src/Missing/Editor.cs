@@ -1,6 +1,7 @@
-// Missing pieces of Infragistics.WebUI.WebHtmlEditor written from the part's own files: the editor
-// control is absent from the first commit, so it holds only the members its child controls call; the
-// child-control base, the base style, enums, collections and the localized attributes.
+// Missing pieces of Infragistics.WebUI.WebHtmlEditor written from the part's own files: the localized
+// attributes, the base style of the child controls, the action and dialog enums, the toolbar drop-down
+// items, the editor's menu (a table of its items) and the designer's helpers (string collection
+// editor, collection converter, new-item box). The editor control itself is in ChildControl.cs.
 namespace Infragistics.WebUI.WebHtmlEditor
 {
 	using System;
@@ -158,8 +159,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		public void Remove(ToolbarDropDownItem item) { this.List.Remove(item); }
 	}
 
-	/// <summary>The editor's menu (absent from the first commit): only what its items call: it keeps its items
-	/// both in its item collection and as its child controls.</summary>
+	/// <summary>The editor's menu (absent from the first commit): what its items call: it keeps its items
+	/// both in its item collection and as its child controls, and writes them as the rows of a table.</summary>
 	[ToolboxItem(false)]
 	public class HtmlBoxMenu : WebControl
 	{
@@ -201,6 +202,19 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			this.Items.RemoveAtInternal(index);
 			if (index >= 0 && index < this.Controls.Count)
 				this.Controls.RemoveAt(index);
+		}
+
+		protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Table; } }
+
+		/// <summary>Writes the items (table cells) one to a row.</summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			foreach (Control item in this.Controls)
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				item.RenderControl(writer);
+				writer.RenderEndTag();
+			}
 		}
 
 		/// <summary>The background colour of the menu's image column as html ("" when none).</summary>
