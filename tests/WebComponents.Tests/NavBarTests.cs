@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebToolbar;
 using Infragistics.WebUI.WebNavBar;
@@ -26,6 +27,31 @@ namespace WebComponents.Tests
 			toolbar.RenderControl(new HtmlTextWriter(sw));
 
 			Assert.Contains(" NavStep=\"2\" NavUnit=\"pages\" DepthFirst=\"0\"", sw.ToString());
+		}
+
+		// The nav bar draws its nav buttons and extension buttons on its toolbar; the post back of a
+		// click on the "next" button raises that button's Click with its step.
+		[Fact]
+		public void NavBarDrawsItsButtonsAndRaisesTheClickedOne()
+		{
+			WebNavBar bar = new WebNavBar();
+			bar.ID = "nav";
+			new Page().Controls.Add(bar);
+			RelativeStep step = null;
+			bar.MoveNext.Click += delegate(object sender, ButtonEvent e) { step = (RelativeStep)e.Argument; };
+			// The page finds the toolbar that was clicked by its id (and makes the nav bar's children).
+			IPostBackEventHandler toolbar = (IPostBackEventHandler)bar.FindControl("tb");
+
+			StringWriter sw = new StringWriter();
+			bar.RenderControl(new HtmlTextWriter(sw));
+
+			string html = sw.ToString();
+			Assert.Equal(9, Regex.Matches(html, "<td id=\"nav_tb_").Count);
+			Match next = Regex.Match(html, "<td id=\"nav_tb_(\\w+)\" [^>]*NavStep=\"1\" NavUnit=\"rows\"[^>]*onclick=\"__doPostBack\\(&#39;nav\\$tb&#39;,&#39;\\1&#39;\\);");
+			Assert.True(next.Success, html);
+			toolbar.RaisePostBackEvent(next.Groups[1].Value);
+			Assert.Equal(1, step.Step);
+			Assert.Equal(NavUnit.Rows, step.Unit);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Missing pieces of Infragistics.WebUI.WebNavBar written from the part's own files: the nav bar control
-// is absent from the first commit, so it holds only the members its own classes call; the enums,
-// render delegate and in-grid renderer of the grid plug-in; the string table and localized attributes.
+// (absent from the first commit: the members its own classes call; a toolbar of its nav buttons and
+// extension buttons, whose clicks the nav buttons raise); the enums, render delegate and in-grid
+// renderer of the grid plug-in; the move objects of a click; the string table and localized attributes.
 namespace Infragistics.WebUI.WebNavBar
 {
 	using System;
@@ -8,6 +9,7 @@ namespace Infragistics.WebUI.WebNavBar
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using Infragistics.WebUI.UltraWebGrid;
+	using Infragistics.WebUI.UltraWebToolbar;
 
 	/// <summary>The nav bar's string table (the shared one; texts not in the tree).</summary>
 	internal sealed class SR
@@ -102,12 +104,86 @@ namespace Infragistics.WebUI.WebNavBar
 	}
 
 	/// <summary>
-	/// The nav bar control (absent from the first commit): only the members its own classes call.
+	/// The nav bar control (absent from the first commit): the members its own classes call, and a toolbar
+	/// holding its nav buttons (one per move its client events name: to the start, a page back, a row
+	/// back, a row on, a page on, to the end) and its extension buttons (insert, delete, submit), with the
+	/// theme's images; a click on a nav button raises that button's Click, as on a toolbar.
 	/// </summary>
-	public class WebNavBar : WebControl
+	public class WebNavBar : WebControl, INamingContainer
 	{
 		/// <summary>The folder of the built-in button images.</summary>
 		internal static readonly string defaultThemeFolder = Infragistics.WebUI.Shared.Util.ClientScript.DefaultImageDirectory + "NavBar";
+
+		private UltraWebToolbar toolbar;
+		private ExtensionButtonCollection extension;
+		private NavButton[] buttons;
+
+		public WebNavBar()
+		{
+			this.extension = new ExtensionButtonCollection(this);
+			this.buttons = new NavButton[] { Nav("start", 1, -int.MaxValue, NavUnit.Rows), Nav("backward", 2, -1, NavUnit.Pages),
+				Nav("prev", 3, -1, NavUnit.Rows), Nav("next", 4, 1, NavUnit.Rows), Nav("forward", 5, 1, NavUnit.Pages), Nav("end", 6, int.MaxValue, NavUnit.Rows) };
+		}
+
+		private static NavButton Nav(string key, int tabIndex, int step, NavUnit unit)
+		{
+			NavButton b = new NavButton(key, tabIndex, new ImageSettings());
+			b.Step = step;
+			b.StepUnit = unit;
+			return b;
+		}
+
+		public NavButton MoveToStart { get { return this.buttons[0]; } }
+		public NavButton MoveBackward { get { return this.buttons[1]; } }
+		public NavButton MovePrev { get { return this.buttons[2]; } }
+		public NavButton MoveNext { get { return this.buttons[3]; } }
+		public NavButton MoveForward { get { return this.buttons[4]; } }
+		public NavButton MoveToEnd { get { return this.buttons[5]; } }
+
+		/// <summary>The insert, delete and submit buttons.</summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public ExtensionButtonCollection Extension { get { return this.extension; } }
+
+		/// <summary>The toolbar of the buttons: made once, it gets its items back from its view state on a post back; the
+		/// nav buttons listen to its clicks.</summary>
+		protected override void CreateChildControls()
+		{
+			this.toolbar = new UltraWebToolbar();
+			this.toolbar.ID = "tb";
+			this.Controls.Add(this.toolbar);
+			foreach (NavButton b in this.buttons)
+			{
+				b.Init(this.toolbar);
+				if (this.toolbar.Items.FromKeyButton(b.Key) == null)
+					this.toolbar.Items.Add(b);
+			}
+			this.extension.Init(this.toolbar, NavBarTheme.Custom);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			this.EnsureChildControls();
+			foreach (NavButton b in this.buttons)
+				b.OnLoad();
+			this.extension.OnLoad();
+		}
+
+		/// <summary>A button without images of its own gets the theme's: key_up.gif, key_hover.gif, key_disabled.gif.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			this.EnsureChildControls();
+			foreach (object item in this.toolbar.Items)
+			{
+				TBarButton b = item as TBarButton;
+				if (b == null || b.Image.Length > 0)
+					continue;
+				b.Image = defaultThemeFolder + "/" + b.Key + "_up.gif";
+				b.HoverImage = defaultThemeFolder + "/" + b.Key + "_hover.gif";
+				b.DisabledImage = defaultThemeFolder + "/" + b.Key + "_disabled.gif";
+			}
+		}
 
 		/// <summary>The view state the nav bar's setting objects keep their values in.</summary>
 		internal StateBag GetVS()
