@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the interface
+// Infragistics.Win.UltraWinSchedule.ISilentTextBoxOwner that they use and the part's own files do not
+// hold.
 namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial interface ISilentTextBoxOwner

@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinSchedule.Outlook2003Colors that they use and the part's own files do not
+// hold.
 using System.Drawing;
 
 namespace Infragistics.Win.UltraWinSchedule

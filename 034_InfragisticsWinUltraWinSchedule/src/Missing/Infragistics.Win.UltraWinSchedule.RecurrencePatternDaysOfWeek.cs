@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the enum
+// Infragistics.Win.UltraWinSchedule.RecurrencePatternDaysOfWeek with the values they name.
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>

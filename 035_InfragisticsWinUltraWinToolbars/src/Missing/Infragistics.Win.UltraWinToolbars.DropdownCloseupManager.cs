@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.DropdownCloseupManager that they use and the part's own files do not
+// hold.
 using System.Collections;
 
 namespace Infragistics.Win.UltraWinToolbars

@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.QatCustomizeMenuTool that they use and the part's own files do not
+// hold.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QatCustomizeMenuTool : global::Infragistics.Win.UltraWinToolbars.PopupMenuTool

@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.ToolKeyPressEventArgs that they use and the part's own files do not
+// hold.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ToolKeyPressEventArgs : global::Infragistics.Win.UltraWinToolbars.ToolEventArgs

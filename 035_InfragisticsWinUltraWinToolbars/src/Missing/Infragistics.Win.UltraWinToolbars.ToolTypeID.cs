@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.ToolTypeID that they use and the part's own files do not hold.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ToolTypeID

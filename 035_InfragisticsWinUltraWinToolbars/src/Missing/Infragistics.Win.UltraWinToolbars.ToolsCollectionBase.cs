@@ -1,3 +1,6 @@
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.ToolsCollectionBase that they use and the part's own files do not
+// hold, and the types declared with it.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ToolsCollectionBase : global::Infragistics.Shared.KeyedSubObjectsCollectionBase

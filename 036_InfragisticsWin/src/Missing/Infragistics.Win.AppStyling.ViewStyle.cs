@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the enum Infragistics.Win.AppStyling.ViewStyle with the values
+// they name.
 namespace Infragistics.Win.AppStyling
 {
 	public enum ViewStyle

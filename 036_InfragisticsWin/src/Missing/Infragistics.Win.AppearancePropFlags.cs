@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the enum Infragistics.Win.AppearancePropFlags with the values
+// they name.
 namespace Infragistics.Win
 {
 	[System.Flags]

@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the members of the class Infragistics.Win.ArrowUIElement that
+// they use and the part's own files do not hold, and the types declared with it.
 namespace Infragistics.Win
 {
 	public partial class ArrowUIElement : global::Infragistics.Win.UIElement

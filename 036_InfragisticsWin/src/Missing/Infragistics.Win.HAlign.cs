@@ -1,3 +1,4 @@
+// Missing piece written from its callers: the enum Infragistics.Win.HAlign with the values they name.
 namespace Infragistics.Win
 {
 	public enum HAlign

@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the members of the struct
+// Infragistics.Win.UIElementBorderWidths that they use and the part's own files do not hold.
 namespace Infragistics.Win
 {
 	public partial struct UIElementBorderWidths

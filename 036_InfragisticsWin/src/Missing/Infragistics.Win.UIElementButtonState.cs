@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the enum Infragistics.Win.UIElementButtonState with the values
+// they name.
 namespace Infragistics.Win
 {
 	public enum UIElementButtonState

@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the members of the interface
+// Infragistics.Win.UltraWinTabs.ITabProvider that they use and the part's own files do not hold.
 namespace Infragistics.Win.UltraWinTabs
 {
 	public partial interface ITabProvider

@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the enum Infragistics.Win.UltraWinTabs.TabOrientation with the
+// values they name.
 namespace Infragistics.Win.UltraWinTabs
 {
 	public enum TabOrientation

@@ -1,3 +1,5 @@
+// Missing piece written from its callers: the members of the class Infragistics.Win.XPThemes that they
+// use and the part's own files do not hold.
 namespace Infragistics.Win
 {
 	public partial class XPThemes

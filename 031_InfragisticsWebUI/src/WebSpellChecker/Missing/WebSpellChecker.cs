@@ -1,6 +1,7 @@
 // Missing pieces of Infragistics.WebUI.WebSpellChecker written from the part's own files: the spell
-// checker control is absent from the first commit, so it holds only the member the option objects call;
-// the spelling options object; the string table and localized description attribute.
+// checker control is absent from the first commit, so it holds only the member the option objects call
+// (on a page it renders an empty span and checks nothing); the spelling options object; the string
+// table and localized description attribute.
 namespace Infragistics.WebUI.WebSpellChecker
 {
 	using System;
@@ -10,7 +11,8 @@ namespace Infragistics.WebUI.WebSpellChecker
 	using Infragistics.WebUI.Shared;
 
 	/// <summary>
-	/// The spell checker control (absent from the first commit): only what its option objects call.
+	/// The spell checker control (absent from the first commit): only what its option objects call; it
+	/// renders an empty span.
 	/// </summary>
 	public class WebSpellChecker : WebControl
 	{
