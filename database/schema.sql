@@ -1107,3 +1107,7 @@ CREATE TABLE [validHolidayYear] (
 CREATE TRIGGER [employeeAttendance_elasid] AFTER INSERT ON [employeeAttendance] WHEN NEW.[elasid] IS NULL BEGIN
     UPDATE [employeeAttendance] SET [elasid] = NEW.[calrinixID] WHERE rowid = NEW.rowid;
 END;
+-- employeeContactDetails the same: 005 (the desktop, the web's approved change requests) writes calrinixID, 001 lists by elasid.
+CREATE TRIGGER [employeeContactDetails_elasid] AFTER INSERT ON [employeeContactDetails] WHEN NEW.[elasid] IS NULL BEGIN
+    UPDATE [employeeContactDetails] SET [elasid] = NEW.[calrinixID] WHERE rowid = NEW.rowid;
+END;
