@@ -919,6 +919,7 @@ CREATE TABLE [SelfServiceAuthorizationGroups] (
     [Email] VARCHAR(255) COLLATE NOCASE
 );
 CREATE TABLE [SelfServiceAuthorizationRouteEmployee] (
+    [ID] INTEGER PRIMARY KEY,
     [EmployeeId] INTEGER,
     [RequestTypeId] INTEGER,
     [AuthorizationGroupsId] INTEGER,
@@ -934,6 +935,7 @@ CREATE TABLE [SelfServiceAuthorizationRouteHierarchy] (
     [GoUpManagerChain] BIT
 );
 CREATE TABLE [SelfServiceAuthorizationRouteCatchAll] (
+    [ID] INTEGER PRIMARY KEY,
     [RequestTypeId] INTEGER,
     [AuthorizationGroupsId] INTEGER,
     [AuthorizedByManager] BIT,

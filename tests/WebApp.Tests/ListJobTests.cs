@@ -34,5 +34,29 @@ namespace WebApp.Tests
             manager.Post(manager.Get("EmployeeChangeRequests/EmployeeChangeRequestsDetails.aspx?id=0&crid=" + id + "&crtype=ContactDetailsChangeRequestData"), "btnApprove", null);
             Assert.Contains("igv=\"0456\"", employee.Get("EmployeeContacts/EmployeeContactsTable.aspx").Html);
         }
+
+        [Fact]
+        public void RoutesForAnEmployeeAndForEveryoneAreListed()
+        {
+            _site.Execute("INSERT INTO [SelfServiceAuthorizationGroups] ([Id], [Name], [EmployeeId], [Email]) VALUES (9, 'Payroll', 103, 'payroll@localhost')");
+            Dictionary<string, string> toPayroll = new Dictionary<string, string> { { "ddlRequestType", "1" }, { "ddlAuthorizationGroup", "9" }, { "chkAuthorizedByManager", null } };
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            // a location's staff list hands on the employee's id
+            Assert.Contains("igkey=\"101\"", admin.Get("Authorization/AuthorizationRoutesEmployeeTable.aspx?Location=44&Department=46").Html);
+            admin.Post(admin.Get("Authorization/AuthorizationRoutesEmployeeAdministration.aspx?EmployeeId=101&RequestTypeId=0"), "btnSave", toPayroll);
+            Assert.Contains("igv=\"Payroll\"", admin.Get("Authorization/AuthorizationRoutesEmployeeRequestTypeTable.aspx?Id=101").Html);
+
+            admin.Post(admin.Get("Authorization/AuthorizationRoutesCatchAllAdministration.aspx?RequestTypeId=0"), "btnSave", toPayroll);
+            Assert.Contains("igv=\"Payroll\"", admin.Get("Authorization/AuthorizationRoutesCatchAllRequestTypeTable.aspx").Html);
+        }
+
+        [Fact]
+        public void RouteForALocationAndDepartmentIsListed()
+        {
+            _site.Execute("INSERT INTO [SelfServiceAuthorizationGroups] ([Id], [Name], [EmployeeId], [Email]) VALUES (8, 'Sales approvers', 102, 'sales@localhost')");
+            _site.Execute("INSERT INTO [SelfServiceAuthorizationRouteHierarchy] ([LocCode], [DeptCode], [RequestTypeId], [AuthorizationGroupsId], [AuthorizedByManager], [GoUpManagerChain]) VALUES ('44', '47', 1, 8, 0, 0)");
+            Page list = _site.LogIn("ADMIN", "ADMIN").Get("Authorization/AuthorizationRoutesHierarchyRequestTypeTable.aspx?Location=44&Department=47");
+            Assert.Contains("igv=\"Sales approvers\"", list.Html);
+        }
     }
 }

@@ -154,10 +154,10 @@ namespace BusinessRules.SystemTables
 			{
                 // Extra display columns are added to the table after the query.
                 System.Data.DataTable odbcDt = odbcDB.AuthorisationRouteHierarchy.GetAsDataTable(this.GetWhere(), this.GetOrderBy());
-                odbcDt.Columns.Add("name", typeof(String));
-                // Adding a second "name" column throws a DuplicateNameException. DataTable column
-                // names also ignore case, so "Name" on the next line would clash as well.
-                odbcDt.Columns.Add("name", typeof(String));
+                // DataTable column names ignore case, so only the group's name is "Name" (the grid's
+                // authoriser column).
+                odbcDt.Columns.Add("LocationColumnName", typeof(String));
+                odbcDt.Columns.Add("DepartmentColumnName", typeof(String));
                 odbcDt.Columns.Add("Name", typeof(String));
                 odbcDt.Columns.Add("RequestTypeColumnName", typeof(String));
 
@@ -174,8 +174,8 @@ namespace BusinessRules.SystemTables
                     // database once per row, so cost grows with the number of rows.
                     cAuthorizationGroups = new clsAuthorizationGroups(Convert.ToInt32(odbcRow["AuthorizationGroupsId"]));
                     cRequestType = new clsRequestType(Convert.ToInt32(odbcRow["RequestTypeId"]));
-                    odbcRow["name"] = cLocation.LocDesc;
-                    odbcRow["name"] = cDepartment.DeptDesc;
+                    odbcRow["LocationColumnName"] = cLocation.LocDesc;
+                    odbcRow["DepartmentColumnName"] = cDepartment.DeptDesc;
                     odbcRow["Name"] = cAuthorizationGroups.Name;
                     odbcRow["RequestTypeColumnName"] = cRequestType.ToString();
                }

@@ -153,7 +153,7 @@ namespace PelreRia.Authorization {
                 if (string.IsNullOrEmpty(list)) {
                     employeeData.EmployeeId = 0;
                 } else {
-                    employeeData.EmployeeIds_IN = list;
+                    employeeData.Ids_IN = list;
                 }
 
                 dt = employeeData.CreateTable();
@@ -210,7 +210,7 @@ namespace PelreRia.Authorization {
         /// <param name="e">LayoutEventArgs associated with the event.</param>
         private void webGridInitializeLayout (object sender, LayoutEventArgs e) {
             // the datakeyfield is for the parent row
-            e.Layout.Bands[0].DataKeyField = "EmployeeID";
+            e.Layout.Bands[0].DataKeyField = "id";
 
             // be default, make all columns serverOnly
             foreach (UltraGridColumn c in e.Layout.Bands[0].Columns) {
@@ -223,7 +223,7 @@ namespace PelreRia.Authorization {
 
             // -------------
 
-            col = e.Layout.Bands[0].Columns.FromKey("EmployeeID");
+            col = e.Layout.Bands[0].Columns.FromKey("id");
             col.Hidden = true;
             // The column is sent but hidden so the client script can read the employee id.
             col.ServerOnly = false;
@@ -273,7 +273,7 @@ namespace PelreRia.Authorization {
                 sb.Append("function getDetails(gridName, cellId) \n");
                 sb.Append("{ \n");
                 sb.Append("var row = igtbl_getRowById(cellId); \n");
-                sb.Append("var cell = row.getCellFromKey('EmployeeID'); \n");
+                sb.Append("var cell = row.getCellFromKey('id'); \n");
                 sb.Append("var c = cell.getValue(); \n");
 
                 // UrlBase gives a full path, so the frame loads the same page wherever this page
