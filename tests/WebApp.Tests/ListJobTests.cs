@@ -58,5 +58,24 @@ namespace WebApp.Tests
             Page list = _site.LogIn("ADMIN", "ADMIN").Get("Authorization/AuthorizationRoutesHierarchyRequestTypeTable.aspx?Location=44&Department=47");
             Assert.Contains("igv=\"Sales approvers\"", list.Html);
         }
+
+        // No screen fills the training profiles (the desktop has no training needs screen): the rows are put in the database.
+        [Fact]
+        public void TrainingProfilesOpenFromTheList()
+        {
+            _site.Execute("INSERT INTO [trainingNeed] ([id], [trainingProfile], [courseID]) VALUES (1, 'Safety', 67)");
+            _site.Execute("INSERT INTO [employeeTrainingNeed] ([id], [calrinixID], [trainingProfile]) VALUES (1, 101, 'Safety'), (2, 101, 'Own')");
+            _site.Execute("INSERT INTO [Employee_TrainingNeed] ([EmployeeID], [TrainingNeed], [CourseCode], [Status]) VALUES (101, 'Fire drill', 'FD1', 'Completed')");
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            string list = employee.Get("TrainingProfiles/TrainingProfilesTable.aspx").Html;
+            // the list's script opens a profile with its Standard cell, the row's last
+            foreach (string profile in new[] { "Safety", "Own" })
+            {
+                string standard = Regex.Match(list, "igkey=\"" + profile + "\".*?igv=\"([^\"]*)\"[^>]*>[^<]*</td></tr>").Groups[1].Value;
+                Page details = employee.Get("TrainingProfiles/TrainingProfilesDetails.aspx?Profile=" + profile + "&standard=" + standard);
+                Assert.Equal(200, details.Status);
+                Assert.Contains(profile == "Safety" ? "<td>67</td><td>Outstanding</td>" : "<td>FD1</td><td>Completed</td>", details.Html);
+            }
+        }
     }
 }

@@ -15,13 +15,13 @@ namespace DataAccess.Employee
 
 
 		/// <summary>
-		/// The employee's profiles as TNAProfile, with StandardProfile non-zero when the profile
-		/// has needs of its own.
+		/// The employee's profiles as TNAProfile, with StandardProfile 'True' when the profile has
+		/// needs of its own, otherwise 'False' (the list hands it on to the details page as standard=).
 		/// </summary>
 		public DataTable GetTrainingProfiles(long empId)
 		{
 			String strSql = @"SELECT e.[trainingProfile] AS [TNAProfile],
-				(SELECT COUNT(*) FROM [trainingNeed] n WHERE n.[trainingProfile] = e.[trainingProfile]) AS [StandardProfile]
+				IIF(EXISTS (SELECT * FROM [trainingNeed] n WHERE n.[trainingProfile] = e.[trainingProfile]), 'True', 'False') AS [StandardProfile]
 				FROM [employeeTrainingNeed] e
 				WHERE e.[calrinixID] = ?
 				ORDER BY e.[trainingProfile]";
@@ -93,11 +93,11 @@ namespace DataAccess.Employee
 
 
 		/// <summary>
-		/// The employee's own needs with their status.
+		/// The employee's own needs with their status, the course code as CourseID (as the details list shows it).
 		/// </summary>
 		public DataTable GetNonStandardProfileNeedsStatus(long empId, string profileName)
 		{
-			String strSql = @"SELECT [TrainingNeed], [CourseCode], [TargetDate], [Status]
+			String strSql = @"SELECT [TrainingNeed], [CourseCode] AS [CourseID], [TargetDate], [Status]
 				FROM [Employee_TrainingNeed] 
 				WHERE [EmployeeID] = ?
 				ORDER BY [TrainingNeed]";

@@ -29,6 +29,7 @@ function igtbl_getRowById(id)
 	var name = id.substring(0, id.lastIndexOf("_r_"));
 	var g = igtbl_grids[name];
 	var row = { Element: tr, Id: id, grid: g };
+	row.DataKey = tr.getAttribute("igkey");
 	row.getIndex = function () { return this.Element.sectionRowIndex; };
 	row.getDataKey = function () { return this.Element.getAttribute("igkey"); };
 	row.getCellFromKey = function (key)
