@@ -2280,12 +2280,12 @@ namespace Calrinix.Forms.Controls
 					DataRow dataRow = null;
 					ArrayList empAbsList = new ArrayList();
 					ArrayList empHolList = new ArrayList();
-					// Each slot matches a table row by index. Slots 3, 4 and 5 of daysArray also
-					// collect bank holiday, authorised and unauthorised days. Slots 3 and 4 of
-					// totalArray also count authorised and unauthorised employees. With seven
-					// slots the table can hold at most seven rows.
-					int[] totalArray = { 0, 0, 0, 0, 0, 0, 0 };
-					double[] daysArray = { 0, 0, 0, 0, 0, 0, 0 };
+					// Each slot matches a table row by index. The slots after the rows (from extra)
+					// collect bank holiday, authorised and unauthorised days in daysArray, and
+					// authorised and unauthorised employees in totalArray.
+					int extra = dataTable.Rows.Count;
+					int[] totalArray = new int[extra + 2];
+					double[] daysArray = new double[extra + 3];
 					OptionData reasonBankHoliday = null;
 					long idBankHoliday = 0;
 
@@ -2343,7 +2343,7 @@ namespace Calrinix.Forms.Controls
 									{
 										if ( reasonID == idBankHoliday )										// it's a Bank Holiday
 										{
-											daysArray[3] += attendanceDurationDays;
+											daysArray[extra] += attendanceDurationDays;
 										}
 										else
 										{
@@ -2372,7 +2372,7 @@ namespace Calrinix.Forms.Controls
 											// total individual absence on *employees absent or unauthorised
 
 											bool authorised = getAuthorised( reasonID );
-											daysArray[( authorised ) ? 4 : 5] += attendanceDurationDays;
+											daysArray[( authorised ) ? extra + 1 : extra + 2] += attendanceDurationDays;
 
 											// The same sorted-list rule applies to absence. The
 											// authorised or unauthorised employee count follows
@@ -2384,7 +2384,7 @@ namespace Calrinix.Forms.Controls
 											{
 												empAbsList.Insert( ~locationIndex, employeeID );
 												totalArray[i]++;
-												totalArray[( authorised ) ? 3 : 4]++;
+												totalArray[( authorised ) ? extra : extra + 1]++;
 											}
 										}
 
@@ -2400,7 +2400,7 @@ namespace Calrinix.Forms.Controls
 					// Bank holiday days are kept out of the holiday row and taken off the working
 					// day total instead. The total shown is therefore the days that could be
 					// worked.
-					daysArray[workIndex] -= daysArray[3];							// - bank holidays
+					daysArray[workIndex] -= daysArray[extra];							// - bank holidays
 
 					if ( setSummary )
 						totalDays.Text = daysArray[workIndex].ToString();
@@ -2473,14 +2473,14 @@ namespace Calrinix.Forms.Controls
 								employeesHoliday.Text = totalArray[i].ToString();
 								daysHoliday.Text = daysArray[i].ToString();
 							}
-							else
+							else if ( typeID == absenceTypeID )
 							{
 								employeesAbsent.Text = totalArray[i].ToString();
 								daysAbsent.Text = daysArray[i].ToString();
-								daysAuth.Text = daysArray[4].ToString();
-								employeesAuth.Text = totalArray[3].ToString();
-								daysUnauth.Text = daysArray[5].ToString();
-								employeesUnauth.Text = totalArray[4].ToString();
+								daysAuth.Text = daysArray[extra + 1].ToString();
+								employeesAuth.Text = totalArray[extra].ToString();
+								daysUnauth.Text = daysArray[extra + 2].ToString();
+								employeesUnauth.Text = totalArray[extra + 1].ToString();
 							}
 						}
 					}
