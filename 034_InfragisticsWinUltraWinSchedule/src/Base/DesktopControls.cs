@@ -352,7 +352,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( this.settingPicker )
 					return;
-				this.value = this.picker.Value;
+				// a date without the time of day the picker keeps from its creation
+				this.value = this.picker.Value.Date;
 				this.picker.Format = DateTimePickerFormat.Short;
 				this.OnValueChanged( EventArgs.Empty );
 			};
