@@ -67,7 +67,7 @@ namespace Calrinix.Data.Enums
         DataDisciplinary = DISCIPLINARY,
         DisciplineType = DISCIPLINARY,
         DisciplinaryType = DISCIPLINARY,
-        ProcedureReasonType = DISCIPLINARY,
+        ProcedureReasonType = BENEFIT,
         DataLabelId = RELATION,
         Relation = RELATION,
         Relationship = RELATION,
