@@ -129,7 +129,7 @@ namespace ESafeManager
                             return;
                         }
 
-                        if (string.IsNullOrEmpty(username))
+                        if (string.IsNullOrEmpty(loginForm.getUsername()))
                         {
                             MessageBox.Show(Resources.UI_IncorrectLoginDetails, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             // start the login process again
