@@ -35,23 +35,14 @@ namespace Desktop.Tests
             return day;
         }
 
-        [Fact]
-        public void RecordedAbsenceShowsInTheAttendanceSummary()
+        /// <summary>Records a day's absence (the second absence reason) for the employee on Employee→Attendance.</summary>
+        internal static void RecordAbsence(DesktopDatabase db, long id, DateTime day)
         {
-            string surname = Screen.Unique("Pickles");
-            string employeeID = Screen.Unique("E");
-            Assert.True(EmployeeTests.AddEmployee(db, employeeID, surname, new DateTime(2020, 1, 6)));
-            EmployeeManagerData employees = new EmployeeManagerData();
-            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
-            long id = employees.getEmployee(employeeID).getID();
-            DateTime day = LastWeekday();
-
-            ApplicationData appData = db.AppData("ADMIN");
             using (Form host = new Form())
             {
                 EmployeeAttendanceControl attendance = new EmployeeAttendanceControl();
                 host.Controls.Add(attendance);
-                attendance.setManagers(db.Ado, appData);
+                attendance.setManagers(db.Ado, db.AppData("ADMIN"));
                 host.Show();
                 attendance.showEmployee(id);
 
@@ -66,7 +57,21 @@ namespace Desktop.Tests
                     Assert.True(attendance.saveEmployee());
                 }
             }
+        }
 
+        [Fact]
+        public void RecordedAbsenceShowsInTheAttendanceSummary()
+        {
+            string surname = Screen.Unique("Pickles");
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, surname, new DateTime(2020, 1, 6)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            long id = employees.getEmployee(employeeID).getID();
+            DateTime day = LastWeekday();
+
+            RecordAbsence(db, id, day);
+            ApplicationData appData = db.AppData("ADMIN");
             using (Form host = new Form())
             {
                 EmployeeAttendanceSummaryControl summary = new EmployeeAttendanceSummaryControl();

@@ -206,6 +206,41 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void BenefitFollowUpIsATaskNamedForTheBenefit()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Sugden"));
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeBenefitsItem"))
+            {
+                object panel = screen.Add("employeeBenefits");
+                Screen.Field<DataBenefitComboBox>(panel, "benefit").selectString("Company Car");
+                Screen.Field<UltraCheckEditor>(panel, "followUp").Checked = true;
+                Screen.Field<UltraCalendarCombo>(panel, "followUpDate").Value = DateTime.Today.AddDays(7);
+                screen.SaveEntry("employeeBenefits");
+            }
+
+            // Home→View Tasks lists the follow-up under the benefit's name
+            using (Form host = new Form())
+            {
+                TaskControl tasks = new TaskControl();
+                host.Controls.Add(tasks);
+                tasks.setConnectionManager(db.Ado);
+                tasks.setApplicationData(db.AppData("ADMIN"));
+                tasks.UpdateWarningLight += delegate { };
+                host.Show();
+
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(tasks, "procedureGrid");
+                int row = -1;
+                for (int i = 0; i < grid.getRowCount(); i++)
+                {
+                    if (grid.getCellText(i, "Employee") == employees.formatName(employee))
+                        row = i;
+                }
+                Assert.True(row >= 0);
+                Assert.Equal("Company Car", grid.getCellText(row, "Description"));
+            }
+        }
+
+        [Fact]
         public void EmergencyAndMedicalContactsAreSaved()
         {
             EmployeeData employee = NewEmployee(Screen.Unique("Illingworth"));

@@ -24,8 +24,11 @@ namespace Desktop.Tests
             this.db = db;
         }
 
-        /// <summary>Fills the new-employee form's required fields as a user would and saves it.</summary>
-        internal static bool AddEmployee(DesktopDatabase db, string employeeID, string surname, DateTime startDate)
+        /// <summary>
+        /// Fills the new-employee form's required fields as a user would and saves it; picked: the start date is
+        /// picked in the box (its picker keeps the time of day it was made at) rather than set.
+        /// </summary>
+        internal static bool AddEmployee(DesktopDatabase db, string employeeID, string surname, DateTime startDate, bool picked = false)
         {
             using (AddEmployeeForm form = new AddEmployeeForm())
             {
@@ -36,7 +39,14 @@ namespace Desktop.Tests
                 Screen.Field<UltraTextEditor>(form, "employeeID").Text = employeeID;
                 Screen.Field<Control>(form, "surname").Text = surname;
                 Screen.Field<Control>(form, "forename").Text = "Robin";
-                Screen.Field<UltraCalendarCombo>(form, "startDate").Value = startDate;
+                UltraCalendarCombo start = Screen.Field<UltraCalendarCombo>(form, "startDate");
+                if (picked)
+                {
+                    DateTimePicker picker = (DateTimePicker)start.Controls[0];
+                    picker.Value = startDate + picker.Value.TimeOfDay;
+                }
+                else
+                    start.Value = startDate;
                 Screen.Field<DataNoticePeriodComboBox>(form, "noticePeriod").SelectedIndex = 0;
                 Screen.Field<UltraTextEditor>(form, "address1").Text = "1 Mill Lane";
                 Screen.Field<UltraTextEditor>(form, "address2").Text = "Leeds";
@@ -100,6 +110,17 @@ namespace Desktop.Tests
             EmployeeManagerData employees = new EmployeeManagerData();
             employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
             Assert.Null(employees.getEmployee(employeeID));
+        }
+
+        [Fact]
+        public void StartDatePickedOnTheFormIsThatDay()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(AddEmployee(db, employeeID, Screen.Unique("Greenwood"), new DateTime(2021, 3, 1), true));
+
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            Assert.Equal(new DateTime(2021, 3, 1), employees.getEmployee(employeeID).getStartDate());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Calrinix.Data;
 using Calrinix.Forms.Controls;
 using Calrinix.Forms.Reports;
 using Infragistics.Win;
@@ -9,7 +10,8 @@ using Xunit;
 
 namespace Desktop.Tests
 {
-    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees, and its export (ReportsExportForm).</summary>
+    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees, and its export (ReportsExportForm);
+    /// Reports→Absence by Reason (ReportsAbsenceSummaryForm).</summary>
     [Collection("desktop")]
     public class ReportTests
     {
@@ -85,6 +87,38 @@ namespace Desktop.Tests
             finally
             {
                 File.Delete(file + ".csv");
+            }
+        }
+
+        [Fact]
+        public void AbsenceByReasonCountsTheAbsenceUnderItsReason()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Sutcliffe"), new DateTime(1997, 1, 6)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            AttendanceTests.RecordAbsence(db, employees.getEmployee(employeeID).getID(), new DateTime(1997, 6, 2));
+
+            using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
+            {
+                report.setApplicationData(db.AppData("ADMIN"));
+                report.setConnectionManager(db.Ado);
+                report.Show();
+                Screen.Field<UltraCalendarCombo>(report, "startDate").Value = new DateTime(1997, 6, 1);
+                Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1997, 6, 30);
+
+                // one row per absence reason; the absence is the second reason's (Medical Appointment)
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(report, "dataGrid");
+                int row = -1;
+                for (int i = 0; i < grid.getRowCount(); i++)
+                {
+                    if (grid.getCellText(i, "Reason") == "Medical Appointment")
+                        row = i;
+                }
+                Assert.True(row >= 0);
+                Assert.Equal("1", grid.getCellText(row, "Employees"));
+                Assert.Equal("1.00", grid.getCellText(row, "Total Days"));
+                report.Close();
             }
         }
     }
