@@ -4,9 +4,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using Calrinix.Forms;
 using Calrinix.Forms.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
 using Calrinix.Forms.Reports;
 using Calrinix.Tests;
 using ESafeManager;
+using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
@@ -42,7 +44,8 @@ namespace ESafeManager.Tests
 	}
 
 	/// <summary>
-	/// ESafeManager as Employersafe starts it: the log-in from its arguments, then each report of its Reports menu.
+	/// ESafeManager as Employersafe starts it: the log-in from its arguments, then each report of its Reports menu and the
+	/// manager view's summary.
 	/// </summary>
 	public class ESafeManagerTests : IClassFixture<TwoEmployeesWithAbsences>
 	{
@@ -139,6 +142,78 @@ namespace ESafeManager.Tests
 				RunProgram( "ADMIN", "wrong", "CALRINIX", "0" );
 				Assert.True( driver.Done );
 			}
+		}
+
+		[Fact]
+		public void WrongPasswordAtTheLoginSaysSoAndStartsTheProgramAgain()
+		{
+			List<string> messages = new List<string>();
+			Func<Form, bool> answer = f =>
+			{
+				if ( f is LoginForm ) return false;
+				messages.Add( Field<string>( f, "msgbox_text" ) );
+				return DialogDriver.Click( f, "OK" );
+			};
+			using ( DialogDriver driver = new DialogDriver()
+				.Then( f =>
+				{
+					if ( !( f is LoginForm ) ) return false;
+					Field<TextBox>( f, "usernameText" ).Text = "ADMIN";
+					Field<TextBox>( f, "passwordText" ).Text = "guess";
+					return DialogDriver.Click( f, "OK" );
+				} )
+				.Then( answer )
+				// the restart needs the program's own process: in the test's app domain it is refused, which the program shows
+				.Then( answer ) )
+			{
+				RunProgram( "ADMIN", "wrong", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			Assert.Equal( Calrinix.Controls.Properties.Resources.UI_IncorrectLoginDetails, messages[ 0 ] );
+			Assert.Contains( "Restart", messages[ 1 ] );
+		}
+
+		/// <summary>
+		/// The manager view's Day summary over the seed's three attendance categories (Absence, Holiday, Training): three
+		/// Mon-Fri employees of Sales on a Monday, one on holiday (a holiday reason of the user's own), one off sick.
+		/// </summary>
+		[Fact]
+		public void DaySummaryCountsTheWorkingHolidayAndAbsentDays()
+		{
+			DateTime monday = new DateTime( 2021, 3, 1 );
+			data.Database.Execute( "INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (79, 4, 'Annual Leave', 1, 1)" );
+			data.Database.Execute( "INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (9, 79, 0, 65280, 0, 0, 1, 0)" );
+			for ( int id = 11; id <= 13; id++ )
+			{
+				data.Database.Execute( "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [gender], [startDate], [securityLevel]) VALUES (?, ?, 'Sales', 'Sam', 0, ?, 0)",
+					id, "E" + id, new DateTime( 2021, 1, 4 ) );
+				data.Database.Execute( "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [departmentID], [locationID], [normalHours], [basicPay]) VALUES (?, ?, ?, 47, 44, 37.5, 20000)",
+					id, id, new DateTime( 2021, 1, 4 ) );
+			}
+			// 11 on holiday (Annual Leave), 12 absent (Sickness)
+			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (11, 11, ?, ?, 40, 79, 1, 1, '', 0, 0, 0)",
+				monday, monday );
+			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (12, 12, ?, ?, 41, 13, 1, 1, '', 0, 0, 0)",
+				monday, monday );
+
+			List<string> shown = new List<string>();
+			using ( DialogDriver driver = new DialogDriver()
+				.Then( f =>
+				{
+					if ( !( f is ManagerForm ) ) return false;
+					ManagerControl view = Field<ManagerControl>( f, "managerControl" );
+					Field<DataDepartmentComboBox>( view, "department" ).setSelectedItem( 47 );
+					Field<UltraCalendarCombo>( view, "dayDate" ).Value = monday;
+					foreach ( string box in new[] { "totalDays", "daysHoliday", "daysAbsent", "daysWork" } )
+						shown.Add( Field<Control>( view, box ).Text );
+					return Close( f );
+				} ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			// working days, holiday, absent, and the days actually worked
+			Assert.Equal( new[] { "3", "1", "1", "1" }, shown );
 		}
 
 		[Fact]
