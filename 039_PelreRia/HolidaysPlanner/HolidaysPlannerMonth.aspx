@@ -9,7 +9,7 @@
 <td><asp:Label ID="lblDepartment" runat="server" /></td><td><asp:DropDownList ID="ddlDepartment" runat="server" /></td>
 <td><asp:CheckBox ID="chkShowHolsInDepartment" runat="server" /></td></tr>
 <tr><td><asp:Label ID="lblDate" runat="server" /></td><td><igsch:WebDateChooser ID="calDate" runat="server" /></td>
-<td colspan="3"><asp:CheckBox ID="chkShowHolidays" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowHolidays_CheckedChanged" />
+<td colspan="3"><asp:CheckBox ID="chkShowHolidays" runat="server" Checked="true" AutoPostBack="true" OnCheckedChanged="chkShowHolidays_CheckedChanged" />
 <asp:CheckBox ID="chkShowAbsences" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowAbsences_CheckedChanged" />
 <asp:CheckBox ID="chkShowCourses" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowCourses_CheckedChanged" /></td></tr>
 </table>

@@ -12,7 +12,7 @@
 <div><igsch:WebDateChooser ID="calStartDate" runat="server" /></div>
 <div><asp:Label ID="lblEndDate" runat="server" /></div>
 <div><igsch:WebDateChooser ID="calEndDate" runat="server" /></div>
-<div><asp:CheckBox ID="chkShowHolidays" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowHolidays_CheckedChanged" /></div>
+<div><asp:CheckBox ID="chkShowHolidays" runat="server" Checked="true" AutoPostBack="true" OnCheckedChanged="chkShowHolidays_CheckedChanged" /></div>
 <div><asp:CheckBox ID="chkShowAbsences" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowAbsences_CheckedChanged" /></div>
 <div><asp:CheckBox ID="chkShowCourses" runat="server" AutoPostBack="true" OnCheckedChanged="chkShowCourses_CheckedChanged" /></div>
 </form>

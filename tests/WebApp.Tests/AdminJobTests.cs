@@ -78,6 +78,21 @@ namespace WebApp.Tests
             Assert.Equal(903L, Convert.ToInt64(_site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 103")));
         }
 
+        // locations and departments are the option rows (dataOption, types 12 and 13) that employees' jobs name
+        [Fact]
+        public void AdminAddsALocationAndADepartmentEachListedInItsOwnList()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            admin.Post(admin.Get("Sys/LocationDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtLocation", "North Office" }, { "chkInUse", "on" } });
+            admin.Post(admin.Get("Sys/DepartmentDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtDepartment", "Research" }, { "chkInUse", "on" } });
+            Assert.Equal(12L, Convert.ToInt64(_site.Scalar("SELECT [typeid] FROM [dataOption] WHERE [name] = 'North Office'")));
+            Assert.Equal(13L, Convert.ToInt64(_site.Scalar("SELECT [typeid] FROM [dataOption] WHERE [name] = 'Research'")));
+            string locations = admin.Get("Sys/LocationTable.aspx").Html;
+            Assert.Contains("North Office", locations);
+            Assert.DoesNotContain("Research", locations);
+            Assert.DoesNotContain("North Office", admin.Get("Sys/DepartmentTable.aspx").Html);
+        }
+
         [Fact]
         public void SystemTablesListTheirRows()
         {

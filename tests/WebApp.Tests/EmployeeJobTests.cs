@@ -105,6 +105,35 @@ namespace WebApp.Tests
             Assert.True(bob >= 0 && tree.IndexOf("Smith Ann", bob, StringComparison.Ordinal) > bob && tree.IndexOf("Brown Cara", bob, StringComparison.Ordinal) > bob, tree);
         }
 
+        [Fact]
+        public void CompanyHierarchyListsStaffUnderTheirLocationAndDepartment()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            string tree = System.Text.RegularExpressions.Regex.Replace(System.Web.HttpUtility.HtmlDecode(manager.Get("EmployeeSearch/CompanyHierarchy.aspx").Html), "(<[^>]*>|\\s)+", " ");
+            Assert.Matches("Head Office Administration (Ann Smith|Bob Jones) (Ann Smith|Bob Jones) Sales Cara Brown Branch Office", tree);
+        }
+
+        [Fact]
+        public void ManagerSearchesHisStaffBySurname()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Post(manager.Get("EmployeeSearch/EmployeeSearchCriteria.aspx"), "btnSearch", new Dictionary<string, string> { { "txtSurname", "Smith" } });
+            string list = manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html;
+            Assert.Contains("Smith", list);
+            Assert.DoesNotContain("Jones", list);
+        }
+
+        // an authorised holiday (recorded in employeeAttendance) shows on the employee's month as the planner opens
+        [Fact]
+        public void HolidayPlannerShowsTheEmployeesHolidayInTheMonth()
+        {
+            string today = DateTime.Today.ToString("yyyy-MM-dd 00:00:00");
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [durationDays], [notes], [elasid]) VALUES (951, 101, '" + today + "', '" + today + "', 40, 0, 1, 'planner', 101)");
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("HolidaysPlanner/HolidaysPlannerFrame.aspx").Status);
+            Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
+        }
+
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
         [Fact]
         public void ManagerSearchListsHisDepartment()

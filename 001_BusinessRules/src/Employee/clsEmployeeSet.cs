@@ -172,7 +172,9 @@ namespace BusinessRules.Employee
 				{
 					Where += " AND ";
 				}
-				Where += "EmployeeID IN (" + ToIdList(_EmployeeIds_IN) + ")";
+				// The job set's lists hold the employees' ids (employeeJob.calrinixID), not their
+				// employee numbers.
+				Where += "id IN (" + ToIdList(_EmployeeIds_IN) + ")";
 			}
 			if(EmployeeIds_NOT_IN != null)
 			{

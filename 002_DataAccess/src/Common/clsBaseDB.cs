@@ -233,6 +233,9 @@ namespace DataAccess.Common
 				case "EMPLOYEEMEDICALCONTACT":
 					strSQL = "SELECT MAX(ID) FROM employeeMedicalContact";
 					break;
+				case "DATAOPTION":
+					strSQL = "SELECT MAX(ID) FROM dataOption";
+					break;
 			}
 
 			IDbCommand cmd = CreateCommand(strSQL);

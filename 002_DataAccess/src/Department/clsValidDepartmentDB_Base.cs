@@ -19,6 +19,12 @@ namespace DataAccess.Department
 		public const string _TableName = "dataoption";
 
 		/// <summary>
+		/// The rows read: the department options of dataoption (type 13, DataOptionType.DEPARTMENT),
+		/// each one's id under the code column name the callers filter and key on (typeid).
+		/// </summary>
+		private const string SelectSource = "(SELECT [id] AS [typeid], [name], [inUse] FROM [dataOption] WHERE [dataOption].[typeID] = 13) AS [department]";
+
+		/// <summary>
 		/// The name of the DeptCode column in the data source.
 		/// </summary>
 		public const string DeptCodeColumnName = "typeid";
@@ -162,7 +168,7 @@ namespace DataAccess.Department
 			// Disposing the reader when the block exits closes it even when mapping throws. Paging
 			// happens client side: every row up to the end of the requested page is still read
 			// from the reader.
-			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(_TableName, distinct, top, select, whereSql, orderBySql)))
+			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(SelectSource, distinct, top, select, whereSql, orderBySql)))
 			{
 				// totalRecordCount is only computed when the caller passes 0; any other value
 				// comes back as -1 and lets the loop stop at the end of the page.
@@ -225,7 +231,7 @@ namespace DataAccess.Department
 		{
 			// Same client-side paging as GetAsArray; the returned DataTable holds only the
 			// requested page.
-			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(_TableName, distinct, top, select, whereSql, orderBySql)))
+			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(SelectSource, distinct, top, select, whereSql, orderBySql)))
 			{				
 				return MapRecordsToDataTable(reader, startIndex, length, ref totalRecordCount);
 			}
@@ -242,14 +248,14 @@ namespace DataAccess.Department
 			{
 				// The placeholder names come from the same names that AddParameter is called with,
 				// so the names in the text and in the parameters stay in step.
-				string sql = "INSERT INTO [validDepartment] ([DeptCode], [DeptDesc], [InUse],[Colour]) VALUES (" + 
-				$"{_db.CreateSqlParameterName("DeptCode")}, {_db.CreateSqlParameterName("DeptDesc")}, {_db.CreateSqlParameterName(InUseColumnName)}, {_db.CreateSqlParameterName("Colour")})";
+				value.DeptCode = Convert.ToString(_db.GetNextId("dataOption"));
+				string sql = "INSERT INTO [dataOption] ([id], [typeID], [name], [inUse], [canDelete]) VALUES (" + 
+				$"{_db.CreateSqlParameterName("DeptCode")}, 13, {_db.CreateSqlParameterName("DeptDesc")}, {_db.CreateSqlParameterName(InUseColumnName)}, 1)";
 
 				IDbCommand cmd = _db.CreateCommand(sql);
 				AddParameter(cmd, "DeptCode", value.DeptCode);
 				AddParameter(cmd, "DeptDesc", value.DeptDesc);
 				AddParameter(cmd, InUseColumnName, value.InUse);
-				AddParameter(cmd, "Colour", value.Colour);
 
 				cmd.ExecuteNonQuery();
 				// Re-reads the stored row by code so that the caller gets the values as the
@@ -271,12 +277,11 @@ namespace DataAccess.Department
 			try
 			{
 				// DeptCode is the only key in the WHERE clause and is not itself updated.
-				string sql = "UPDATE [validDepartment] SET [DeptDesc]=" + $"{_db.CreateSqlParameterName("DeptDesc")}, " + $"[InUse]={_db.CreateSqlParameterName(InUseColumnName)}, " + $"[Colour]={_db.CreateSqlParameterName("Colour")} " + $"WHERE [DeptCode]={_db.CreateSqlParameterName("DeptCode")}";
+				string sql = "UPDATE [dataOption] SET [name]=" + $"{_db.CreateSqlParameterName("DeptDesc")}, " + $"[InUse]={_db.CreateSqlParameterName(InUseColumnName)} " + $"WHERE [id]={_db.CreateSqlParameterName("DeptCode")}";
 
 				IDbCommand cmd = _db.CreateCommand(sql);
 				AddParameter(cmd, "DeptDesc", value.DeptDesc);
 				AddParameter(cmd, InUseColumnName, value.InUse);
-				AddParameter(cmd, "Colour", value.Colour);
 
 				// Added after the SET values, in the same order in which the placeholders appear
 				// in the statement text.
@@ -305,7 +310,7 @@ namespace DataAccess.Department
 			{
 				// The condition text is passed through as given, so the caller is responsible for
 				// how it is built.
-				_db.CreateDeleteCommand(whereSql, _TableName).
+				_db.CreateDeleteCommand("[id] IN (SELECT [typeid] FROM " + SelectSource + " WHERE " + whereSql + ")", "[dataOption]").
 					ExecuteNonQuery();
 				// True means only that no exception was raised; it says nothing about how many
 				// rows were deleted.

@@ -21,6 +21,9 @@ namespace DataAccess.Location
 
 		/// <summary>Database table name constant.</summary>
 		public const string _TableName = "dataoption"; 
+		/// <summary>The rows read: the location options of dataoption (type 12, DataOptionType.LOCATION), each one's
+		/// id under the code column name the callers filter and key on (typeid).</summary>
+		private const string SelectSource = "(SELECT [id] AS [typeid], [name], [inUse] FROM [dataOption] WHERE [dataOption].[typeID] = 12) AS [location]";
 
 		
 		#endregion
@@ -116,7 +119,7 @@ namespace DataAccess.Location
 		public virtual clsValidLocationRow[] GetAsArray(bool distinct, int top, string select, string whereSql, string orderBySql, 
 			int startIndex, int length, ref int totalRecordCount)
 		{
-			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(_TableName, distinct, top, select, whereSql, orderBySql)))
+			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(SelectSource, distinct, top, select, whereSql, orderBySql)))
 				return MapRecords(reader, startIndex, length, ref totalRecordCount);
 		} // End of GetAsArray()
 		
@@ -159,7 +162,7 @@ namespace DataAccess.Location
 		public virtual DataTable GetAsDataTable(bool distinct, int top, string select, string whereSql, string orderBySql, 
 			int startIndex, int length, ref int totalRecordCount)
 		{
-			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(_TableName, distinct, top, select, whereSql, orderBySql)))
+			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(SelectSource, distinct, top, select, whereSql, orderBySql)))
 				return MapRecordsToDataTable(reader, startIndex, length, ref totalRecordCount);
 		} // End of GetAsDataTable()
 
@@ -172,11 +175,11 @@ namespace DataAccess.Location
 		{
 			try
 			{
-                string sql = "INSERT INTO [validLocation] ([LocCode], [LocDesc], [InUse],[Colour]) VALUES (";
-				sql += _db.CreateSqlParameterName("LocCode") + ", ";
+				value.LocCode = Convert.ToString(_db.GetNextId("dataOption"));
+                string sql = "INSERT INTO [dataOption] ([id], [typeID], [name], [inUse], [canDelete]) VALUES (";
+				sql += _db.CreateSqlParameterName("LocCode") + ", 12, ";
 				sql += _db.CreateSqlParameterName("LocDesc") + ", ";
-				sql += _db.CreateSqlParameterName(InUseColumnName) + ", ";
-                sql += _db.CreateSqlParameterName("Colour") + ")";
+				sql += _db.CreateSqlParameterName(InUseColumnName) + ", 1)";
 				
 				// Parameters are added in the same order as their placeholders appear in the SQL.
 				// This matters where a provider binds parameters by position instead of by name.
@@ -184,7 +187,6 @@ namespace DataAccess.Location
 				AddParameter(cmd, "LocCode", value.LocCode);
 				AddParameter(cmd, "LocDesc", value.LocDesc);
 				AddParameter(cmd, InUseColumnName, value.InUse);
-				AddParameter(cmd, "Colour", value.Colour);		
 				cmd.ExecuteNonQuery();
 
 				// Return the new values
@@ -205,18 +207,16 @@ namespace DataAccess.Location
 		{
 			try
 			{
-                string sql = "UPDATE [validLocation] SET [LocDesc]=" + _db.CreateSqlParameterName("LocDesc") + ", ";
-				sql += "[" + InUseColumnName + "]=" + _db.CreateSqlParameterName(InUseColumnName) + ", ";
-                sql += "[Colour]=" + _db.CreateSqlParameterName("Colour");
-				sql += " WHERE [LocCode]=" + _db.CreateSqlParameterName("LocCode");
+                string sql = "UPDATE [dataOption] SET [name]=" + _db.CreateSqlParameterName("LocDesc") + ", ";
+				sql += "[" + InUseColumnName + "]=" + _db.CreateSqlParameterName(InUseColumnName);
+				sql += " WHERE [id]=" + _db.CreateSqlParameterName("LocCode");
 
-				// Here the order is LocDesc, InUse, Colour, then LocCode, matching the SET list
-				// followed by the WHERE clause. Reordering either list alone would bind values to
-				// the wrong columns for providers that bind by position.
+				// Here the order is LocDesc, InUse, then LocCode, matching the SET list followed by
+				// the WHERE clause. Reordering either list alone would bind values to the wrong
+				// columns for providers that bind by position.
 				IDbCommand cmd = _db.CreateCommand(sql);
 				AddParameter(cmd, "LocDesc", value.LocDesc);
 				AddParameter(cmd, InUseColumnName, value.InUse);
-                AddParameter(cmd, "Colour", value.Colour);
 				AddParameter(cmd, "LocCode", value.LocCode);
 				cmd.ExecuteNonQuery();
 
@@ -239,7 +239,7 @@ namespace DataAccess.Location
             {
                 // Any exception from building or running the delete is swallowed. Callers only see
                 // false and get no detail, and true does not mean that any row matched.
-                _db.CreateDeleteCommand(whereSql, _TableName).ExecuteNonQuery();
+                _db.CreateDeleteCommand("[id] IN (SELECT [typeid] FROM " + SelectSource + " WHERE " + whereSql + ")", "[dataOption]").ExecuteNonQuery();
                 return true;
 
             }

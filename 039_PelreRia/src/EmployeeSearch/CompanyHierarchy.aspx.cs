@@ -143,9 +143,9 @@ namespace PelreRia.EmployeeSearch
                 newNode = new Node();
                 // Each row causes its own employee load to get the names, so a large department
                 // costs one extra lookup per person.
-                employee = new clsEmployee(Convert.ToInt32(dr["calrinixID"]));
+                employee = new clsEmployee(Convert.ToInt32(dr["id"]));
                 newNode.Text = employee.Firstname + " " + employee.Surname;
-                newNode.Tag = dr["calrinixID"];
+                newNode.Tag = dr["id"];
                 n.Nodes.Add(newNode);
             }
         }

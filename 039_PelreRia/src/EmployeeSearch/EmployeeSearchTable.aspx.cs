@@ -96,12 +96,13 @@ namespace PelreRia.EmployeeSearch
 		}
 
 		/// <summary>
-		/// Shows only the employees the user may see through their reporting lines. No ids sets
-		/// EmployeeId to -1, which returns an empty list rather than everyone.
+		/// Shows the employees of the search held in the session (EmployeeSearchCriteria) among
+		/// those the user may see through their reporting lines. No ids sets EmployeeId to -1,
+		/// which returns an empty list rather than everyone.
 		/// </summary>
 		void LoadGrid()
 		{
-			clsEmployeeSet es = new clsEmployeeSet();
+			clsEmployeeSet es = SessionManager.Instance.EmployeeSet ?? new clsEmployeeSet();
 
 			// get reporting lines from reporting rules
 			long DepartmentId = GetEmployeeDepartment(jobManager);

@@ -97,8 +97,8 @@ public class DepartmentDetails : clsBasePage
         lblDepartmentCode.Text = Messages.MSG.CODE;
         txtDepartmentCode.MaxLength = 50;
         txtDepartmentCode.Columns = 35;
-        // The code cannot be edited here. For a new department it is taken from the name in
-        // CreateUpdate.
+        // The code cannot be edited here. A new department's code is the id its option row is
+        // given when it is inserted.
         txtDepartmentCode.ReadOnly = true;
 
         lblDepartment.Text = Messages.MSG.DEPARTMENT;
@@ -143,9 +143,6 @@ public class DepartmentDetails : clsBasePage
                 // change one.
                 _IS_NEW = true;
                 oValidDepartment = new clsValidDepartment();
-                // A new department's code is the trimmed name, capped at 50 characters like the
-                // name box.
-                oValidDepartment.DeptCode = txtDepartment.Text;
             }
             else
             {

@@ -121,7 +121,6 @@ namespace PelreRia.Sys
 				{
                     _IS_NEW = true;
                     oValidLocation = new clsValidLocation();
-                    oValidLocation.LocCode = txtLocation.Text;
                 }
 				else
 				{
