@@ -194,10 +194,18 @@ namespace XspHost
         public override bool IsEntireEntityBodyIsPreloaded() { return true; }
         public override int ReadEntityBody(byte[] buffer, int size) { return 0; }
         public override bool IsSecure() { return false; }
+        // the host is a gateway (as under IIS): the response goes out whole, HttpListener framing it, and is not chunked by System.Web
+        public override string GetServerVariable(string name) { return name == "GATEWAY_INTERFACE" ? "CGI/1.1" : base.GetServerVariable(name); }
 
         public override void SendStatus(int statusCode, string statusDescription) { _status = statusCode; _statusText = statusDescription; }
-        public override void SendKnownResponseHeader(int index, string value) { _responseHeaders.Add(new[] { GetKnownResponseHeaderName(index), value }); }
-        public override void SendUnknownResponseHeader(string name, string value) { _responseHeaders.Add(new[] { name, value }); }
+        public override void SendKnownResponseHeader(int index, string value) { SendUnknownResponseHeader(GetKnownResponseHeaderName(index), value); }
+        public override void SendUnknownResponseHeader(string name, string value)
+        {
+            // text that System.Web sends without a charset is written in the response's encoding: the header names it
+            if (name == "Content-Type" && value.StartsWith("text/") && value.IndexOf("charset=") < 0)
+                value += "; charset=" + HttpContext.Current.Response.Charset;
+            _responseHeaders.Add(new[] { name, value });
+        }
         public override void SendResponseFromMemory(byte[] data, int length) { _buffer.Write(data, 0, length); }
         public override void SendResponseFromFile(string filename, long offset, long length)
         {

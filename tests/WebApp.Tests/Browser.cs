@@ -73,7 +73,8 @@ namespace WebApp.Tests
                 response = (HttpWebResponse)e.Response;
             }
             using (response)
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            // read in the charset the answer names, as a browser does (HttpWebResponse takes ISO-8859-1 for text without one)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), string.IsNullOrEmpty(response.CharacterSet) ? Encoding.UTF8 : Encoding.GetEncoding(response.CharacterSet)))
                 return new Page(response.ResponseUri.ToString(), (int)response.StatusCode, reader.ReadToEnd());
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace WebApp.Tests
@@ -132,6 +133,17 @@ namespace WebApp.Tests
             Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
             Assert.Equal(200, employee.Get("HolidaysPlanner/HolidaysPlannerFrame.aspx").Status);
             Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
+        }
+
+        // the viewer answers with the document alone: its bytes as stored, a pound sign arriving as one character
+        [Fact]
+        public void ManagerDownloadsHisDocument()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(_site.MailFolder), "pay slip.txt");
+            File.WriteAllText(file, "Payslip: \u00a3100\n");
+            _site.Execute("INSERT INTO [EmployeeDocuments] ([empid], [Description], [Location], [ClassType], [DocCat], [DateCreated]) VALUES (102, 'Payslip', '" + file + "', 'Letter', 'General', '2020-01-01 00:00:00')");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/EmployeeDocumentViewer.aspx?empId=102&desc=Payslip").Html);
         }
 
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
