@@ -43,6 +43,17 @@ namespace WebApp.Tests
             _site.LogIn("CBROWN", "cherry");
         }
 
+        // saving a login writes its employee back whole: the start date stays, and no request group is chosen unless one is picked
+        [Fact]
+        public void AdminSavesAUserLeavingTheEmployeeAsItWas()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            admin.Post(admin.Get("RequestGroups/RequestGroupDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtRequestGroupName", "Works" }, { "txtRequestGroupEmail", "works@localhost" }, { "ddlAuthoriser", "102" } });
+            admin.Post(admin.Get("IUsers/IUsersDetails.aspx?Id=3"), "btnSave", null);
+            Assert.Equal(new DateTime(2020, 1, 1), Convert.ToDateTime(_site.Scalar("SELECT [startDate] FROM [employee] WHERE [id] = 102")));
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT [requestGroupID] FROM [employee] WHERE [id] = 102")));
+        }
+
         [Fact]
         public void AdminChangesAProfileButCannotAddASecondOfTheSameType()
         {

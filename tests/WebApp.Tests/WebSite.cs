@@ -104,15 +104,15 @@ namespace WebApp.Tests
 
         // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46), each
         // with 25 days in this year's holiday year; Cara Brown (Sales, 47) has no login yet. Their rows have the columns the
-        // desktop fills (title, marital status, agreed contract; job, pay and hours).
+        // desktop fills (title, marital status, agreed contract, the other option ids 0, start date; job, pay and hours).
         private void AddPeople()
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
             {
                 connection.Open();
-                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID]) VALUES (101, 'E101', 'Smith', 'Ann', 'Ann', 0, 0, 1, 0, 6, 1, 4)");
-                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID]) VALUES (102, 'E102', 'Jones', 'Bob', 'Bob', 1, 0, 1, 0, 6, 1, 1)");
-                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID]) VALUES (103, 'E103', 'Brown', 'Cara', 'Cara', 0, 0, 1, 0, 6, 1, 3)");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (101, 'E101', 'Smith', 'Ann', 'Ann', 0, 0, 1, 0, 6, 1, 4, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (102, 'E102', 'Jones', 'Bob', 'Bob', 1, 0, 1, 0, 6, 1, 1, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
+                Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (103, 'E103', 'Brown', 'Cara', 'Cara', 0, 0, 1, 0, 6, 1, 3, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (101, 101, '2020-01-01 00:00:00', 102, 46, 44, 12, 0, 37.5, 0, 39, 0)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (102, 102, '2020-01-01 00:00:00', 0, 46, 44, 12, 0, 37.5, 0, 39, 0)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (103, 103, '2020-01-01 00:00:00', 102, 47, 44, 12, 0, 37.5, 0, 39, 0)");

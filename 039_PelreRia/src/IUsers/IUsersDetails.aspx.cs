@@ -291,6 +291,8 @@ namespace PelreRia.IUsers
             if (requestGroupManager != null)
             {
                 var lstRequestGroups = this.requestGroupManager.getList();
+                // the empty entry the save reads as no request group (0)
+                this.ddlRequestGroup.Items.Add(new ListItem("--Select--", string.Empty));
                 if (lstRequestGroups != null && lstRequestGroups.Count > 0)
                 {
                     foreach (SelfServiceRequestGroupData lRequestGroup in lstRequestGroups)
