@@ -150,10 +150,11 @@ namespace Infragistics.WebUI.UltraWebChart
 		private LegendAppearance legend = new LegendAppearance();
 		private TooltipsAppearance tooltips = new TooltipsAppearance();
 
+		// the chart's own size until the page sets one (its pages take 100 x 100 as not yet laid out)
 		public UltraChart() : base(HtmlTextWriterTag.Img)
 		{
-			this.Width = Unit.Pixel(100);
-			this.Height = Unit.Pixel(100);
+			this.Width = Unit.Pixel(400);
+			this.Height = Unit.Pixel(300);
 		}
 
 		public ChartType ChartType { get { object o = this.ViewState["ChartType"]; return o is ChartType ? (ChartType)o : ChartType.ColumnChart; } set { this.ViewState["ChartType"] = value; } }

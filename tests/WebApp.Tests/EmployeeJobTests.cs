@@ -146,6 +146,18 @@ namespace WebApp.Tests
             Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/EmployeeDocumentViewer.aspx?empId=102&desc=Payslip").Html);
         }
 
+        // the absence chart is drawn from the absences listed and served through the image pipe
+        [Fact]
+        public void AbsenceChartShowsTheListedAbsences()
+        {
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (952, 102, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', 41, 13, 0, 1, 'flu', 102)");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Assert.Contains("Sickness", manager.Get("EmployeeAbsence/EmployeeAbsenceTable.aspx").Html);
+            System.Text.RegularExpressions.Match chart = System.Text.RegularExpressions.Regex.Match(manager.Get("EmployeeAbsence/EmployeeAbsenceGraph.aspx").Html, "src=\"[^\"]*/(EmployeeAbsence/ImagePipe.aspx\\?id=[^\"]*)\"[^>]*width:383px");
+            Assert.True(chart.Success);
+            Assert.Contains("IHDR", manager.Get(chart.Groups[1].Value).Html);
+        }
+
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
         [Fact]
         public void ManagerSearchListsHisDepartment()
