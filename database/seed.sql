@@ -184,3 +184,8 @@ INSERT INTO [SimplyAnswersKeys] ([keyname], [seq], [dbfield]) VALUES ('EMPID', 1
 INSERT INTO [SimplyAnswersKeys] ([keyname], [seq], [dbfield]) VALUES ('EMPID', 2, 'employeeJob.calrinixID');
 INSERT INTO [validlists] ([keyfield], [option], [value], [InUse], [SystemList], [NumericOnly], [DisplayOrder]) VALUES ('GENDER', 'Female', 'False', 1, 1, 1, 1);
 INSERT INTO [validlists] ([keyfield], [option], [value], [InUse], [SystemList], [NumericOnly], [DisplayOrder]) VALUES ('GENDER', 'Male', 'True', 1, 1, 1, 2);
+-- the holiday request templates the web app looks up (category: the 'Holiday Request' option 74): the request sent to the
+-- employee's request group (EmailType.SendHolidayRequest 5: {0} name, {1} request, {2} days remaining, {3} entitlement) and
+-- the status sent back (EmailType.HolidayRequestStatus_6 6: {0} start, {1} end, {2} status)
+INSERT INTO [EmailTemplates] ([id], [emailType], [requestCategoryID], [subjectText], [bodyText], [showChangeDetails]) VALUES (1, 5, 74, 'Holiday request', 'Employersafe Self Service' || char(13, 10, 13, 10) || '{0} has requested a holiday.' || char(13, 10) || '{1}' || char(13, 10) || 'Days remaining: {2} of {3}', 0);
+INSERT INTO [EmailTemplates] ([id], [emailType], [requestCategoryID], [subjectText], [bodyText], [showChangeDetails]) VALUES (2, 6, 74, 'Holiday request status', 'Employersafe Self Service' || char(13, 10, 13, 10) || 'Your holiday from {0} to {1} is {2}.', 0);

@@ -81,6 +81,31 @@ namespace WebApp.Tests
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [requestID] = " + id)));
         }
 
+        // the request goes to the employee's request group, and so does the status the manager gives it
+        [Fact]
+        public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
+        {
+            _site.Execute("UPDATE [SelfServiceEmailSettings] SET [smtpServer] = '127.0.0.1', [smtpPort] = '" + _site.SmtpPort + "'");
+            _site.Execute("INSERT INTO [selfServiceRequestGroup] ([id], [groupName], [groupOwnerEmail], [authoriserID]) VALUES (91, 'Annex', 'annex@localhost', 102)");
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 91 WHERE [id] = 101");
+            DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 9 : 3, 7);
+            while (start.DayOfWeek != DayOfWeek.Monday)
+                start = start.AddDays(1);
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("EmployeeHolidaysRequest/EmployeeHolidayRequestSecondFrame.aspx?book=1").Status);
+            employee.Post(employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start) }, { "calEndDate_hidden", Date(start.AddDays(1)) }, { "txtHolidayNote", "Mailed" },
+            });
+            object id = _site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Mailed'");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id), "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
+
+            string[] mails = Array.ConvertAll(Directory.GetFiles(_site.MailFolder, "*.eml"), File.ReadAllText);
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday."));
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {

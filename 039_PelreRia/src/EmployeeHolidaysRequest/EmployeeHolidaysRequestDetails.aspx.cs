@@ -347,7 +347,7 @@ namespace PelreRia.EmployeeHolidaysRequest
                     request.EndDate.ToShortDateString(), request.RequestStatusType.RequestStatusTypes);
 
                 string requestGroupEmail = EmployeeManagerData.
-                    GetRequestGroupEmailOrNull(adoManagers, SessionManager.Instance.EmployeeId);
+                    GetRequestGroupEmailOrNull(adoManagers, request.Employee.Id);
 
                 AttemptSendEMail(requestGroupEmail, emailTemplate.SubjectText, body);
 
