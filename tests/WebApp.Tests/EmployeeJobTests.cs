@@ -106,6 +106,24 @@ namespace WebApp.Tests
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
         }
 
+        // the booking's date messages name the dates they are about
+        [Fact]
+        public void HolidayBookingRefusalsNameTheirDates()
+        {
+            DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 9 : 3, 21);
+            while (start.DayOfWeek != DayOfWeek.Monday)
+                start = start.AddDays(1);
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("EmployeeHolidaysRequest/EmployeeHolidayRequestSecondFrame.aspx?book=1").Status);
+            Func<DateTime, DateTime, Page> book = (from, to) => employee.Post(employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(from) }, { "calEndDate_hidden", Date(to) }, { "txtHolidayNote", "Dates" },
+            });
+            Assert.Contains("Start Date and End Date days have is invalid.", book(start.AddDays(1), start).Html);
+            Assert.Contains("forwarded to your manager", book(start, start.AddDays(1)).Html);
+            Assert.Contains(start.AddDays(1).ToString("dd/MM/yyyy") + " - " + start.AddDays(2).ToString("dd/MM/yyyy") + " overlaps with existing absences.", book(start.AddDays(1), start.AddDays(2)).Html);
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {

@@ -304,7 +304,7 @@ namespace PelreRia.EmployeeAbsence
             {
                 if (Convert.ToDateTime(calDateFrom.Value) > Convert.ToDateTime(calDateTo.Value))
                 {
-                    _Error_Msg = ResourceManager.Messages.ERROR.INVALID_DATE_RANGE;
+                    _Error_Msg = string.Format(ResourceManager.Messages.ERROR.INVALID_DATE_RANGE, lblDatefrom.Text, lblDateto.Text);
                     return false;
                 }
 

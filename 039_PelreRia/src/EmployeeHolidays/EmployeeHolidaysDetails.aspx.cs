@@ -959,7 +959,7 @@ namespace PelreRia.EmployeeHolidays
             // Start date > End date?
             if (calStartDate.Value != null && calEndDate.Value != null && (Convert.ToDateTime(calStartDate.Value) > Convert.ToDateTime(calEndDate.Value)))
             {
-                _Error_Msg = Messages.ERROR.INVALID_DATE_RANGE;
+                _Error_Msg = string.Format(Messages.ERROR.INVALID_DATE_RANGE, this.lblStartDate.Text, this.lblEndDate.Text);
                 return false;
             }
 
@@ -976,7 +976,7 @@ namespace PelreRia.EmployeeHolidays
                         {
                             if (hol.Id != PelreRia.Common.Classes.SessionManager.Instance.EmployeeHolidayRequestId && (startDate >= hol.StartDate && startDate <= hol.EndDate))
                             {
-                                _Error_Msg = Messages.ERROR.HOLIDAY_OVELAPS;
+                                _Error_Msg = string.Format(Messages.ERROR.HOLIDAY_OVELAPS, startDate.ToShortDateString(), Convert.ToDateTime(calEndDate.Value).ToShortDateString());
                                 return false;
                             }
                         }

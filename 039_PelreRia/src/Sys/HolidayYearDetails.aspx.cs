@@ -167,7 +167,7 @@ namespace PelreRia.Sys
 
             if (Convert.ToDateTime(calStartDate.Value) > Convert.ToDateTime(calEndDate.Value))
             {
-                _Error_Msg = ResourceManager.Messages.ERROR.INVALID_DATE_RANGE;
+                _Error_Msg = string.Format(ResourceManager.Messages.ERROR.INVALID_DATE_RANGE, lblStartDate.Text, lblEndDate.Text);
                 return false;
             }
 
