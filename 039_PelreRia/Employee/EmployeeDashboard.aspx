@@ -8,11 +8,11 @@
 <table><tr><td id="tdGauge" runat="server"><uc:HalfRadialGauge ID="HalfRadialGauge1" runat="server" /></td></tr></table>
 <table id="underGaugeTable" runat="server"><tr><td>
 <div><asp:Label ID="lblHolidaysEntitled" runat="server" /></div>
-<div><img id="imgRed" runat="server" src="" alt="" /></div>
+<div><img id="imgRed" runat="server" src="~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&amp;Res=Light Red Round 16 n p.png" alt="" /></div>
 <div><asp:Label ID="lblHolidaysTaken" runat="server" /></div>
-<div><img id="imgOrange" runat="server" src="" alt="" /></div>
+<div><img id="imgOrange" runat="server" src="~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&amp;Res=Light Orange Round 16 n p.png" alt="" /></div>
 <div><asp:Label ID="lblHolidaysAllocated" runat="server" /></div>
-<div><img id="imgGreen" runat="server" src="" alt="" /></div>
+<div><img id="imgGreen" runat="server" src="~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&amp;Res=Light Green Round 16 n p.png" alt="" /></div>
 <div><asp:Label ID="lblRemaining" runat="server" /></div>
 </td></tr></table>
 <uc:TitleLabel ID="upcomingHolidaysLabel" runat="server" />

@@ -3,7 +3,7 @@
     <Gauges>
         <iggaugeprop:RadialGauge>
             <Scales>
-                <iggaugeprop:RadialGaugeScale>
+                <iggaugeprop:RadialGaugeScale StartAngle="180" EndAngle="360">
                     <Axes>
                         <iggaugeprop:NumericAxis StartValue="0" EndValue="25" />
                     </Axes>
@@ -11,9 +11,9 @@
                         <iggaugeprop:RadialGaugeMarker Value="0" />
                     </Markers>
                     <Ranges>
-                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="0" />
-                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="0" />
-                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="25" />
+                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="0" InnerExtent="50"><BrushElements><iggaugeprop:SolidFillBrushElement Color="Green" /></BrushElements></iggaugeprop:RadialGaugeRange>
+                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="0" InnerExtent="50"><BrushElements><iggaugeprop:SolidFillBrushElement Color="Orange" /></BrushElements></iggaugeprop:RadialGaugeRange>
+                        <iggaugeprop:RadialGaugeRange StartValue="0" EndValue="25" InnerExtent="50"><BrushElements><iggaugeprop:SolidFillBrushElement Color="Red" /></BrushElements></iggaugeprop:RadialGaugeRange>
                     </Ranges>
                 </iggaugeprop:RadialGaugeScale>
             </Scales>

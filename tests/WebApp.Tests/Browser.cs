@@ -25,6 +25,16 @@ namespace WebApp.Tests
             return Send(new Uri(new Uri(_baseUrl), path), null);
         }
 
+        // An image or file as its bytes.
+        public byte[] Bytes(string path)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.Cookie] = _cookies.GetCookieHeader(new Uri(_baseUrl));
+                return client.DownloadData(new Uri(new Uri(_baseUrl), path));
+            }
+        }
+
         public Page Post(Page page, string eventTarget, IDictionary<string, string> values)
         {
             Dictionary<string, string> fields = new Dictionary<string, string>(page.Fields);

@@ -201,6 +201,22 @@ namespace WebApp.Tests
             Assert.Contains("IHDR", manager.Get(chart.Groups[1].Value).Html);
         }
 
+        // the dashboard's half gauge draws its ranges (green: the days remaining), not only its needle
+        [Fact]
+        public void DashboardGaugeShowsTheRemainingDays()
+        {
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            System.Text.RegularExpressions.Match gauge = System.Text.RegularExpressions.Regex.Match(employee.Get("Employee/EmployeeDashBoard.aspx").Html, "src=\"/PelreRia/(Employee/GaugeImages/[^\"]*)\"");
+            Assert.True(gauge.Success);
+            int green = 0;
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(new MemoryStream(employee.Bytes(gauge.Groups[1].Value))))
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                        if (image.GetPixel(x, y).ToArgb() == System.Drawing.Color.Green.ToArgb())
+                            green++;
+            Assert.True(green > 1000, green + " green pixels");
+        }
+
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
         [Fact]
         public void ManagerSearchListsHisDepartment()
