@@ -9,8 +9,9 @@ namespace Calrinix.Controls.SageForms
 {
 	/// <summary>
 	/// Sage→Configure Payroll Link: turns the payroll link on or off, names the Sage Payroll
-	/// company data file (the path the payroll link connects to) and the Sage user the link logs in as, and holds the advanced
-	/// transfer options. OK stores the settings in the company details and the program options.
+	/// company data file (the path the payroll link connects to) and the Sage user the link logs in as, what a transfer sends
+	/// (employees, absences), whether this computer may run it, and holds the advanced transfer options. OK stores the
+	/// settings in the company details, the allowed machines and the program options.
 	/// </summary>
 	public class SageLinkConfigurationForm : System.Windows.Forms.Form
 	{
@@ -27,6 +28,9 @@ namespace Calrinix.Controls.SageForms
 		private System.Windows.Forms.TextBox sageUsername;
 		private System.Windows.Forms.Label passwordLabel;
 		private System.Windows.Forms.TextBox sagePassword;
+		private System.Windows.Forms.CheckBox transferEmployees;
+		private System.Windows.Forms.CheckBox transferAbsences;
+		private System.Windows.Forms.CheckBox allowThisMachine;
 		private AdvancedOptionsControl advancedOptions;
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Button cancelButton;
@@ -62,6 +66,9 @@ namespace Calrinix.Controls.SageForms
 			this.sageUsername = new System.Windows.Forms.TextBox();
 			this.passwordLabel = new System.Windows.Forms.Label();
 			this.sagePassword = new System.Windows.Forms.TextBox();
+			this.transferEmployees = new System.Windows.Forms.CheckBox();
+			this.transferAbsences = new System.Windows.Forms.CheckBox();
+			this.allowThisMachine = new System.Windows.Forms.CheckBox();
 			this.advancedOptions = new Calrinix.Controls.SageForms.AdvancedOptionsControl();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
@@ -130,19 +137,43 @@ namespace Calrinix.Controls.SageForms
 			this.sagePassword.Size = new System.Drawing.Size(160, 20);
 			this.sagePassword.TabIndex = 7;
 			// 
+			// transferEmployees
+			// 
+			this.transferEmployees.Location = new System.Drawing.Point(12, 132);
+			this.transferEmployees.Name = "transferEmployees";
+			this.transferEmployees.Size = new System.Drawing.Size(460, 20);
+			this.transferEmployees.TabIndex = 8;
+			this.transferEmployees.Text = "Transfer employees to Sage Payroll";
+			// 
+			// transferAbsences
+			// 
+			this.transferAbsences.Location = new System.Drawing.Point(12, 156);
+			this.transferAbsences.Name = "transferAbsences";
+			this.transferAbsences.Size = new System.Drawing.Size(460, 20);
+			this.transferAbsences.TabIndex = 9;
+			this.transferAbsences.Text = "Transfer their absences and holidays with them";
+			// 
+			// allowThisMachine
+			// 
+			this.allowThisMachine.Location = new System.Drawing.Point(12, 180);
+			this.allowThisMachine.Name = "allowThisMachine";
+			this.allowThisMachine.Size = new System.Drawing.Size(460, 20);
+			this.allowThisMachine.TabIndex = 10;
+			this.allowThisMachine.Text = "Run the payroll link from this computer (" + Environment.MachineName + ")";
+			// 
 			// advancedOptions
 			// 
-			this.advancedOptions.Location = new System.Drawing.Point(12, 134);
+			this.advancedOptions.Location = new System.Drawing.Point(12, 210);
 			this.advancedOptions.Name = "advancedOptions";
-			this.advancedOptions.TabIndex = 8;
+			this.advancedOptions.TabIndex = 11;
 			// 
 			// okButton
 			// 
 			this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.okButton.Location = new System.Drawing.Point(323, 390);
+			this.okButton.Location = new System.Drawing.Point(323, 504);
 			this.okButton.Name = "okButton";
 			this.okButton.Size = new System.Drawing.Size(75, 26);
-			this.okButton.TabIndex = 9;
+			this.okButton.TabIndex = 12;
 			this.okButton.Text = "OK";
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
 			// 
@@ -150,10 +181,10 @@ namespace Calrinix.Controls.SageForms
 			// 
 			this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.cancelButton.Location = new System.Drawing.Point(404, 390);
+			this.cancelButton.Location = new System.Drawing.Point(404, 504);
 			this.cancelButton.Name = "cancelButton";
 			this.cancelButton.Size = new System.Drawing.Size(75, 26);
-			this.cancelButton.TabIndex = 10;
+			this.cancelButton.TabIndex = 13;
 			this.cancelButton.Text = "Cancel";
 			// 
 			// SageLinkConfigurationForm
@@ -161,7 +192,7 @@ namespace Calrinix.Controls.SageForms
 			this.AcceptButton = this.okButton;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.cancelButton;
-			this.ClientSize = new System.Drawing.Size(492, 428);
+			this.ClientSize = new System.Drawing.Size(492, 542);
 			this.Controls.Add(this.payrollLinkEnabled);
 			this.Controls.Add(this.locationLabel);
 			this.Controls.Add(this.payrollLocation);
@@ -170,6 +201,9 @@ namespace Calrinix.Controls.SageForms
 			this.Controls.Add(this.sageUsername);
 			this.Controls.Add(this.passwordLabel);
 			this.Controls.Add(this.sagePassword);
+			this.Controls.Add(this.transferEmployees);
+			this.Controls.Add(this.transferAbsences);
+			this.Controls.Add(this.allowThisMachine);
 			this.Controls.Add(this.advancedOptions);
 			this.Controls.Add(this.okButton);
 			this.Controls.Add(this.cancelButton);
@@ -193,7 +227,10 @@ namespace Calrinix.Controls.SageForms
 				payrollLocation.Text = companyDetails.getSagePayrollDatabaseLocation();
 				sageUsername.Text = companyDetails.getSageUsername();
 				sagePassword.Text = companyDetails.getSagePassword();
+				transferEmployees.Checked = companyDetails.getTransferEmployees();
+				transferAbsences.Checked = companyDetails.getTransferAbsences();
 			}
+			allowThisMachine.Checked = machines().isSageLinkAllowedForMachine(Environment.MachineName);
 			advancedOptions.AdoConnectionManager = ado;
 			advancedOptions.AppData = appData;
 			advancedOptions.SetupCheckboxes();
@@ -234,13 +271,37 @@ namespace Calrinix.Controls.SageForms
 				companyDetails.setSagePayrollDatabaseLocation(payrollLocation.Text.Trim());
 				companyDetails.setSageUsername(sageUsername.Text);
 				companyDetails.setSagePassword(sagePassword.Text);
+				companyDetails.setTransferEmployees(transferEmployees.Checked);
+				companyDetails.setTransferAbsences(transferAbsences.Checked);
 
 				CompanyManagerData companyManager = new CompanyManagerData();
 				companyManager.setCompanyManagerAdo(ado.getCompanyManagerAdo());
 				companyManager.update(companyDetails);
 			}
+			SageAllowedMachinesManagerData allowed = machines();
+			if (allowThisMachine.Checked && !allowed.isSageLinkAllowedForMachine(Environment.MachineName))
+			{
+				SageAllowedMachinesData machine = new SageAllowedMachinesData();
+				machine.setMachineName(Environment.MachineName);
+				allowed.save(ref machine);
+			}
+			else if (!allowThisMachine.Checked)
+			{
+				foreach (SageAllowedMachinesData machine in allowed.getSageAllowedMachinesList())
+				{
+					if (machine.getMachineName() == Environment.MachineName)
+						allowed.delete(machine.getID());
+				}
+			}
 			advancedOptions.SaveOptions();
 			this.DialogResult = DialogResult.OK;
+		}
+
+		private SageAllowedMachinesManagerData machines()
+		{
+			SageAllowedMachinesManagerData allowed = new SageAllowedMachinesManagerData();
+			allowed.setSageAllowedMachinesManagerAdo(ado.getSageAllowedMachinesManagerAdo());
+			return allowed;
 		}
 	}
 }
