@@ -6,6 +6,8 @@ INSERT INTO [version] ([versionNumber], [description]) VALUES ('5.0', 'Employers
 
 -- the company
 INSERT INTO [company] ([id], [name], [address1], [address2], [address3], [address4], [postcode], [telephone], [fax], [email], [www], [sagePayrollDatabaseLocation], [sageUsername], [sagePassword], [payrollLinkEnabled], [autoGenerationOfNINumbers], [transferOnShutdown], [transferEmployees], [transferAbsences], [sagePayrollTransferInProgress], [installedSagePayrollVersion], [paysdoFileName], [paysdoUIFileName], [customMaxEmployees], [absenceEventsEnabled], [absenceEventsDownloadsEnabled], [autoupdatestate]) VALUES (1, 'Calrinix Company', '1 High Street', '', '', '', 'AB1 2CD', '', '', '', '', '', '', '', 0, 0, 0, 0, 0, 0, '', '', '', 0, 0, 0, 0);
+-- the payroll version the payroll link supports: the file version of the payroll program's stand-in (stubs/Payroll)
+UPDATE [company] SET [installedSagePayrollVersion] = '1.0.0.0' WHERE [id] = 1;
 
 -- desktop login: ADMIN / ADMIN (passwords are kept as typed and compared without case) with an unrestricted profile
 INSERT INTO [loginProfile] ([id], [profileName], [attendance], [reports], [systemMaintenance], [newEmployee], [employeeDetails], [readOnlyEmployee], [deleteEmployee], [configureSageLink]) VALUES (1, 'Administrator', 0, 0, 0, 0, 0, 0, 1, 1);

@@ -278,11 +278,11 @@ namespace Calrinix.SageLink.Payroll
             Error = false;
             if ((payrollInstallPaths != null && payrollInstallPaths.Count > 0) && 
                 companyDetails != null &&
-                File.Exists(String.Format("{0}/payroll.exe", payrollInstallPaths[0])))
+                File.Exists(String.Format("{0}/Payroll.exe", payrollInstallPaths[0])))
             {
                 try
                 {
-                    var payExeInfo = FileVersionInfo.GetVersionInfo(String.Format("{0}/payroll.exe", payrollInstallPaths[0]));
+                    var payExeInfo = FileVersionInfo.GetVersionInfo(String.Format("{0}/Payroll.exe", payrollInstallPaths[0]));
                     var sageVersionString = payExeInfo.FileVersion;
                     return sageVersionString == companyDetails.getInstalledSagePayrollVersion();
                 }
@@ -291,7 +291,7 @@ namespace Calrinix.SageLink.Payroll
                     Error = true;
                     Trace.WriteLine(e.Message);
                     MessageBox.Show(
-                        String.Format("Could not find the file {0}/payroll.exe .\nPlease check that Sage Payroll is installed at this location.", payrollInstallPaths[0]),
+                        String.Format("Could not find the file {0}/Payroll.exe .\nPlease check that Sage Payroll is installed at this location.", payrollInstallPaths[0]),
                         Application.ProductName,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
