@@ -96,8 +96,9 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (37, 9, 'Work', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (38, 10, 'Weekly', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (39, 10, 'Monthly', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (40, 11, 'Holiday', 1, 0);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (41, 11, 'Absence', 1, 0);
+-- the attendance categories Holiday and Absence are 68 and 69: the payroll link (009) and the bank holidays (005) name them by id
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (68, 11, 'Holiday', 1, 0);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (69, 11, 'Absence', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (42, 11, 'Training', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (43, 12, 'All', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (44, 12, 'Head Office', 1, 1);
@@ -124,8 +125,8 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (65, 20, 'One Week', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (66, 20, 'One Month', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (67, 21, 'First Aid', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (68, 21, 'Health and Safety', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (69, 22, 'Fire', 1, 1);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (40, 21, 'Health and Safety', 1, 1);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (41, 22, 'Fire', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (70, 22, 'Manual Handling', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (71, 23, 'Company Car', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (72, 23, 'Health Insurance', 1, 1);
@@ -142,8 +143,8 @@ INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [pla
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (2, 14, 0, 33023, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (3, 15, 1, 65535, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (4, 16, 1, 8421504, 0, 0, 0, 1);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 40, 0, 65280, 0, 0, 1, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 41, 0, 255, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 68, 0, 65280, 0, 0, 1, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 69, 0, 255, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, 16711680, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, 65280, 0, 0, 1, 0);
 

@@ -63,7 +63,7 @@ namespace Data.Tests
         [Fact]
         public void HolidayLeftIsEntitlementLessHolidayTakenThisYear()
         {
-            // seed: holiday year 1 is the current calendar year; category Holiday 40, reason Sickness 13
+            // seed: holiday year 1 is the current calendar year; category Holiday 68, reason Sickness 13
             int year = DateTime.Today.Year;
             EmployeeData employee = EmployeeTests.NewEmployee(ado, "Remainder");
             EmployeeHolidayYearManagerData years = new EmployeeHolidayYearManagerData();
@@ -77,7 +77,7 @@ namespace Data.Tests
             attendance.setEmployeeAttendanceManagerAdo(ado.getEmployeeAttendanceManagerAdo());
             EmployeeAttendanceData holiday = new EmployeeAttendanceData();
             holiday.setCalrinixID(employee.getID());
-            holiday.setCategoryID(40);
+            holiday.setCategoryID(68);
             holiday.setReasonID(13);
             holiday.setStartDate(new DateTime(year, 2, 5));
             holiday.setEndDate(new DateTime(year, 2, 6));

@@ -14,8 +14,8 @@ namespace Data.Tests
     public class JobAttendanceTests
     {
         // seed options: reasons Sickness 13 and Family Emergency 15 count for the Bradford factor, Medical Appointment 14
-        // does not; categories Holiday 40 and Absence 41; position Manager 10, department Sales 47, location Head Office 44
-        private const long SICKNESS = 13, MEDICAL = 14, HOLIDAY = 40, ABSENCE = 41;
+        // does not; categories Holiday 68 and Absence 69; position Manager 10, department Sales 47, location Head Office 44
+        private const long SICKNESS = 13, MEDICAL = 14, HOLIDAY = 68, ABSENCE = 69;
 
         private readonly AdoConnectionManager ado;
         private readonly EmployeeAttendanceManagerData attendance = new EmployeeAttendanceManagerData();

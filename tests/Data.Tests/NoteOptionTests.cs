@@ -101,7 +101,7 @@ namespace Data.Tests
             Assert.True(jobs.save(ref job));
 
             Assert.Contains("assigned to a record", Assert.ThrowsAny<Exception>(() => options.delete(position.getID())).Message);
-            Assert.Contains("system option", Assert.ThrowsAny<Exception>(() => options.delete(40)).Message);    // seed: Holiday
+            Assert.Contains("system option", Assert.ThrowsAny<Exception>(() => options.delete(68)).Message);    // seed: Holiday
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Desktop.Tests
     [Collection("desktop")]
     public class AttendanceTests
     {
-        private const long AbsenceCategory = 41;   // seed: option 'Absence' of the attendance list
+        private const long AbsenceCategory = 69;   // seed: option 'Absence' of the attendance list
 
         private readonly DesktopDatabase db;
 

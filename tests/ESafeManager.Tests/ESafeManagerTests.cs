@@ -31,9 +31,9 @@ namespace ESafeManager.Tests
 				Database.Execute( "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [departmentID], [locationID], [normalHours], [basicPay]) VALUES (?, ?, ?, 46, 44, 37.5, 20000)",
 					id, id, new DateTime( 2020, 1, 6 ) );
 				// an absence (Sickness) of one day and a holiday (reason Bank Holiday) of one or two days
-				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 41, 13, 1, 1, '', 0, 0, 0)",
+				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 69, 13, 1, 1, '', 0, 0, 0)",
 					id * 2 - 1, id, today, today );
-				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 40, 78, 1, 1, '', 0, 0, 0)",
+				Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (?, ?, ?, ?, 68, 78, 1, 1, '', 0, 0, 0)",
 					id * 2, id, today, today.AddDays( id ) );
 			}
 		}

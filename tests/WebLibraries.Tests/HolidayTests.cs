@@ -10,7 +10,7 @@ namespace WebLibraries.Tests
     // 001 BusinessRules over 002 DataAccess and the database: an employee's holidays, holiday years and absences.
     public class HolidayTests
     {
-        private const long HolidayCategory = 40;    // dataOption 'Holiday'
+        private const long HolidayCategory = 68;    // dataOption 'Holiday'
         private const int BankHolidayReason = 7;
 
         public HolidayTests()
@@ -58,7 +58,7 @@ namespace WebLibraries.Tests
             absence.DateFrom = new DateTime(2031, 3, 3);
             absence.DateTo = new DateTime(2031, 3, 4);
             absence.Noofdays = 2;
-            absence.CategoryID = 41;    // dataOption 'Absence'
+            absence.CategoryID = 69;    // dataOption 'Absence'
             absence.AbsReason = 13;     // dataOption 'Sickness'
             absence.Comments = "Recorded by test";
             absence.Update(true);
