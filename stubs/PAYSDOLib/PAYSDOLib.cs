@@ -1,7 +1,7 @@
 // Stand-in for the payroll program's COM SDK (PAYSDOLib), whose payroll program cannot be had here. Only the members
 // Calrinix.SageLink (009) calls. A company's payroll data is one XML file (made by PayrollCompany.Create, the part
 // of the payroll program that sets a company up); ConnectToDatabase opens it by its path, with the company's user
-// name and password. The Employee object is a cursor over the company's employees: its fields are read and set on
+// name and password (neither case-sensitive: the program sends the password upper-cased). The Employee object is a cursor over the company's employees: its fields are read and set on
 // the current record and Update writes the record (and the absences added to it) back to the file. Failures throw
 // COMException, with the code and text kept for GetLastError: 100 company data not found, 101 wrong user name or
 // password, 102 not connected, 300 employee not found, 305 absence already exists, 310 employee without surname.
@@ -43,7 +43,7 @@ namespace PAYSDOLib
             if (!File.Exists(DataPath))
                 Fail(100, "Company data not found: " + DataPath);
             PayrollData data = PayrollData.Load(DataPath);
-            if (!string.Equals(data.Username, UserName, StringComparison.OrdinalIgnoreCase) || data.Password != (Password ?? string.Empty))
+            if (!string.Equals(data.Username, UserName, StringComparison.OrdinalIgnoreCase) || !string.Equals(data.Password, Password ?? string.Empty, StringComparison.OrdinalIgnoreCase))
                 Fail(101, "Invalid user name or password");
             Data = data;
             file = DataPath;
