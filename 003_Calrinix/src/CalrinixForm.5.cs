@@ -1039,6 +1039,7 @@ namespace Calrinix
             this.Text = "Employersafe";
             this.Load += new System.EventHandler(this.CalrinixForm_Load);
             this.Shown += new System.EventHandler(this.CalrinixForm_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CalrinixForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager)).EndInit();
             this.CalrinixForm_Fill_Panel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ultraDockManager)).EndInit();
