@@ -4,8 +4,8 @@ using Calrinix.Ado;
 namespace Calrinix.Controls.Wizard
 {
 	/// <summary>
-	/// One page of a WizardForm. The wizard hands every page its connection manager and asks
-	/// the current page to validate its data before moving on.
+	/// One page of a WizardForm, filling the wizard's page area. The wizard hands every page its
+	/// connection manager and asks the current page to validate its data before moving on.
 	/// </summary>
 	public class WizardControl : UserControl
 	{
@@ -13,6 +13,7 @@ namespace Calrinix.Controls.Wizard
 
 		public WizardControl()
 		{
+			this.Dock = DockStyle.Fill;
 		}
 
 		public virtual void setConnectionManager(AdoConnectionManager ado)
