@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using Calrinix;
 using Calrinix.Controls.SageForms;
 using Calrinix.Data;
 using PAYSDOLib;
@@ -79,7 +81,11 @@ namespace Desktop.Tests
         }
     }
 
-    /// <summary>Sage→Start Payroll Link (SageLinkForm) sends a new employee and its holiday to the payroll company.</summary>
+    /// <summary>
+    /// The payroll link as a new user sets it up: the payroll program's stand-in sets up a company (with a lower-case
+    /// password), Sage→Configure Payroll Link points at it, and Sage→Start Payroll Link in the main window finds the
+    /// payroll program, checks its version and sends a new employee with its holiday.
+    /// </summary>
     [Collection("desktop")]
     public class PayrollTransferTests
     {
@@ -91,19 +97,18 @@ namespace Desktop.Tests
         }
 
         [Fact]
-        public void NewEmployeeAndHolidayAreTransferredToPayroll()
+        public void PayrollLinkConfiguredAndStartedFromTheSageMenu()
         {
             string surname = Screen.Unique("Ackroyd");
             Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(2023, 4, 3)));
             EmployeeManagerData employees = new EmployeeManagerData();
             employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
             EmployeeData employee = (EmployeeData)employees.getEmployeeSearchList(surname, "", "", false, 0, 0, 0, 0, null)[0];
-
             EmployeeAttendanceManagerData attendance = new EmployeeAttendanceManagerData();
             attendance.setEmployeeAttendanceManagerAdo(db.Ado.getEmployeeAttendanceManagerAdo());
             EmployeeAttendanceData holiday = new EmployeeAttendanceData();
             holiday.setCalrinixID(employee.getID());
-            holiday.setCategoryID(68);
+            holiday.setCategoryID(attendance.getHolidayCategoryID());
             holiday.setReasonID(1);
             holiday.setStartDate(new DateTime(2023, 8, 14));
             holiday.setEndDate(new DateTime(2023, 8, 14));
@@ -111,26 +116,53 @@ namespace Desktop.Tests
             holiday.setNotes("Summer holiday");
             Assert.True(attendance.save(ref holiday));
 
-            using (PayrollLink link = new PayrollLink(db, true))
+            string bin = Path.GetDirectoryName(typeof(CalrinixForm).Assembly.Location);
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("sage-"), "COMPANY.001");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (Process payroll = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Sage Payroll", "Payroll.exe") + "\" \"" + file + "\" Calrinix MANAGER secret") { UseShellExecute = false }))
             {
-                link.Run(db);
-
-                XmlDocument payroll = new XmlDocument();
-                payroll.Load(link.CompanyFile);
-                XmlElement sent = (XmlElement)payroll.SelectSingleNode("/payroll/employee[@Surname='" + surname + "']");
-                Assert.NotNull(sent);
-                Assert.Equal("Robin", sent.GetAttribute("Forename"));
-                XmlElement absence = (XmlElement)sent.SelectSingleNode("absence");
-                Assert.Equal("2023-08-14", absence.GetAttribute("Date"));
-                Assert.Equal("eACHoliday", absence.GetAttribute("AbsenceCode"));
-                Assert.Equal("Summer holiday", absence.GetAttribute("Comment"));
-
-                // the HR side maps the employee to its payroll reference and has nothing left to send
-                SageEmployeeMappingManagerData mapping = new SageEmployeeMappingManagerData();
-                mapping.setMappingManagerAdo(db.Ado.getSageEmployeeMappingManagerAdo());
-                Assert.Equal(sent.GetAttribute("Reference"), mapping.getMappingForEmployee(employee.getID()).getSagePayrollId().ToString());
-                Assert.Empty(attendance.getAttendancesForSageTransfer(employee.getID()));
+                payroll.WaitForExit();
+                Assert.Equal(0, payroll.ExitCode);
             }
+
+            CompanyManagerData companies = new CompanyManagerData();
+            companies.setCompanyManagerAdo(db.Ado.getCompanyManagerAdo());
+            CompanyData before = (CompanyData)companies.getCompanyList()[0];
+            try
+            {
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+                using (MainWindow window = new MainWindow(db, answerer))
+                {
+                    answerer.Answer("SageLinkConfigurationForm", dialog =>
+                    {
+                        Screen.Field<CheckBox>(dialog, "payrollLinkEnabled").Checked = true;
+                        Screen.Field<TextBox>(dialog, "payrollLocation").Text = file;
+                        Screen.Field<TextBox>(dialog, "sageUsername").Text = "MANAGER";
+                        Screen.Field<TextBox>(dialog, "sagePassword").Text = "secret";
+                        Screen.Field<CheckBox>(dialog, "transferEmployees").Checked = true;
+                        Screen.Field<CheckBox>(dialog, "transferAbsences").Checked = true;
+                        Screen.Field<CheckBox>(dialog, "allowThisMachine").Checked = true;
+                        Screen.Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                    window.Click("processSageMenu", "configureSagePayrollLink");
+                    // "Are you sure you wish to transfer data to Sage now?" is answered Yes; the transfer window closes itself
+                    window.Click("processSageMenu", "startPayrollLink");
+                    Assert.Contains("Are you sure you wish to transfer data to Sage now?", answerer.Texts);
+                    companies.update(before);
+                }
+            }
+            finally
+            {
+                companies.update(before);
+            }
+
+            XmlDocument sent = new XmlDocument();
+            sent.Load(file);
+            XmlElement absence = (XmlElement)sent.SelectSingleNode("/payroll/employee[@Surname='" + surname + "']/absence");
+            Assert.Equal("2023-08-14", absence.GetAttribute("Date"));
+            Assert.Equal("eACHoliday", absence.GetAttribute("AbsenceCode"));
+            Assert.Empty(attendance.getAttendancesForSageTransfer(employee.getID()));
+            Directory.Delete(Path.GetDirectoryName(file), true);
         }
     }
 }

@@ -176,14 +176,4 @@ namespace SageLink.Tests
             Assert.Throws<PayrollAbsenceExistsException>(() => connection.CreatePayrollAbsence(holiday, employeeManager, optionManager));
         }
     }
-
-    public class PayrollDLLRegistrationTests
-    {
-        /// <summary>No payroll program is installed here: the start-up search reports none, as its code does.</summary>
-        [Fact]
-        public void NoPayrollProgramIsFoundHere()
-        {
-            Assert.Empty(PayrollDLLRegistration.RetrieveSageInformation());
-        }
-    }
 }
