@@ -44,7 +44,12 @@ namespace Desktop.Tests
                     wizard.Show();
                     UltraButton next = Screen.Field<UltraButton>(wizard, "nextButton");
                     next.PerformClick();
-                    Screen.Field<UltraTextEditor>(Screen.Field<object>(wizard, "pagePhotos"), "location").Text = photos;
+                    // the photos page fills the wizard, so its folder field is on screen for the user to type into
+                    MigrationPhotosControl page = Screen.Field<MigrationPhotosControl>(wizard, "pagePhotos");
+                    UltraTextEditor location = Screen.Field<UltraTextEditor>(page, "location");
+                    if (!page.ClientRectangle.Contains(location.Bounds))
+                        texts.Add("folder field off the page");
+                    location.Text = photos;
                     next.PerformClick();
                     try
                     {
