@@ -6,6 +6,8 @@ INSERT INTO [version] ([versionNumber], [description]) VALUES ('5.0', 'Employers
 
 -- the company
 INSERT INTO [company] ([id], [name], [address1], [address2], [address3], [address4], [postcode], [telephone], [fax], [email], [www], [sagePayrollDatabaseLocation], [sageUsername], [sagePassword], [payrollLinkEnabled], [autoGenerationOfNINumbers], [transferOnShutdown], [transferEmployees], [transferAbsences], [sagePayrollTransferInProgress], [installedSagePayrollVersion], [paysdoFileName], [paysdoUIFileName], [customMaxEmployees], [absenceEventsEnabled], [absenceEventsDownloadsEnabled], [autoupdatestate]) VALUES (1, 'Calrinix Company', '1 High Street', '', '', '', 'AB1 2CD', '', '', '', '', '', '', '', 0, 0, 0, 0, 0, 0, '', '', '', 0, 0, 0, 0);
+-- the payroll version the payroll link supports: the file version of the payroll program's stand-in (stubs/Payroll)
+UPDATE [company] SET [installedSagePayrollVersion] = '1.0.0.0' WHERE [id] = 1;
 
 -- desktop login: ADMIN / ADMIN (passwords are kept as typed and compared without case) with an unrestricted profile
 INSERT INTO [loginProfile] ([id], [profileName], [attendance], [reports], [systemMaintenance], [newEmployee], [employeeDetails], [readOnlyEmployee], [deleteEmployee], [configureSageLink]) VALUES (1, 'Administrator', 0, 0, 0, 0, 0, 0, 1, 1);
@@ -94,8 +96,9 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (37, 9, 'Work', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (38, 10, 'Weekly', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (39, 10, 'Monthly', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (40, 11, 'Holiday', 1, 0);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (41, 11, 'Absence', 1, 0);
+-- the attendance categories Holiday and Absence are 68 and 69: the payroll link (009) and the bank holidays (005) name them by id
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (68, 11, 'Holiday', 1, 0);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (69, 11, 'Absence', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (42, 11, 'Training', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (43, 12, 'All', 1, 0);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (44, 12, 'Head Office', 1, 1);
@@ -122,8 +125,8 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (65, 20, 'One Week', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (66, 20, 'One Month', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (67, 21, 'First Aid', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (68, 21, 'Health and Safety', 1, 1);
-INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (69, 22, 'Fire', 1, 1);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (40, 21, 'Health and Safety', 1, 1);
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (41, 22, 'Fire', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (70, 22, 'Manual Handling', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (71, 23, 'Company Car', 1, 1);
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (72, 23, 'Health Insurance', 1, 1);
@@ -140,8 +143,8 @@ INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [pla
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (2, 14, 0, 33023, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (3, 15, 1, 65535, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (4, 16, 1, 8421504, 0, 0, 0, 1);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 40, 0, 65280, 0, 0, 1, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 41, 0, 255, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 68, 0, 65280, 0, 0, 1, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 69, 0, 255, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, 16711680, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, 65280, 0, 0, 1, 0);
 
