@@ -919,6 +919,7 @@ CREATE TABLE [SelfServiceAuthorizationGroups] (
     [Email] VARCHAR(255) COLLATE NOCASE
 );
 CREATE TABLE [SelfServiceAuthorizationRouteEmployee] (
+    [ID] INTEGER PRIMARY KEY,
     [EmployeeId] INTEGER,
     [RequestTypeId] INTEGER,
     [AuthorizationGroupsId] INTEGER,
@@ -934,6 +935,7 @@ CREATE TABLE [SelfServiceAuthorizationRouteHierarchy] (
     [GoUpManagerChain] BIT
 );
 CREATE TABLE [SelfServiceAuthorizationRouteCatchAll] (
+    [ID] INTEGER PRIMARY KEY,
     [RequestTypeId] INTEGER,
     [AuthorizationGroupsId] INTEGER,
     [AuthorizedByManager] BIT,
@@ -1106,4 +1108,8 @@ CREATE TABLE [validHolidayYear] (
 -- readers (001, 002) select and read it under the older name elasid: a row written without elasid takes calrinixID.
 CREATE TRIGGER [employeeAttendance_elasid] AFTER INSERT ON [employeeAttendance] WHEN NEW.[elasid] IS NULL BEGIN
     UPDATE [employeeAttendance] SET [elasid] = NEW.[calrinixID] WHERE rowid = NEW.rowid;
+END;
+-- employeeContactDetails the same: 005 (the desktop, the web's approved change requests) writes calrinixID, 001 lists by elasid.
+CREATE TRIGGER [employeeContactDetails_elasid] AFTER INSERT ON [employeeContactDetails] WHEN NEW.[elasid] IS NULL BEGIN
+    UPDATE [employeeContactDetails] SET [elasid] = NEW.[calrinixID] WHERE rowid = NEW.rowid;
 END;

@@ -43,6 +43,17 @@ namespace WebApp.Tests
             _site.LogIn("CBROWN", "cherry");
         }
 
+        // saving a login writes its employee back whole: the start date stays, and no request group is chosen unless one is picked
+        [Fact]
+        public void AdminSavesAUserLeavingTheEmployeeAsItWas()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            admin.Post(admin.Get("RequestGroups/RequestGroupDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtRequestGroupName", "Works" }, { "txtRequestGroupEmail", "works@localhost" }, { "ddlAuthoriser", "102" } });
+            admin.Post(admin.Get("IUsers/IUsersDetails.aspx?Id=3"), "btnSave", null);
+            Assert.Equal(new DateTime(2020, 1, 1), Convert.ToDateTime(_site.Scalar("SELECT [startDate] FROM [employee] WHERE [id] = 102")));
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT [requestGroupID] FROM [employee] WHERE [id] = 102")));
+        }
+
         [Fact]
         public void AdminChangesAProfileButCannotAddASecondOfTheSameType()
         {
@@ -76,6 +87,21 @@ namespace WebApp.Tests
             Page page = _site.LogIn("ADMIN", "ADMIN").Get("EmployeeHolidaysRequest/DeleteRequests.aspx");
             Assert.Contains("were deleted", page.Html);
             Assert.Equal(903L, Convert.ToInt64(_site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 103")));
+        }
+
+        // locations and departments are the option rows (dataOption, types 12 and 13) that employees' jobs name
+        [Fact]
+        public void AdminAddsALocationAndADepartmentEachListedInItsOwnList()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            admin.Post(admin.Get("Sys/LocationDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtLocation", "North Office" }, { "chkInUse", "on" } });
+            admin.Post(admin.Get("Sys/DepartmentDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtDepartment", "Research" }, { "chkInUse", "on" } });
+            Assert.Equal(12L, Convert.ToInt64(_site.Scalar("SELECT [typeid] FROM [dataOption] WHERE [name] = 'North Office'")));
+            Assert.Equal(13L, Convert.ToInt64(_site.Scalar("SELECT [typeid] FROM [dataOption] WHERE [name] = 'Research'")));
+            string locations = admin.Get("Sys/LocationTable.aspx").Html;
+            Assert.Contains("North Office", locations);
+            Assert.DoesNotContain("Research", locations);
+            Assert.DoesNotContain("North Office", admin.Get("Sys/DepartmentTable.aspx").Html);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
-// Missing piece of part 034 (UltraWinSchedule), written from its callers: the members of Infragistics.Win.UltraWinSchedule.ISilentTextBoxOwner that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the members of the interface
+// Infragistics.Win.UltraWinSchedule.ISilentTextBoxOwner that they use and the part's own files do not
+// hold.
 namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial interface ISilentTextBoxOwner

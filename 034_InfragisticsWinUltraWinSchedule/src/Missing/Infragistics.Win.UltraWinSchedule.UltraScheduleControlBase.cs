@@ -1,5 +1,6 @@
-// Missing piece of 034, written from its callers: the members of UltraScheduleControlBase that the part's own files
-// call and the family's absent base supplies (the time format helpers of the appointment dialog).
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinSchedule.UltraScheduleControlBase that they use and the part's own files do
+// not hold.
 namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class UltraScheduleControlBase

@@ -1,5 +1,5 @@
-// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.MenuSettings that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the members of the class
+// Infragistics.Win.UltraWinToolbars.MenuSettings that they use and the part's own files do not hold.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class MenuSettings : global::Infragistics.Win.UltraWinToolbars.SettingsBase

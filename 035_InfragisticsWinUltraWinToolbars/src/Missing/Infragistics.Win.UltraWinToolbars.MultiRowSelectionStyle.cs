@@ -1,5 +1,5 @@
-// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.MultiRowSelectionStyle that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the enum
+// Infragistics.Win.UltraWinToolbars.MultiRowSelectionStyle with the values they name.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public enum MultiRowSelectionStyle

@@ -1,5 +1,5 @@
-// Missing piece of part 035 (UltraWinToolbars), written from its callers: the members of Infragistics.Win.UltraWinToolbars.ToolDropdownEventHandler that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the delegate
+// Infragistics.Win.UltraWinToolbars.ToolDropdownEventHandler with the signature they use.
 namespace Infragistics.Win.UltraWinToolbars
 {
 	public delegate void ToolDropdownEventHandler(object sender, global::Infragistics.Win.UltraWinToolbars.ToolDropdownEventArgs e);

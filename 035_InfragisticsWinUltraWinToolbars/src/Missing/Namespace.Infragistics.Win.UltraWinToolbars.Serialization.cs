@@ -1,3 +1,3 @@
-// Missing piece of part 035 (UltraWinToolbars), written from its callers: the types of namespace Infragistics.Win.UltraWinToolbars.Serialization that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece: a placeholder type that declares the namespace
+// Infragistics.Win.UltraWinToolbars.Serialization, which the parts name.
 namespace Infragistics.Win.UltraWinToolbars.Serialization { internal class NamespaceDoc { } }

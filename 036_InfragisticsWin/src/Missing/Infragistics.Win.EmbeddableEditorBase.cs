@@ -1,5 +1,5 @@
-// Missing piece of part 036 (Infragistics.Win), written from its callers: the members of Infragistics.Win.EmbeddableEditorBase that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the members of the class Infragistics.Win.EmbeddableEditorBase
+// that they use and the part's own files do not hold.
 namespace Infragistics.Win
 {
 	public partial class EmbeddableEditorBase

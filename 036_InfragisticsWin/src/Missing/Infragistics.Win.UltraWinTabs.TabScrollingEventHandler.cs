@@ -1,5 +1,5 @@
-// Missing piece of part 036 (Infragistics.Win), written from its callers: the members of Infragistics.Win.UltraWinTabs.TabScrollingEventHandler that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece written from its callers: the delegate
+// Infragistics.Win.UltraWinTabs.TabScrollingEventHandler with the signature they use.
 namespace Infragistics.Win.UltraWinTabs
 {
 	public delegate void TabScrollingEventHandler(object sender, global::Infragistics.Win.UltraWinTabs.TabScrollingEventArgs e);

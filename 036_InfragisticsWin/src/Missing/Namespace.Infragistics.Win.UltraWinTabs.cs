@@ -1,3 +1,3 @@
-// Missing piece of part 036 (Infragistics.Win), written from its callers: the types of namespace Infragistics.Win.UltraWinTabs that the part's own
-// files call and the component family's absent base would supply.
+// Missing piece: a placeholder type that declares the namespace Infragistics.Win.UltraWinTabs, which the
+// parts name.
 namespace Infragistics.Win.UltraWinTabs { internal class NamespaceDoc { } }
