@@ -191,9 +191,9 @@ namespace ESafeManager.Tests
 					id, id, new DateTime( 2021, 1, 4 ) );
 			}
 			// 11 on holiday (Annual Leave), 12 absent (Sickness)
-			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (11, 11, ?, ?, 40, 79, 1, 1, '', 0, 0, 0)",
+			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (11, 11, ?, ?, 68, 79, 1, 1, '', 0, 0, 0)",
 				monday, monday );
-			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (12, 12, ?, ?, 41, 13, 1, 1, '', 0, 0, 0)",
+			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (12, 12, ?, ?, 69, 13, 1, 1, '', 0, 0, 0)",
 				monday, monday );
 
 			List<string> shown = new List<string>();
