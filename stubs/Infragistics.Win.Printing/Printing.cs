@@ -32,10 +32,11 @@ namespace Infragistics.Win.Printing
 		public HeaderFooterSection Footer { get { return this.footer; } }
 
 		/// <summary>
-		/// Prints the header and the footer of the page and returns the area left between them.
+		/// Prints the header and the footer of the next page and returns the area left between them.
 		/// </summary>
 		protected Rectangle PrintHeaderAndFooter( PrintPageEventArgs e )
 		{
+			this.pageNumber++;
 			Rectangle area = e.MarginBounds;
 			if ( this.PageHeaderPrinting != null )
 				this.PageHeaderPrinting( this, new HeaderFooterPrintingEventArgs( this.header, area ) );
@@ -51,11 +52,15 @@ namespace Infragistics.Win.Printing
 			base.OnBeginPrint( e );
 		}
 
+		/// <summary>
+		/// Prints the header and footer, then raises PrintPage with the area between them as the margin bounds.
+		/// </summary>
 		protected override void OnPrintPage( PrintPageEventArgs e )
 		{
-			this.pageNumber++;
-			this.PrintHeaderAndFooter( e );
-			base.OnPrintPage( e );
+			PrintPageEventArgs body = new PrintPageEventArgs( e.Graphics, this.PrintHeaderAndFooter( e ), e.PageBounds, e.PageSettings );
+			base.OnPrintPage( body );
+			e.HasMorePages = body.HasMorePages;
+			e.Cancel = body.Cancel;
 		}
 	}
 

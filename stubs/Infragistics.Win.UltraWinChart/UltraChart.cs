@@ -87,6 +87,8 @@ namespace Infragistics.Win.UltraWinChart
 			get
 			{
 				Bitmap bitmap = new Bitmap( Math.Max( 1, this.Width ), Math.Max( 1, this.Height ) );
+				// at the screen's resolution, as on Windows (Mono gives a new bitmap none, and printing scales by it)
+				bitmap.SetResolution( 96f, 96f );
 				using ( Graphics g = Graphics.FromImage( bitmap ) )
 				{
 					g.Clear( this.BackColor );

@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Calrinix.Data;
 using Calrinix.Forms.Controls;
 using Calrinix.Forms.Reports;
 using Calrinix.Printing;
@@ -162,6 +163,49 @@ namespace Desktop.Tests
             foreach (int rows in rowsOnPage)
                 total += rows;
             Assert.Equal(rowCount, total);
+        }
+
+        [Fact]
+        public void ExportedPageShowsTheReportsChart()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Sutcliffe"), new DateTime(1998, 1, 5)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            AttendanceTests.RecordAbsence(db, employees.getEmployee(employeeID).getID(), new DateTime(1998, 6, 1));
+            OptionPropertiesManagerData properties = new OptionPropertiesManagerData();
+            properties.setOptionPropertiesManagerAdo(db.Ado.getOptionPropertiesManagerAdo());
+            Color colour = Color.FromArgb(properties.getPropertiesForOption(14).getPlannerColour());   // Medical Appointment
+
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("page") + ".png");
+            printer.Run(() =>
+            {
+                using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
+                {
+                    report.setApplicationData(db.AppData("ADMIN"));
+                    report.setConnectionManager(db.Ado);
+                    report.Show();
+                    Screen.Field<UltraCalendarCombo>(report, "startDate").Value = new DateTime(1998, 6, 1);
+                    Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1998, 6, 30);
+                    // the first page as Export writes it as a picture
+                    UltraPrintDocument document = Screen.Field<UltraPrintDocument>(report, "ultraPrintDocument");
+                    document.PrintController = new PrintExportController(System.Drawing.Imaging.ImageFormat.Png, 1f, 100, file);
+                    document.Print();
+                    report.Close();
+                }
+            });
+
+            // the pie chart's one slice, in the absence reason's planner colour
+            int slice = 0;
+            using (Bitmap page = new Bitmap(file))
+            {
+                for (int x = 0; x < page.Width; x += 2)
+                    for (int y = 0; y < page.Height; y += 2)
+                        if (page.GetPixel(x, y).ToArgb() == colour.ToArgb())
+                            slice++;
+            }
+            File.Delete(file);
+            Assert.True(slice > 100, "pixels of the slice on the page: " + slice);
         }
     }
 }
