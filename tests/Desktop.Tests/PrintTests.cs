@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Calrinix.Data;
 using Calrinix.Forms.Controls;
 using Calrinix.Forms.Reports;
 using Calrinix.Printing;
@@ -105,11 +107,12 @@ namespace Desktop.Tests
                 Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), Screen.Unique("Pickles"), new DateTime(1987, 3, 2)));
 
             List<int> rowsOnPage = new List<int>();
+            int pagePixels = 0;
             int rowCount = 0;
             printer.Run(() =>
             {
                 using (ReportsNewStarterForm report = new ReportsNewStarterForm())
-                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("DialogForm"))
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
                 {
                     report.setApplicationData(db.AppData("ADMIN"));
                     report.setConnectionManager(db.Ado);
@@ -130,11 +133,22 @@ namespace Desktop.Tests
                     };
                     document.EndPrint += delegate { rendered = true; };
 
-                    // the print dialog is answered OK, the preview closed once its pages are rendered
+                    // the print dialog's OK clicked, the preview closed once it shows its pages
+                    answerer.Answer("DialogForm", dialog => ((Button)dialog.AcceptButton).PerformClick());
                     answerer.Answer("UltraPrintPreviewDialog", dialog =>
                     {
-                        if (rendered)
-                            dialog.Close();
+                        if (!rendered)
+                            return;
+                        PrintPreviewControl preview = ((PrintPreviewDialog)dialog).PrintPreviewControl;
+                        using (Bitmap shown = new Bitmap(preview.Width, preview.Height))
+                        {
+                            preview.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
+                            for (int x = 0; x < shown.Width; x += 4)
+                                for (int y = 0; y < shown.Height; y += 4)
+                                    if (shown.GetPixel(x, y).ToArgb() == Color.White.ToArgb())
+                                        pagePixels++;
+                        }
+                        dialog.Close();
                     });
                     Screen.Call(report, "printButton_Click", null, EventArgs.Empty);
                     report.Close();
@@ -142,12 +156,56 @@ namespace Desktop.Tests
             });
 
             Assert.True(rowCount >= 45);
+            Assert.True(pagePixels > 100, "page pixels in the preview: " + pagePixels);
             Assert.True(rowsOnPage.Count > 1, "pages: " + rowsOnPage.Count);
             Assert.DoesNotContain(0, rowsOnPage);
             int total = 0;
             foreach (int rows in rowsOnPage)
                 total += rows;
             Assert.Equal(rowCount, total);
+        }
+
+        [Fact]
+        public void ExportedPageShowsTheReportsChart()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Sutcliffe"), new DateTime(1998, 1, 5)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            AttendanceTests.RecordAbsence(db, employees.getEmployee(employeeID).getID(), new DateTime(1998, 6, 1));
+            OptionPropertiesManagerData properties = new OptionPropertiesManagerData();
+            properties.setOptionPropertiesManagerAdo(db.Ado.getOptionPropertiesManagerAdo());
+            Color colour = Color.FromArgb(properties.getPropertiesForOption(14).getPlannerColour());   // Medical Appointment
+
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("page") + ".png");
+            printer.Run(() =>
+            {
+                using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
+                {
+                    report.setApplicationData(db.AppData("ADMIN"));
+                    report.setConnectionManager(db.Ado);
+                    report.Show();
+                    Screen.Field<UltraCalendarCombo>(report, "startDate").Value = new DateTime(1998, 6, 1);
+                    Screen.Field<UltraCalendarCombo>(report, "endDate").Value = new DateTime(1998, 6, 30);
+                    // the first page as Export writes it as a picture
+                    UltraPrintDocument document = Screen.Field<UltraPrintDocument>(report, "ultraPrintDocument");
+                    document.PrintController = new PrintExportController(System.Drawing.Imaging.ImageFormat.Png, 1f, 100, file);
+                    document.Print();
+                    report.Close();
+                }
+            });
+
+            // the pie chart's one slice, in the absence reason's planner colour
+            int slice = 0;
+            using (Bitmap page = new Bitmap(file))
+            {
+                for (int x = 0; x < page.Width; x += 2)
+                    for (int y = 0; y < page.Height; y += 2)
+                        if (page.GetPixel(x, y).ToArgb() == colour.ToArgb())
+                            slice++;
+            }
+            File.Delete(file);
+            Assert.True(slice > 100, "pixels of the slice on the page: " + slice);
         }
     }
 }

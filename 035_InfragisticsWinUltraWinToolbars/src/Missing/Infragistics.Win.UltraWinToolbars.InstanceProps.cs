@@ -26,7 +26,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string Caption { get; set; }
 		public virtual bool ShouldSerializeDisplayStyle() {  return default(bool); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle DisplayStyle { get; set; }
-		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) { this.Tool = p0; }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual bool IsFirstInGroup { get; set; }
 		internal virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.ToolBase.AppearanceResolutionPhase phase, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool largeImages, bool onMenu, bool onToolbarItem, bool onRibbonGroup) {  }
