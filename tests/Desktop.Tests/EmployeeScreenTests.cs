@@ -296,6 +296,19 @@ namespace Desktop.Tests
             Assert.Equal(new DateTime(2023, 9, 1), saved.getStartDate());
         }
 
+        [Fact]
+        public void AdminHasNewOnTheAttendanceQualificationsAndTrainingPanels()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Ackroyd"));
+            foreach (string panel in new string[] { "employeeAttendance", "employeeQualifications", "employeeTraining" })
+            {
+                using (EmployeeScreen screen = new EmployeeScreen(db, employee, panel + "Item"))
+                {
+                    Assert.True(Screen.Field<Control>(screen.Panel(panel), "addButton").Enabled, panel);
+                }
+            }
+        }
+
         private string OptionName(long id)
         {
             OptionManagerData options = new OptionManagerData();

@@ -21,12 +21,13 @@ namespace Calrinix.Data.Enums
         NoAccess = 2,
 
         // Names the callers use for the members above.
-        ALLOW = Unrestricted,
         None = Unrestricted,
         NONE = Unrestricted,
-        write = Unrestricted,
-        readwrite = Unrestricted,
         Enabled = Unrestricted,
+        // the attendance, training and qualifications panels pass "equals this" as their read-only flag
+        ALLOW = ReadOnly,
+        write = ReadOnly,
+        readwrite = ReadOnly,
         READ_ONLY = ReadOnly,
         Readonly = ReadOnly,
         Viewer = ReadOnly,
