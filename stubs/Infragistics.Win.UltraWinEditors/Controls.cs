@@ -355,62 +355,75 @@ namespace Infragistics.Win.UltraWinEditors
 	}
 
 	/// <summary>
-	/// A drop-down of value list items: Value is the data value of the selected item (or the typed text).
+	/// A drop-down of value list items: Value is the data value of the selected item (or the typed text). Like the
+	/// other text editors it derives from TextEditorControlBase (the screens' read-only switches unlock every such
+	/// editor); a drop-down list box fills it.
 	/// </summary>
-	public class UltraComboEditor : ComboBox, ISupportInitialize
+	public class UltraComboEditor : TextEditorControlBase
 	{
-		void ISupportInitialize.BeginInit() { }
-
-		void ISupportInitialize.EndInit() { }
-
 		private Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
 		private Infragistics.Win.ValueList valueList = new Infragistics.Win.ValueList();
 		private Infragistics.Win.DropDownStyle dropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
-		private bool readOnly;
+		private ComboBox box = new ComboBox();
 
 		/// <summary>Raised when the selected item or the text changes.</summary>
-		public event EventHandler ValueChanged;
+		public new event EventHandler ValueChanged;
 
 		public UltraComboEditor()
 		{
 			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
+			this.AutoSize = false;
+			this.BorderStyle = BorderStyle.None;
+			this.TabStop = false;
+			this.box.Dock = DockStyle.Fill;
+			this.box.SelectedIndexChanged += delegate { this.RaiseValueChanged(); };
+			this.box.TextChanged += delegate { if ( this.box.SelectedIndex < 0 ) this.RaiseValueChanged(); };
+			this.box.MouseEnter += delegate( object sender, EventArgs e ) { this.OnMouseEnter( e ); };
+			this.box.MouseLeave += delegate( object sender, EventArgs e ) { this.OnMouseLeave( e ); };
+			this.Controls.Add( this.box );
 		}
 
-		public new Infragistics.Win.ValueListItemsCollection Items { get { return this.valueList.ValueListItems; } }
+		public Infragistics.Win.ValueListItemsCollection Items { get { return this.valueList.ValueListItems; } }
 
 		public Infragistics.Win.ValueList ValueList { get { return this.valueList; } }
 
-		public Infragistics.Win.Appearance Appearance
+		public new Infragistics.Win.Appearance Appearance
 		{
 			get { return this.appearance; }
-			set { this.appearance = value; AppearanceApplier.Apply( this, value ); }
+			set { this.appearance = value; AppearanceApplier.Apply( this.box, value ); }
 		}
 
-		public new Infragistics.Win.DropDownStyle DropDownStyle
+		public Infragistics.Win.DropDownStyle DropDownStyle
 		{
 			get { return this.dropDownStyle; }
 			set
 			{
 				this.dropDownStyle = value;
-				base.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+				this.box.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
 			}
 		}
 
 		public Infragistics.Win.ValueListSortStyle SortStyle
 		{
 			get { return this.valueList.SortStyle; }
-			set { this.valueList.SortStyle = value; this.Sorted = value != Infragistics.Win.ValueListSortStyle.None; }
+			set { this.valueList.SortStyle = value; this.box.Sorted = value != Infragistics.Win.ValueListSortStyle.None; }
 		}
 
-		public bool ReadOnly { get { return this.readOnly; } set { this.readOnly = value; this.Enabled = !value; } }
+		public override string Text { get { return this.box.Text; } set { this.box.Text = value; } }
 
-		public new Infragistics.Win.ValueListItem SelectedItem
+		public override int MaxLength { get { return this.box.MaxLength; } set { this.box.MaxLength = value; } }
+
+		public int MaxDropDownItems { get { return this.box.MaxDropDownItems; } set { this.box.MaxDropDownItems = value; } }
+
+		public int SelectedIndex { get { return this.box.SelectedIndex; } set { this.box.SelectedIndex = value; } }
+
+		public Infragistics.Win.ValueListItem SelectedItem
 		{
-			get { return base.SelectedItem as Infragistics.Win.ValueListItem; }
-			set { base.SelectedItem = value; }
+			get { return this.box.SelectedItem as Infragistics.Win.ValueListItem; }
+			set { this.box.SelectedItem = value; }
 		}
 
-		public object Value
+		public new object Value
 		{
 			get
 			{
@@ -423,13 +436,21 @@ namespace Infragistics.Win.UltraWinEditors
 			{
 				Infragistics.Win.ValueListItem item = this.valueList.FindByDataValue( value );
 				if ( item != null )
-					base.SelectedItem = item;
+					this.box.SelectedItem = item;
 				else
 				{
-					this.SelectedIndex = -1;
+					this.box.SelectedIndex = -1;
 					this.Text = value == null ? string.Empty : value.ToString();
 				}
 			}
+		}
+
+		/// <summary>
+		/// The index of the first item whose text starts with the text given, or -1.
+		/// </summary>
+		public int FindString( string text )
+		{
+			return this.box.FindString( text );
 		}
 
 		/// <summary>
@@ -456,33 +477,35 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>
 		/// Removes every item and the text.
 		/// </summary>
-		public void Clear()
+		public new void Clear()
 		{
 			this.Items.Clear();
 			this.Text = string.Empty;
 		}
 
+		/// <summary>
+		/// Read-only leaves the list box showing its item but closed to the user.
+		/// </summary>
+		protected override void OnReadOnlyChanged( EventArgs e )
+		{
+			base.OnReadOnlyChanged( e );
+			this.box.Enabled = !this.ReadOnly;
+		}
+
+		protected override void OnGotFocus( EventArgs e )
+		{
+			base.OnGotFocus( e );
+			this.box.Focus();
+		}
+
 		private void OnItemsChanged( object sender, EventArgs e )
 		{
-			object selected = base.SelectedItem;
-			base.Items.Clear();
+			object selected = this.box.SelectedItem;
+			this.box.Items.Clear();
 			foreach ( Infragistics.Win.ValueListItem item in this.valueList.ValueListItems )
-				base.Items.Add( item );
-			if ( selected != null && base.Items.Contains( selected ) )
-				base.SelectedItem = selected;
-		}
-
-		protected override void OnSelectedIndexChanged( EventArgs e )
-		{
-			base.OnSelectedIndexChanged( e );
-			this.RaiseValueChanged();
-		}
-
-		protected override void OnTextChanged( EventArgs e )
-		{
-			base.OnTextChanged( e );
-			if ( this.SelectedIndex < 0 )
-				this.RaiseValueChanged();
+				this.box.Items.Add( item );
+			if ( selected != null && this.box.Items.Contains( selected ) )
+				this.box.SelectedItem = selected;
 		}
 
 		private void RaiseValueChanged()

@@ -309,6 +309,21 @@ namespace Desktop.Tests
             }
         }
 
+        [Fact]
+        public void AttendanceCategoryIsOpenToPickingOnlyWhileAdding()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Haigh"));
+            // (leaving the screen mid-entry asks what to do with it: answered)
+            using (new MessageBoxAnswerer())
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeAttendanceItem"))
+            {
+                DataAttendanceComboBox category = screen.Field<DataAttendanceComboBox>("employeeAttendance", "attendanceCategory");
+                Assert.True(category.ReadOnly);
+                screen.Add("employeeAttendance");
+                Assert.False(category.ReadOnly);
+            }
+        }
+
         private string OptionName(long id)
         {
             OptionManagerData options = new OptionManagerData();
