@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -322,6 +323,39 @@ namespace Desktop.Tests
                 screen.Add("employeeAttendance");
                 Assert.False(category.ReadOnly);
             }
+        }
+
+        [Fact]
+        public void NewDisciplinaryOpensItsAllegationStepAndStartsWithOutcomeUnknown()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Sykes"));
+            List<string> steps = new List<string>();
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("ProcedureFormStartConfirmation"))
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeProceduresItem"))
+            {
+                answerer.Answer("ProcedureFormStartDisciplinaryGrievance", dialog => Screen.Call(dialog, "disciplinary_Click", null, EventArgs.Empty));
+                // the first step records the allegation and goes on; the hearing's step is left for now
+                answerer.Answer("DisciplinaryFormAllegation", dialog =>
+                {
+                    steps.Add(dialog.GetType().Name);
+                    Screen.Field<UltraTextEditor>(dialog, "allegation").Text = "Late three times";
+                    Screen.Field<UltraTextEditor>(dialog, "details").Text = "Warned before";
+                    Screen.Call(dialog, "continueButton_Click", null, EventArgs.Empty);
+                });
+                answerer.Answer("ProcedureFormResponse", dialog =>
+                {
+                    steps.Add(dialog.GetType().Name);
+                    dialog.Close();
+                });
+                Screen.Call(screen.Panel("employeeProcedure"), "startButton_Click", null, EventArgs.Empty);
+            }
+
+            Assert.Equal(new[] { "DisciplinaryFormAllegation", "ProcedureFormResponse" }, steps);
+            EmployeeDisciplinaryManagerData disciplinaries = new EmployeeDisciplinaryManagerData();
+            disciplinaries.setEmployeeDisciplinaryManagerAdo(db.Ado.getEmployeeDisciplinaryManagerAdo());
+            EmployeeDisciplinaryData disciplinary = (EmployeeDisciplinaryData)Assert.Single(disciplinaries.getEmployeeDisciplinaryList(employee.getID()));
+            Assert.Equal("Late three times", disciplinary.getAllegation());
+            Assert.Equal("Unknown", OptionName(disciplinary.getOutcomeID()));
         }
 
         private string OptionName(long id)
