@@ -8,6 +8,8 @@ namespace Calrinix.Forms.Procedure.ProcedureForms
 		public ProcedureFormInstruction()
 		{
 			this.Name = "ProcedureFormInstruction";
+			// as the program's own step forms do, once the base has made the dialog's border
+			this.ClientSize = new System.Drawing.Size(794, 468);
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Calrinix.Forms.Procedure.ProcedureForms
 		public ProcedureFormPrint()
 		{
 			this.printButton = new Infragistics.Win.Misc.UltraButton();
-			this.printButton.Location = new System.Drawing.Point(this.reviewButton.Left - 110, this.reviewButton.Top);
+			this.printButton.Location = new System.Drawing.Point(this.reviewButton.Right + 10, this.reviewButton.Top);
 			this.printButton.Name = "printButton";
 			this.printButton.Size = this.reviewButton.Size;
 			this.printButton.Text = "Print";
@@ -26,6 +26,8 @@ namespace Calrinix.Forms.Procedure.ProcedureForms
 			this.Controls.Add(this.printButton);
 			this.Controls.SetChildIndex(this.printButton, 0);
 			this.Name = "ProcedureFormPrint";
+			// as the program's own step forms do, once the base has made the dialog's border
+			this.ClientSize = new System.Drawing.Size(794, 468);
 			this.printDocument.PrintPage += new PrintPageEventHandler(this.printDocument_PrintPage);
 		}
 
