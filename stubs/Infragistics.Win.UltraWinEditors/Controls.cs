@@ -372,7 +372,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public UltraComboEditor()
 		{
 			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
-			this.AutoSize = false;
+			// (a one-line text box keeps the height of one line of its font, whatever it is given)
+			this.Multiline = true;
 			this.BorderStyle = BorderStyle.None;
 			this.TabStop = false;
 			this.box.Dock = DockStyle.Fill;
