@@ -25,6 +25,16 @@ namespace WebApp.Tests
             return Send(new Uri(new Uri(_baseUrl), path), null);
         }
 
+        // An image or file as its bytes.
+        public byte[] Bytes(string path)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.Cookie] = _cookies.GetCookieHeader(new Uri(_baseUrl));
+                return client.DownloadData(new Uri(new Uri(_baseUrl), path));
+            }
+        }
+
         public Page Post(Page page, string eventTarget, IDictionary<string, string> values)
         {
             Dictionary<string, string> fields = new Dictionary<string, string>(page.Fields);
@@ -73,7 +83,8 @@ namespace WebApp.Tests
                 response = (HttpWebResponse)e.Response;
             }
             using (response)
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            // read in the charset the answer names, as a browser does (HttpWebResponse takes ISO-8859-1 for text without one)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), string.IsNullOrEmpty(response.CharacterSet) ? Encoding.UTF8 : Encoding.GetEncoding(response.CharacterSet)))
                 return new Page(response.ResponseUri.ToString(), (int)response.StatusCode, reader.ReadToEnd());
         }
     }

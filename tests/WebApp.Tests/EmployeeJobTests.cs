@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace WebApp.Tests
@@ -80,6 +81,49 @@ namespace WebApp.Tests
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [requestID] = " + id)));
         }
 
+        // the request goes to the employee's request group, and so does the status the manager gives it
+        [Fact]
+        public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
+        {
+            _site.Execute("UPDATE [SelfServiceEmailSettings] SET [smtpServer] = '127.0.0.1', [smtpPort] = '" + _site.SmtpPort + "'");
+            _site.Execute("INSERT INTO [selfServiceRequestGroup] ([id], [groupName], [groupOwnerEmail], [authoriserID]) VALUES (91, 'Annex', 'annex@localhost', 102)");
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 91 WHERE [id] = 101");
+            DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 9 : 3, 7);
+            while (start.DayOfWeek != DayOfWeek.Monday)
+                start = start.AddDays(1);
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("EmployeeHolidaysRequest/EmployeeHolidayRequestSecondFrame.aspx?book=1").Status);
+            employee.Post(employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start) }, { "calEndDate_hidden", Date(start.AddDays(1)) }, { "txtHolidayNote", "Mailed" },
+            });
+            object id = _site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Mailed'");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id), "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
+
+            string[] mails = Array.ConvertAll(Directory.GetFiles(_site.MailFolder, "*.eml"), File.ReadAllText);
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday."));
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
+        }
+
+        // the booking's date messages name the dates they are about
+        [Fact]
+        public void HolidayBookingRefusalsNameTheirDates()
+        {
+            DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 9 : 3, 21);
+            while (start.DayOfWeek != DayOfWeek.Monday)
+                start = start.AddDays(1);
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("EmployeeHolidaysRequest/EmployeeHolidayRequestSecondFrame.aspx?book=1").Status);
+            Func<DateTime, DateTime, Page> book = (from, to) => employee.Post(employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(from) }, { "calEndDate_hidden", Date(to) }, { "txtHolidayNote", "Dates" },
+            });
+            Assert.Contains("Start Date and End Date days have is invalid.", book(start.AddDays(1), start).Html);
+            Assert.Contains("forwarded to your manager", book(start, start.AddDays(1)).Html);
+            Assert.Contains(start.AddDays(1).ToString("dd/MM/yyyy") + " - " + start.AddDays(2).ToString("dd/MM/yyyy") + " overlaps with existing absences.", book(start.AddDays(1), start.AddDays(2)).Html);
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {
@@ -103,6 +147,74 @@ namespace WebApp.Tests
             string tree = System.Text.RegularExpressions.Regex.Replace(manager.Get("EmployeeSearch/EmployeeHierarchy.aspx").Html, "<[^>]*>|\\s+", " ");
             int bob = tree.IndexOf("Jones Bob", StringComparison.Ordinal);
             Assert.True(bob >= 0 && tree.IndexOf("Smith Ann", bob, StringComparison.Ordinal) > bob && tree.IndexOf("Brown Cara", bob, StringComparison.Ordinal) > bob, tree);
+        }
+
+        [Fact]
+        public void CompanyHierarchyListsStaffUnderTheirLocationAndDepartment()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            string tree = System.Text.RegularExpressions.Regex.Replace(System.Web.HttpUtility.HtmlDecode(manager.Get("EmployeeSearch/CompanyHierarchy.aspx").Html), "(<[^>]*>|\\s)+", " ");
+            Assert.Matches("Head Office Administration (Ann Smith|Bob Jones) (Ann Smith|Bob Jones) Sales Cara Brown Branch Office", tree);
+        }
+
+        [Fact]
+        public void ManagerSearchesHisStaffBySurname()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Post(manager.Get("EmployeeSearch/EmployeeSearchCriteria.aspx"), "btnSearch", new Dictionary<string, string> { { "txtSurname", "Smith" } });
+            string list = manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html;
+            Assert.Contains("Smith", list);
+            Assert.DoesNotContain("Jones", list);
+        }
+
+        // an authorised holiday (recorded in employeeAttendance) shows on the employee's month as the planner opens
+        [Fact]
+        public void HolidayPlannerShowsTheEmployeesHolidayInTheMonth()
+        {
+            string today = DateTime.Today.ToString("yyyy-MM-dd 00:00:00");
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [durationDays], [notes], [elasid]) VALUES (951, 101, '" + today + "', '" + today + "', 40, 0, 1, 'planner', 101)");
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal(200, employee.Get("HolidaysPlanner/HolidaysPlannerFrame.aspx").Status);
+            Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
+        }
+
+        // the viewer answers with the document alone: its bytes as stored, a pound sign arriving as one character
+        [Fact]
+        public void ManagerDownloadsHisDocument()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(_site.MailFolder), "pay slip.txt");
+            File.WriteAllText(file, "Payslip: \u00a3100\n");
+            _site.Execute("INSERT INTO [EmployeeDocuments] ([empid], [Description], [Location], [ClassType], [DocCat], [DateCreated]) VALUES (102, 'Payslip', '" + file + "', 'Letter', 'General', '2020-01-01 00:00:00')");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/EmployeeDocumentViewer.aspx?empId=102&desc=Payslip").Html);
+        }
+
+        // the absence chart is drawn from the absences listed and served through the image pipe
+        [Fact]
+        public void AbsenceChartShowsTheListedAbsences()
+        {
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (952, 102, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', 41, 13, 0, 1, 'flu', 102)");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Assert.Contains("Sickness", manager.Get("EmployeeAbsence/EmployeeAbsenceTable.aspx").Html);
+            System.Text.RegularExpressions.Match chart = System.Text.RegularExpressions.Regex.Match(manager.Get("EmployeeAbsence/EmployeeAbsenceGraph.aspx").Html, "src=\"[^\"]*/(EmployeeAbsence/ImagePipe.aspx\\?id=[^\"]*)\"[^>]*width:383px");
+            Assert.True(chart.Success);
+            Assert.Contains("IHDR", manager.Get(chart.Groups[1].Value).Html);
+        }
+
+        // the dashboard's half gauge draws its ranges (green: the days remaining), not only its needle
+        [Fact]
+        public void DashboardGaugeShowsTheRemainingDays()
+        {
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            System.Text.RegularExpressions.Match gauge = System.Text.RegularExpressions.Regex.Match(employee.Get("Employee/EmployeeDashBoard.aspx").Html, "src=\"/PelreRia/(Employee/GaugeImages/[^\"]*)\"");
+            Assert.True(gauge.Success);
+            int green = 0;
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(new MemoryStream(employee.Bytes(gauge.Groups[1].Value))))
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                        if (image.GetPixel(x, y).ToArgb() == System.Drawing.Color.Green.ToArgb())
+                            green++;
+            Assert.True(green > 1000, green + " green pixels");
         }
 
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
