@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -329,6 +330,67 @@ namespace Desktop.Tests
             Assert.Equal("Ford", saved.getMake());
             Assert.Equal("YK23 ABC", saved.getRegistration());
             Assert.Equal(new DateTime(2023, 9, 1), saved.getStartDate());
+        }
+
+        [Fact]
+        public void AdminHasNewOnTheAttendanceQualificationsAndTrainingPanels()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Ackroyd"));
+            foreach (string panel in new string[] { "employeeAttendance", "employeeQualifications", "employeeTraining" })
+            {
+                using (EmployeeScreen screen = new EmployeeScreen(db, employee, panel + "Item"))
+                {
+                    Assert.True(Screen.Field<Control>(screen.Panel(panel), "addButton").Enabled, panel);
+                }
+            }
+        }
+
+        [Fact]
+        public void AttendanceCategoryIsOpenToPickingOnlyWhileAdding()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Haigh"));
+            // (leaving the screen mid-entry asks what to do with it: answered)
+            using (new MessageBoxAnswerer())
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeAttendanceItem"))
+            {
+                DataAttendanceComboBox category = screen.Field<DataAttendanceComboBox>("employeeAttendance", "attendanceCategory");
+                Assert.True(category.ReadOnly);
+                screen.Add("employeeAttendance");
+                Assert.False(category.ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void NewDisciplinaryOpensItsAllegationStepAndStartsWithOutcomeUnknown()
+        {
+            EmployeeData employee = NewEmployee(Screen.Unique("Sykes"));
+            List<string> steps = new List<string>();
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer("ProcedureFormStartConfirmation"))
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeProceduresItem"))
+            {
+                answerer.Answer("ProcedureFormStartDisciplinaryGrievance", dialog => Screen.Call(dialog, "disciplinary_Click", null, EventArgs.Empty));
+                // the first step records the allegation and goes on; the hearing's step is left for now
+                answerer.Answer("DisciplinaryFormAllegation", dialog =>
+                {
+                    steps.Add(dialog.GetType().Name);
+                    Screen.Field<UltraTextEditor>(dialog, "allegation").Text = "Late three times";
+                    Screen.Field<UltraTextEditor>(dialog, "details").Text = "Warned before";
+                    Screen.Call(dialog, "continueButton_Click", null, EventArgs.Empty);
+                });
+                answerer.Answer("ProcedureFormResponse", dialog =>
+                {
+                    steps.Add(dialog.GetType().Name);
+                    dialog.Close();
+                });
+                Screen.Call(screen.Panel("employeeProcedure"), "startButton_Click", null, EventArgs.Empty);
+            }
+
+            Assert.Equal(new[] { "DisciplinaryFormAllegation", "ProcedureFormResponse" }, steps);
+            EmployeeDisciplinaryManagerData disciplinaries = new EmployeeDisciplinaryManagerData();
+            disciplinaries.setEmployeeDisciplinaryManagerAdo(db.Ado.getEmployeeDisciplinaryManagerAdo());
+            EmployeeDisciplinaryData disciplinary = (EmployeeDisciplinaryData)Assert.Single(disciplinaries.getEmployeeDisciplinaryList(employee.getID()));
+            Assert.Equal("Late three times", disciplinary.getAllegation());
+            Assert.Equal("Unknown", OptionName(disciplinary.getOutcomeID()));
         }
 
         private string OptionName(long id)
