@@ -251,8 +251,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if (cs.CssClass.Length > 0) this.w(" class=\"" + Attr(cs.CssClass) + "\"");
 					if (ccss.Length > 0) this.w(" style=\"" + Attr(ccss) + "\"");
 					this.w(">");
+					// the cell's text is written as html: pages put links and <b>/<s> marks in it
 					string text = cell.Text;
-					this.w(text.Length == 0 ? "&nbsp;" : HttpUtility.HtmlEncode(text));
+					this.w(text.Length == 0 ? "&nbsp;" : text);
 					this.w("</td>");
 				}
 				this.wl("</tr>");

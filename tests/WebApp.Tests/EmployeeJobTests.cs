@@ -178,7 +178,8 @@ namespace WebApp.Tests
             Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
         }
 
-        // the viewer answers with the document alone: its bytes as stored, a pound sign arriving as one character
+        // the list links the document to the viewer (the grid writes the link cell as html), which answers with the
+        // document alone: its bytes as stored, a pound sign arriving as one character
         [Fact]
         public void ManagerDownloadsHisDocument()
         {
@@ -186,7 +187,9 @@ namespace WebApp.Tests
             File.WriteAllText(file, "Payslip: \u00a3100\n");
             _site.Execute("INSERT INTO [EmployeeDocuments] ([empid], [Description], [Location], [ClassType], [DocCat], [DateCreated]) VALUES (102, 'Payslip', '" + file + "', 'Letter', 'General', '2020-01-01 00:00:00')");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/EmployeeDocumentViewer.aspx?empId=102&desc=Payslip").Html);
+            System.Text.RegularExpressions.Match link = System.Text.RegularExpressions.Regex.Match(manager.Get("Employee/EmployeeDocuments.aspx").Html, "<a href='(EmployeeDocumentViewer.aspx[^']*)'>pay slip.txt</a>");
+            Assert.True(link.Success);
+            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + link.Groups[1].Value).Html);
         }
 
         // the absence chart is drawn from the absences listed and served through the image pipe
