@@ -15,11 +15,13 @@
 <div><igtxt:WebNumericEdit ID="txtNoofdays" runat="server" /></div>
 <div><asp:Image ID="imgExpandCollapse" runat="server" /></div>
 <div><asp:Label ID="lblMessage" runat="server" /></div>
+<div id="divAttendanceDays" style="display:none">
 <asp:Repeater ID="repAttendanceDays" runat="server" OnItemDataBound="repAttendanceDays_ItemDataBound">
 <HeaderTemplate><table></HeaderTemplate>
 <ItemTemplate><tr><td><%# DataBinder.Eval(Container.DataItem, "Date", "{0:ddd dd/MM/yyyy}") %></td><td><igtxt:WebNumericEdit ID="txtDailyTaken" runat="server" Text='<%# DataBinder.Eval(Container.DataItem, "Duration") %>' /></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
+</div>
 <div><asp:Label ID="lblComments" runat="server" /></div>
 <div><asp:TextBox ID="txtComments" runat="server" /></div>
 <div><igtxt:WebImageButton ID="btnSave" runat="server" /></div>

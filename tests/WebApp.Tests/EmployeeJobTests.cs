@@ -192,6 +192,24 @@ namespace WebApp.Tests
             Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + link.Groups[1].Value).Html);
         }
 
+        // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked
+        [Fact]
+        public void AbsenceDaysFollowTheDatesPicked()
+        {
+            _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowAbsencesUpdate] = 1 WHERE [Id] = 2");
+            DateTime monday = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 10 : 4, 12);
+            while (monday.DayOfWeek != DayOfWeek.Monday)
+                monday = monday.AddDays(1);
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page details = manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0");
+            Assert.Contains("if(!this.typed)__doPostBack(&#39;calDateTo&#39;,&#39;&#39;);\"", details.Html);
+            details = manager.Post(details, "calDateFrom", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) } });
+            details = manager.Post(details, "calDateTo", new Dictionary<string, string> { { "calDateTo_hidden", Date(monday.AddDays(2)) } });
+            Assert.Equal("3", details.Value("txtNoofdays"));
+            manager.Post(details, "btnSave", new Dictionary<string, string> { { "ddlAbsreason", "13" }, { "txtComments", "Dentist" } });
+            Assert.Equal(3.0, Convert.ToDouble(_site.Scalar("SELECT [durationDays] FROM [employeeAttendance] WHERE [calrinixID] = 102 AND [notes] = 'Dentist'")));
+        }
+
         // the absence chart is drawn from the absences listed and served through the image pipe
         [Fact]
         public void AbsenceChartShowsTheListedAbsences()

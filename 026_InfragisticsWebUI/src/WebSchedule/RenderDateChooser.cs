@@ -56,6 +56,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// Up-level rendering of a WebDateChooser: the browser's date box (yyyy-MM-dd) and the hidden field
 	/// UniqueID + "_hidden" that its change fills with &lt;DateChooser Value="yyyyxMxd"/&gt; (url-encoded,
 	/// as LoadPostData decodes it), the form LoadPostData reads; with the drop button's image beside it.
+	/// With AutoPostBack.ValueChanged a change posts the page back.
 	/// </summary>
 	internal class RenderUpLevelDateChooser : RenderDownLevelDateChooser
 	{
@@ -109,9 +110,17 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			if (!this.chooser.Enabled0)
 				this.w(" disabled=\"disabled\"");
+			// with AutoPostBack.ValueChanged a date picked posts back at once, one typed when the box is left
+			string postBack = this.chooser.AutoPostBack.ValueChanged && this.chooser.Page != null
+				? HttpUtility.HtmlAttributeEncode(this.chooser.Page.ClientScript.GetPostBackEventReference(this.chooser, string.Empty)) + ";" : null;
+			if (postBack != null)
+				this.w(" onkeydown=\"this.typed=1;\" onblur=\"if(this.typed&amp;&amp;this.value!=this.defaultValue)" + postBack + "\"");
 			this.w(" onchange=\"document.getElementById('");
 			this.w(hidden);
-			this.w("').value=encodeURIComponent('&lt;DateChooser Value=&quot;'+(this.value.length?this.value.replace(/-/g,'x'):'')+'&quot;/&gt;');\" />");
+			this.w("').value=encodeURIComponent('&lt;DateChooser Value=&quot;'+(this.value.length?this.value.replace(/-/g,'x'):'')+'&quot;/&gt;');");
+			if (postBack != null)
+				this.w("if(!this.typed)" + postBack);
+			this.w("\" />");
 			string img = this.chooser.DropButton.ImageUrl1;
 			if (img.Length > 0)
 			{
