@@ -238,6 +238,18 @@ namespace WebApp.Tests
             Assert.True(green > 1000, green + " green pixels");
         }
 
+        // the location chosen narrows the list: none of his staff work at the Branch Office
+        [Fact]
+        public void ManagerSearchesHisStaffByLocation()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page criteria = manager.Get("EmployeeSearch/EmployeeSearchCriteria.aspx");
+            manager.Post(criteria, "btnSearch", new Dictionary<string, string> { { "ddlLocation", "45" } });
+            Assert.DoesNotContain("Smith", manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html);
+            manager.Post(criteria, "btnSearch", new Dictionary<string, string> { { "ddlLocation", "44" } });
+            Assert.Contains("Smith", manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html);
+        }
+
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
         [Fact]
         public void ManagerSearchListsHisDepartment()

@@ -117,6 +117,13 @@ namespace PelreRia.EmployeeSearch
 				es.Ids_IN = ids;
 			}
 
+			// the search's location and department (EmployeeJobSet) narrow the list in LoadGrid2
+			if (SessionManager.Instance.EmployeeJobSet != null)
+			{
+				SessionManager.Instance.EmployeeSet = es;
+				LoadGrid2();
+				return;
+			}
 			webGrid.DataSource = es.CreateTable();
 		}
 
