@@ -102,7 +102,8 @@ namespace WebApp.Tests
             manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id), "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
 
             string[] mails = Array.ConvertAll(Directory.GetFiles(_site.MailFolder, "*.eml"), File.ReadAllText);
-            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday."));
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday.")
+                && System.Text.RegularExpressions.Regex.IsMatch(mail, "Days remaining: [1-9][0-9]* of 25"));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
         }
 

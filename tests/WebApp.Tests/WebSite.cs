@@ -103,8 +103,9 @@ namespace WebApp.Tests
         }
 
         // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46), each
-        // with 25 days in this year's holiday year; Cara Brown (Sales, 47) has no login yet. Their rows have the columns the
-        // desktop fills (title, marital status, agreed contract, the other option ids 0, start date; job, pay and hours).
+        // with a holiday entitlement of 25 days (Employee→Other Details) and 25 days in this year's holiday year; Cara Brown
+        // (Sales, 47) has no login yet. Their rows have the columns the desktop fills (title, marital status, agreed
+        // contract, the other option ids 0, start date; job, pay and hours).
         private void AddPeople()
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
@@ -121,7 +122,10 @@ namespace WebApp.Tests
                 // employees book their own holidays (requests their manager authorises)
                 Execute(connection, "UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 3");
                 foreach (long id in new[] { Employee, Manager })
+                {
+                    Execute(connection, "INSERT INTO [employeeEntitlement] ([id], [calrinixID], [entitlementType], [entitlement]) VALUES (" + id + ", " + id + ", 'Holiday', 25)");
                     Execute(connection, "INSERT INTO [employeeHolidayYear] ([id], [calrinixID], [holidayYearID], [entitlement], [elasid], [Name], [PrevYear], [Open], [StartDate], [EndDate]) SELECT " + id + ", " + id + ", [id], 25, " + id + ", [name], 0, 1, [startDate], [endDate] FROM [holidayYear] WHERE [id] = 1");
+                }
             }
         }
 
