@@ -102,7 +102,8 @@ namespace WebApp.Tests
             manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id), "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
 
             string[] mails = Array.ConvertAll(Directory.GetFiles(_site.MailFolder, "*.eml"), File.ReadAllText);
-            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday."));
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday.")
+                && System.Text.RegularExpressions.Regex.IsMatch(mail, "Days remaining: [1-9][0-9]* of 25"));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
         }
 
@@ -178,7 +179,8 @@ namespace WebApp.Tests
             Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
         }
 
-        // the viewer answers with the document alone: its bytes as stored, a pound sign arriving as one character
+        // the list links the document to the viewer (the grid writes the link cell as html), which answers with the
+        // document alone: its bytes as stored, a pound sign arriving as one character
         [Fact]
         public void ManagerDownloadsHisDocument()
         {
@@ -186,7 +188,27 @@ namespace WebApp.Tests
             File.WriteAllText(file, "Payslip: \u00a3100\n");
             _site.Execute("INSERT INTO [EmployeeDocuments] ([empid], [Description], [Location], [ClassType], [DocCat], [DateCreated]) VALUES (102, 'Payslip', '" + file + "', 'Letter', 'General', '2020-01-01 00:00:00')");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/EmployeeDocumentViewer.aspx?empId=102&desc=Payslip").Html);
+            System.Text.RegularExpressions.Match link = System.Text.RegularExpressions.Regex.Match(manager.Get("Employee/EmployeeDocuments.aspx").Html, "<a href='(EmployeeDocumentViewer.aspx[^']*)'>pay slip.txt</a>");
+            Assert.True(link.Success);
+            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + link.Groups[1].Value).Html);
+        }
+
+        // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked
+        [Fact]
+        public void AbsenceDaysFollowTheDatesPicked()
+        {
+            _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowAbsencesUpdate] = 1 WHERE [Id] = 2");
+            DateTime monday = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 10 : 4, 12);
+            while (monday.DayOfWeek != DayOfWeek.Monday)
+                monday = monday.AddDays(1);
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page details = manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0");
+            Assert.Contains("if(!this.typed)__doPostBack(&#39;calDateTo&#39;,&#39;&#39;);\"", details.Html);
+            details = manager.Post(details, "calDateFrom", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) } });
+            details = manager.Post(details, "calDateTo", new Dictionary<string, string> { { "calDateTo_hidden", Date(monday.AddDays(2)) } });
+            Assert.Equal("3", details.Value("txtNoofdays"));
+            manager.Post(details, "btnSave", new Dictionary<string, string> { { "ddlAbsreason", "13" }, { "txtComments", "Dentist" } });
+            Assert.Equal(3.0, Convert.ToDouble(_site.Scalar("SELECT [durationDays] FROM [employeeAttendance] WHERE [calrinixID] = 102 AND [notes] = 'Dentist'")));
         }
 
         // the absence chart is drawn from the absences listed and served through the image pipe
@@ -215,6 +237,18 @@ namespace WebApp.Tests
                         if (image.GetPixel(x, y).ToArgb() == System.Drawing.Color.Green.ToArgb())
                             green++;
             Assert.True(green > 1000, green + " green pixels");
+        }
+
+        // the location chosen narrows the list: none of his staff work at the Branch Office
+        [Fact]
+        public void ManagerSearchesHisStaffByLocation()
+        {
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page criteria = manager.Get("EmployeeSearch/EmployeeSearchCriteria.aspx");
+            manager.Post(criteria, "btnSearch", new Dictionary<string, string> { { "ddlLocation", "45" } });
+            Assert.DoesNotContain("Smith", manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html);
+            manager.Post(criteria, "btnSearch", new Dictionary<string, string> { { "ddlLocation", "44" } });
+            Assert.Contains("Smith", manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html);
         }
 
         // the search list holds the manager's department (Ann in Administration, not Cara in Sales)
