@@ -139,6 +139,8 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (78, 4, 'Bank Holiday', 1, 0);
 -- the disciplinary outcome a new disciplinary starts with (the start form looks it up by name)
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (79, 19, 'Unknown', 1, 0);
+-- the holiday reason for ordinary holidays (the web's holiday pages look it up by name; the desktop offers the reasons marked holiday)
+INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (80, 4, 'Annual Leave', 1, 1);
 
 -- option properties: absence reasons (Bradford factor, sick pay) and attendance categories (planner colour as the
 -- program saves it, Color.ToArgb: opaque, holiday)
@@ -150,6 +152,7 @@ INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [pla
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 69, 0, -16776961, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, -65536, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, -16711936, 0, 0, 1, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (9, 80, 0, -16711936, 0, 0, 1, 0);
 
 -- the web's older option tables
 INSERT INTO [validAbsenceReason] ([Reason], [BradfordFactor], [InUse], [Colour], [Late]) VALUES ('Sickness', 1, 1, 255, 0);

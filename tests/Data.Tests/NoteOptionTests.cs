@@ -107,7 +107,7 @@ namespace Data.Tests
         [Fact]
         public void HolidayReasonsAreKeptApartFromAbsenceReasons()
         {
-            OptionData annualLeave = Option(DataOptionType.ABSENCE_REASON, "Annual Leave");
+            OptionData annualLeave = Option(DataOptionType.ABSENCE_REASON, "Study Leave");
             Assert.True(options.save(ref annualLeave));
             OptionPropertiesManagerData properties = new OptionPropertiesManagerData();
             properties.setOptionPropertiesManagerAdo(ado.getOptionPropertiesManagerAdo());

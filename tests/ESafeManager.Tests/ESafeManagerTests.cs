@@ -175,14 +175,12 @@ namespace ESafeManager.Tests
 
 		/// <summary>
 		/// The manager view's Day summary over the seed's three attendance categories (Absence, Holiday, Training): three
-		/// Mon-Fri employees of Sales on a Monday, one on holiday (a holiday reason of the user's own), one off sick.
+		/// Mon-Fri employees of Sales on a Monday, one on holiday (the seed's Annual Leave), one off sick.
 		/// </summary>
 		[Fact]
 		public void DaySummaryCountsTheWorkingHolidayAndAbsentDays()
 		{
 			DateTime monday = new DateTime( 2021, 3, 1 );
-			data.Database.Execute( "INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (79, 4, 'Annual Leave', 1, 1)" );
-			data.Database.Execute( "INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (9, 79, 0, 65280, 0, 0, 1, 0)" );
 			for ( int id = 11; id <= 13; id++ )
 			{
 				data.Database.Execute( "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [gender], [startDate], [securityLevel]) VALUES (?, ?, 'Sales', 'Sam', 0, ?, 0)",
@@ -191,7 +189,7 @@ namespace ESafeManager.Tests
 					id, id, new DateTime( 2021, 1, 4 ) );
 			}
 			// 11 on holiday (Annual Leave), 12 absent (Sickness)
-			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (11, 11, ?, ?, 68, 79, 1, 1, '', 0, 0, 0)",
+			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (11, 11, ?, ?, 68, 80, 1, 1, '', 0, 0, 0)",
 				monday, monday );
 			data.Database.Execute( "INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [followUp], [wageDeductable], [transferredToSage]) VALUES (12, 12, ?, ?, 69, 13, 1, 1, '', 0, 0, 0)",
 				monday, monday );
