@@ -105,17 +105,19 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			foreach ( Control child in holder.Controls )
 				child.Visible = child == window;
-			int width = pane.FlyoutSize.Width > 0 ? pane.FlyoutSize.Width : window.Width;
+			// as wide as asked, never narrower than the pane's control, so its whole content shows
+			int width = Math.Max( pane.FlyoutSize.Width > 0 ? pane.FlyoutSize.Width : window.Width, pane.Control.Width );
+			bool left = pane.Area != null && pane.Area.DockedLocation == DockedLocation.DockedLeft;
+			// beside the tab area of the pane's side, which spans the host between its toolbars and status bar
 			Rectangle client = host.ClientRectangle;
-			int right = client.Right;
 			foreach ( UnpinnedTabArea area in this.tabAreas )
 			{
-				if ( area.Dock == DockStyle.Right && area.Visible )
-					right -= area.Width;
+				if ( area.Dock == ( left ? DockStyle.Left : DockStyle.Right ) && area.Visible && area.Height > 0 )
+					client = left ? Rectangle.FromLTRB( area.Right, area.Top, client.Right, area.Bottom ) : Rectangle.FromLTRB( client.Left, area.Top, area.Left, area.Bottom );
 			}
-			Rectangle bounds = pane.Area != null && pane.Area.DockedLocation == DockedLocation.DockedLeft
+			Rectangle bounds = left
 				? new Rectangle( client.Left, client.Top, width, client.Height )
-				: new Rectangle( right - width, client.Top, width, client.Height );
+				: new Rectangle( client.Right - width, client.Top, width, client.Height );
 			if ( holder != host )
 			{
 				holder.Bounds = bounds;
@@ -125,6 +127,9 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			else
 				window.Bounds = bounds;
+			// the control fills its window below the window's caption
+			if ( window != pane.Control )
+				pane.Control.Size = new Size( window.Width - pane.Control.Left, window.Height - pane.Control.Top );
 			window.Visible = true;
 			window.BringToFront();
 			pane.Control.Visible = true;
@@ -443,6 +448,16 @@ namespace Infragistics.Win.UltraWinDock
 	public class WindowDockingArea : Panel
 	{
 		public UltraDockManager Owner { get; set; }
+
+		/// <summary>An area holding no pinned pane's window takes no room along its side.</summary>
+		protected override void SetBoundsCore( int x, int y, int width, int height, BoundsSpecified specified )
+		{
+			if ( this.Controls.Count == 0 && ( this.Dock == DockStyle.Left || this.Dock == DockStyle.Right ) )
+				width = 0;
+			else if ( this.Controls.Count == 0 && ( this.Dock == DockStyle.Top || this.Dock == DockStyle.Bottom ) )
+				height = 0;
+			base.SetBoundsCore( x, y, width, height, specified );
+		}
 	}
 
 	public class ControlPaneEventArgs : EventArgs
