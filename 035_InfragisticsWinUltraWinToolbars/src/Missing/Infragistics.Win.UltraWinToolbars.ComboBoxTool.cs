@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.selectedIndex == value )
 					return;
 				this.selectedIndex = value;
+				this.NotifyPropChange( global::Infragistics.Win.UltraWinToolbars.PropertyIds.SelectedItem );
 				this.OnToolValueChanged( new global::Infragistics.Win.UltraWinToolbars.ToolEventArgs( this ) );
 				global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager manager = this.ToolbarsManager;
 				if ( manager != null )

@@ -4,7 +4,13 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolsCollection ToolInstances { get { return this.toolInstances; } }
 		private global::Infragistics.Win.UltraWinToolbars.ToolsCollection toolInstances = new global::Infragistics.Win.UltraWinToolbars.ToolsCollection();
-		public virtual bool Visible { get; set; } = true;
+		private bool visible = true;
+		/// <summary>Whether the tool shows; a change is told to the tool's listeners (its dock area items).</summary>
+		public virtual bool Visible
+		{
+			get { return this.visible; }
+			set { if ( this.visible != value ) { this.visible = value; this.NotifyPropChange( global::Infragistics.Win.UltraWinToolbars.PropertyIds.Visible ); } }
+		}
 		public virtual bool ShouldSerializeVisible() {  return default(bool); }
 		public virtual object GetExtraSharedProps(int extraSharedPropsIndex, object extraSharedPropsCount) {  return default(object); }
 		private global::System.ComponentModel.EventHandlerList events;
@@ -39,7 +45,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string Category { get; set; }
 		public virtual void BumpMetricsVersion() {  }
 		public virtual global::Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue FormattedDescriptionOnMenu { get; set; }
-		public virtual bool Enabled { get; set; } = true;
+		private bool enabled = true;
+		/// <summary>Whether the tool can be used; a change is told to the tool's listeners.</summary>
+		public virtual bool Enabled
+		{
+			get { return this.enabled; }
+			set { if ( this.enabled != value ) { this.enabled = value; this.NotifyPropChange( global::Infragistics.Win.UltraWinToolbars.PropertyIds.Enabled ); } }
+		}
 		public virtual string AccessibleDescription { get; set; }
 		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.SharedProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.SharedProps); }
@@ -52,7 +64,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::System.Windows.Forms.AccessibleRole AccessibleRole { get; set; }
 		public virtual bool AllowMultipleInstances { get; set; }
 		public virtual bool ShouldSerializeCaption() {  return default(bool); }
-		public virtual string Caption { get; set; }
+		private string caption;
+		/// <summary>The text of the tool; a change is told to the tool's listeners.</summary>
+		public virtual string Caption
+		{
+			get { return this.caption; }
+			set { if ( this.caption != value ) { this.caption = value; this.NotifyPropChange( global::Infragistics.Win.UltraWinToolbars.PropertyIds.Caption ); } }
+		}
 		public virtual bool ShouldSerializeCustomizerCaption() {  return default(bool); }
 		public virtual string CustomizerCaption { get; set; }
 		public virtual string CustomizerDescription { get; set; }

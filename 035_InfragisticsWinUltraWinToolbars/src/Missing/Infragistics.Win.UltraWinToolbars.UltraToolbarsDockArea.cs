@@ -53,15 +53,23 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>The tools whose changes the items of the strips follow, with the handler each was given.</summary>
+		private global::System.Collections.Generic.List<global::System.Collections.Generic.KeyValuePair<global::Infragistics.Win.UltraWinToolbars.ToolBase, global::Infragistics.Shared.SubObjectPropChangeEventHandler>> watched =
+			new global::System.Collections.Generic.List<global::System.Collections.Generic.KeyValuePair<global::Infragistics.Win.UltraWinToolbars.ToolBase, global::Infragistics.Shared.SubObjectPropChangeEventHandler>>();
+
 		/// <summary>
 		/// Shows the manager's visible toolbars docked at this side, in row order, each as a
-		/// strip whose items stand for the toolbar's tools. Clicking an item clicks its tool.
+		/// strip whose items stand for the toolbar's tools. Clicking an item clicks its tool; a
+		/// change to a tool's state or a combo's selection shows on its item.
 		/// </summary>
 		internal void RebuildToolbars()
 		{
 			this.SuspendLayout();
 			try
 			{
+				foreach ( global::System.Collections.Generic.KeyValuePair<global::Infragistics.Win.UltraWinToolbars.ToolBase, global::Infragistics.Shared.SubObjectPropChangeEventHandler> pair in this.watched )
+					pair.Key.SubObjectPropChanged -= pair.Value;
+				this.watched.Clear();
 				for ( int i = this.Controls.Count - 1; i >= 0; i-- )
 				{
 					global::System.Windows.Forms.Control strip = this.Controls[ i ];
@@ -140,8 +148,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			global::Infragistics.Win.UltraWinToolbars.ToolBase root = this.RootOf( tool );
 			global::Infragistics.Win.UltraWinToolbars.SharedProps props = root.SharedProps;
-			if ( !props.Visible )
-				return;
 			if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
 				items.Add( new global::System.Windows.Forms.ToolStripSeparator() );
 
@@ -163,8 +169,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				global::System.Windows.Forms.ToolStripComboBox box = new global::System.Windows.Forms.ToolStripComboBox();
 				box.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 				box.Items.AddRange( combo.GetItemTexts() );
-				if ( combo.SelectedIndex >= 0 && combo.SelectedIndex < box.Items.Count )
-					box.SelectedIndex = combo.SelectedIndex;
+				box.DropDown += delegate { ShowItems( box, combo ); };
 				box.SelectedIndexChanged += delegate { combo.SelectedIndex = box.SelectedIndex; };
 				if ( tool.InstanceProps.Width > 0 )
 					box.Size = new global::System.Drawing.Size( tool.InstanceProps.Width, box.Size.Height );
@@ -181,8 +186,42 @@ namespace Infragistics.Win.UltraWinToolbars
 				ShowChecked( item, tool );
 			}
 			item.Name = tool.Key;
-			item.Enabled = props.Enabled;
+			ShowState( item, root );
+			global::Infragistics.Shared.SubObjectPropChangeEventHandler changed = delegate { ShowState( item, root ); };
+			root.SubObjectPropChanged += changed;
+			this.watched.Add( new global::System.Collections.Generic.KeyValuePair<global::Infragistics.Win.UltraWinToolbars.ToolBase, global::Infragistics.Shared.SubObjectPropChangeEventHandler>( root, changed ) );
 			items.Add( item );
+		}
+
+		/// <summary>Shows the tool's enabled state, visibility and caption, and a combo's selection, on its item.</summary>
+		private static void ShowState(global::System.Windows.Forms.ToolStripItem item, global::Infragistics.Win.UltraWinToolbars.ToolBase root)
+		{
+			global::Infragistics.Win.UltraWinToolbars.SharedProps props = root.SharedProps;
+			item.Enabled = props.Enabled;
+			item.Available = props.Visible;
+			global::Infragistics.Win.UltraWinToolbars.ComboBoxTool combo = root as global::Infragistics.Win.UltraWinToolbars.ComboBoxTool;
+			global::System.Windows.Forms.ToolStripComboBox box = item as global::System.Windows.Forms.ToolStripComboBox;
+			if ( box == null )
+				item.Text = props.Caption != null && props.Caption.Length > 0 ? props.Caption : root.Key;
+			else if ( combo != null )
+			{
+				ShowItems( box, combo );
+				if ( box.SelectedIndex != combo.SelectedIndex )
+					box.SelectedIndex = combo.SelectedIndex < box.Items.Count ? combo.SelectedIndex : -1;
+			}
+		}
+
+		/// <summary>Shows the combo's items in its box when they changed.</summary>
+		private static void ShowItems(global::System.Windows.Forms.ToolStripComboBox box, global::Infragistics.Win.UltraWinToolbars.ComboBoxTool combo)
+		{
+			string[] texts = combo.GetItemTexts();
+			bool same = texts.Length == box.Items.Count;
+			for ( int i = 0; same && i < texts.Length; i++ )
+				same = texts[ i ] == (string)box.Items[ i ];
+			if ( same )
+				return;
+			box.Items.Clear();
+			box.Items.AddRange( texts );
 		}
 
 		/// <summary>Shows a state button's checked state on its item.</summary>
