@@ -571,29 +571,51 @@ namespace Infragistics.Win.UltraWinEditors
 		public int ItemSpacingVertical { get { return this.itemSpacingVertical; } set { this.itemSpacingVertical = value; this.OnItemsChanged( this, EventArgs.Empty ); } }
 
 		/// <summary>
-		/// One radio button per item, laid out in a row when there is horizontal spacing, else in a column.
+		/// One radio button per item.
 		/// </summary>
 		private void OnItemsChanged( object sender, EventArgs e )
 		{
 			this.SuspendLayout();
 			this.Controls.Clear();
-			Point location = this.itemOrigin;
 			for ( int i = 0; i < this.Items.Count; i++ )
 			{
 				RadioButton button = new RadioButton();
-				button.AutoSize = true;
 				button.Text = this.Items[ i ].DisplayText;
-				button.Location = location;
 				button.Checked = i == this.checkedIndex;
 				button.Tag = i;
 				button.CheckedChanged += new EventHandler( this.OnButtonCheckedChanged );
 				this.Controls.Add( button );
-				if ( this.itemSpacingHorizontal > 0 )
-					location.X += button.PreferredSize.Width + this.itemSpacingHorizontal;
-				else
-					location.Y += button.PreferredSize.Height + this.itemSpacingVertical;
 			}
 			this.ResumeLayout();
+		}
+
+		/// <summary>
+		/// Lays the items out from ItemOrigin: in rows when there is horizontal spacing,
+		/// an item that does not fit in the width going on the next line; else in a column.
+		/// </summary>
+		protected override void OnLayout( LayoutEventArgs e )
+		{
+			base.OnLayout( e );
+			Point location = this.itemOrigin;
+			int lineHeight = 0;
+			foreach ( Control button in this.Controls )
+			{
+				// an item is its round glyph and its text; its button also takes the spacing after it, which the
+				// radio button's own text layout needs
+				Size text = TextRenderer.MeasureText( button.Text, button.Font, Size.Empty, TextFormatFlags.NoPadding );
+				Size size = new Size( text.Width + 20, Math.Max( text.Height, 13 ) + 4 );
+				if ( this.itemSpacingHorizontal > 0 && location.X > this.itemOrigin.X && location.X + size.Width > this.ClientSize.Width )
+				{
+					location = new Point( this.itemOrigin.X, location.Y + lineHeight + this.itemSpacingVertical );
+					lineHeight = 0;
+				}
+				button.Bounds = new Rectangle( location, new Size( size.Width + this.itemSpacingHorizontal, size.Height ) );
+				if ( this.itemSpacingHorizontal > 0 )
+					location.X += size.Width + this.itemSpacingHorizontal;
+				else
+					location.Y += size.Height + this.itemSpacingVertical;
+				lineHeight = Math.Max( lineHeight, size.Height );
+			}
 		}
 
 		private void OnButtonCheckedChanged( object sender, EventArgs e )
