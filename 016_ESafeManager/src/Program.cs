@@ -92,7 +92,7 @@ namespace ESafeManager
                 {
                     // check to see if we need to compare to the md5 hash of the master passphrase
                     MD5 md5 = MD5.Create();
-                    byte[] data = md5.ComputeHash(Encoding.Default.GetBytes("MASTER_PASSPHRASE_PLACEHOLDER"));
+                    byte[] data = md5.ComputeHash(Encoding.Default.GetBytes("Calrinix Employersafe"));
                     
                     StringBuilder sBuilder = new StringBuilder();
                     for (int i = 0; i < data.Length; i++)

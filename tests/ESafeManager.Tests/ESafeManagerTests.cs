@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using Calrinix.Forms;
 using Calrinix.Forms.Controls;
@@ -138,6 +141,48 @@ namespace ESafeManager.Tests
 			{
 				RunProgram( "ADMIN", "wrong", "CALRINIX", "0" );
 				Assert.True( driver.Done );
+			}
+		}
+
+		[Fact]
+		public void StartedFromEmployersafeWithItsKeyOpensWithoutALogin()
+		{
+			// the key Employersafe's home tile passes in place of the password (CalrinixControl.absenceManager_Click)
+			StringBuilder key = new StringBuilder();
+			foreach ( byte b in MD5.Create().ComputeHash( Encoding.Default.GetBytes( "Calrinix Employersafe" ) ) )
+				key.Append( b.ToString( "x2" ) );
+			using ( DialogDriver driver = new DialogDriver().Then( f => f is ManagerForm && Close( f ) ) )
+			{
+				RunProgram( "ADMIN", key.ToString(), "CALRINIX" );
+				Assert.True( driver.Done );
+			}
+		}
+
+		[Fact]
+		public void PeriodChoiceShowsDayWeekMonthAndYear()
+		{
+			List<Rectangle> items = new List<Rectangle>();
+			Size room = Size.Empty;
+			using ( DialogDriver driver = new DialogDriver().Then( f =>
+			{
+				if ( !( f is ManagerForm ) ) return false;
+				Control periods = Field<Control>( Field<ManagerControl>( f, "managerControl" ), "dateSelection" );
+				room = periods.ClientSize;
+				foreach ( Control item in periods.Controls )
+					items.Add( item.Bounds );
+				return Close( f );
+			} ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			// the four do not fit side by side in the narrow set: each that does not fit starts a line of its own
+			Assert.Equal( 4, items.Count );
+			for ( int i = 0; i < items.Count; i++ )
+			{
+				Assert.True( items[ i ].Left < room.Width && items[ i ].Bottom <= room.Height, items[ i ] + " in " + room );
+				if ( i > 0 )
+					Assert.True( items[ i ].Top >= items[ i - 1 ].Bottom, items[ i ] + " after " + items[ i - 1 ] );
 			}
 		}
 
