@@ -127,12 +127,14 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			else
 				window.Bounds = bounds;
-			// the control fills its window below the window's caption
-			if ( window != pane.Control )
-				pane.Control.Size = new Size( window.Width - pane.Control.Left, window.Height - pane.Control.Top );
 			window.Visible = true;
 			window.BringToFront();
 			pane.Control.Visible = true;
+			// the control fills its window below the window's caption, shown from its start
+			if ( pane.Control is ScrollableControl )
+				( (ScrollableControl)pane.Control ).AutoScrollPosition = Point.Empty;
+			if ( window != pane.Control )
+				pane.Control.Size = new Size( window.Width - pane.Control.Left, window.Height - pane.Control.Top );
 		}
 
 		internal void Register( UnpinnedTabArea area )
@@ -395,7 +397,24 @@ namespace Infragistics.Win.UltraWinDock
 			int offset = 0;
 			foreach ( Control control in this.Controls )
 				offset += vertical ? control.Height : control.Width;
-			tab.Bounds = vertical ? new Rectangle( 0, offset, Math.Max( this.Width, 21 ), 100 ) : new Rectangle( offset, 0, 100, Math.Max( this.Height, 21 ) );
+			int length = Math.Max( 100, TextRenderer.MeasureText( pane.Text, this.Font ).Width + 16 );
+			tab.Bounds = vertical ? new Rectangle( 0, offset, Math.Max( this.Width, 21 ), length ) : new Rectangle( offset, 0, length, Math.Max( this.Height, 21 ) );
+			if ( vertical )
+			{
+				// a tab along a side reads downwards
+				tab.Text = string.Empty;
+				tab.Paint += delegate( object sender, PaintEventArgs e )
+				{
+					e.Graphics.TranslateTransform( tab.Width, 0 );
+					e.Graphics.RotateTransform( 90 );
+					using ( StringFormat format = new StringFormat() )
+					using ( Brush brush = new SolidBrush( tab.ForeColor ) )
+					{
+						format.Alignment = format.LineAlignment = StringAlignment.Center;
+						e.Graphics.DrawString( pane.Text, this.Font, brush, new RectangleF( 0, 0, tab.Height, tab.Width ), format );
+					}
+				};
+			}
 			tab.Click += delegate( object sender, EventArgs e ) { ( (DockableControlPane)( (Control)sender ).Tag ).Flyout(); };
 			this.Controls.Add( tab );
 		}
