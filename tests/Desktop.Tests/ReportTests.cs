@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
+using Calrinix.Data;
 using Calrinix.Forms.Controls;
+using Calrinix.Forms.Controls.DropDownLists;
 using Calrinix.Forms.Reports;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
@@ -9,7 +12,7 @@ using Xunit;
 
 namespace Desktop.Tests
 {
-    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees, and its export (ReportsExportForm).</summary>
+    /// <summary>Reports→New Starters (ReportsNewStarterForm on the ReportsForm base) over two employees, and its export (ReportsExportForm); Reports→Absence by Reason.</summary>
     [Collection("desktop")]
     public class ReportTests
     {
@@ -46,7 +49,60 @@ namespace Desktop.Tests
                 report.Close();
             }
         }
-            [Fact]
+        [Fact]
+        public void AbsenceByReasonCountsAnAbsenceUnderItsReason()
+        {
+            // one employee absent for Family Emergency (seed reason 15, category Absence 41) on a day of its own
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Greenwood"), new DateTime(1960, 1, 4)));
+            DateTime day = new DateTime(1962, 1, 1).AddDays(7 * new Random().Next(1500) + 2);
+            ApplicationData appData = db.AppData("ADMIN");
+            using (Form host = new Form())
+            using (new MessageBoxAnswerer())
+            {
+                AttendanceControl attendance = new AttendanceControl();
+                attendance.GetApplicationData += delegate { return appData; };
+                host.Controls.Add(attendance);
+                attendance.setConnectionManager(db.Ado);
+                host.Show();
+                Screen.Call(attendance, "showEmployees", 0L, 0L);
+                CalrinixUltraGrid employees = Screen.Field<CalrinixUltraGrid>(attendance, "employeeGrid");
+                for (int row = 0; row < employees.getRowCount(); row++)
+                {
+                    if (employees.getCellText(row, 2) == employeeID)
+                        employees.setCellValue(row, employees.getColumnIndex("Absent"), true);
+                }
+                Screen.Field<UltraCalendarCombo>(attendance, "startDate").Value = day;
+                Screen.Field<UltraCalendarCombo>(attendance, "endDate").Value = day;
+                Screen.Field<DataAttendanceComboBox>(attendance, "category").setSelectedItem(41L);
+                Screen.Field<DataAbsenceReasonComboBox>(attendance, "reason").setSelectedItem(15L);
+                Screen.Field<Calrinix.Controls.CalrinixNumericEditor>(attendance, "duration").Value = 1.0;
+                Screen.Call(attendance, "addButton_Click", null, EventArgs.Empty);
+            }
+
+            // Reports→Absence by Reason over that day: one row per reason
+            using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
+            {
+                report.setApplicationData(appData);
+                report.setConnectionManager(db.Ado);
+                report.Show();
+                Screen.Field<UltraCalendarCombo>(report, "startDate").Value = day;
+                Screen.Field<UltraCalendarCombo>(report, "endDate").Value = day;
+
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(report, "dataGrid");
+                int row = -1;
+                for (int i = 0; i < grid.getRowCount(); i++)
+                {
+                    if (grid.getCellText(i, "Reason") == "Family Emergency")
+                        row = i;
+                }
+                Assert.True(row >= 0, "no Family Emergency row");
+                Assert.Equal("1", grid.getCellText(row, "Employees"));
+                report.Close();
+            }
+        }
+
+        [Fact]
         public void ReportIsExportedAsCsv()
         {
             string surname = Screen.Unique("Ormerod");

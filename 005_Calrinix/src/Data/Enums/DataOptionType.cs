@@ -39,7 +39,7 @@ namespace Calrinix.Data.Enums
         AttendanceCategory = ATTENDANCE,
         ConfigurableAttendanceCode = ATTENDANCE,
         AbsenceType = ATTENDANCE,
-        Absence = ATTENDANCE,
+        Absence = ABSENCE_REASON,
         Abscence = ABSENCE_REASON,
         ATTRIBUTE_ABSENCE_REASON = ABSENCE_REASON,
         AbsenceReason = ABSENCE_REASON,
