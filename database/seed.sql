@@ -135,15 +135,16 @@ INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (
 -- the holiday reason the dashboards, the holiday grids and the desktop's reports find bank holidays by (by name)
 INSERT INTO [dataOption] ([id], [typeid], [name], [inuse], [candelete]) VALUES (78, 4, 'Bank Holiday', 1, 0);
 
--- option properties: absence reasons (Bradford factor, sick pay) and attendance categories (planner colour, holiday)
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (1, 13, 1, 255, 1, 0, 0, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (2, 14, 0, 33023, 0, 0, 0, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (3, 15, 1, 65535, 0, 0, 0, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (4, 16, 1, 8421504, 0, 0, 0, 1);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 40, 0, 65280, 0, 0, 1, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 41, 0, 255, 0, 0, 0, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, 16711680, 0, 0, 0, 0);
-INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, 65280, 0, 0, 1, 0);
+-- option properties: absence reasons (Bradford factor, sick pay) and attendance categories (planner colour, holiday);
+-- the planner colour as the program stores it (Color.ToArgb: red, orange, yellow, grey, green, red, blue, green)
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (1, 13, 1, -65536, 1, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (2, 14, 0, -32768, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (3, 15, 1, -256, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (4, 16, 1, -8355712, 0, 0, 0, 1);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (5, 40, 0, -16711936, 0, 0, 1, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (6, 41, 0, -65536, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, -16776961, 0, 0, 0, 0);
+INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, -16711936, 0, 0, 1, 0);
 
 -- the web's older option tables
 INSERT INTO [validAbsenceReason] ([Reason], [BradfordFactor], [InUse], [Colour], [Late]) VALUES ('Sickness', 1, 1, 255, 0);

@@ -98,6 +98,14 @@ namespace Desktop.Tests
                 }
                 Assert.True(row >= 0, "no Family Emergency row");
                 Assert.Equal("1", grid.getCellText(row, "Employees"));
+                // its pie slice in the reason's planner colour (the chart's rows and paint elements in the grid's first order)
+                System.Data.DataTable slices = Screen.Field<System.Data.DataTable>(report, "chartDataTable");
+                Infragistics.Win.UltraWinChart.UltraChart chart = Screen.Field<Infragistics.Win.UltraWinChart.UltraChart>(report, "reportChart");
+                for (int i = 0; i < slices.Rows.Count; i++)
+                {
+                    if ((string)slices.Rows[i]["Reason"] == "Family Emergency")
+                        Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), chart.ColorModel.Skin.PEs[i].Fill.ToArgb());
+                }
                 report.Close();
             }
         }
