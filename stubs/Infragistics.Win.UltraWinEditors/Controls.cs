@@ -600,8 +600,8 @@ namespace Infragistics.Win.UltraWinEditors
 			int lineHeight = 0;
 			foreach ( Control button in this.Controls )
 			{
-				// an item is its round glyph and its text; its button also takes the spacing after it, which the
-				// radio button's own text layout needs
+				// an item is its round glyph and its text; its button also takes the room after it (the spacing in a
+				// row, the width in a column), which the radio button's own text layout needs
 				Size text = TextRenderer.MeasureText( button.Text, button.Font, Size.Empty, TextFormatFlags.NoPadding );
 				Size size = new Size( text.Width + 20, Math.Max( text.Height, 13 ) + 4 );
 				if ( this.itemSpacingHorizontal > 0 && location.X > this.itemOrigin.X && location.X + size.Width > this.ClientSize.Width )
@@ -609,7 +609,8 @@ namespace Infragistics.Win.UltraWinEditors
 					location = new Point( this.itemOrigin.X, location.Y + lineHeight + this.itemSpacingVertical );
 					lineHeight = 0;
 				}
-				button.Bounds = new Rectangle( location, new Size( size.Width + this.itemSpacingHorizontal, size.Height ) );
+				int room = this.itemSpacingHorizontal > 0 ? size.Width + this.itemSpacingHorizontal : Math.Max( size.Width, this.ClientSize.Width - location.X );
+				button.Bounds = new Rectangle( location, new Size( room, size.Height ) );
 				if ( this.itemSpacingHorizontal > 0 )
 					location.X += size.Width + this.itemSpacingHorizontal;
 				else
