@@ -146,6 +146,29 @@ INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [pla
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (7, 42, 0, -16776961, 0, 0, 0, 0);
 INSERT INTO [dataOptionProperties] ([id], [dataOptionID], [bradfordFactor], [plannerColour], [SSPApplicable], [SMPApplicable], [holiday], [wageDeductable]) VALUES (8, 78, 0, -16711936, 0, 0, 1, 0);
 
+-- what a login profile can restrict (System→User Profile Maintenance), by the names the programs ask for
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (1, 'Legacy.EmployeeDetails', 'Opening employees'' details from the search, home page and tasks. Read only lets the user look without changing them.', 'Employee Details');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (2, 'Legacy.NewEmployee', 'Adding new employees.', 'New Employee');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (3, 'Legacy.DeleteEmployee', 'Deleting employees.', 'Delete Employee');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (4, 'Legacy.Attendance', 'The company attendance page and adding absences for many employees at once.', 'Attendance');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (5, 'Legacy.Reports', 'The Reports menu and page.', 'Reports and Charts');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (6, 'Legacy.SystemMaintenance', 'The System menu and page: users, profiles, drop-down lists, holiday years and the other settings.', 'System Maintenance');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (7, 'Legacy.ConfigureSageLink', 'Configuring the link to the payroll program.', 'Configure Payroll Link');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (8, 'Employee.MainDetails', 'An employee''s main details: name, address, NI number, photo.', 'Main Details');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (9, 'Employee.Attendance', 'An employee''s absences and holidays.', 'Employee Attendance');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (10, 'Employee.AttendanceSummary', 'An employee''s attendance calendar and Bradford factor.', 'Attendance Summary');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (11, 'Employee.Benefits', 'An employee''s benefits.', 'Benefits');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (12, 'Employee.Documents', 'An employee''s letters and attached documents.', 'Documents');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (13, 'Employee.DisciplinaryGrievance', 'An employee''s disciplinary and grievance procedures.', 'Disciplinary / Grievance');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (14, 'Employee.EmergencyContacts', 'An employee''s emergency and medical contacts.', 'Emergency Contacts');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (15, 'Employee.JobSalary', 'An employee''s jobs and pay.', 'Job / Salary');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (16, 'Employee.NotesReminders', 'Notes and reminders kept on an employee.', 'Notes / Reminders');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (17, 'Employee.OtherDetails', 'An employee''s leaving, bank, work pattern, notice and holiday details.', 'Other Details');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (18, 'Employee.OtherProcedures', 'An employee''s procedures other than disciplinary and grievance.', 'Other Procedures');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (19, 'Employee.Qualifications', 'An employee''s qualifications.', 'Qualifications');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (20, 'Employee.Training', 'An employee''s training courses.', 'Training');
+INSERT INTO [Restrictions] ([id], [name], [description], [displayName]) VALUES (21, 'Employee.VehicleDetails', 'An employee''s vehicles.', 'Vehicle Details');
+
 -- the web's older option tables
 INSERT INTO [validAbsenceReason] ([Reason], [BradfordFactor], [InUse], [Colour], [Late]) VALUES ('Sickness', 1, 1, 255, 0);
 INSERT INTO [validAbsenceReason] ([Reason], [BradfordFactor], [InUse], [Colour], [Late]) VALUES ('Medical Appointment', 0, 1, 33023, 0);

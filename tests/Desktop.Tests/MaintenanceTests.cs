@@ -14,7 +14,8 @@ namespace Desktop.Tests
 {
     /// <summary>
     /// System maintenance: System→Drop-Down Lists (OptionMaintenanceForm) and System→User Maintenance
-    /// (UserMaintenanceForm), each followed by the place the change shows up.
+    /// (UserMaintenanceForm), System→User Profile Maintenance (UserProfileMaintenanceForm), each followed by the place
+    /// the change shows up.
     /// </summary>
     [Collection("desktop")]
     public class MaintenanceTests
@@ -155,6 +156,47 @@ namespace Desktop.Tests
             Assert.Single(saved);
             Assert.Equal(department, ((LoginDepartmentLocationData)saved[0]).getDepartmentID());
             Assert.Equal(0, ((LoginDepartmentLocationData)saved[0]).getLocationID());
+        }
+
+        [Fact]
+        public void ProfileDeniesOneScreenAndMakesAnotherReadOnly()
+        {
+            // System→User Profile Maintenance: New, a name, Deny access on Main Details, Read only on Documents, Save
+            string name = Screen.Unique("Clerk");
+            using (new MessageBoxAnswerer())
+            using (UserProfileMaintenanceForm form = new UserProfileMaintenanceForm())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "profileName").Text = name;
+                foreach (System.Data.DataRow row in Screen.Field<System.Data.DataTable>(form, "dt").Rows)
+                {
+                    row["noAccess"] = (string)row["restriction"] == "Main Details";
+                    row["readOnly"] = (string)row["restriction"] == "Documents";
+                }
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+            }
+
+            // a user with the profile, as the program asks for each screen's permission
+            LoginProfileManagerData profiles = new LoginProfileManagerData();
+            profiles.setLoginProfileManagerAdo(db.Ado.getLoginProfileManagerAdo());
+            long profileID = 0;
+            foreach (LoginProfileData profile in profiles.getLoginProfileList())
+            {
+                if (profile.getProfileName() == name)
+                    profileID = profile.getID();
+            }
+            LoginManagerData logins = new LoginManagerData();
+            logins.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
+            LoginData user = new LoginData();
+            user.setUserID(Screen.Unique("clerk"));
+            user.setLoginProfileID(profileID);
+            Assert.True(logins.save(ref user));
+
+            Assert.Equal(RestrictionType.NoAccess, ApplicationData.GetPermission(db.Ado, user.getUserID(), "Employee.MainDetails"));
+            Assert.Equal(RestrictionType.ReadOnly, ApplicationData.GetPermission(db.Ado, user.getUserID(), "Employee.Documents"));
+            Assert.Equal(RestrictionType.Unrestricted, ApplicationData.GetPermission(db.Ado, user.getUserID(), "Employee.Benefits"));
         }
     }
 }

@@ -30,10 +30,10 @@ namespace Calrinix.Data.Enums
         READ_ONLY = ReadOnly,
         Readonly = ReadOnly,
         Viewer = ReadOnly,
-        Disabled = ReadOnly,
+        Hidden = ReadOnly,
         Noaccess = NoAccess,
         Denied = NoAccess,
-        Hidden = NoAccess,
+        Disabled = NoAccess,
         HideControl = NoAccess
     }//enum
 }
