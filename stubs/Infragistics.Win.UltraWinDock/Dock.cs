@@ -20,6 +20,8 @@ namespace Infragistics.Win.UltraWinDock
 		private List<UnpinnedTabArea> tabAreas = new List<UnpinnedTabArea>();
 		private AutoHideControl autoHideControl;
 		private DockableControlPane flyoutPane;
+		private Timer autoHideTimer;
+		private bool flyoutEntered;
 
 		public event ControlPaneEventHandler AfterHideFlyout;
 		public event CancelableControlPaneEventHandler BeforeShowFlyout;
@@ -68,6 +70,8 @@ namespace Infragistics.Win.UltraWinDock
 			if ( pane == null )
 				return;
 			this.flyoutPane = null;
+			if ( this.autoHideTimer != null )
+				this.autoHideTimer.Stop();
 			Control window = pane.Window;
 			if ( window != null )
 				window.Visible = false;
@@ -135,6 +139,32 @@ namespace Infragistics.Win.UltraWinDock
 				( (ScrollableControl)pane.Control ).AutoScrollPosition = Point.Empty;
 			if ( window != pane.Control )
 				pane.Control.Size = new Size( window.Width - pane.Control.Left, window.Height - pane.Control.Top );
+			this.flyoutEntered = false;
+			if ( this.autoHideTimer == null )
+			{
+				this.autoHideTimer = new Timer();
+				this.autoHideTimer.Tick += delegate { this.CheckAutoHide(); };
+			}
+			this.autoHideTimer.Interval = Math.Max( this.AutoHideDelay, 100 );
+			this.autoHideTimer.Start();
+		}
+
+		/// <summary>
+		/// A fly-out flies back in once the mouse has been over it (or the focus in it) and the mouse has left it
+		/// and its tabs with the focus outside it.
+		/// </summary>
+		private void CheckAutoHide()
+		{
+			Control shown = this.flyoutPane == null ? null : this.autoHideControl ?? this.flyoutPane.Window;
+			if ( shown == null || !shown.Visible )
+				return;
+			bool over = shown.RectangleToScreen( shown.ClientRectangle ).Contains( Control.MousePosition );
+			foreach ( UnpinnedTabArea area in this.tabAreas )
+				over |= area.Visible && area.RectangleToScreen( area.ClientRectangle ).Contains( Control.MousePosition );
+			if ( over || shown.ContainsFocus )
+				this.flyoutEntered = true;
+			else if ( this.flyoutEntered )
+				this.FlyIn();
 		}
 
 		internal void Register( UnpinnedTabArea area )

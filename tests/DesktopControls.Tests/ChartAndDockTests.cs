@@ -47,7 +47,7 @@ namespace DesktopControls.Tests
 
 		/// <summary>
 		/// The main window's dock manager: a pane found from its control flies out beside the host unless
-		/// BeforeShowFlyout cancels; FlyIn hides it and raises AfterHideFlyout.
+		/// BeforeShowFlyout cancels; FlyIn hides it and raises AfterHideFlyout, as does the mouse leaving it.
 		/// </summary>
 		[Fact]
 		public void DockManagerFliesOutThePaneOfAControl()
@@ -93,6 +93,28 @@ namespace DesktopControls.Tests
 				manager.FlyIn();
 				Assert.False( autoHide.Visible );
 				Assert.Equal( 1, hidden );
+
+				// shown again, it stays until the mouse has been over it and left it
+				manager.PaneFromControl( search ).Flyout();
+				Cursor.Position = host.PointToScreen( new Point( 10, 300 ) );
+				Wait( 400 );
+				Assert.True( autoHide.Visible );
+				Cursor.Position = host.PointToScreen( new Point( 600, 300 ) );
+				Wait( 400 );
+				Cursor.Position = host.PointToScreen( new Point( 10, 300 ) );
+				Wait( 400 );
+				Assert.False( autoHide.Visible );
+				Assert.Equal( 2, hidden );
+			}
+		}
+
+		private static void Wait( int milliseconds )
+		{
+			DateTime end = DateTime.Now.AddMilliseconds( milliseconds );
+			while ( DateTime.Now < end )
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep( 20 );
 			}
 		}
 	}
