@@ -156,7 +156,9 @@ namespace Infragistics.Win.UltraWinDock
 		private void CheckAutoHide()
 		{
 			Control shown = this.flyoutPane == null ? null : this.autoHideControl ?? this.flyoutPane.Window;
-			if ( shown == null || !shown.Visible )
+			if ( shown == null || shown.IsDisposed )
+				this.autoHideTimer.Stop();
+			if ( shown == null || shown.IsDisposed || !shown.Visible )
 				return;
 			bool over = shown.RectangleToScreen( shown.ClientRectangle ).Contains( Control.MousePosition );
 			foreach ( UnpinnedTabArea area in this.tabAreas )
@@ -203,6 +205,13 @@ namespace Infragistics.Win.UltraWinDock
 					tabArea.AddTab( controlPane );
 				}
 			}
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing && this.autoHideTimer != null )
+				this.autoHideTimer.Dispose();
+			base.Dispose( disposing );
 		}
 
 		void ISupportInitialize.BeginInit() { }
