@@ -20,6 +20,8 @@ namespace Infragistics.Win.UltraWinDock
 		private List<UnpinnedTabArea> tabAreas = new List<UnpinnedTabArea>();
 		private AutoHideControl autoHideControl;
 		private DockableControlPane flyoutPane;
+		private Timer autoHideTimer;
+		private bool flyoutEntered;
 
 		public event ControlPaneEventHandler AfterHideFlyout;
 		public event CancelableControlPaneEventHandler BeforeShowFlyout;
@@ -68,6 +70,8 @@ namespace Infragistics.Win.UltraWinDock
 			if ( pane == null )
 				return;
 			this.flyoutPane = null;
+			if ( this.autoHideTimer != null )
+				this.autoHideTimer.Stop();
 			Control window = pane.Window;
 			if ( window != null )
 				window.Visible = false;
@@ -105,17 +109,19 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			foreach ( Control child in holder.Controls )
 				child.Visible = child == window;
-			int width = pane.FlyoutSize.Width > 0 ? pane.FlyoutSize.Width : window.Width;
+			// as wide as asked, never narrower than the pane's control, so its whole content shows
+			int width = Math.Max( pane.FlyoutSize.Width > 0 ? pane.FlyoutSize.Width : window.Width, pane.Control.Width );
+			bool left = pane.Area != null && pane.Area.DockedLocation == DockedLocation.DockedLeft;
+			// beside the tab area of the pane's side, which spans the host between its toolbars and status bar
 			Rectangle client = host.ClientRectangle;
-			int right = client.Right;
 			foreach ( UnpinnedTabArea area in this.tabAreas )
 			{
-				if ( area.Dock == DockStyle.Right && area.Visible )
-					right -= area.Width;
+				if ( area.Dock == ( left ? DockStyle.Left : DockStyle.Right ) && area.Visible && area.Height > 0 )
+					client = left ? Rectangle.FromLTRB( area.Right, area.Top, client.Right, area.Bottom ) : Rectangle.FromLTRB( client.Left, area.Top, area.Left, area.Bottom );
 			}
-			Rectangle bounds = pane.Area != null && pane.Area.DockedLocation == DockedLocation.DockedLeft
+			Rectangle bounds = left
 				? new Rectangle( client.Left, client.Top, width, client.Height )
-				: new Rectangle( right - width, client.Top, width, client.Height );
+				: new Rectangle( client.Right - width, client.Top, width, client.Height );
 			if ( holder != host )
 			{
 				holder.Bounds = bounds;
@@ -128,6 +134,39 @@ namespace Infragistics.Win.UltraWinDock
 			window.Visible = true;
 			window.BringToFront();
 			pane.Control.Visible = true;
+			// the control fills its window below the window's caption, shown from its start
+			if ( pane.Control is ScrollableControl )
+				( (ScrollableControl)pane.Control ).AutoScrollPosition = Point.Empty;
+			if ( window != pane.Control )
+				pane.Control.Size = new Size( window.Width - pane.Control.Left, window.Height - pane.Control.Top );
+			this.flyoutEntered = false;
+			if ( this.autoHideTimer == null )
+			{
+				this.autoHideTimer = new Timer();
+				this.autoHideTimer.Tick += delegate { this.CheckAutoHide(); };
+			}
+			this.autoHideTimer.Interval = Math.Max( this.AutoHideDelay, 100 );
+			this.autoHideTimer.Start();
+		}
+
+		/// <summary>
+		/// A fly-out flies back in once the mouse has been over it (or the focus in it) and the mouse has left it
+		/// and its tabs with the focus outside it.
+		/// </summary>
+		private void CheckAutoHide()
+		{
+			Control shown = this.flyoutPane == null ? null : this.autoHideControl ?? this.flyoutPane.Window;
+			if ( shown == null || shown.IsDisposed )
+				this.autoHideTimer.Stop();
+			if ( shown == null || shown.IsDisposed || !shown.Visible )
+				return;
+			bool over = shown.RectangleToScreen( shown.ClientRectangle ).Contains( Control.MousePosition );
+			foreach ( UnpinnedTabArea area in this.tabAreas )
+				over |= area.Visible && area.RectangleToScreen( area.ClientRectangle ).Contains( Control.MousePosition );
+			if ( over || shown.ContainsFocus )
+				this.flyoutEntered = true;
+			else if ( this.flyoutEntered )
+				this.FlyIn();
 		}
 
 		internal void Register( UnpinnedTabArea area )
@@ -166,6 +205,13 @@ namespace Infragistics.Win.UltraWinDock
 					tabArea.AddTab( controlPane );
 				}
 			}
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing && this.autoHideTimer != null )
+				this.autoHideTimer.Dispose();
+			base.Dispose( disposing );
 		}
 
 		void ISupportInitialize.BeginInit() { }
@@ -390,7 +436,24 @@ namespace Infragistics.Win.UltraWinDock
 			int offset = 0;
 			foreach ( Control control in this.Controls )
 				offset += vertical ? control.Height : control.Width;
-			tab.Bounds = vertical ? new Rectangle( 0, offset, Math.Max( this.Width, 21 ), 100 ) : new Rectangle( offset, 0, 100, Math.Max( this.Height, 21 ) );
+			int length = Math.Max( 100, TextRenderer.MeasureText( pane.Text, this.Font ).Width + 16 );
+			tab.Bounds = vertical ? new Rectangle( 0, offset, Math.Max( this.Width, 21 ), length ) : new Rectangle( offset, 0, length, Math.Max( this.Height, 21 ) );
+			if ( vertical )
+			{
+				// a tab along a side reads downwards
+				tab.Text = string.Empty;
+				tab.Paint += delegate( object sender, PaintEventArgs e )
+				{
+					e.Graphics.TranslateTransform( tab.Width, 0 );
+					e.Graphics.RotateTransform( 90 );
+					using ( StringFormat format = new StringFormat() )
+					using ( Brush brush = new SolidBrush( tab.ForeColor ) )
+					{
+						format.Alignment = format.LineAlignment = StringAlignment.Center;
+						e.Graphics.DrawString( pane.Text, this.Font, brush, new RectangleF( 0, 0, tab.Height, tab.Width ), format );
+					}
+				};
+			}
 			tab.Click += delegate( object sender, EventArgs e ) { ( (DockableControlPane)( (Control)sender ).Tag ).Flyout(); };
 			this.Controls.Add( tab );
 		}
@@ -443,6 +506,16 @@ namespace Infragistics.Win.UltraWinDock
 	public class WindowDockingArea : Panel
 	{
 		public UltraDockManager Owner { get; set; }
+
+		/// <summary>An area holding no pinned pane's window takes no room along its side.</summary>
+		protected override void SetBoundsCore( int x, int y, int width, int height, BoundsSpecified specified )
+		{
+			if ( this.Controls.Count == 0 && ( this.Dock == DockStyle.Left || this.Dock == DockStyle.Right ) )
+				width = 0;
+			else if ( this.Controls.Count == 0 && ( this.Dock == DockStyle.Top || this.Dock == DockStyle.Bottom ) )
+				height = 0;
+			base.SetBoundsCore( x, y, width, height, specified );
+		}
 	}
 
 	public class ControlPaneEventArgs : EventArgs

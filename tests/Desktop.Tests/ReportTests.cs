@@ -48,7 +48,7 @@ namespace Desktop.Tests
                 report.Close();
             }
         }
-            [Fact]
+        [Fact]
         public void ReportIsExportedAsCsv()
         {
             string surname = Screen.Unique("Ormerod");

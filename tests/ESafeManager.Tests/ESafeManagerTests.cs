@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Calrinix.Forms;
@@ -212,6 +213,34 @@ namespace ESafeManager.Tests
 			}
 			// working days, holiday, absent, and the days actually worked
 			Assert.Equal( new[] { "3", "1", "1", "1" }, shown );
+		}
+
+		[Fact]
+		public void PeriodChoiceShowsDayWeekMonthAndYear()
+		{
+			List<Rectangle> items = new List<Rectangle>();
+			Size room = Size.Empty;
+			using ( DialogDriver driver = new DialogDriver().Then( f =>
+			{
+				if ( !( f is ManagerForm ) ) return false;
+				Control periods = Field<Control>( Field<ManagerControl>( f, "managerControl" ), "dateSelection" );
+				room = periods.ClientSize;
+				foreach ( Control item in periods.Controls )
+					items.Add( item.Bounds );
+				return Close( f );
+			} ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			// the four do not fit side by side in the narrow set: each that does not fit starts a line of its own
+			Assert.Equal( 4, items.Count );
+			for ( int i = 0; i < items.Count; i++ )
+			{
+				Assert.True( items[ i ].Left < room.Width && items[ i ].Bottom <= room.Height, items[ i ] + " in " + room );
+				if ( i > 0 )
+					Assert.True( items[ i ].Top >= items[ i - 1 ].Bottom, items[ i ] + " after " + items[ i - 1 ] );
+			}
 		}
 
 		[Fact]
