@@ -1,9 +1,6 @@
 using System;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Calrinix;
-using Calrinix.Data;
 using Calrinix.Forms.Controls;
 using Infragistics.Win.Misc;
 using Xunit;
@@ -17,45 +14,11 @@ namespace Desktop.Tests
     [Collection("desktop")]
     public class MainWindowTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly DesktopDatabase db;
 
         public MainWindowTests(DesktopDatabase db)
         {
             this.db = db;
-        }
-
-        private static void Set(object window, string name, object value)
-        {
-            typeof(CalrinixForm).GetField(name, Any).SetValue(window, value);
-        }
-
-        /// <summary>
-        /// Main's start-up steps before the window, then the constructor after Validate: InitializeComponent, the
-        /// ApplicationData, the head-count a licence would give. The prompts of Shown (client id, self-service
-        /// notice) are jobs of their own and left out.
-        /// </summary>
-        internal static CalrinixForm Open(DesktopDatabase db)
-        {
-            Set(null, "ado", db.Ado);
-            Set(null, "loginName", "ADMIN");
-            Set(null, "companyDetails", CompanyManagerData.CompanySetup(db.Ado));
-            CalrinixForm window = (CalrinixForm)FormatterServices.GetUninitializedObject(typeof(CalrinixForm));
-            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
-            Set(window, "ForceClose", false);
-            Set(window, "ShutdownTasksTakenPlace", false);
-            Set(window, "absenceEventManager", new AbsenceEventManagerData());
-            Set(window, "optionManager", new OptionManagerData());
-            typeof(CalrinixForm).GetMethod("InitializeComponent", Any).Invoke(window, null);
-            Set(window, "MaxEmployees", 1000);
-            Set(window, "connectionType", (short)0);
-            Set(window, "datasource", "CALRINIX");
-            ((CompanyManagerData)typeof(CalrinixForm).GetField("companyManager", Any).GetValue(null)).setCompanyManagerAdo(db.Ado.getCompanyManagerAdo());
-            window.Tag = db.AppData("ADMIN");
-            window.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "CalrinixForm_Shown");
-            window.Show();
-            Application.DoEvents();
-            return window;
         }
 
         /// <summary>The item standing for a tool on the window's menu bar or toolbar.</summary>
@@ -73,8 +36,10 @@ namespace Desktop.Tests
         [Fact]
         public void HomePageAndSearchPaneShowWhole()
         {
-            using (CalrinixForm window = Open(db))
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            using (MainWindow main = new MainWindow(db, answerer))
             {
+                CalrinixForm window = main.Window;
                 // the home page fills the window up to the fly-out tabs (the empty docking areas take no room)
                 Panel centre = Screen.Field<Panel>(window, "CalrinixForm_Fill_Panel");
                 Control tabs = Screen.Field<Control>(window, "_CalrinixFormUnpinnedTabAreaRight");
@@ -105,8 +70,10 @@ namespace Desktop.Tests
         {
             string surname = Screen.Unique("Toolbar");
             Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(2024, 5, 6)));
-            using (CalrinixForm window = Open(db))
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            using (MainWindow main = new MainWindow(db, answerer))
             {
+                CalrinixForm window = main.Window;
                 Assert.False(Item(window, "fileSaveItem").Enabled);
 
                 // toolbar Employee Details, search for the surname, Select
