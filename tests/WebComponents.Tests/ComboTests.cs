@@ -11,8 +11,8 @@ namespace WebComponents.Tests
 	// the page it is bound), and choosing a row shows that row's text field in the combo.
 	public class ComboTests
 	{
-		[Fact]
-		public void ComboBoundToTableListsRowsAndShowsTheChosenOne()
+		// a combo on a page bound to two departments (Id, Name)
+		private static WebCombo DepartmentsCombo()
 		{
 			DataTable table = new DataTable("Departments");
 			table.Columns.Add("Id", typeof(int));
@@ -25,6 +25,13 @@ namespace WebComponents.Tests
 			combo.DataSource = table;
 			combo.DataTextField = "Name";
 			combo.DataValueField = "Id";
+			return combo;
+		}
+
+		[Fact]
+		public void ComboBoundToTableListsRowsAndShowsTheChosenOne()
+		{
+			WebCombo combo = DepartmentsCombo();
 			bool bound = false;
 			combo.DataBound += delegate { bound = true; };
 
@@ -43,17 +50,7 @@ namespace WebComponents.Tests
 		[Fact]
 		public void PlainSelectPostSelectsTheRowOfThePostedValue()
 		{
-			DataTable table = new DataTable("Departments");
-			table.Columns.Add("Id", typeof(int));
-			table.Columns.Add("Name", typeof(string));
-			table.Rows.Add(1, "Sales");
-			table.Rows.Add(2, "Payroll");
-			WebCombo combo = new WebCombo();
-			combo.ID = "WebCombo1";
-			new Page().Controls.Add(combo);
-			combo.DataSource = table;
-			combo.DataTextField = "Name";
-			combo.DataValueField = "Id";
+			WebCombo combo = DepartmentsCombo();
 			combo.DataBind();
 			NameValueCollection post = new NameValueCollection();
 			post["WebCombo1"] = "2";
