@@ -334,12 +334,16 @@ namespace Infragistics.Win.UltraWinChart
 					continue;
 				float x = (float)( box.Location.LocationX * this.Width / 100d );
 				float y = (float)( box.Location.LocationY * this.Height / 100d );
-				RectangleF rect = new RectangleF( x, y, box.Width > 0 ? box.Width : 100, box.Height > 0 ? box.Height : 20 );
+				Font font = box.TextStyle.Font ?? this.Font;
+				// a width or height of -1 (or unset) fits the box to its text; the box is centred on its location
+				SizeF text = g.MeasureString( box.Text, font );
+				RectangleF rect = new RectangleF( x, y, box.Width > 0 ? box.Width : text.Width, box.Height > 0 ? box.Height : text.Height );
+				rect.Offset( -rect.Width / 2, -rect.Height / 2 );
 				using ( StringFormat format = new StringFormat() )
 				using ( SolidBrush brush = new SolidBrush( box.TextStyle.FontColor.IsEmpty ? Color.Black : box.TextStyle.FontColor ) )
 				{
 					format.Alignment = box.TextStyle.HorizontalAlign;
-					g.DrawString( box.Text, box.TextStyle.Font ?? this.Font, brush, rect, format );
+					g.DrawString( box.Text, font, brush, rect, format );
 				}
 			}
 		}

@@ -9,6 +9,8 @@ using Calrinix.Forms.Controls.DropDownLists;
 using Calrinix.Forms.Reports;
 using Calrinix.Tests;
 using ESafeManager;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
@@ -241,6 +243,39 @@ namespace ESafeManager.Tests
 				if ( i > 0 )
 					Assert.True( items[ i ].Top >= items[ i - 1 ].Bottom, items[ i ] + " after " + items[ i - 1 ] );
 			}
+		}
+
+		/// <summary>
+		/// Each summary chart's period dates (DarkRed, sized to their text) are drawn whole on one line inside the chart.
+		/// </summary>
+		[Fact]
+		public void SummaryChartsShowTheirWholePeriodDates()
+		{
+			List<string> failures = new List<string>();
+			using ( DialogDriver driver = new DialogDriver().Then( f =>
+			{
+				if ( !( f is ManagerForm ) ) return false;
+				foreach ( string name in new[] { "attendanceChart", "attPrev1Chart", "attPrev2Chart" } )
+				{
+					UltraChart chart = Field<UltraChart>( Field<ManagerControl>( f, "managerControl" ), name );
+					BoxAnnotation dates = (BoxAnnotation)chart.Annotations[ 1 ];
+					Size text = TextRenderer.MeasureText( dates.Text, dates.TextStyle.Font );
+					Bitmap image = (Bitmap)chart.Image;
+					Rectangle drawn = Rectangle.Empty;
+					for ( int x = 0; x < image.Width; x++ )
+						for ( int y = 0; y < image.Height; y++ )
+							if ( image.GetPixel( x, y ).ToArgb() == Color.DarkRed.ToArgb() )
+								drawn = drawn.IsEmpty ? new Rectangle( x, y, 1, 1 ) : Rectangle.Union( drawn, new Rectangle( x, y, 1, 1 ) );
+					if ( drawn.Width < text.Width * 0.8 || drawn.Height > text.Height || drawn.Right >= image.Width )
+						failures.Add( name + ": " + dates.Text + " " + text + " drawn in " + drawn );
+				}
+				return Close( f );
+			} ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			Assert.Empty( failures );
 		}
 
 		[Fact]
