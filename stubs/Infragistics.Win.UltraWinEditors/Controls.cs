@@ -625,9 +625,10 @@ namespace Infragistics.Win.UltraWinEditors
 			foreach ( Control button in this.Controls )
 			{
 				// an item is its round glyph and its text; its button also takes the room after it (the spacing in a
-				// row, the width in a column), which the radio button's own text layout needs
+				// row, the width in a column), which the radio button's own text layout needs; it is a pixel higher and
+				// lower than its text (the designer's sets hold their items so: five 10 apart in 116)
 				Size text = TextRenderer.MeasureText( button.Text, button.Font, Size.Empty, TextFormatFlags.NoPadding );
-				Size size = new Size( text.Width + 20, Math.Max( text.Height, 13 ) + 4 );
+				Size size = new Size( text.Width + 20, Math.Max( text.Height, 13 ) + 2 );
 				if ( this.itemSpacingHorizontal > 0 && location.X > this.itemOrigin.X && location.X + size.Width > this.ClientSize.Width )
 				{
 					location = new Point( this.itemOrigin.X, location.Y + lineHeight + this.itemSpacingVertical );

@@ -301,5 +301,22 @@ namespace ESafeManager.Tests
 			Assert.Equal( "Absence", absence.Rows[ 0 ][ "Title" ] );
 			Assert.Equal( 2.0, absence.Rows[ 0 ][ "Days" + DateTime.Today.Month ] );
 		}
+
+		[Fact]
+		public void DaysLostForecastShowsEveryOverlayChoice()
+		{
+			List<string> cut = new List<string>();
+			ShowReport( "reportsDaysLostForecastItem", typeof( ReportsDaysLostForecastForm ), f =>
+			{
+				foreach ( string name in new[] { "holidayOptionSet", "absenceOptionSet" } )
+				{
+					Control overlays = Field<Control>( f, name );
+					foreach ( Control item in overlays.Controls )
+						if ( item.Bottom > overlays.ClientSize.Height )
+							cut.Add( name + " " + item.Text + " " + item.Bounds + " in " + overlays.ClientSize );
+				}
+			} );
+			Assert.Empty( cut );
+		}
 	}
 }
