@@ -490,13 +490,8 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridColumn column = row == null || e.ColumnIndex < 0 ? null : this.displayLayout.Bands.Band0.Columns.FromKey( this.view.Columns[ e.ColumnIndex ].DataPropertyName );
 			UltraGridCell cell = column == null ? null : row.CellIfAny( column );
 			Infragistics.Win.Appearance appearance = cell == null ? null : cell.AppearanceIfAny;
-			if ( appearance == null || appearance.BackColor.IsEmpty || appearance.BackColor2.IsEmpty || appearance.BackGradientStyle == GradientStyle.None || appearance.BackGradientStyle == GradientStyle.Default || e.CellBounds.Width <= 0 || e.CellBounds.Height <= 0 )
+			if ( appearance == null || !appearance.FillGradientBack( e.Graphics, e.CellBounds ) )
 				return;
-			System.Drawing.Drawing2D.LinearGradientMode mode = appearance.BackGradientStyle == GradientStyle.Horizontal ? System.Drawing.Drawing2D.LinearGradientMode.Horizontal
-				: appearance.BackGradientStyle == GradientStyle.ForwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal
-				: appearance.BackGradientStyle == GradientStyle.BackwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal : System.Drawing.Drawing2D.LinearGradientMode.Vertical;
-			using ( System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush( e.CellBounds, appearance.BackColor, appearance.BackColor2, mode ) )
-				e.Graphics.FillRectangle( brush, e.CellBounds );
 			e.Paint( e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.Background & ~DataGridViewPaintParts.SelectionBackground );
 			e.Handled = true;
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -760,15 +759,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( appearance != null )
 			{
 				Rectangle back = Rectangle.Inflate( cell, -1, -1 );
-				if ( !appearance.BackColor2.IsEmpty && !appearance.BackColor.IsEmpty && appearance.BackGradientStyle != GradientStyle.None && appearance.BackGradientStyle != GradientStyle.Default )
-				{
-					LinearGradientMode mode = appearance.BackGradientStyle == GradientStyle.Horizontal ? LinearGradientMode.Horizontal
-						: appearance.BackGradientStyle == GradientStyle.ForwardDiagonal ? LinearGradientMode.ForwardDiagonal
-						: appearance.BackGradientStyle == GradientStyle.BackwardDiagonal ? LinearGradientMode.BackwardDiagonal : LinearGradientMode.Vertical;
-					using ( LinearGradientBrush brush = new LinearGradientBrush( back, appearance.BackColor, appearance.BackColor2, mode ) )
-						g.FillRectangle( brush, back );
-				}
-				else if ( !appearance.BackColor.IsEmpty )
+				if ( !appearance.FillGradientBack( g, back ) && !appearance.BackColor.IsEmpty )
 				{
 					using ( SolidBrush brush = new SolidBrush( appearance.BackColor ) )
 						g.FillRectangle( brush, back );

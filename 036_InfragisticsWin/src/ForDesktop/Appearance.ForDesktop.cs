@@ -44,6 +44,22 @@ namespace Infragistics.Win
 		public override FontData FontData { get { return this.fontData; } }
 
 		/// <summary>
+		/// Fills the rectangle with the back blending BackColor into BackColor2 as BackGradientStyle says (vertical
+		/// unless horizontal or diagonal); false, drawing nothing, when the appearance has no gradient.
+		/// </summary>
+		public bool FillGradientBack( Graphics graphics, Rectangle rect )
+		{
+			if ( this.BackColor.IsEmpty || this.BackColor2.IsEmpty || this.BackGradientStyle == GradientStyle.None || this.BackGradientStyle == GradientStyle.Default || rect.Width <= 0 || rect.Height <= 0 )
+				return false;
+			System.Drawing.Drawing2D.LinearGradientMode mode = this.BackGradientStyle == GradientStyle.Horizontal ? System.Drawing.Drawing2D.LinearGradientMode.Horizontal
+				: this.BackGradientStyle == GradientStyle.ForwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal
+				: this.BackGradientStyle == GradientStyle.BackwardDiagonal ? System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal : System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+			using ( System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush( rect, this.BackColor, this.BackColor2, mode ) )
+				graphics.FillRectangle( brush, rect );
+			return true;
+		}
+
+		/// <summary>
 		/// The image: an Image, or the index of an image in the control's image list (null when not set).
 		/// </summary>
 		public object Image { get { return this.image; } set { this.image = value; } }
