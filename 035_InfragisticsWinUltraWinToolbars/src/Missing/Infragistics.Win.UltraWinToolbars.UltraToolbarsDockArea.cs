@@ -171,7 +171,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				global::System.Windows.Forms.ToolStripComboBox box = new global::System.Windows.Forms.ToolStripComboBox();
 				box.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
-				box.Items.AddRange( combo.GetItemTexts() );
 				box.DropDown += delegate { ShowItems( box, combo ); };
 				box.SelectedIndexChanged += delegate { combo.SelectedIndex = box.SelectedIndex; };
 				if ( tool.InstanceProps.Width > 0 )
