@@ -89,7 +89,8 @@ namespace WebApp.Tests
             Assert.Equal(903L, Convert.ToInt64(_site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 103")));
         }
 
-        // locations and departments are the option rows (dataOption, types 12 and 13) that employees' jobs name
+        // locations and departments are the option rows (dataOption, types 12 and 13) that employees' jobs name; a name
+        // that is there already is refused
         [Fact]
         public void AdminAddsALocationAndADepartmentEachListedInItsOwnList()
         {
@@ -102,6 +103,9 @@ namespace WebApp.Tests
             Assert.Contains("North Office", locations);
             Assert.DoesNotContain("Research", locations);
             Assert.DoesNotContain("North Office", admin.Get("Sys/DepartmentTable.aspx").Html);
+            Assert.Contains("already exist", admin.Post(admin.Get("Sys/LocationDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtLocation", "North Office" } }).Html);
+            Assert.Contains("already exist", admin.Post(admin.Get("Sys/DepartmentDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "txtDepartment", "Research" } }).Html);
+            Assert.Equal(2L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [dataOption] WHERE [name] IN ('North Office', 'Research')")));
         }
 
         [Fact]

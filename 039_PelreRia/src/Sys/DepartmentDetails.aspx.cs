@@ -186,10 +186,9 @@ public class DepartmentDetails : clsBasePage
         //Do not check for duplicates in case of update
         if (PelreRia.Common.Classes.SessionManager.Instance.SelectedDepartment == "0")
         {
-            // The entered name is looked up as a key. If IsPersisted, a department with that key
-            // already exists, so the insert is refused.
-            clsValidDepartment oValidDepartment = new clsValidDepartment(txtDepartment.Text);
-            if (oValidDepartment.IsPersisted)
+            // The entered name is looked up among the departments' names. If one matches, a
+            // department with that name already exists, so the insert is refused.
+            if (new clsValidDepartmentSet().CreateTable().Select("name='" + txtDepartment.Text.Replace("'", "''") + "'").Length > 0)
             {
                 _Error_Msg += string.Format(Messages.ERROR.SMTH_SMTH_ALREADY_EXIST, lblDepartment.Text, txtDepartment.Text);
                 return false;

@@ -149,8 +149,7 @@ namespace PelreRia.Sys
 
 			if (SessionManager.Instance.SelectedLocation == "0")
 			{
-                clsValidLocation oValidLocation = new clsValidLocation(txtLocation.Text);
-                if (oValidLocation.IsPersisted)
+                if (new clsValidLocationSet().CreateTable().Select("name='" + txtLocation.Text.Replace("'", "''") + "'").Length > 0)
                 {
                     _Error_Msg += string.Format(ERROR.SMTH_SMTH_ALREADY_EXIST, this.lblLocation.Text, txtLocation.Text);
                     return false;
