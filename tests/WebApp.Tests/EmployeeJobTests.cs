@@ -193,7 +193,8 @@ namespace WebApp.Tests
             Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + link.Groups[1].Value).Html);
         }
 
-        // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked
+        // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked; on
+        // one of his staff the manager's absence does not stop hers, her own on that day does
         [Fact]
         public void AbsenceDaysFollowTheDatesPicked()
         {
@@ -209,6 +210,10 @@ namespace WebApp.Tests
             Assert.Equal("3", details.Value("txtNoofdays"));
             manager.Post(details, "btnSave", new Dictionary<string, string> { { "ddlAbsreason", "13" }, { "txtComments", "Dentist" } });
             Assert.Equal(3.0, Convert.ToDouble(_site.Scalar("SELECT [durationDays] FROM [employeeAttendance] WHERE [calrinixID] = 102 AND [notes] = 'Dentist'")));
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            for (int i = 0; i < 2; i++)
+                manager.Post(manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) }, { "calDateTo_hidden", Date(monday) }, { "ddlAbsreason", "13" }, { "txtComments", "Ann" } });
+            Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [notes] = 'Ann'")));
         }
 
         // the absence chart is drawn from the absences listed and served through the image pipe

@@ -322,7 +322,7 @@ namespace PelreRia.EmployeeAbsence
             if (employeeAbsenceManager == null) { return false; }
 
             bool status = false;
-            ArrayList Data = employeeAbsenceManager.getEmployeeAttendanceList(SessionManager.Instance.EmployeeId);
+            ArrayList Data = employeeAbsenceManager.getEmployeeAttendanceList(SessionManager.Instance.SelectedEmployeeId);
             if (Data != null && Data.Count > 0)
             {
                 if (absenceStartDate != DateTime.MinValue)
