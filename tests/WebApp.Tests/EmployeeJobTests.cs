@@ -81,13 +81,16 @@ namespace WebApp.Tests
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [requestID] = " + id)));
         }
 
-        // the request goes to the employee's request group, and so does the status the manager gives it
+        // the request goes to the employee's request group, and so does the status the manager gives it; the request
+        // stays in her group, not his
         [Fact]
         public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
         {
             _site.Execute("UPDATE [SelfServiceEmailSettings] SET [smtpServer] = '127.0.0.1', [smtpPort] = '" + _site.SmtpPort + "'");
             _site.Execute("INSERT INTO [selfServiceRequestGroup] ([id], [groupName], [groupOwnerEmail], [authoriserID]) VALUES (91, 'Annex', 'annex@localhost', 102)");
             _site.Execute("UPDATE [employee] SET [requestGroupID] = 91 WHERE [id] = 101");
+            _site.Execute("INSERT INTO [selfServiceRequestGroup] ([id], [groupName], [groupOwnerEmail], [authoriserID]) VALUES (92, 'Managers', 'managers@localhost', 0)");
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 92 WHERE [id] = 102");
             DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month <= 6 ? 9 : 3, 7);
             while (start.DayOfWeek != DayOfWeek.Monday)
                 start = start.AddDays(1);
@@ -99,7 +102,11 @@ namespace WebApp.Tests
             });
             object id = _site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Mailed'");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id), "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
+            Page request = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id);
+            manager.Post(request, "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 0 WHERE [id] = 102");
+            Assert.Equal("Annex", request.Value("txtAuthorisationGroup"));
+            Assert.Equal(91L, Convert.ToInt64(_site.Scalar("SELECT [AuthorizationGroupsId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = " + id)));
 
             string[] mails = Array.ConvertAll(Directory.GetFiles(_site.MailFolder, "*.eml"), File.ReadAllText);
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday.")

@@ -463,7 +463,7 @@ namespace PelreRia.EmployeeHolidays
 
         private void GetRequestGroup()
         {
-            SelfServiceRequestGroupData rgd = GetRequestGroup(requestGroupManager, employeeManager);
+            SelfServiceRequestGroupData rgd = GetRequestGroup(requestGroupManager, employeeManager, PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId);
             if (rgd == null)
             {
                 return;
@@ -838,7 +838,7 @@ namespace PelreRia.EmployeeHolidays
                 holidayRequest.RequestStatusType = new clsRequestStatusType(Convert.ToInt32(ddlRequestStatus.SelectedItem.Value));
                 holidayRequest.Note = txtHolidayNote.Text;
                 
-                rgd = GetRequestGroup(requestGroupManager, employeeManager);
+                rgd = GetRequestGroup(requestGroupManager, employeeManager, PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId);
                 if (rgd != null)
                 {
                     holidayRequest.AuthorisationGroupsId = rgd.getID();

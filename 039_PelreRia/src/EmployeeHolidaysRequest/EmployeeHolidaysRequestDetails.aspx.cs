@@ -236,7 +236,7 @@ namespace PelreRia.EmployeeHolidaysRequest
 
             if (holiday.AuthorisationGroupsId > 0)
             {
-                SelfServiceRequestGroupData requestGroup = GetRequestGroup(requestGroupManager, employeeManager);
+                SelfServiceRequestGroupData requestGroup = GetRequestGroup(requestGroupManager, employeeManager, holiday.Employee.Id);
 
                 if (requestGroup != null)
                 {
@@ -394,7 +394,7 @@ namespace PelreRia.EmployeeHolidaysRequest
 
                 request.RequestStatusType = new clsRequestStatusType(Convert.ToInt32(ddlRequestStatus.SelectedItem.Value));
 
-                SelfServiceRequestGroupData requestGroup = GetRequestGroup(requestGroupManager, employeeManager);
+                SelfServiceRequestGroupData requestGroup = GetRequestGroup(requestGroupManager, employeeManager, request.Employee.Id);
 
                 if (requestGroup != null)
                 {

@@ -787,21 +787,21 @@ namespace PelreRia.Common.Classes
         }
 
         /// <summary>
-        /// Gets the request group the current selected employee reports to.
+        /// Gets the request group the given employee reports to.
         /// </summary>
         /// <param name="requestGroupManager">Request group manager to use to access DB.</param>
         /// <param name="employeeManager">Employee manager to use to access DB.</param>
+        /// <param name="employeeId">The employee whose group is wanted.</param>
         /// <returns>SelfServiceRequestGroupData for the group the employee reports to.</returns>
         protected SelfServiceRequestGroupData GetRequestGroup(ISelfServiceRequestGroupManagerAdo requestGroupManager,
-            IEmployeeManagerAdo employeeManager)
+            IEmployeeManagerAdo employeeManager, long employeeId)
         {
             if (requestGroupManager == null || employeeManager == null)
             {
                 return null;
             }
 
-            // Uses SessionManager.EmployeeId, not SelectedEmployeeId.
-            EmployeeData employee = employeeManager.getEmployee(SessionManager.Instance.EmployeeId);
+            EmployeeData employee = employeeManager.getEmployee(employeeId);
             if (employee != null)
             {
                 return requestGroupManager.getSelfServiceRequest(employee.getRequestGroupID());
