@@ -517,6 +517,16 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridCell cell = this.ViewCell( e.RowIndex, e.ColumnIndex );
 			if ( cell != null && cell.Column.Style == ColumnStyle.Button && this.ClickCellButton != null )
 				this.ClickCellButton( this, new CellEventArgs( cell ) );
+			// a tick goes on the row pressed: pressing a row shown in part scrolls it into view, and the view then ticks
+			// the row that came under the pointer, which no edit commits
+			DataGridViewCheckBoxCell ticked = this.view[ e.ColumnIndex, e.RowIndex ] as DataGridViewCheckBoxCell;
+			if ( ticked != null && ticked.EditingCellValueChanged && ticked != this.view.CurrentCell )
+			{
+				ticked.EditingCellValueChanged = false;
+				this.view.InvalidateCell( ticked );
+				this.view.EndEdit();
+				this.view.CurrentCell.Value = !true.Equals( this.view.CurrentCell.Value );
+			}
 		}
 
 		private void OnViewCellDoubleClick( object sender, DataGridViewCellEventArgs e )

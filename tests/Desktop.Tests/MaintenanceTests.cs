@@ -198,5 +198,37 @@ namespace Desktop.Tests
             Assert.Equal(RestrictionType.ReadOnly, ApplicationData.GetPermission(db.Ado, user.getUserID(), "Employee.Documents"));
             Assert.Equal(RestrictionType.Unrestricted, ApplicationData.GetPermission(db.Ado, user.getUserID(), "Employee.Benefits"));
         }
+
+        [Fact]
+        public void DenyAccessTickedOnARowShownInPartIsSavedOnThatRow()
+        {
+            // New, a name, a click on the Deny access box of the restriction row the grid shows in part, Save at once
+            ProfileRestrictionsData denied, below;
+            using (new MessageBoxAnswerer())
+            using (UserProfileMaintenanceForm form = new UserProfileMaintenanceForm())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "profileName").Text = Screen.Unique("Temp");
+                DataGridView view = Screen.Field<DataGridView>(Screen.Field<Control>(form, "profileGrid"), "view");
+                int row = view.DisplayedRowCount(false);
+                System.Drawing.Rectangle cell = view.GetCellDisplayRectangle(view.Columns["noAccess"].Index, row, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                Assert.True(click.Y < view.ClientSize.Height && cell.Bottom > view.ClientSize.Height);
+                denied = (ProfileRestrictionsData)Screen.Field<System.Data.DataTable>(form, "dt").Rows[row]["obj"];
+                below = (ProfileRestrictionsData)Screen.Field<System.Data.DataTable>(form, "dt").Rows[row + 1]["obj"];
+                Screen.Call(view, "OnMouseDown", click);
+                Screen.Call(view, "OnMouseClick", click);
+                Screen.Call(view, "OnMouseUp", click);
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+            }
+
+            ProfileRestrictionsManagerData restrictions = new ProfileRestrictionsManagerData();
+            restrictions.setProfileRestrictionsManagerAdo(db.Ado.getProfileRestrictionsManagerAdo());
+            var saved = restrictions.getLoginProfileProfileRestrictionsList(denied.ProfileID);
+            Assert.Equal((int)RestrictionType.NoAccess, saved.Find(r => r.RestrictionID == denied.RestrictionID).RestrictionTypeID);
+            Assert.Equal((int)RestrictionType.Unrestricted, saved.Find(r => r.RestrictionID == below.RestrictionID).RestrictionTypeID);
+        }
     }
 }
