@@ -128,9 +128,14 @@ namespace Infragistics.Win.Printing
 	{
 		private PreviewSettings previewSettings = new PreviewSettings();
 
-		public UltraPrintPreviewDialog() { }
+		public UltraPrintPreviewDialog()
+		{
+			foreach ( Control control in this.Controls )
+				if ( control is ToolBar )
+					( (ToolBar)control ).ButtonClick += this.PrintClicked;
+		}
 
-		public UltraPrintPreviewDialog( IContainer container ) { container.Add( this ); }
+		public UltraPrintPreviewDialog( IContainer container ) : this() { container.Add( this ); }
 
 		public PreviewSettings PreviewSettings { get { return this.previewSettings; } }
 
@@ -145,6 +150,18 @@ namespace Infragistics.Win.Printing
 				this.Document.PrintController = null;
 			this.PrintPreviewControl.InvalidatePreview();
 			base.OnLoad( e );
+		}
+
+		/// <summary>
+		/// The toolbar's Print button (its first; the standard dialog only writes a console line for it): prints the
+		/// document on the printer its PrinterSettings name, the one chosen in the print dialog.
+		/// </summary>
+		private void PrintClicked( object sender, ToolBarButtonClickEventArgs e )
+		{
+			if ( this.Document == null || e.Button != ( (ToolBar)sender ).Buttons[ 0 ] )
+				return;
+			this.Document.PrintController = new StandardPrintController();
+			this.Document.Print();
 		}
 
 		/// <summary>

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Calrinix.Data;
@@ -50,6 +51,8 @@ namespace Desktop.Tests
                 "\nStateDir " + folder + "\nErrorLog " + folder + "/error_log\nAccessLog /dev/null\nPageLog /dev/null\nFileDevice Yes\n");
             File.WriteAllText(Path.Combine(folder, "printers.conf"), "<DefaultPrinter Calrinix>\nDeviceURI file:///dev/null\nState Idle\nAccepting Yes\n</DefaultPrinter>\n");
             File.WriteAllText(Path.Combine(folder, "ppd", "Calrinix.ppd"), Ppd);
+            // the printer takes PostScript as it is (the server has no filters)
+            File.WriteAllText(Path.Combine(folder, "mime.convs"), "application/postscript application/vnd.cups-postscript 0 -\n");
 
             ProcessStartInfo info = new ProcessStartInfo("/usr/sbin/cupsd", "-f -c " + folder + "/cupsd.conf -s " + folder + "/cups-files.conf");
             info.UseShellExecute = false;
@@ -73,6 +76,16 @@ namespace Desktop.Tests
             thread.Join();
             if (thrown != null)
                 throw new AggregateException(thrown);
+        }
+
+        [DllImport("libcups.so.2")]
+        private static extern int cupsGetJobs(out IntPtr jobs, string name, int myjobs, int whichjobs);
+
+        /// <summary>How many jobs the print server holds, done or not (call it on a thread of Run).</summary>
+        public static int Jobs()
+        {
+            IntPtr jobs;
+            return cupsGetJobs(out jobs, null, 0, -1);
         }
 
         public void Dispose()
@@ -163,6 +176,35 @@ namespace Desktop.Tests
             foreach (int rows in rowsOnPage)
                 total += rows;
             Assert.Equal(rowCount, total);
+        }
+
+        [Fact]
+        public void PreviewsPrintButtonSendsTheReportToThePrinter()
+        {
+            int before = 0, after = 0;
+            printer.Run(() =>
+            {
+                using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+                {
+                    report.setApplicationData(db.AppData("ADMIN"));
+                    report.setConnectionManager(db.Ado);
+                    report.Show();
+                    before = PrintServer.Jobs();
+                    // the print dialog's OK, then the preview's Print (the first button of its toolbar)
+                    answerer.Answer("DialogForm", dialog => ((Button)dialog.AcceptButton).PerformClick());
+                    answerer.Answer("UltraPrintPreviewDialog", dialog =>
+                    {
+                        ToolBar toolbar = (ToolBar)dialog.Controls[0];
+                        Screen.Call(toolbar, "OnButtonClick", new ToolBarButtonClickEventArgs(toolbar.Buttons[0]));
+                        dialog.Close();
+                    });
+                    Screen.Call(report, "printButton_Click", null, EventArgs.Empty);
+                    after = PrintServer.Jobs();
+                    report.Close();
+                }
+            });
+            Assert.Equal(before + 1, after);
         }
 
         [Fact]
