@@ -62,6 +62,22 @@ namespace Infragistics.Win.Printing
 			e.HasMorePages = body.HasMorePages;
 			e.Cancel = body.Cancel;
 		}
+
+		/// <summary>
+		/// Gives a landscape page its paper turned instead of the landscape mark: Mono's controllers draw a page on its
+		/// paper's width and height as they stand, so a landscape page's preview and export images were portrait and cut
+		/// off the right part of what the report laid out in its landscape margins.
+		/// </summary>
+		protected override void OnQueryPageSettings( QueryPageSettingsEventArgs e )
+		{
+			base.OnQueryPageSettings( e );
+			PageSettings page = e.PageSettings;
+			if ( page.Landscape )
+			{
+				page.PaperSize = new PaperSize( page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width );
+				page.Landscape = false;
+			}
+		}
 	}
 
 	/// <summary>

@@ -208,6 +208,28 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void LandscapeReportPreviewsOnALandscapePage()
+        {
+            Size page = Size.Empty;
+            printer.Run(() =>
+            {
+                using (ReportsBradfordFactorForm report = new ReportsBradfordFactorForm())
+                {
+                    report.setApplicationData(db.AppData("ADMIN"));
+                    report.setConnectionManager(db.Ado);
+                    report.Show();
+                    UltraPrintDocument document = Screen.Field<UltraPrintDocument>(report, "ultraPrintDocument");
+                    PreviewPrintController preview = new PreviewPrintController();
+                    document.PrintController = preview;
+                    document.Print();
+                    page = preview.GetPreviewPageInfo()[0].Image.Size;
+                    report.Close();
+                }
+            });
+            Assert.True(page.Width > page.Height, "page image: " + page);
+        }
+
+        [Fact]
         public void ExportedPageShowsTheReportsChart()
         {
             string employeeID = Screen.Unique("E");
