@@ -62,6 +62,22 @@ namespace Infragistics.Win.Printing
 			e.HasMorePages = body.HasMorePages;
 			e.Cancel = body.Cancel;
 		}
+
+		/// <summary>
+		/// Gives a landscape page its paper turned instead of the landscape mark: Mono's controllers draw a page on its
+		/// paper's width and height as they stand, so a landscape page's preview and export images were portrait and cut
+		/// off the right part of what the report laid out in its landscape margins.
+		/// </summary>
+		protected override void OnQueryPageSettings( QueryPageSettingsEventArgs e )
+		{
+			base.OnQueryPageSettings( e );
+			PageSettings page = e.PageSettings;
+			if ( page.Landscape )
+			{
+				page.PaperSize = new PaperSize( page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width );
+				page.Landscape = false;
+			}
+		}
 	}
 
 	/// <summary>
@@ -128,9 +144,14 @@ namespace Infragistics.Win.Printing
 	{
 		private PreviewSettings previewSettings = new PreviewSettings();
 
-		public UltraPrintPreviewDialog() { }
+		public UltraPrintPreviewDialog()
+		{
+			foreach ( Control control in this.Controls )
+				if ( control is ToolBar )
+					( (ToolBar)control ).ButtonClick += this.PrintClicked;
+		}
 
-		public UltraPrintPreviewDialog( IContainer container ) { container.Add( this ); }
+		public UltraPrintPreviewDialog( IContainer container ) : this() { container.Add( this ); }
 
 		public PreviewSettings PreviewSettings { get { return this.previewSettings; } }
 
@@ -145,6 +166,18 @@ namespace Infragistics.Win.Printing
 				this.Document.PrintController = null;
 			this.PrintPreviewControl.InvalidatePreview();
 			base.OnLoad( e );
+		}
+
+		/// <summary>
+		/// The toolbar's Print button (its first; the standard dialog only writes a console line for it): prints the
+		/// document on the printer its PrinterSettings name, the one chosen in the print dialog.
+		/// </summary>
+		private void PrintClicked( object sender, ToolBarButtonClickEventArgs e )
+		{
+			if ( this.Document == null || e.Button != ( (ToolBar)sender ).Buttons[ 0 ] )
+				return;
+			this.Document.PrintController = new StandardPrintController();
+			this.Document.Print();
 		}
 
 		/// <summary>
