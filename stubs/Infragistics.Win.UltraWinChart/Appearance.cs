@@ -335,7 +335,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 	public class LegendAppearance
 	{
-		public int SpanPercentage { get; set; }
+		public int SpanPercentage { get; set; } = 25;
 		public bool Visible { get; set; }
 	}
 

@@ -189,11 +189,31 @@ namespace Infragistics.Win.UltraWinChart
 						g.DrawString( this.EmptyChartText, font, Brushes.Gray, area );
 				}
 				else if ( this.chartType == ChartType.PieChart || this.chartType == ChartType.DoughnutChart )
-					this.PaintPie( g, area, series );
+					this.PaintPie( g, this.PaintLegend( g, area, series, font ), series );
 				else
-					this.PaintSeries( g, area, series, font );
+					this.PaintSeries( g, this.PaintLegend( g, area, series, font ), series, font );
 				this.PaintAnnotations( g );
 			}
+		}
+
+		/// <summary>
+		/// A visible legend takes its span (a percentage of the width) at the right: a swatch of each line's or slice's
+		/// colour with its row label, or in a column chart each bar colour with its column's name. Returns the area left.
+		/// </summary>
+		private Rectangle PaintLegend( Graphics g, Rectangle area, List<int> series, Font font )
+		{
+			if ( !this.legend.Visible )
+				return area;
+			int width = area.Width * this.legend.SpanPercentage / 100, left = area.Right - width;
+			bool columns = this.chartType == ChartType.ColumnChart;
+			for ( int i = 0; i < ( columns ? series.Count : this.table.Rows.Count ); i++ )
+			{
+				int y = area.Top + i * ( font.Height + 4 );
+				using ( SolidBrush brush = new SolidBrush( this.SeriesColor( i ) ) )
+					g.FillRectangle( brush, left + 4, y + 2, font.Height - 4, font.Height - 4 );
+				g.DrawString( columns ? this.table.Columns[ series[ i ] ].ColumnName : this.RowLabel( i ), font, Brushes.Black, new RectangleF( left + font.Height + 2, y, width - font.Height - 2, font.Height ) );
+			}
+			return new Rectangle( area.Left, area.Top, area.Width - width, area.Height );
 		}
 
 		private void PaintSeries( Graphics g, Rectangle area, List<int> series, Font font )

@@ -51,6 +51,26 @@ namespace DesktopControls.Tests
 				}
 			Assert.True( right - left > image.Width / 2, "blue from x " + left + " to " + right );
 			Assert.True( bottom - top < 12, "blue from y " + top + " to " + bottom );
+
+			// with the legend on (as the forecast turns it), its span at the right holds each row's colour in row order
+			// with the row's label beside it
+			chart.Legend.Visible = true;
+			chart.Legend.SpanPercentage = 19;
+			image = (Bitmap)chart.Image;
+			int red = -1, blue = -1;
+			int[] text = new int[ 2 ];
+			for ( int y = image.Height - 1; y >= 0; y-- )
+				for ( int x = image.Width * 3 / 4; x < image.Width; x++ )
+				{
+					Color c = image.GetPixel( x, y );
+					red = c.R > 200 && c.G < 60 && c.B < 60 ? y : red;
+					blue = c.B > 200 && c.R < 60 && c.G < 60 ? y : blue;
+				}
+			for ( int y = red; y >= 0 && y < blue + blue - red; y++ )
+				for ( int x = image.Width * 3 / 4; x < image.Width; x++ )
+					if ( image.GetPixel( x, y ).GetBrightness() < 0.3f )
+						text[ y < blue ? 0 : 1 ]++;
+			Assert.True( red >= 0 && blue - red > 8 && text[ 0 ] > 10 && text[ 1 ] > 10, "red at " + red + ", blue at " + blue + ", text " + text[ 0 ] + "/" + text[ 1 ] );
 		}
 
 		/// <summary>
