@@ -248,7 +248,7 @@ namespace Infragistics.Win.UltraWinChart
 			}
 			float step = plot.Width / (float)rows;
 			for ( int r = 0; r < rows; r++ )
-				g.DrawString( this.RowLabel( r ), font, Brushes.Black, plot.Left + r * step, plot.Bottom + 2 );
+				g.DrawString( this.RowLabel( r ), font, Brushes.Black, new RectangleF( plot.Left + r * step, plot.Bottom + 2, step, font.Height ) );
 			for ( int s = 0; s < series.Count; s++ )
 			{
 				Color color = this.SeriesColor( s );
@@ -275,7 +275,7 @@ namespace Infragistics.Win.UltraWinChart
 		{
 			float step = plot.Width / (float)series.Count;
 			for ( int s = 0; s < series.Count; s++ )
-				g.DrawString( this.table.Columns[ series[ s ] ].ColumnName, font, Brushes.Black, plot.Left + s * step, plot.Bottom + 2 );
+				g.DrawString( this.table.Columns[ series[ s ] ].ColumnName, font, Brushes.Black, new RectangleF( plot.Left + s * step, plot.Bottom + 2, step, font.Height ) );
 			for ( int r = 0; r < this.table.Rows.Count; r++ )
 			{
 				Color color = this.SeriesColor( r );
