@@ -170,14 +170,28 @@ namespace Infragistics.Win.Printing
 
 		/// <summary>
 		/// The toolbar's Print button (its first; the standard dialog only writes a console line for it): prints the
-		/// document on the printer its PrinterSettings name, the one chosen in the print dialog.
+		/// document's pages as the preview draws them, a page picture to a page, on the printer its PrinterSettings
+		/// name, the one chosen in the print dialog. Drawn on Mono's PostScript pages themselves, the text fell larger,
+		/// lower and further right than the grid lines and bars around it (text in points, the rest in hundredths).
 		/// </summary>
 		private void PrintClicked( object sender, ToolBarButtonClickEventArgs e )
 		{
 			if ( this.Document == null || e.Button != ( (ToolBar)sender ).Buttons[ 0 ] )
 				return;
-			this.Document.PrintController = new StandardPrintController();
+			PreviewPrintController preview = new PreviewPrintController();
+			this.Document.PrintController = preview;
 			this.Document.Print();
+			PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
+			int next = 0;
+			PrintDocument paper = new PrintDocument();
+			paper.PrinterSettings = this.Document.PrinterSettings;
+			paper.DefaultPageSettings = this.Document.DefaultPageSettings;
+			paper.PrintPage += delegate( object s, PrintPageEventArgs page )
+			{
+				page.Graphics.DrawImage( pages[ next ].Image, new Rectangle( Point.Empty, pages[ next ].PhysicalSize ) );
+				page.HasMorePages = ++next < pages.Length;
+			};
+			paper.Print();
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Calrinix.Data;
@@ -182,6 +183,7 @@ namespace Desktop.Tests
         public void PreviewsPrintButtonSendsTheReportToThePrinter()
         {
             int before = 0, after = 0;
+            string file = Path.Combine(Path.GetTempPath(), Screen.Unique("job") + ".ps");
             printer.Run(() =>
             {
                 using (ReportsAbsenceSummaryForm report = new ReportsAbsenceSummaryForm())
@@ -191,10 +193,13 @@ namespace Desktop.Tests
                     report.setConnectionManager(db.Ado);
                     report.Show();
                     before = PrintServer.Jobs();
-                    // the print dialog's OK, then the preview's Print (the first button of its toolbar)
+                    // the print dialog's OK, then the preview's Print (the first button of its toolbar), the job's
+                    // PostScript kept in a file as well
                     answerer.Answer("DialogForm", dialog => ((Button)dialog.AcceptButton).PerformClick());
                     answerer.Answer("UltraPrintPreviewDialog", dialog =>
                     {
+                        ((PrintPreviewDialog)dialog).Document.PrinterSettings.PrintToFile = true;
+                        ((PrintPreviewDialog)dialog).Document.PrinterSettings.PrintFileName = file;
                         ToolBar toolbar = (ToolBar)dialog.Controls[0];
                         Screen.Call(toolbar, "OnButtonClick", new ToolBarButtonClickEventArgs(toolbar.Buttons[0]));
                         dialog.Close();
@@ -205,6 +210,13 @@ namespace Desktop.Tests
                 }
             });
             Assert.Equal(before + 1, after);
+
+            // the paper carries the page as the preview draws it, a picture of the A4 page's 827 x 1169 hundredths of
+            // an inch, and no text of Mono's PostScript pages, which set it in points among lines set in hundredths
+            string page = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Matches(@"/Width 827\s+/Height 1169", page);
+            Assert.DoesNotMatch(new Regex(@"^\S.* Tm$", RegexOptions.Multiline), page);
         }
 
         [Fact]
