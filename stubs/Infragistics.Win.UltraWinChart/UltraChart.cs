@@ -236,19 +236,36 @@ namespace Infragistics.Win.UltraWinChart
 			if ( max <= min )
 				max = min + 1d;
 			Rectangle plot = new Rectangle( area.Left + 30, area.Top, area.Width - 30, area.Height - font.Height - 4 );
+			int rows = this.table.Rows.Count;
+			// the x axis labels a line chart's columns, a column chart's rows; when the widest is wider than a step, every
+			// second label goes one line lower, centred under its point
+			List<string> labels = new List<string>();
+			for ( int i = 0; i < ( this.chartType == ChartType.LineChart ? series.Count : rows ); i++ )
+				labels.Add( this.chartType == ChartType.LineChart ? this.table.Columns[ series[ i ] ].ColumnName : this.RowLabel( i ) );
+			float step = plot.Width / (float)labels.Count, widest = 0f;
+			foreach ( string label in labels )
+				widest = Math.Max( widest, g.MeasureString( label, font ).Width );
+			int labelLines = widest > step ? 2 : 1;
+			plot.Height -= ( labelLines - 1 ) * font.Height;
 			g.DrawLine( Pens.Black, plot.Left, plot.Top, plot.Left, plot.Bottom );
 			g.DrawLine( Pens.Black, plot.Left, plot.Bottom, plot.Right, plot.Bottom );
 			g.DrawString( max.ToString( "0.##", CultureInfo.CurrentCulture ), font, Brushes.Black, area.Left, plot.Top );
 			g.DrawString( min.ToString( "0.##", CultureInfo.CurrentCulture ), font, Brushes.Black, area.Left, plot.Bottom - font.Height );
-			int rows = this.table.Rows.Count;
+			using ( StringFormat format = new StringFormat() )
+			{
+				format.Alignment = labelLines == 1 ? StringAlignment.Near : StringAlignment.Center;
+				for ( int i = 0; i < labels.Count; i++ )
+				{
+					RectangleF cell = new RectangleF( plot.Left + ( i + 0.5f ) * step - labelLines * step / 2, plot.Bottom + 2 + i % labelLines * font.Height, labelLines * step, font.Height );
+					cell.Intersect( new RectangleF( area.Left, plot.Bottom, plot.Right - area.Left, area.Bottom - plot.Bottom ) );
+					g.DrawString( labels[ i ], font, Brushes.Black, cell, format );
+				}
+			}
 			if ( this.chartType == ChartType.LineChart )
 			{
-				this.PaintLines( g, plot, series, font, min, max );
+				this.PaintLines( g, plot, series, min, max );
 				return;
 			}
-			float step = plot.Width / (float)rows;
-			for ( int r = 0; r < rows; r++ )
-				g.DrawString( this.RowLabel( r ), font, Brushes.Black, new RectangleF( plot.Left + r * step, plot.Bottom + 2, step, font.Height ) );
 			for ( int s = 0; s < series.Count; s++ )
 			{
 				Color color = this.SeriesColor( s );
@@ -271,11 +288,9 @@ namespace Infragistics.Win.UltraWinChart
 		/// A line chart: one line per row, through its plotted columns along the x axis; with NullHandling.DontPlot an
 		/// empty value leaves a gap.
 		/// </summary>
-		private void PaintLines( Graphics g, Rectangle plot, List<int> series, Font font, double min, double max )
+		private void PaintLines( Graphics g, Rectangle plot, List<int> series, double min, double max )
 		{
 			float step = plot.Width / (float)series.Count;
-			for ( int s = 0; s < series.Count; s++ )
-				g.DrawString( this.table.Columns[ series[ s ] ].ColumnName, font, Brushes.Black, new RectangleF( plot.Left + s * step, plot.Bottom + 2, step, font.Height ) );
 			for ( int r = 0; r < this.table.Rows.Count; r++ )
 			{
 				Color color = this.SeriesColor( r );
