@@ -219,7 +219,8 @@ namespace WebApp.Tests
             Assert.Equal(3.0, Convert.ToDouble(_site.Scalar("SELECT [durationDays] FROM [employeeAttendance] WHERE [calrinixID] = 102 AND [notes] = 'Dentist'")));
             manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
             for (int i = 0; i < 2; i++)
-                manager.Post(manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) }, { "calDateTo_hidden", Date(monday) }, { "ddlAbsreason", "13" }, { "txtComments", "Ann" } });
+                details = manager.Post(manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) }, { "calDateTo_hidden", Date(monday) }, { "ddlAbsreason", "13" }, { "txtComments", "Ann" } });
+            Assert.Contains(monday.ToString("dd/MM/yyyy") + " and " + monday.ToString("dd/MM/yyyy") + " days overlap with existing absences.", details.Html);
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [notes] = 'Ann'")));
         }
 

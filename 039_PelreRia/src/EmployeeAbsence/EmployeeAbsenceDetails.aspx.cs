@@ -310,7 +310,7 @@ namespace PelreRia.EmployeeAbsence
 
                 if (AbsenceExists(Convert.ToDateTime(calDateFrom.Value)))
                 {
-                    _Error_Msg = ResourceManager.Messages.ERROR.ABSENCE_EXISTS;
+                    _Error_Msg = string.Format(ResourceManager.Messages.ERROR.ABSENCE_EXISTS, Convert.ToDateTime(calDateFrom.Value).ToShortDateString(), Convert.ToDateTime(calDateTo.Value).ToShortDateString());
                     return false;
                 }
             }
