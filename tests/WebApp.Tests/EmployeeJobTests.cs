@@ -82,7 +82,7 @@ namespace WebApp.Tests
         }
 
         // the request goes to the employee's request group, and so does the status the manager gives it; the request
-        // stays in her group, not his
+        // stays in her group, not his; one the manager books in her workspace is checked against her requests and mailed as hers
         [Fact]
         public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
         {
@@ -104,6 +104,22 @@ namespace WebApp.Tests
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page request = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id);
             manager.Post(request, "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
+
+            _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 2");
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            Page booking = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0");
+            Assert.Equal("Bob Jones", booking.Value("txtManager"));
+            Assert.Contains("overlaps with existing absences.", manager.Post(booking, "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start.AddDays(1)) }, { "calEndDate_hidden", Date(start.AddDays(1)) }, { "txtHolidayNote", "Over" },
+            }).Html);
+            manager.Post(manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start.AddDays(7)) }, { "calEndDate_hidden", Date(start.AddDays(8)) }, { "txtHolidayNote", "Booked" },
+            });
+            _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 0 WHERE [Id] = 2");
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Over'")));
+            Assert.Equal(101L, Convert.ToInt64(_site.Scalar("SELECT [EmployeeId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Booked'")));
             _site.Execute("UPDATE [employee] SET [requestGroupID] = 0 WHERE [id] = 102");
             Assert.Equal("Annex", request.Value("txtAuthorisationGroup"));
             Assert.Equal(91L, Convert.ToInt64(_site.Scalar("SELECT [AuthorizationGroupsId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = " + id)));
@@ -112,6 +128,7 @@ namespace WebApp.Tests
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request\r") && mail.Contains("Ann Smith has requested a holiday.")
                 && System.Text.RegularExpressions.Regex.IsMatch(mail, "Days remaining: [1-9][0-9]* of 25"));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
+            Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Ann Smith has requested a holiday.") && mail.Contains("Employee Note: Booked"));
         }
 
         // the booking's date messages name the dates they are about

@@ -160,7 +160,7 @@ namespace PelreRia.EmployeeHolidays
 
         private long GetEmployeeRequestGroup()
         {
-            clsEmployee emp = new clsEmployee(PelreRia.Common.Classes.SessionManager.Instance.EmployeeId);
+            clsEmployee emp = new clsEmployee(PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId);
             if (emp == null)
             {
                 return 0;
@@ -204,7 +204,7 @@ namespace PelreRia.EmployeeHolidays
                 return;
             }
 
-            ArrayList holidayYears = holidayYearManager.getEmployeeYears(PelreRia.Common.Classes.SessionManager.Instance.EmployeeId);
+            ArrayList holidayYears = holidayYearManager.getEmployeeYears(PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId);
 
             if (holidayYears != null && holidayYears.Count > 0)
             {
@@ -915,9 +915,9 @@ namespace PelreRia.EmployeeHolidays
 
                 // parse body
                 string strMessage = emailTemplate.BodyText;
-                string body = string.Format(strMessage, new clsEmployee(PelreRia.Common.Classes.SessionManager.Instance.EmployeeId).FullName, GetHolidayRequestText(request), remaining, ett);
+                string body = string.Format(strMessage, new clsEmployee(PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId).FullName, GetHolidayRequestText(request), remaining, ett);
 
-                AttemptSendEMail(EmployeeManagerData.GetRequestGroupEmailOrNull(ado, PelreRia.Common.Classes.SessionManager.Instance.EmployeeId), emailTemplate.SubjectText, body);
+                AttemptSendEMail(EmployeeManagerData.GetRequestGroupEmailOrNull(ado, PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId), emailTemplate.SubjectText, body);
             }
         }
 
@@ -966,7 +966,7 @@ namespace PelreRia.EmployeeHolidays
             // Holiday dates overlap
             if (PelreRia.Common.Classes.SessionManager.Instance.StartDate == DateNothing)
             {
-                clsEmployeeHolidaysRequestRow[] holidaysList = new clsEmployeeHolidaysRequestDB().GetAsArray("EmployeeId=" + PelreRia.Common.Classes.SessionManager.Instance.EmployeeId, string.Empty);
+                clsEmployeeHolidaysRequestRow[] holidaysList = new clsEmployeeHolidaysRequestDB().GetAsArray("EmployeeId=" + PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId, string.Empty);
                 if (holidaysList != null && holidaysList.Length > 0)
                 {
                     DateTime startDate = Convert.ToDateTime(calStartDate.Value);
