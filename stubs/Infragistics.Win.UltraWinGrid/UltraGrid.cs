@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridPrintDocument gridDocument = document as UltraGridPrintDocument;
 			if ( gridDocument != null )
 				gridDocument.Grid = this;
-			using ( PrintPreviewDialog dialog = new PrintPreviewDialog() )
+			using ( Infragistics.Win.Printing.UltraPrintPreviewDialog dialog = new Infragistics.Win.Printing.UltraPrintPreviewDialog() )
 			{
 				dialog.Document = gridDocument != null ? (PrintDocument)gridDocument : new UltraGridPrintDocument( this, document );
 				dialog.ShowDialog( this );

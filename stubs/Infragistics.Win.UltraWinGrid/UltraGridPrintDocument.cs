@@ -24,6 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.settingsFrom = settingsFrom;
 			if ( settingsFrom != null )
 			{
+				this.PrinterSettings = settingsFrom.PrinterSettings;
 				this.DefaultPageSettings = settingsFrom.DefaultPageSettings;
 				this.DocumentName = settingsFrom.DocumentName;
 			}

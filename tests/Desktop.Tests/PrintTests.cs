@@ -12,8 +12,11 @@ using Calrinix.Data;
 using Calrinix.Forms.Controls;
 using Calrinix.Forms.Reports;
 using Calrinix.Printing;
+using Calrinix.QueryTool;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 
 namespace Desktop.Tests
@@ -100,7 +103,7 @@ namespace Desktop.Tests
         }
     }
 
-    /// <summary>A report's Print button: the print dialog, then the print preview of the report's pages.</summary>
+    /// <summary>A report's Print button and the query tool's Print: the print or page setup dialog, then the print preview of the pages.</summary>
     [Collection("desktop")]
     public class PrintTests : IClassFixture<PrintServer>
     {
@@ -217,6 +220,40 @@ namespace Desktop.Tests
             File.Delete(file);
             Assert.Matches(@"/Width 827\s+/Height 1169", page);
             Assert.DoesNotMatch(new Regex(@"^\S.* Tm$", RegexOptions.Multiline), page);
+        }
+
+        [Fact]
+        public void QueryToolsPrintSendsTheResultsToThePrinter()
+        {
+            Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), Screen.Unique("Query"), new DateTime(2001, 5, 1)));
+            int before = 0, after = 0;
+            printer.Run(() =>
+            {
+                // the query tool's data source, as its start sets it
+                SAController controller = (SAController)typeof(Main).Assembly.GetType("Calrinix.QueryTool.Program").GetField("saController").GetValue(null);
+                controller.DSNStr = "CALRINIX";
+                controller.setConnStr();
+                using (Main form = new Main())
+                using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+                {
+                    form.Show();
+                    Screen.Call(form, "addNodeToQuery", Screen.Field<UltraTree>(form, "fieldsTree").GetNodeByKey("EMPLOYEE.SURNAME"));
+                    UltraToolbarsManager toolbars = Screen.Field<UltraToolbarsManager>(form, "ultraToolbarsManagerMenu");
+                    Screen.Call(toolbars.Tools["Search"], "OnToolClick");
+                    before = PrintServer.Jobs();
+                    // the page setup's OK, then the preview's Print
+                    answerer.Answer("DialogForm", dialog => ((Button)dialog.AcceptButton).PerformClick());
+                    answerer.Answer("UltraPrintPreviewDialog", dialog =>
+                    {
+                        ToolBar toolbar = (ToolBar)dialog.Controls[0];
+                        Screen.Call(toolbar, "OnButtonClick", new ToolBarButtonClickEventArgs(toolbar.Buttons[0]));
+                        dialog.Close();
+                    });
+                    Screen.Call(toolbars.Tools["Print"], "OnToolClick");
+                    after = PrintServer.Jobs();
+                }
+            });
+            Assert.Equal(before + 1, after);
         }
 
         [Fact]
