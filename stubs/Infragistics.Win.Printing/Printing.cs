@@ -178,7 +178,7 @@ namespace Infragistics.Win.Printing
 		{
 			if ( this.Document == null || e.Button != ( (ToolBar)sender ).Buttons[ 0 ] )
 				return;
-			PreviewPrintController preview = new PreviewPrintController();
+			PreviewPrintController preview = new PagePictures();
 			this.Document.PrintController = preview;
 			this.Document.Print();
 			PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
@@ -192,6 +192,23 @@ namespace Infragistics.Win.Printing
 				page.HasMorePages = ++next < pages.Length;
 			};
 			paper.Print();
+			foreach ( PreviewPageInfo page in pages )
+				page.Image.Dispose();
+		}
+
+		/// <summary>
+		/// The preview's controller, letting each page's Graphics go as the page ends (Mono's leaves it to the
+		/// finalizer), before its picture: a picture once printed copies its pixels to the PostScript page's snapshot
+		/// as its drawing surface goes, and that surface goes with the last of the two, so it must not be a Graphics
+		/// finalized after the picture's pixels were freed.
+		/// </summary>
+		private class PagePictures : PreviewPrintController
+		{
+			public override void OnEndPage( PrintDocument document, PrintPageEventArgs e )
+			{
+				e.Graphics.Dispose();
+				base.OnEndPage( document, e );
+			}
 		}
 
 		/// <summary>
