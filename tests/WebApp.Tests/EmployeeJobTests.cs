@@ -82,7 +82,8 @@ namespace WebApp.Tests
         }
 
         // the request goes to the employee's request group, and so does the status the manager gives it; the request
-        // stays in her group, not his; one the manager books in her workspace is checked against her requests and mailed as hers
+        // stays in her group, not his; one with no start date is refused; in her workspace the manager sees her requests, and
+        // one he books there is checked against them and mailed as hers
         [Fact]
         public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
         {
@@ -101,12 +102,17 @@ namespace WebApp.Tests
                 { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start) }, { "calEndDate_hidden", Date(start.AddDays(1)) }, { "txtHolidayNote", "Mailed" },
             });
             object id = _site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Mailed'");
+            Assert.Contains("Start Date cannot be empty", employee.Post(employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string>
+            {
+                { "ddlHolidayYears", "1" }, { "calEndDate_hidden", Date(start.AddDays(14)) }, { "txtHolidayNote", "Blank" },
+            }).Html);
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page request = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id);
             manager.Post(request, "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" } });
 
             _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 2");
             manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            Assert.Contains(start.ToString("dd/MM/yyyy"), manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestGrid.aspx").Html);
             Page booking = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0");
             Assert.Equal("Bob Jones", booking.Value("txtManager"));
             Assert.Contains("overlaps with existing absences.", manager.Post(booking, "btnSave", new Dictionary<string, string>
@@ -118,7 +124,7 @@ namespace WebApp.Tests
                 { "ddlHolidayYears", "1" }, { "calStartDate_hidden", Date(start.AddDays(7)) }, { "calEndDate_hidden", Date(start.AddDays(8)) }, { "txtHolidayNote", "Booked" },
             });
             _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 0 WHERE [Id] = 2");
-            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Over'")));
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] IN ('Over', 'Blank')")));
             Assert.Equal(101L, Convert.ToInt64(_site.Scalar("SELECT [EmployeeId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Note] = 'Booked'")));
             _site.Execute("UPDATE [employee] SET [requestGroupID] = 0 WHERE [id] = 102");
             Assert.Equal("Annex", request.Value("txtAuthorisationGroup"));
@@ -129,6 +135,7 @@ namespace WebApp.Tests
                 && System.Text.RegularExpressions.Regex.IsMatch(mail, "Days remaining: [1-9][0-9]* of 25"));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Ann Smith has requested a holiday.") && mail.Contains("Employee Note: Booked"));
+            Assert.DoesNotContain(mails, mail => mail.Contains("Employee Note: Blank"));
         }
 
         // the booking's date messages name the dates they are about

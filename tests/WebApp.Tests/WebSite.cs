@@ -105,7 +105,7 @@ namespace WebApp.Tests
         // Ann Smith (an employee) reports to Bob Jones (a manager), both at Head Office (44) in Administration (46), each
         // with a holiday entitlement of 25 days (Employee→Other Details) and 25 days in this year's holiday year; Cara Brown
         // (Sales, 47) has no login yet. Their rows have the columns the desktop fills (title, marital status, agreed
-        // contract, the other option ids 0, start date; job, pay and hours).
+        // contract, the other option ids 0, start date, date of birth; job, pay and hours).
         private void AddPeople()
         {
             using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
@@ -114,6 +114,7 @@ namespace WebApp.Tests
                 Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (101, 'E101', 'Smith', 'Ann', 'Ann', 0, 0, 1, 0, 6, 1, 4, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
                 Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (102, 'E102', 'Jones', 'Bob', 'Bob', 1, 0, 1, 0, 6, 1, 1, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
                 Execute(connection, "INSERT INTO [employee] ([id], [employeeID], [surname], [forename], [knownAs], [gender], [disabled], [validContract], [securityLevel], [maritalStatusID], [calrinixAgreedContract], [titleID], [nationalityID], [ethnicOriginID], [religionID], [noticePeriodID], [ehsReportsTo], [startDate]) VALUES (103, 'E103', 'Brown', 'Cara', 'Cara', 0, 0, 1, 0, 6, 1, 3, 0, 0, 0, 0, 0, '2020-01-01 00:00:00')");
+                Execute(connection, "UPDATE [employee] SET [dateOfBirth] = '1985-06-15 00:00:00'");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (101, 101, '2020-01-01 00:00:00', 102, 46, 44, 12, 0, 37.5, 0, 39, 0)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (102, 102, '2020-01-01 00:00:00', 0, 46, 44, 12, 0, 37.5, 0, 39, 0)");
                 Execute(connection, "INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [reportsTo], [departmentID], [locationID], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [absenceCostPerDay]) VALUES (103, 103, '2020-01-01 00:00:00', 102, 47, 44, 12, 0, 37.5, 0, 39, 0)");

@@ -289,7 +289,7 @@ namespace PelreRia.EmployeeHolidaysRequest
             }
 
             ArrayList my = this.employeeHolidayYearManager.getEmployeeHolidayYearList(
-                SessionManager.Instance.EmployeeId);
+                SessionManager.Instance.SelectedEmployeeId);
 
             if (my != null && my.Count > 0)
             {
@@ -407,9 +407,9 @@ namespace PelreRia.EmployeeHolidaysRequest
         private void LoadGrid()
         {
             clsEmployeeHolidaysRequestDB clsDB = new clsEmployeeHolidaysRequestDB();
-            // The filter is built from the session's EmployeeId, so only that employee's requests
+            // The filter is built from the session's SelectedEmployeeId, so only that employee's requests
             // are listed, sorted by StartDate.
-            DataTable dt = clsDB.GetAsDataTable("EmployeeId=" + SessionManager.Instance.EmployeeId, "StartDate");
+            DataTable dt = clsDB.GetAsDataTable("EmployeeId=" + SessionManager.Instance.SelectedEmployeeId, "StartDate");
 
             // An empty or null table leaves the grid unbound and shows the no-requests message
             // instead.
