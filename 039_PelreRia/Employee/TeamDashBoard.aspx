@@ -5,7 +5,7 @@
 <body class="Body">
 <form id="form1" runat="server">
 <uc:TitleLabel ID="titleLabel" runat="server" />
-<div><asp:DropDownList ID="ddlDateRange" runat="server" /></div>
+<div><asp:DropDownList ID="ddlDateRange" runat="server"><asp:ListItem>Today</asp:ListItem><asp:ListItem>This Week</asp:ListItem><asp:ListItem>This Month</asp:ListItem><asp:ListItem>Custom</asp:ListItem></asp:DropDownList></div>
 <div><asp:Label ID="lblStartDate" runat="server" /></div>
 <div><igsch:WebDateChooser ID="calStartDate" runat="server" /></div>
 <div><asp:Label ID="lblEndDate" runat="server" /></div>
@@ -15,7 +15,7 @@
 <asp:Panel ID="pnlUpcomingHolidays" runat="server">
 <asp:Repeater ID="repUpcomingHolidays" runat="server">
 <HeaderTemplate><table></HeaderTemplate>
-<ItemTemplate><tr><td><%# DataBinder.Eval(Container.DataItem, "Forename") %></td><td><%# DataBinder.Eval(Container.DataItem, "Surname") %></td><td><%# DataBinder.Eval(Container.DataItem, "StartDate") %></td><td><%# DataBinder.Eval(Container.DataItem, "EndDate") %></td><td><%# DataBinder.Eval(Container.DataItem, "DurationDays") %></td><td id="reasonid" runat="server"></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><%# DataBinder.Eval(Container.DataItem, "Forename") %></td><td><%# DataBinder.Eval(Container.DataItem, "Surname") %></td><td><%# DataBinder.Eval(Container.DataItem, "StartDate", "{0:d}") %></td><td><%# DataBinder.Eval(Container.DataItem, "EndDate", "{0:d}") %></td><td><%# DataBinder.Eval(Container.DataItem, "DurationDays") %></td><td id="reasonid" runat="server"></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 </asp:Panel>
@@ -24,7 +24,7 @@
 <asp:Panel ID="pnlAbsent" runat="server">
 <asp:Repeater ID="repAbsent" runat="server">
 <HeaderTemplate><table></HeaderTemplate>
-<ItemTemplate><tr><td><%# DataBinder.Eval(Container.DataItem, "Forename") %></td><td><%# DataBinder.Eval(Container.DataItem, "Surname") %></td><td><%# DataBinder.Eval(Container.DataItem, "StartDate") %></td><td><%# DataBinder.Eval(Container.DataItem, "EndDate") %></td><td><%# DataBinder.Eval(Container.DataItem, "DurationDays") %></td><td id="reasonid" runat="server"></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><%# DataBinder.Eval(Container.DataItem, "Forename") %></td><td><%# DataBinder.Eval(Container.DataItem, "Surname") %></td><td><%# DataBinder.Eval(Container.DataItem, "StartDate", "{0:d}") %></td><td><%# DataBinder.Eval(Container.DataItem, "EndDate", "{0:d}") %></td><td><%# DataBinder.Eval(Container.DataItem, "DurationDays") %></td><td id="reasonid" runat="server"></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 </asp:Panel>

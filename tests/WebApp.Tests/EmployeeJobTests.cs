@@ -82,8 +82,9 @@ namespace WebApp.Tests
         }
 
         // the request goes to the employee's request group, and so does the status the manager gives it; the request
-        // stays in her group, not his; one with no start date is refused; in her workspace the manager sees her requests, and
-        // one he books there is checked against them and mailed as hers
+        // stays in her group, not his; one with no start date is refused; in her workspace the manager sees her personal
+        // details and her requests, and one he books there is checked against them and mailed as hers; with no holiday year
+        // the lists say so
         [Fact]
         public void HolidayRequestAndItsStatusAreMailedToTheEmployeesRequestGroup()
         {
@@ -112,6 +113,7 @@ namespace WebApp.Tests
 
             _site.Execute("UPDATE [SelfServiceIProfile] SET [AllowHolidaysUpdate] = 1 WHERE [Id] = 2");
             manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            Assert.Equal("Ann", manager.Get("Employee/EmployeeMainDetails.aspx").Value("txtFirstname"));
             Assert.Contains(start.ToString("dd/MM/yyyy"), manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestGrid.aspx").Html);
             Page booking = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0");
             Assert.Equal("Bob Jones", booking.Value("txtManager"));
@@ -136,6 +138,24 @@ namespace WebApp.Tests
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Subject: Holiday request status") && mail.Contains(" is Authorised."));
             Assert.Contains(mails, mail => mail.Contains("To: annex@localhost") && mail.Contains("Ann Smith has requested a holiday.") && mail.Contains("Employee Note: Booked"));
             Assert.DoesNotContain(mails, mail => mail.Contains("Employee Note: Blank"));
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=103");
+            Assert.Contains("No year configured for employee.", manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestGrid.aspx").Html);
+            Assert.Contains("No year configured for employee.", manager.Get("EmployeeHolidays/EmployeeHolidaysTable.aspx").Html);
+        }
+
+        // the range chosen sets what the team dashboard lists: a team holiday away from today is left out under Today and
+        // listed, with its short date, under Custom once its end date holds it
+        [Fact]
+        public void TeamDashboardListsTheHolidaysOfTheRangeChosen()
+        {
+            DateTime day = DateTime.Today.AddDays(40);
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (953, 101, '" + day.ToString("yyyy-MM-dd") + " 00:00:00', '" + day.ToString("yyyy-MM-dd") + " 00:00:00', 68, 0, 0, 1, 'team', 101)");
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            Page dashboard = manager.Post(manager.Get("Employee/TeamDashBoard.aspx"), "ddlDateRange", new Dictionary<string, string> { { "ddlDateRange", "Today" } });
+            Assert.DoesNotContain(day.ToString("dd/MM/yyyy"), dashboard.Html);
+            dashboard = manager.Post(dashboard, "ddlDateRange", new Dictionary<string, string> { { "ddlDateRange", "Custom" } });
+            dashboard = manager.Post(dashboard, "calEndDate", new Dictionary<string, string> { { "calEndDate_hidden", Date(day.AddDays(1)) } });
+            Assert.Contains("<td>" + day.ToString("dd/MM/yyyy") + "</td>", dashboard.Html);
         }
 
         // the booking's date messages name the dates they are about

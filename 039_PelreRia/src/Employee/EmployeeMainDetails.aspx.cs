@@ -215,9 +215,9 @@ namespace PelreRia.Employee
             clsEmployee emp = null;
 
             //if the session variable is filled in, set the employee to that id. 
-            if (Request.QueryString["id"] == null && SessionManager.Instance.EmployeeId > 0)
+            if (Request.QueryString["id"] == null && SessionManager.Instance.SelectedEmployeeId > 0)
             {
-                emp = new clsEmployee(Convert.ToInt32(SessionManager.Instance.EmployeeId));
+                emp = new clsEmployee(Convert.ToInt32(SessionManager.Instance.SelectedEmployeeId));
             }
             else if (Convert.ToInt32(Request.QueryString["id"]) > 0)
             {

@@ -142,6 +142,7 @@ namespace PelreRia.EmployeeHolidays
     if (this.ddlSelectYear.Items.Count == 0)
     {
      this.lblNoHolidayYearsSetup.Visible = true;
+     this.lblNoHolidayYearsSetup.Text = ResourceManager.Messages.ERROR.NO_HOLIDAY_YEAR_ASSIGNED;
      this.tblMain.Visible = false;
      return;
     }

@@ -268,6 +268,7 @@ namespace PelreRia.EmployeeHolidaysRequest
             else
             {
                 this.lblNoHolidayYearsSetup.Visible = true;
+                this.lblNoHolidayYearsSetup.Text = ERROR.NO_HOLIDAY_YEAR_ASSIGNED;
                 this.webGrid.Visible = false;
                 this.btnAddNew.Visible = false;
                 this.lblUserMessage.Visible = false;
