@@ -196,9 +196,12 @@ namespace WebApp.Tests
         public void ManagerSeesTheReportingHierarchy()
         {
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            string tree = System.Text.RegularExpressions.Regex.Replace(manager.Get("EmployeeSearch/EmployeeHierarchy.aspx").Html, "<[^>]*>|\\s+", " ");
+            Page page = manager.Get("EmployeeSearch/EmployeeHierarchy.aspx");
+            string tree = System.Text.RegularExpressions.Regex.Replace(page.Html, "<[^>]*>|\\s+", " ");
             int bob = tree.IndexOf("Jones Bob", StringComparison.Ordinal);
             Assert.True(bob >= 0 && tree.IndexOf("Smith Ann", bob, StringComparison.Ordinal) > bob && tree.IndexOf("Brown Cara", bob, StringComparison.Ordinal) > bob, tree);
+            // one click on Ann's node opens her workspace
+            Assert.Contains("EmployeeMainFrame.aspx?Id=101'", manager.Post(page, "webTree", new Dictionary<string, string> { { "__EVENTARGUMENT", "sel|0_0" } }).Html);
         }
 
         [Fact]

@@ -31,6 +31,11 @@ namespace PelreRia.EmployeeSearch
 				ConfigureTree();
 				PopulateRoot();
 			}
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
 
 			// Any selected node makes the outer main frame load that employee; this runs on every
 			// request while a node stays selected.
