@@ -339,9 +339,20 @@ namespace BusinessRules.Employee
 		/// </summary>
 		public static DataTable GetAbsences( long empId, DateTime fromDt, DateTime toDt, long absenceReasonID)
 		{
-			// This connection is not closed or disposed here, unlike the other calls.
+			// This connection is closed and disposed once the list is read, like the other calls.
 			clsBaseDB lDB = new clsBaseDB();
-			return lDB.EmployeeAbsence.GetAbsences(empId, fromDt, toDt, absenceReasonID);
+			try
+			{
+				return lDB.EmployeeAbsence.GetAbsences(empId, fromDt, toDt, absenceReasonID);
+			}
+			finally
+			{
+				if (lDB != null)
+				{
+					lDB.Close();
+					lDB.Dispose();
+				}
+			}
 		}
 		/// <summary>
 		/// Builds the planner table: copies the data-layer result into display columns and adds
@@ -350,7 +361,19 @@ namespace BusinessRules.Employee
 		public static DataTable CreatePlanner(string empIds, DateTime startDt, DateTime endDt, long absenceReasonID)
 		{
 			clsBaseDB lDB = new clsBaseDB();
-			DataTable _DataTable = lDB.EmployeeAbsence.CreatePlanner(empIds, startDt, endDt, absenceReasonID);
+			DataTable _DataTable;
+			try
+			{
+				_DataTable = lDB.EmployeeAbsence.CreatePlanner(empIds, startDt, endDt, absenceReasonID);
+			}
+			finally
+			{
+				if (lDB != null)
+				{
+					lDB.Close();
+					lDB.Dispose();
+				}
+			}
 
 			//+ add more data
 			_DataTable.Columns.Add("Surname", typeof(string));

@@ -76,16 +76,17 @@ namespace BusinessRules.Employee
         /// </summary>
         public static DataTable CreatePlanner(string empIds, DateTime startDt, DateTime endDt)
         {
-            clsEmployeeTrainingDB db = new clsEmployeeTrainingDB();
-            return CreatePlanner(db.CreatePlanner(empIds, startDt, endDt));
+            using (clsEmployeeTrainingDB db = new clsEmployeeTrainingDB())
+                return CreatePlanner(db.CreatePlanner(empIds, startDt, endDt));
         }
 
         public static DataTable CreatePlannerLicenced(string empIds, DateTime startDt, DateTime endDt)
         {
-            clsEmployeeTrainingDB db = new clsEmployeeTrainingDB();
             // CourseCode is rewritten before the shared planner step, so licensed rows carry code
             // and description.
-            DataTable dt = db.CreatePlannerLicenced(empIds, startDt, endDt);
+            DataTable dt;
+            using (clsEmployeeTrainingDB db = new clsEmployeeTrainingDB())
+                dt = db.CreatePlannerLicenced(empIds, startDt, endDt);
             foreach (DataRow dr in dt.Rows)
             {
                 dr["CourseCode"] = dr["CourseCode"].ToString() + " - " + dr["Description"].ToString();
