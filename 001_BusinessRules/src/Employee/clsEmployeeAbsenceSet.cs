@@ -79,6 +79,8 @@ namespace BusinessRules.Employee
 				lWhere = lWhere + "reasonid=" + _AbsenceReason;
 			}
 
+			db.Close();
+			db.Dispose();
 			return lWhere;
 			
 		}
