@@ -97,6 +97,24 @@ namespace WebLibraries.Tests
             Assert.Equal(new DateTime(2032, 12, 31), read.EndDate);
         }
 
+        // A year the employee has no record for yet is made through the key constructor and saved as new.
+        [Fact]
+        public void HolidayYearIsCreatedThroughItsKey()
+        {
+            clsValidHolidayYear year = new clsValidHolidayYear();
+            year.Profile = new clsValidTable { Keyfield = ResourceManager.Messages.MSG.HOLIDAY_PROFILE_START_DATE };
+            year.YearNo = "2033";
+
+            clsEmployeeHolidayYears created = new clsEmployeeHolidayYears(TestDatabase.Manager, "Start Date", "2033");
+            Assert.False(created.IsPersisted);
+            created.Employee = new clsEmployee(TestDatabase.Manager);
+            created.ValidHolidayYear = year;
+            created.Entitlement = 22;
+            created.Update(true);
+
+            Assert.Equal(22, new clsEmployeeHolidayYears(TestDatabase.Manager, "Start Date", "2033").Entitlement);
+        }
+
         [Fact]
         public void BankHolidaysAreLeftOutOnlyWhenAsked()
         {

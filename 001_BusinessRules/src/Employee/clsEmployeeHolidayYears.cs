@@ -42,8 +42,8 @@ namespace BusinessRules.Employee {
             }
             set
             {
-                // Setters write straight to the row, so they throw if the row is null, which
-                // happens after the key constructor finds no record.
+                // Setters write straight to the row; the key constructor gives a missing record a
+                // new empty row.
                 DataRow.Empid = value.Id;
             }
         }
@@ -283,13 +283,14 @@ namespace BusinessRules.Employee {
             // Create the connection
             try
             {
-                // A null row here means no record exists yet, so IsPersisted is set false and the
-                // first save must pass IsNew as true.
+                // A null row here means no record exists yet, so IsPersisted is set false, a new
+                // empty row takes its place, and the first save must pass IsNew as true.
                 _DataRow = LoadDataRow(InEmployeeId, InProfile, InYearNo);
                 //Check if this record exists
                 if (_DataRow == null)
                 {
                     _IsPersisted = false;  // we need a create! method to save this for the first time
+                    _DataRow = new clsEmployeeHolidayYearsRow();
                 }
             }
             catch (ApplicationException e)
