@@ -46,6 +46,7 @@ namespace WebLibraries.Tests
             Assert.Equal(5, byId.Taken);
             Assert.Equal("Booked by test", byId.Nar);
             Assert.Equal(TestDatabase.Employee, byId.Employee.Id);
+            Assert.False(new clsEmployeeHolidays(TestDatabase.Employee, new DateTime(2031, 7, 8)).IsPersisted);
         }
 
         // 002 writes the absence under calrinixID and reads it back under elasid (the database gives a row written

@@ -34,9 +34,13 @@ namespace BusinessRules.Employee
         {
             try
             {
-                // Unlike the id constructor, this one does not clear IsPersisted when no row
+                // Like the id constructor, this one clears IsPersisted when no row
                 // matches.
                 DataRow = this.LoadDataRow(InEmployeeId, startDate);
+                if (DataRow == null)
+                {
+                    IsPersisted = false;
+                }
             }
             catch (ApplicationException ex)
             {
