@@ -63,9 +63,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                // Writes value.Id into DataRow.Id, not Empid. A null value or a missing row throws
+                // Writes value.Id into DataRow.Empid. A null value or a missing row throws
                 // here.
-                DataRow.Id = value.Id;
+                DataRow.Empid = value.Id;
             }
         }
 
@@ -464,7 +464,8 @@ namespace BusinessRules.Employee
             {
                 // Deletes by employee and start date, which together identify one job row.
                 // Employee must not be null here, or the call throws before any delete.
-                if (! vDb.EmployeeJob.Delete("calrinixID=" + this.Employee.EmployeeId + " AND startDate=" + SystemSettings.clsAppConfig.DateTimeSqlCharacter + clsTools.ConvertDate(Convert.ToDateTime(this.DateFrom)) + SystemSettings.clsAppConfig.DateTimeSqlCharacter))
+                string vStartFilter = (this.DateFrom == DateNothing) ? "startDate IS NULL" : "startDate=" + SystemSettings.clsAppConfig.DateTimeSqlCharacter + clsTools.ConvertDate(Convert.ToDateTime(this.DateFrom)) + SystemSettings.clsAppConfig.DateTimeSqlCharacter;
+                if (! vDb.EmployeeJob.Delete("calrinixID=" + this.Employee.EmployeeId + " AND " + vStartFilter))
                 {
                     throw new ApplicationException(this.GetType().Name + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 }
