@@ -177,6 +177,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -198,6 +199,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -219,6 +221,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -240,6 +243,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -261,6 +265,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -282,6 +287,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -303,6 +309,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -324,6 +331,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -345,6 +353,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -366,6 +375,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -388,6 +398,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -410,6 +421,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -431,6 +443,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -452,6 +465,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -473,6 +487,7 @@ namespace BusinessRules.IUsers
         {
             get
             {
+                if (Profile == null) return false;
                 switch (Profile.ProfileType.Value)
                 {
                     case BusinessEnums.EmployeeProfileType.Admin:
@@ -757,6 +772,7 @@ namespace BusinessRules.IUsers
 
             BusinessRules.Employee.clsEmployeeJobSet oEmployeeJobs = new BusinessRules.Employee.clsEmployeeJobSet();
 
+            if (usr.Profile == null) return string.Empty;
             if (usr.Profile.ProfileType.IsHR)
             { 
                 // no filtering since HR has access to any employee           
