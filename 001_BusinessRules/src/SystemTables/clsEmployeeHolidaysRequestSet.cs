@@ -257,14 +257,14 @@ namespace BusinessRules.SystemTables
                         if (dr["EndDateColumnName"] != DBNull.Value)
                         {
                             DateTime myDate;
-                            myDate = Convert.ToDateTime(dr["EndDateColumnName"]);
+                            myDate = Convert.ToDateTime(dr["EndDateColumnName"]).AddDays(-1);
                             sEndDate = myDate.ToShortDateString();
                         }
                         //---------------------- Response
 
                         dr["EmployeeFullNameColumnName"] = sEmployeeName + " ( " + sRequestStatusType + " ) " + sStartDate +
                              " - "
-                            + Convert.ToDateTime(classHolidaysEmployee.EndDate).ToShortDateString();
+                            + sEndDate;
 
                     }
                     else
