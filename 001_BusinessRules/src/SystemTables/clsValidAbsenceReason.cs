@@ -188,6 +188,7 @@ namespace BusinessRules.SystemTables
 			try
 			{
 				_DataRow = new clsValidAbsenceReasonRow();
+				_IsPersisted = false;
 			}
 			catch(ApplicationException odbcAppExc)
 			{
