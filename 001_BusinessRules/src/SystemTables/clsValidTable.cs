@@ -13,8 +13,8 @@ namespace BusinessRules.SystemTables
     {
         #region Attributes		
         /// <summary>
-        /// Null after the keyed constructor when no row matched. The Keyfield setter then throws
-        /// NullReferenceException.
+        /// Holds a new empty row after the keyed constructor when no row matched, so the
+        /// Keyfield setter can prepare an insert.
         /// </summary>
         private DataAccess.SystemTables.clsValidTableRow _DataRow;
         #endregion
@@ -134,6 +134,7 @@ namespace BusinessRules.SystemTables
                 if (_DataRow == null)
                 {
                     _IsPersisted = false;
+                    _DataRow = new DataAccess.SystemTables.clsValidTableRow();
                 }
             }
             catch (Exception e)
