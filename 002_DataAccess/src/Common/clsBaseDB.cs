@@ -60,7 +60,9 @@ namespace DataAccess.Common
 
 		protected internal override string CreateSqlParameterName(string paramName)
 		{			
-				// Every parameter is written as a positional "?" marker, so parameters must be
+				if (clsAppConfig.IsSQL)
+					return "@" + paramName;
+				// For ODBC every parameter is written as a positional "?" marker, so parameters must be
 				// added in the same order they appear in the query.
 				return "?"; 
 		}
@@ -72,7 +74,7 @@ namespace DataAccess.Common
 		/// <returns></returns>
 		protected override string CreateCollectionParameterName(string baseParamName)
 		{
-				// The collection name keeps an "@" prefix even though the query text only holds
+				// The collection name keeps an "@" prefix even though for ODBC the query text only holds
 				// "?".
 				return "@" + baseParamName;
 		}
