@@ -508,8 +508,8 @@ namespace DataAccess.Department
 
 			column = dataTable.Columns.Add(InUseColumnName, typeof(bool));
 			column = dataTable.Columns.Add("Colour", typeof(int));
-			// Colour rejects DBNull, so every loaded row must carry a value for it.
-			column.AllowDBNull=false;
+			// Colour accepts DBNull, so a loaded row need not carry a value for it.
+			column.AllowDBNull=true;
 
 			return dataTable;
 		}
