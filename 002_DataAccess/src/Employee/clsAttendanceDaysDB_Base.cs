@@ -395,7 +395,7 @@ namespace DataAccess.Employee
                     if (value != null && value != DBNull.Value)
                     {
                         DateTime date = (DateTime)value;
-                        value = date.AddMilliseconds(date.Millisecond);
+                        value = date.AddMilliseconds(-date.Millisecond);
                     }
                     param = _db.AddParameter(cmd, paramName, DbType.DateTime, value);
                     break;

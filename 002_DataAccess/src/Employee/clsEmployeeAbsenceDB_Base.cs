@@ -498,7 +498,7 @@ namespace DataAccess.Employee
 										if (value != null && !Convert.IsDBNull(value))
 										{
 												DateTime date = (DateTime) value;
-												value = date.AddMilliseconds(date.Millisecond);
+												value = date.AddMilliseconds(-date.Millisecond);
 										}
 										param = _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 										break;
@@ -506,7 +506,7 @@ namespace DataAccess.Employee
 										if (value != null && !Convert.IsDBNull(value))
 										{
 												DateTime date = (DateTime) value;
-												value = date.AddMilliseconds(date.Millisecond);
+												value = date.AddMilliseconds(-date.Millisecond);
 										}
 										param = _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 										break;

@@ -609,9 +609,9 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						// The millisecond part is added a second time, so 12:00:00.250 is sent as
-						// 12:00:00.500. A null or DBNull value is passed on without change.
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						// The millisecond part is removed, so 12:00:00.250 is sent as 12:00:00. A
+						// null or DBNull value is passed on without change.
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -628,7 +628,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -637,7 +637,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -656,7 +656,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -676,7 +676,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -686,7 +686,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 
@@ -694,7 +694,7 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dateValue = (DateTime)value;
-						value = dateValue.AddMilliseconds(dateValue.Millisecond);
+						value = dateValue.AddMilliseconds(-dateValue.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 

@@ -713,14 +713,14 @@ namespace DataAccess.Employee
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime dt = (DateTime)value;
-						value = dt.AddMilliseconds(dt.Millisecond);
+						value = dt.AddMilliseconds(-dt.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 				case EndDateColumnName:
 					if (value != null && !Convert.IsDBNull(value))
 					{
 						DateTime endDt = (DateTime)value;
-						value = endDt.AddMilliseconds(endDt.Millisecond);
+						value = endDt.AddMilliseconds(-endDt.Millisecond);
 					}
 					return _db.AddParameter(cmd, paramName, DbType.DateTime, value);
 				case UserDefChar1ColumnName:
