@@ -143,19 +143,21 @@ namespace WebApp.Tests
             Assert.Contains("No year configured for employee.", manager.Get("EmployeeHolidays/EmployeeHolidaysTable.aspx").Html);
         }
 
-        // the range chosen sets what the team dashboard lists: a team holiday away from today is left out under Today and
-        // listed, with its short date, under Custom once its end date holds it
+        // the range chosen sets what the team dashboard lists: a team holiday (and a direct report's course) away from
+        // today is left out under Today and listed, with its short date, under Custom once its end date holds it
         [Fact]
         public void TeamDashboardListsTheHolidaysOfTheRangeChosen()
         {
             DateTime day = DateTime.Today.AddDays(40);
             _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (953, 101, '" + day.ToString("yyyy-MM-dd") + " 00:00:00', '" + day.ToString("yyyy-MM-dd") + " 00:00:00', 68, 0, 0, 1, 'team', 101)");
+            _site.Execute("INSERT INTO [employeeTraining] ([id], [calrinixID], [startDate], [endDate], [courseID], [duration]) VALUES (953, 101, '" + day.ToString("yyyy-MM-dd") + " 00:00:00', '" + day.ToString("yyyy-MM-dd") + " 00:00:00', 0, 7.25)");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page dashboard = manager.Post(manager.Get("Employee/TeamDashBoard.aspx"), "ddlDateRange", new Dictionary<string, string> { { "ddlDateRange", "Today" } });
             Assert.DoesNotContain(day.ToString("dd/MM/yyyy"), dashboard.Html);
             dashboard = manager.Post(dashboard, "ddlDateRange", new Dictionary<string, string> { { "ddlDateRange", "Custom" } });
             dashboard = manager.Post(dashboard, "calEndDate", new Dictionary<string, string> { { "calEndDate_hidden", Date(day.AddDays(1)) } });
             Assert.Contains("<td>" + day.ToString("dd/MM/yyyy") + "</td>", dashboard.Html);
+            Assert.Contains("<td>7.25</td>", dashboard.Html);
         }
 
         // the booking's date messages name the dates they are about

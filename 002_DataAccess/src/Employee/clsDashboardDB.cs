@@ -72,10 +72,9 @@ namespace DataAccess.Employee
             // The first placeholder after the scope filter is CategoryID, so the reason id is
             // bound to the category column.
             this.AddParameter(dbCommand, "HolidayReasonID", DbType.Int32, holidayReasonID);
-            // The date is passed as text wrapped in '#' and formatted with ToShortDateString,
-            // which follows the current culture.
-            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, "#" + startDt.ToShortDateString() + "#");
-            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, "#" + endDt.ToShortDateString() + "#");
+            // The date is passed as a DateTime value with its time part removed.
+            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, startDt.Date);
+            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, endDt.Date);
             
             
             return this.CreateDataTable(dbCommand);
@@ -130,8 +129,8 @@ namespace DataAccess.Employee
                 this.AddParameter(dbCommand, "ReportsTo", DbType.Int32, managerId);
             }
             this.AddParameter(dbCommand, "AbsenceReasonID", DbType.Int32, absenceReasonID);
-            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, "#" + startDt.ToShortDateString() + "#");
-            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, "#" + endDt.ToShortDateString() + "#");
+            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, startDt.Date);
+            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, endDt.Date);
 
             return this.CreateDataTable(dbCommand);
         }
@@ -155,10 +154,11 @@ namespace DataAccess.Employee
 
             if (!showHierarchy)
             {
-                // This mode matches only the manager's own training rows, through a named
-                // @ReportsTo placeholder. The date filter below uses positional '?' marks.
+                // This mode matches the manager's own training rows and those of direct reports
+                // (employees whose job row reports to the manager), through positional '?' marks,
+                // as does the date filter below.
                 safeSqlStatement +=
-                    "AND ([EmpTraining].[calrinixID]=@ReportsTo) ";
+                    "AND ([EmpTraining].[calrinixID]=? OR [EmpTraining].[calrinixID] IN (SELECT [calrinixID] FROM [EmployeeJob] WHERE [ReportsTo] = ?)) ";
             }
             else
             {
@@ -167,9 +167,9 @@ namespace DataAccess.Employee
                     reportingEmpIds = reportingEmpIds + ",";
                 }
 
-                // Here the ids, including the quoted manager id, are compared with
+                // Here the ids, including the manager id, are compared with
                 // EmpTraining.calrinixID, not with Employee.employeeID as in the other tabs.
-                reportingEmpIds = reportingEmpIds + "'" + managerId + "'";
+                reportingEmpIds = reportingEmpIds + managerId;
                 
                 safeSqlStatement +=
                     string.Format("AND [EmpTraining].[calrinixID] IN ( {0} ) ", ToSqlList(reportingEmpIds));
@@ -181,14 +181,15 @@ namespace DataAccess.Employee
 
             IDbCommand dbCommand = this.CreateCommand(safeSqlStatement);
 
-            // Only the direct mode has a manager placeholder, so the hierarchy mode binds just the
+            // Only the direct mode has manager placeholders, so the hierarchy mode binds just the
             // two dates.
             if (!showHierarchy)
             {
                 this.AddParameter(dbCommand, "ReportsTo", DbType.Int32, managerId);
+                this.AddParameter(dbCommand, "ReportsTo", DbType.Int32, managerId);
             }
-            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, "#" + startDt.ToShortDateString() + "#");
-            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, "#" + endDt.ToShortDateString() + "#");
+            this.AddParameter(dbCommand, "StartDate", DbType.DateTime, startDt.Date);
+            this.AddParameter(dbCommand, "EndDate", DbType.DateTime, endDt.Date);
 
             return this.CreateDataTable(dbCommand);
         }
