@@ -83,14 +83,14 @@ namespace DataAccess.Employee
         public DataTable CreatePlanner(string empIds, DateTime startDt, DateTime endDt, long absenceReasonID)
         {
             // Moves the end to midnight of the following day, so an absence starting at any time
-            // on the requested last day still passes "startDate <= ?". For example, an end of 31
+            // on the requested last day still passes "startDate < ?". For example, an end of 31
             // Jan 15:00 becomes 1 Feb 00:00.
             endDt = endDt.Date.AddDays(1);
             //SWLFE00024524:TPR: work hours tab - planner view: bad message no data available
 
             string sql = @"SELECT calrinixID, startDate, endDate, categoryID, reasonID, durationDays, notes
                             FROM employeeAttendance 
-                            WHERE startDate <= ? and endDate >= ? AND
+                            WHERE startDate < ? and endDate >= ? AND
                             CategoryID = ?";
 
             // Both "-1" and an empty or null list mean no employee filter, so every employee's
