@@ -436,7 +436,7 @@ namespace DataAccess.Employee
 								mappedObject.CategoryID = (long) row[CategoryColumn];
 						DataColumn AbsreasonColumn = dataTable.Columns[AbsreasonColumnName];
 						if (!row.IsNull(AbsreasonColumn))
-								mappedObject.AbsReason = (long) row[AbsreasonColumn];
+								mappedObject.AbsReason = Convert.ToInt64(row[AbsreasonColumn]);
 						DataColumn CommentsColumn = dataTable.Columns[CommentsColumnName];
 						if (!row.IsNull(CommentsColumn))
 								mappedObject.Comments = (string) row[CommentsColumn];
