@@ -600,7 +600,7 @@ namespace DataAccess.Employee
 			switch(paramName)
 			{
 				case IdColumnName: return _db.AddParameter(cmd, paramName, DbType.Int32, value);
-				case "Empid": return _db.AddParameter(cmd, paramName, DbType.Int32, value);
+				case "Empid": return _db.AddParameter(cmd, paramName, DbType.String, value);
 				case SurnameColumnName: return _db.AddParameter(cmd, paramName, DbType.String, value);
 				case "Firstname": return _db.AddParameter(cmd, paramName, DbType.String, value);
 				case "OtherNames": return _db.AddParameter(cmd, paramName, DbType.String, value);
