@@ -78,6 +78,13 @@ namespace WebLibraries.Tests
         {
             clsValidHolidayYear year = new clsValidHolidayYear();
             year.Profile = new clsValidTable { Keyfield = ResourceManager.Messages.MSG.HOLIDAY_PROFILE_START_DATE };
+            year.YearNo = "2031";
+            clsEmployeeHolidayYears earlier = new clsEmployeeHolidayYears();
+            earlier.Employee = new clsEmployee(TestDatabase.Employee);
+            earlier.ValidHolidayYear = year;
+            earlier.Entitlement = 20;
+            earlier.Update(true);
+
             year.YearNo = "2032";
 
             clsEmployeeHolidayYears written = new clsEmployeeHolidayYears();
@@ -89,6 +96,8 @@ namespace WebLibraries.Tests
             written.StartDate = new DateTime(2032, 1, 1);
             written.EndDate = new DateTime(2032, 12, 31);
             written.Update(true);
+            // the row Update keeps is the year just written, not the employee's first year
+            Assert.Equal(25, written.Entitlement);
 
             clsEmployeeHolidayYears read = new clsEmployeeHolidayYears(TestDatabase.Employee, "Start Date", "2032");
 

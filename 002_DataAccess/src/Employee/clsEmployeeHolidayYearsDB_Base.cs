@@ -217,9 +217,8 @@ namespace DataAccess.Employee
 				AddParameter(dbCommand, "BankHolidayProfile", (value.BankHolidayProfile));
 				
 				dbCommand.ExecuteNonQuery();
-				// The returned row is read back by employee id alone, so it is the first row found
-				// for that employee, which need not be the year just inserted.
-				return GetRow("elasid=" + value.Empid);
+				// The returned row is read back by its key: employee id, profile and year.
+				return GetRowByKey(value);
 			}
 			catch(ApplicationException er)
 			{
@@ -289,13 +288,25 @@ namespace DataAccess.Employee
 				AddParameter(dbCommand, "YearNo", (value.YearNo));
 				
 				dbCommand.ExecuteNonQuery();
-				// As with Insert, the row returned is looked up by employee id only.
-				return GetRow("elasid="+value.Empid);
+				// As with Insert, the row returned is looked up by its key.
+				return GetRowByKey(value);
 			}
 			catch(ApplicationException er)
 			{
 				throw er;
 			}
+		}
+
+		//retrieve the clsEmployeeHolidayYearsRow with the key of value: empid, Profile and YearNo
+		private clsEmployeeHolidayYearsRow GetRowByKey(clsEmployeeHolidayYearsRow value)
+		{
+			IDbCommand dbCommand = _db.CreateGetCommand(_TableName, false, 0, string.Empty,
+				"[empid]=" + _db.CreateSqlParameterName("Empid") + " AND [Profile]=" + _db.CreateSqlParameterName(ProfileColumnName) + " AND [YearNo]=" + _db.CreateSqlParameterName("YearNo"), null);
+			AddParameter(dbCommand, "Empid", value.Empid);
+			AddParameter(dbCommand, ProfileColumnName, value.Profile);
+			AddParameter(dbCommand, "YearNo", value.YearNo);
+			clsEmployeeHolidayYearsRow[] results = MapRecords(dbCommand);
+			return results.Length > 0 ? results[0] : null;
 		}
 
 		//delete a clsEmployeeHolidayYearsRow
