@@ -416,7 +416,7 @@ namespace DataAccess.Employee
         {
 			try
 			{
-				_db.CreateDeleteCommand(whereSql, "EmployeeHolidayYear").ExecuteNonQuery();
+				_db.CreateDeleteCommand(whereSql, _TableName).ExecuteNonQuery();
 				return true;
 			}
 			catch
