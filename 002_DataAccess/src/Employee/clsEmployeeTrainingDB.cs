@@ -108,8 +108,8 @@ namespace DataAccess.Employee
                 command = CreateCommand(sql);
                 // Parameters here are named after the column constants, but the SQL refers to
                 // @StartDate and @EndDate, which the column constants also spell.
-                AddParameter(command, CourseDateColumnName, DbType.Date, "#" + startDt.ToShortDateString() + "#");
-                AddParameter(command, EndDateColumnName, DbType.Date, "#" + endDt.ToShortDateString() + "#");
+                AddParameter(command, CourseDateColumnName, DbType.Date, startDt);
+                AddParameter(command, EndDateColumnName, DbType.Date, endDt);
             }
             else
             {
@@ -133,7 +133,7 @@ namespace DataAccess.Employee
                 @"SELECT [DelegatePlace].[EmployeeID] as EmpId, [CourseCode],[Description], [StartDate] as CourseDate, [EndDate],[Duration] as DurationDays
 					FROM [DelegatePlace] INNER JOIN [DiariedCourse] ON [DelegatePlace].[DiariedCourseID] = [DiariedCourse].[DiariedCourseID]
 					WHERE	[DelegatePlace].[Status]='Scheduled' 
-					AND		[StartDate] <= @EndDate and [EndDate] >= @StartDate";
+					AND		[StartDate] < @EndDate and [EndDate] >= @StartDate";
             // "-1" means no employee filter, so every scheduled booking in the range is returned.
             if (empIds != "-1")
             {
