@@ -128,8 +128,8 @@ namespace DataAccess.IProfile
 		}
 	
         /// <summary>
-        /// Writes the row and then returns the row with the highest Id, read back with top 1
-        /// ordered by Id DESC. If that read yields no rows, indexing [0] throws
+        /// Writes the row and then returns it, read back with top 1 by the Id that was
+        /// written. If that read yields no rows, indexing [0] throws
         /// IndexOutOfRangeException.
         /// </summary>
         public virtual clsIProfileRow Insert(clsIProfileRow value)
@@ -157,7 +157,7 @@ namespace DataAccess.IProfile
 				AddParameter(cmd, AllowHolidaysUpdateColumnName, value.AllowHolidaysUpdate);
 				cmd.ExecuteNonQuery();
 
-				clsIProfileRow row = GetAsArray(false, 1, string.Empty, string.Empty, "Id DESC")[0];
+				clsIProfileRow row = GetAsArray(false, 1, string.Empty, "Id=" + value.Id, null)[0];
 
                 return row;
 			}
