@@ -166,7 +166,7 @@ namespace DataAccess.IUsers
 				AddParameter(cmd, TimeSheetAccessColumnName, value.TimeSheetAccess);
 				AddParameter(cmd, EmployeeIdColumnName, value.IsEmployeeIdNull ? DBNull.Value : (object)value.EmployeeId);
 				cmd.ExecuteNonQuery();
-				clsIUsersRow newRow = GetAsArray(false, 1, string.Empty, string.Empty, "Id DESC")[0];
+				clsIUsersRow newRow = GetRow("Id=" + value.Id);
 				return newRow;
 				}
 			catch (ApplicationException e)
