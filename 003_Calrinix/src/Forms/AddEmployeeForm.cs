@@ -736,7 +736,7 @@ namespace Calrinix.Forms
 				workflow.setManagers(adoManager);
 
 				// The employee's ID is passed as both arguments to startProcedure.
-				string taskID = workflow.startProcedure("New Starter", employee.getID(), employee.getID());
+				string taskID = employee != null ? workflow.startProcedure("New Starter", employee.getID(), employee.getID()) : string.Empty;
 				// An empty task ID means no task was started, so no document name is recorded.
 				if (taskID.Length > 0) 
 				{
