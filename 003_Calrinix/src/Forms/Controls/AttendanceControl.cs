@@ -787,6 +787,9 @@ namespace Calrinix.Forms.Controls
 									// save takes it by ref and can change it. The ID is therefore
 									// zeroed before each employee.
 									absence.setID(0);
+									absence.setFollowUp(followUp.Checked);
+									absence.setFollowUpDate(followUpDate.Value == DBNull.Value ? DateTime.MinValue : (DateTime) followUpDate.Value);
+									absence.setNotes(notes.Text);
 									absence.setCalrinixID(employee.getID());
 									// Employees whose start date is after the absence start are
 									// not saved. They are listed together after the loop.
