@@ -427,9 +427,8 @@ namespace Calrinix.Forms.Controls
 							if((this.displayedEmployeeID == 0) || (this.displayedEmployeeID == e.getID()))
 							{
 								// addRow returns only the colour of the row just added, so this
-								// method returns the colour of the last matching note, not the
-								// worst one.
-								warning	= this.addRow(this.optionManager.getOptionName(note.getNoteTypeID(), this.options), e, note.getFollowUpDate());
+								// method keeps the worst colour across all matching notes.
+								warning	= worseWarning(warning, this.addRow(this.optionManager.getOptionName(note.getNoteTypeID(), this.options), e, note.getFollowUpDate()));
 								// addRow always appends, so the new row is the last one and can be
 								// tagged here for getScreen.
 								int index	= this.procedureGrid.getRowCount()-1;
@@ -465,7 +464,7 @@ namespace Calrinix.Forms.Controls
 						{
 							if((this.displayedEmployeeID == 0) || (this.displayedEmployeeID == e.getID()))
 							{
-								warning	= this.addRow(this.optionManager.getOptionName(follow.getReasonID(), this.options), e, follow.getFollowUpDate());
+								warning	= worseWarning(warning, this.addRow(this.optionManager.getOptionName(follow.getReasonID(), this.options), e, follow.getFollowUpDate()));
 								int index	= this.procedureGrid.getRowCount()-1;
 								this.procedureGrid.Rows[index].Tag = follow;
 								break;
@@ -496,7 +495,7 @@ namespace Calrinix.Forms.Controls
 						{
 							if((this.displayedEmployeeID == 0) || (this.displayedEmployeeID == e.getID()))
 							{
-								warning	= this.addRow(this.optionManager.getOptionName(follow.getBenefitID(), this.options), e, follow.getFollowUpDate());
+								warning	= worseWarning(warning, this.addRow(this.optionManager.getOptionName(follow.getBenefitID(), this.options), e, follow.getFollowUpDate()));
 								int index	= this.procedureGrid.getRowCount()-1;
 								this.procedureGrid.Rows[index].Tag = follow;
 								break;
@@ -527,7 +526,7 @@ namespace Calrinix.Forms.Controls
 						{
 							if((this.displayedEmployeeID == 0) || (this.displayedEmployeeID == e.getID()))
 							{
-								warning	= this.addRow(follow.getQualification(), e, follow.getFollowUpDate());
+								warning	= worseWarning(warning, this.addRow(follow.getQualification(), e, follow.getFollowUpDate()));
 								int index	= this.procedureGrid.getRowCount()-1;
 								this.procedureGrid.Rows[index].Tag = follow;
 								break;
@@ -558,7 +557,7 @@ namespace Calrinix.Forms.Controls
 						{
 							if((this.displayedEmployeeID == 0) || (this.displayedEmployeeID == e.getID()))
 							{
-								warning	= this.addRow(this.optionManager.getOptionName(follow.getCourseID(), this.options), e, follow.getFollowUpDate());
+								warning	= worseWarning(warning, this.addRow(this.optionManager.getOptionName(follow.getCourseID(), this.options), e, follow.getFollowUpDate()));
 								int index	= this.procedureGrid.getRowCount()-1;
 								this.procedureGrid.Rows[index].Tag = follow;
 								break;
@@ -607,7 +606,7 @@ namespace Calrinix.Forms.Controls
 									details += "("+follow.getRegistration()+")";
 								}
 
-								warning	= this.addRow(details, e, follow.getFollowUpDate());
+								warning	= worseWarning(warning, this.addRow(details, e, follow.getFollowUpDate()));
 								int index	= this.procedureGrid.getRowCount()-1;
 								this.procedureGrid.Rows[index].Tag = follow;
 								break;
@@ -647,6 +646,15 @@ namespace Calrinix.Forms.Controls
 			this.procedureGrid.Rows[index].Cells["Employee"].Tag	= employee;
 
 			return warning;
+		}
+
+		private TaskWarning worseWarning(TaskWarning a, TaskWarning b)
+		{
+			if((a == TaskWarning.red) || (b == TaskWarning.red))
+				return TaskWarning.red;
+			if((a == TaskWarning.yellow) || (b == TaskWarning.yellow))
+				return TaskWarning.yellow;
+			return TaskWarning.green;
 		}
 
 		private TaskWarning getAlertStatus(DateTime date, ref string alert, bool procedure)
