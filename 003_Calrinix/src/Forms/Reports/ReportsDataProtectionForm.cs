@@ -2541,10 +2541,10 @@ namespace Calrinix.Forms.Reports {
 				index += 1;
 
 				// Emergency contacts need two labels and 18 lines: 11 contact lines and 7 medical
-				// lines. finishedText is not tested here because nothing before this section can
-				// leave text pending when it runs.
+				// lines. They also wait for the disciplinary section and any pending text, because
+				// the documents section before them may be unticked.
 				bottom = detailsLabel.Height * 2 + 20 + (detailsFont.Height + 5) * 18;
-				if (!printSection[index-1] && printSection[index] && bottom <= marginBounds.Height) {
+				if (!printSection[index-2] && !printSection[index-1] && printSection[index] && finishedText && bottom <= marginBounds.Height) {
 					printEmergencyContacts(calrinixID, marginBounds, g);
 					bottom += 10;
 					marginBounds.Y += bottom;
