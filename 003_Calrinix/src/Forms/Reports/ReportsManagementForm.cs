@@ -326,7 +326,7 @@ namespace Calrinix.Forms.Reports
 						// An employee is counted once if any of their jobs in this department has
 						// a non-null end date. The break stops further jobs from counting them
 						// again.
-						foreach (EmployeeData emp in employeeList)
+						foreach (EmployeeData emp in (employeeList != null ? employeeList : new ArrayList()))
 						{
 							ArrayList empJobs = jobManager.getEmployeeJobList(emp.getID());
 							foreach (EmployeeJobData job in empJobs)
