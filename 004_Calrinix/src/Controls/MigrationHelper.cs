@@ -105,6 +105,11 @@ namespace Calrinix.Controls
                             {
                                 //Update the feature DB with the new document path
                                 documentManager.updateDocumentPath(newFileName, document.getFilename(), out dbErrors);
+                                if (dbErrors.Count > 0) //To report database migration errors
+                                {
+                                    migrationErrors.AddRange(dbErrors);
+                                    workDone = false;
+                                }
                                 //Delete the old document directory if empty
                                 CheckIfDirectoryEmptyAndDelete(Path.GetDirectoryName(document.getFilename()), out deleteDirectoryErrors);
                                 if (deleteDirectoryErrors.Count > 0)
@@ -162,6 +167,11 @@ namespace Calrinix.Controls
                         {
                             //Update the feature DB with the new photo location
                             mediaManager.getEmployeeMediaManagerAdo().updatePicturePath((Path.Combine(newDirectory, Path.GetFileName(oldFileName))), oldFileName, out dbErrors);
+                            if (dbErrors.Count > 0) //To report database migration errors
+                            {
+                                migrationErrors.AddRange(dbErrors);
+                                workDone = false;
+                            }
                                 //Delete the old document directory if empty
                                 CheckIfDirectoryEmptyAndDelete(Path.GetDirectoryName(oldFileName), out deleteFileErrors);
                                 if (deleteFileErrors.Count > 0)
@@ -176,17 +186,11 @@ namespace Calrinix.Controls
                 catch (IOException ioEx)
                 {
                     MigrationErrors.Add(ioEx.Message);
-                    // Database errors are reported only when an exception follows; errors from a
-                    // call that returned normally are not added.
-                    if (dbErrors.Count > 0) //To report database migration errors
-                        MigrationErrors.AddRange(dbErrors);
                     workDone = false;
                 }
                 catch (ArgumentNullException ganEx)
                 {
                     MigrationErrors.Add(ganEx.Message);
-                    if (dbErrors.Count > 0) //To report database migration errors
-                        MigrationErrors.AddRange(dbErrors);
                     workDone = false;
                 }
             }
