@@ -401,6 +401,7 @@ namespace Calrinix.Controls.SageForms
                 sageErrorsManager.save(ref sageException);
             }
             catch { }
+            DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         void closeTimer_Tick(object sender, EventArgs e)
