@@ -401,13 +401,16 @@ namespace Calrinix.Forms
 
         private void AddEmployeeDocumentForm_Load(object sender, System.EventArgs e)
         {
-            // In stationery-only mode neither type list is loaded here and the mode selector stays
-            // on its default, stationery.
+            // In stationery-only mode only the stationery type list is loaded here and the mode
+            // selector stays on its default, stationery.
             if (stationeryOnly)
             {
                 this.documentSelection.Enabled = false; //disable the document option radio buttons
                 this.stationeryTypeLabel.Enabled = false;
                 this.stationeryType.Enabled = false;
+                this.stationeryType.setOptionManager(optionManager);
+                this.stationeryType.getOptions(false, false);
+                if (this.stationeryType.Items.Count > 0) this.stationeryType.SelectedIndex = 0;
             }
             else
             {
