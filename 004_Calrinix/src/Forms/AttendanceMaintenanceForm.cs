@@ -14,6 +14,7 @@ namespace Calrinix.Forms
 	{
         protected Calrinix.Data.Enums.EditMode				editMode;
         private   bool                      dataChanged = false;
+        private   bool                      dataSaved = false;
         private   bool                      detectAlteration = false;
 
         private Infragistics.Win.Misc.UltraButton closeButton;
@@ -447,7 +448,7 @@ namespace Calrinix.Forms
 
         private void validateControls(string control)
         {
-            if (control.ToLower().CompareTo("colour") == 0) { this.colour.Focus(); return; }
+            if (control != null && control.ToLower().CompareTo("colour") == 0) { this.colour.Focus(); return; }
         }
 
         /// <summary>
@@ -461,7 +462,7 @@ namespace Calrinix.Forms
             // CheckedChanged and ColorChanged handlers do not mark the loaded values as user
             // changes. It is switched back on only when a properties manager exists.
             setAlterationDetection(false);
-            dataChanged = false;
+            dataChanged = dataSaved;
 
             if (option != null)
             {
@@ -587,6 +588,7 @@ namespace Calrinix.Forms
                     }
                     if (success || update)
                     {
+                        dataSaved = dataSaved || success;
                         dataChanged = true;
                     }
                 }
