@@ -86,6 +86,8 @@ namespace Calrinix.Forms.Controls.DropDownLists
         {
             ValueListItem item = null;            
 
+            this.Items.Clear();
+
             if (list != null)
             {
                 foreach (OptionData data in list)
@@ -97,15 +99,14 @@ namespace Calrinix.Forms.Controls.DropDownLists
                 }
             }
 
-            // Items are added to any already present and never cleared, so calling getOptions
-            // twice lists every option twice.
+            // Any items already present are cleared first, so calling getOptions again
+            // reloads the list rather than adding to it.
             if (blank)
             {
                 item = new ValueListItem();
                 item.DataValue = new OptionData();
                 item.DisplayText = "";
-                // The blank entry goes in at index 0, ahead of the options, so a call on a list
-                // already filled adds another blank at the top.
+                // The blank entry goes in at index 0, ahead of the options.
                 this.Items.Insert(0, item);
             }
         }
