@@ -54,7 +54,7 @@ namespace Calrinix.Forms.Controls.DropDownLists
 			{
 				foreach(LoginData login in reportsToList)
 				{
-					if(login != null && !Items.Contains(login))
+					if(login != null && !this.containsLogin(login))
 					{
 						this.Items.Add(login.getID(), login.getUserID());
 						// Recurses depth-first, so each report is followed directly by that
@@ -66,6 +66,19 @@ namespace Calrinix.Forms.Controls.DropDownLists
 
 		}
 
+
+		private bool containsLogin(LoginData login)
+		{
+			string id = login.getID().ToString();
+			foreach(Infragistics.Win.ValueListItem item in this.Items)
+			{
+				if(item.DataValue != null && item.DataValue.ToString() == id)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
 
 		public void addUser(int index, string displayText)
 		{
