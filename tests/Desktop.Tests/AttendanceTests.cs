@@ -113,6 +113,32 @@ namespace Desktop.Tests
                 Assert.True(coloured > 20, "pixels of the day in the reason's colour: " + coloured);
             }
         }
+        [Fact]
+        public void MovingTheStartKeepsALaterEnd()
+        {
+            string employeeID = Screen.Unique("E");
+            Assert.True(EmployeeTests.AddEmployee(db, employeeID, Screen.Unique("Haigh"), new DateTime(2020, 1, 6)));
+            EmployeeManagerData employees = new EmployeeManagerData();
+            employees.setEmployeeManagerAdo(db.Ado.getEmployeeManagerAdo());
+            using (Form host = new Form())
+            {
+                EmployeeAttendanceControl attendance = new EmployeeAttendanceControl();
+                host.Controls.Add(attendance);
+                attendance.setManagers(db.Ado, db.AppData("ADMIN"));
+                host.Show();
+                attendance.showEmployee(employees.getEmployee(employeeID).getID());
+
+                // Monday to Friday, then the start moved on to the Tuesday
+                Screen.Call(attendance, "addButton_Click", null, EventArgs.Empty);
+                UltraCalendarCombo start = Screen.Field<UltraCalendarCombo>(attendance, "startDate");
+                UltraCalendarCombo end = Screen.Field<UltraCalendarCombo>(attendance, "endDate");
+                start.Value = new DateTime(2024, 3, 4);
+                end.Value = new DateTime(2024, 3, 8);
+                start.Value = new DateTime(2024, 3, 5);
+                Assert.Equal(new DateTime(2024, 3, 8), end.Value);
+            }
+        }
+
             [Fact]
         public void AbsenceAddedForTickedEmployeesOnly()
         {

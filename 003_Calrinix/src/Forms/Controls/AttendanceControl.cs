@@ -959,8 +959,8 @@ namespace Calrinix.Forms.Controls
 			{
 				DateTime start = (DateTime) startDate.Value;
 				DateTime end = (DateTime) endDate.Value;
-				// Any start change moves a set end date onto the start day.
-				if (start.CompareTo(end) < 0 || start.CompareTo(end) > 0)
+				// A start after the end moves the end date onto the start day.
+				if (start.CompareTo(end) > 0)
 				{
 					//set the end date
 					endDate.Value = start;

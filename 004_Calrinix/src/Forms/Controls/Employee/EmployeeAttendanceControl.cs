@@ -1184,9 +1184,9 @@ namespace Calrinix.Forms.Controls.Employee
             {
                 DateTime start = (DateTime)this.startDate.Value;
                 DateTime end = (DateTime)this.endDate.Value;
-                // This is the same as start != end, so any start change resets the end to the
-                // start and turns the entry into a one-day span until the end is picked again.
-                if (start.CompareTo(end) < 0 || start.CompareTo(end) > 0)
+                // A start after the end moves the end to the start, which makes the entry a
+                // one-day span until the end is picked again.
+                if (start.CompareTo(end) > 0)
                 {
                     this.endDate.Value = start;
                 }
