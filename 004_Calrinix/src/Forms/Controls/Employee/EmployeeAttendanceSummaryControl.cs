@@ -1242,7 +1242,7 @@ namespace Calrinix.Forms.Controls.Employee
 
 			string eventText = string.Format(format, 
 				absenceEvent.EventName == null ? "No event name" : absenceEvent.EventName, 
-				(this.optionManager != null ? (this.optionManager.getOption(absenceEvent.EventTypeID).getName() == null ? "unknown type" : this.optionManager.getOption(absenceEvent.EventTypeID).getName()) : "No event type"), 
+				(this.optionManager != null ? (this.optionManager.getOption(absenceEvent.EventTypeID) == null || this.optionManager.getOption(absenceEvent.EventTypeID).getName() == null ? "unknown type" : this.optionManager.getOption(absenceEvent.EventTypeID).getName()) : "No event type"), 
 				absenceEvent.EventDate, 
 				absenceEvent.ExpectedAbsenceDate, 
 				absenceEvent.EventThreshold);
@@ -1605,7 +1605,7 @@ namespace Calrinix.Forms.Controls.Employee
 				startHolidays.Text = holidays.ToString();
 				startDays.Text = numberOfDays.ToString();
 
-				this.showSummaryLastXDays(employeeID, startYear, leavingDate);
+				this.showSummaryLastXDays(employeeID, employee.getStartDate(), leavingDate);
 			
 				bradfordFactor.Text = manager.getEmployeeBradfordFactor(employeeID).ToString();
 			}
@@ -1655,8 +1655,7 @@ namespace Calrinix.Forms.Controls.Employee
 				{
 					DateTime empStartDate = employee.getStartDate();
 					DateTime empLeaveDate = leaverManager.getLeavingDate(employeeID);
-					// Here the clamp uses the employee's start date rather than the holiday-year
-					// start that showSummary passes.
+					// Here, as in showSummary, the clamp uses the employee's start date.
 					this.showSummaryLastXDays(employeeID, empStartDate, empLeaveDate);
 				}
 				this.Cursor = System.Windows.Forms.Cursors.Default;
