@@ -313,7 +313,7 @@ namespace Calrinix.Forms.Controls.Employee
                 // processed recursively with the same flag, so fields nested inside a group box
                 // are locked too. Other containers are not descended into, so fields inside them
                 // keep their state.
-                if (controlType.IsSubclassOf(groupBox))
+                if (controlType == groupBox || controlType.IsSubclassOf(groupBox))
                 {
                     setChildControlsReadOnly(control, readOnly);
                 }
