@@ -797,11 +797,11 @@ namespace Calrinix.Forms.Controls.Employee
                         // A successful save clears the pending-change flag. A failed one leaves it
                         // set so the edit still counts as unsaved.
                         dataChanged = !saved;
-                        if (update)
+                        if (saved && update)
                         {
                             updateGridRow(data, existingRow);
                         }
-                        else
+                        else if (saved)
                         {
                             // A new entry is reloaded from the manager rather than added to the
                             // grid directly, so the grid shows the saved state. This also resets
