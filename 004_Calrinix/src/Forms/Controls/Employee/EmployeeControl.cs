@@ -495,7 +495,7 @@ namespace Calrinix.Forms.Controls.Employee
                     displayControl = findControl(screen);
                     EmployeeBaseControl currentControl = getActiveControl();
                     bool updateList = false;
-                    string menuItem = displayControl.getMenuItemName();
+                    string menuItem = (displayControl != null) ? displayControl.getMenuItemName() : string.Empty;
 
                     // we have a special case for the prodcuedure details ctrl as 
                     // they need to be opened in disciplinary mode or not ...
@@ -559,7 +559,7 @@ namespace Calrinix.Forms.Controls.Employee
         /// </summary>
         private void updateScreenList(object sender, string screen)
         {
-            if (sender.GetType().IsSubclassOf(typeof(EmployeeBaseControl)))
+            if ((sender != null) && sender.GetType().IsSubclassOf(typeof(EmployeeBaseControl)))
             {
                 UpdateEmployeeScreenListEventArgs args = new UpdateEmployeeScreenListEventArgs(screen);
                 updateEmployeeScreenList(this, args);
