@@ -111,9 +111,17 @@ namespace Desktop.Tests
 
                 Assert.Empty(answerer.Texts);
                 Assert.Equal(1, Screen.Field<CalrinixUltraGrid>(documents, "contractGrid").getRowCount("Description", "Added by a test"));
+
+                // its description edited afterwards
+                Screen.Call(documents, "updateButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(documents, "description").Text = "Signed and dated";
+                Assert.True(documents.saveEmployee());
             }
 
             EmployeeDocumentData document = SavedDocument(id);
+            Assert.Equal("Signed and dated", document.getDescription());
+            // still named inside the employee's folder of the saved documents
+            Assert.StartsWith(employeeID, document.getFilename());
             Assert.Equal("Signed contract of employment",
                 File.ReadAllText(Path.Combine(settings.getSavedDocumentsLocation(), document.getFilename())));
             File.Delete(attachment);

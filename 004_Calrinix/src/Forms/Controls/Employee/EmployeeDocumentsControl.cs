@@ -630,6 +630,8 @@ namespace Calrinix.Forms.Controls.Employee
                 catch (Exception ex)
                 {
                     System.Diagnostics.Trace.WriteLine(ex.Message);
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
                 }
             }
 
@@ -789,7 +791,10 @@ namespace Calrinix.Forms.Controls.Employee
                 }
 
                 editData.setCalrinixID(empid);
-                editData.setFilename(filename.Text);
+                if (!edit)
+                {
+                    editData.setFilename(filename.Text);
+                }
                 editData.setDescription(description.Text);
                 if (editData.getDateCreated() == DateTime.Today)
                 {
