@@ -1118,6 +1118,8 @@ namespace Calrinix.Forms.Controls.Employee
                     }
                     catch (Exception ex)
                     {
+                        contactDetailsChanged = true;
+                        success = false;
                         MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
