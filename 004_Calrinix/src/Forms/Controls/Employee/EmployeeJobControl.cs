@@ -952,11 +952,11 @@ namespace Calrinix.Forms.Controls.Employee
 				// A failed save leaves dataChanged set, so the edit is still treated as pending.
 				dataChanged = !saved;
 				
-				if(update)
+				if(saved && update)
 				{
 					updateGridRow(data, row);
 				}
-				else
+				else if(saved)
 				{
 					// A new record reloads the whole list rather than adding one row. The list is
 					// re-queried for the employee and the first row is reselected.
@@ -968,7 +968,7 @@ namespace Calrinix.Forms.Controls.Employee
 				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				// ParamName is used to move focus to the start or end date control that caused the
 				// error.
-				validateControls(ex.ParamName);
+				validateControls(ex.ParamName == null ? string.Empty : ex.ParamName);
 			}
 			catch(Exception ex)
 			{
