@@ -169,6 +169,17 @@ namespace Desktop.Tests
                 Assert.NotNull(screen.Field<UltraPictureBox>("employeeMainDetails", "employeePicture").Image);
             }
             Assert.Equal("AB123456C", employees.getEmployee(employee.getID()).getNationalInsuranceNumber());
+
+            // entering an empty Initials field suggests them from the names; Other Names ends in a space
+            using (new MessageBoxAnswerer())
+            using (EmployeeScreen screen = new EmployeeScreen(db, employee, "employeeMainDetailsItem"))
+            {
+                screen.Field<UltraTextEditor>("employeeMainDetails", "otherNames").Text = "James ";
+                UltraTextEditor initials = screen.Field<UltraTextEditor>("employeeMainDetails", "initials");
+                initials.Text = "";
+                Screen.Call(screen.Panel("employeeMainDetails"), "initials_Enter", null, EventArgs.Empty);
+                Assert.Equal("RJ", initials.Text);
+            }
         }
 
         [Fact]

@@ -1153,9 +1153,9 @@ namespace Calrinix.Forms.Controls.Employee
                 {
                     employeePicture.Image = System.Drawing.Image.FromFile(file);
                     // The photo is copied into a folder named after the employee ID under the
-                    // saved-photos location. This needs docSettingsData and data to be loaded,
+                    // saved-photos location. This needs docSettingsData to be loaded,
                     // which showEmployee does before calling this method.
-                    string filePath = Path.Combine(docSettingsData.getSavedPhotosLocation(), data.getEmployeeID());
+                    string filePath = Path.Combine(docSettingsData.getSavedPhotosLocation(), employeeID.Text);
                     string copyTarget = Path.Combine( filePath, Path.GetFileName(file));
                     // An existing file with the same name in the employee's folder is kept and is
                     // not overwritten. This also covers reloading a stored photo, where source and
@@ -1181,9 +1181,8 @@ namespace Calrinix.Forms.Controls.Employee
                 {
                     MessageBox.Show("Error loading image:\n\n" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     employeePicture.Image = null;
-                    // After a load failure Tag is "" rather than null, so a later save stores the
-                    // employee ID folder with an empty file name instead of String.Empty.
-                    employeePicture.Tag = "";
+                    // After a load failure Tag is null, so a later save stores String.Empty.
+                    employeePicture.Tag = null;
                 }
             }
 
@@ -1259,9 +1258,9 @@ namespace Calrinix.Forms.Controls.Employee
                     while (index != -1)
                     {
                         otherNamesOnly = otherNamesOnly.Substring(index + 1);
-                        // Two spaces together, or a trailing space, make Substring(0, 1) run past
-                        // the end of the string.
-                        otherInitials += otherNamesOnly.Substring(0, 1);
+                        // Two spaces together, or a trailing space, leave no letter to take here.
+                        if (otherNamesOnly.Length > 0 && otherNamesOnly[0] != ' ')
+                            otherInitials += otherNamesOnly.Substring(0, 1);
                         index = otherNamesOnly.IndexOf(' ');
                     }
                 }
@@ -1352,13 +1351,16 @@ namespace Calrinix.Forms.Controls.Employee
 
                 if (mediaData != null)
                 {
-                    // When a media row has an empty filename, the picture control is left as it
-                    // was and is not cleared.
+                    // When a media row has an empty filename, the picture control is cleared.
                     if (docSettingsData != null && mediaData.getPictureFilename() != "")
                     {
                         string filePath = Path.Combine(docSettingsData.getSavedPhotosLocation(), mediaData.getPictureFilename());
                         setEmployeePicture(filePath);
                         
+                    }
+                    else
+                    {
+                        setEmployeePicture(null);
                     }
                 }
                 else
