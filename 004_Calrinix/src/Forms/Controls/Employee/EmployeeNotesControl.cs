@@ -580,9 +580,10 @@ namespace Calrinix.Forms.Controls.Employee
 
 					if (isUpdate)
 					{
-						updateGridRow(data, gridRow);
+						if (success)
+							updateGridRow(data, gridRow);
 					}
-					else
+					else if (success)
 					{
 						// A new note is reloaded through showEmployee rather than appended, so the
 						// grid picks up whatever the save assigned to the note.
@@ -597,7 +598,8 @@ namespace Calrinix.Forms.Controls.Employee
 					MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					// ParamName is matched against the names in validateControls to move focus to
 					// the control that failed validation.
-					validateControls(ex.ParamName);
+					if (ex.ParamName != null)
+						validateControls(ex.ParamName);
 				}
 				catch (Exception ex)
 				{
