@@ -1493,7 +1493,7 @@ namespace Calrinix.Forms.Controls.Employee
 
 			if (bankDetailsChanged)
 			{
-				if ((bankManager != null) && (!leaverDetailsChanged))
+				if ((bankManager != null) && (!employeeDetailsChanged) && (!crbCheckChanged) && (!leaverDetailsChanged))
 				{
 					valid = saveBankDetails(calrinixID);
 				}
@@ -1501,7 +1501,7 @@ namespace Calrinix.Forms.Controls.Employee
 
 			if (workPatternChanged)
 			{
-				if ((workManager != null) && (!bankDetailsChanged) && (!leaverDetailsChanged))
+				if ((workManager != null) && (!employeeDetailsChanged) && (!crbCheckChanged) && (!bankDetailsChanged) && (!leaverDetailsChanged))
 				{
 					valid = saveWorkPattern(calrinixID);
 				}
@@ -1509,7 +1509,7 @@ namespace Calrinix.Forms.Controls.Employee
 
 			if (entitlementsChanged)
 			{
-				if ((entitlementManager != null) && (!workPatternChanged) && (!bankDetailsChanged) &&
+				if ((entitlementManager != null) && (!employeeDetailsChanged) && (!crbCheckChanged) && (!workPatternChanged) && (!bankDetailsChanged) &&
 					(!leaverDetailsChanged))
 				{
 					valid = saveEntitlements(calrinixID);
@@ -1556,6 +1556,10 @@ namespace Calrinix.Forms.Controls.Employee
 			bool valid = !employeeDetailsChanged;
 
 			EmployeeData employee = employeeManager.getEmployee(calrinixID);
+			if (employee == null)
+			{
+				return false;
+			}
 			employee.setNoticePeriodID(noticePeriod.getSelectedItem());
 			// The cast assumes the security editor holds an integer value. Its range is 0 to 1000.
 			employee.setSecurityLevel((int)securityLevel.Value);
