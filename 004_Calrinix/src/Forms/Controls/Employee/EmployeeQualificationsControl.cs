@@ -719,9 +719,9 @@ namespace Calrinix.Forms.Controls.Employee
 				d.setSubject(subject.Text);
 				d.setEstablishment(establishment.Text);
 				d.setGrade(grade.Text);
-				// A cleared calendar combo reports DBNull, which becomes DateTime.MinValue, the
-				// "no date" value that updateGridRow and showDetails look for.
-				if (datePassed.Value == DBNull.Value)
+				// A cleared calendar combo (DBNull, or the empty string showDetails leaves) becomes
+				// DateTime.MinValue, the "no date" value that updateGridRow and showDetails look for.
+				if (!(datePassed.Value is DateTime))
 				{
 					d.setDatePassed(DateTime.MinValue);
 				}
@@ -737,7 +737,7 @@ namespace Calrinix.Forms.Controls.Employee
 				d.setFollowUpNotes(followUpNotes.Text);
 				// A change of follow-up date alone also counts as a follow-up change, so the
 				// warning light is refreshed for it too.
-				if (followUpDate.Value == DBNull.Value)
+				if (!(followUpDate.Value is DateTime))
 				{
 					if (d.getFollowUpDate() != DateTime.MinValue)
 					{
@@ -769,11 +769,11 @@ namespace Calrinix.Forms.Controls.Employee
 					// losing the edits.
 					dataChanged = !result;
 					
-					if (isUpdate)
+					if (result && isUpdate)
 					{
 						updateGridRow(d, gr);
 					}
-					else
+					else if (result)
 					{
 						// A new record reloads the whole list, so the grid row is built from the
 						// data as saved rather than from the controls.
