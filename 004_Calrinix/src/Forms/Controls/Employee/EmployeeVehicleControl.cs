@@ -744,10 +744,10 @@ namespace Calrinix.Forms.Controls.Employee {
                         // On failure dataChanged stays true, so the edit is still treated as
                         // unsaved.
                         dataChanged				= !saved;
-                        if( updating ) {
+                        if( saved && updating ) {
                             updateGridRow(origData, row);
                         }
-                        else {
+                        else if( saved ) {
                             // A new record reloads the whole list instead of adding one row. This
                             // picks up the record as stored, including whatever save assigned to
                             // it.
@@ -761,7 +761,7 @@ namespace Calrinix.Forms.Controls.Employee {
                         MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         // Moves focus to the control named by the exception's ParamName, so the
                         // user lands on the offending date.
-                        validateControls(e.ParamName);
+                        validateControls(e.ParamName ?? string.Empty);
                     }
                     catch( Exception e ) {
                         MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
