@@ -498,8 +498,8 @@ namespace Calrinix.Forms.Controls
         }
 
         /// <summary>
-        /// This fills the grid with every current employee, with no location, department, position
-        /// or security filtering.
+        /// This fills the grid with every current employee, with no location, department or position
+        /// filtering, limited by the user's security level.
         /// </summary>
         private void ShowAllEmployees()
         {
@@ -510,9 +510,9 @@ namespace Calrinix.Forms.Controls
                 Calrinix.Data.EmployeeManagerData employeeManager = new Calrinix.Data.EmployeeManagerData();
                 employeeManager.setEmployeeManagerAdo(this.connectionManager.getEmployeeManagerAdo());
 
-                // Every filter is empty or 0 and leavers are excluded, so the combo box selections
+                // Every criteria filter is empty or 0 and leavers are excluded, so the combo box selections
                 // have no effect on this first list.
-                System.Collections.ArrayList resultsList = employeeManager.getEmployeeSearchList(string.Empty, string.Empty, string.Empty, false, 0, 0, 0, 0, null);
+                System.Collections.ArrayList resultsList = employeeManager.getEmployeeSearchList(string.Empty, string.Empty, string.Empty, false, 0, 0, 0, appData.getSecurityLevel(), null);
                 Object[] row = new Object[3];
                 if (resultsList != null)
                 {
