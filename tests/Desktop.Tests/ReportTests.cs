@@ -51,7 +51,8 @@ namespace Desktop.Tests
         [Fact]
         public void ReportIsExportedAsCsv()
         {
-            string surname = Screen.Unique("Ormerod");
+            // a comma in a value: the cell is quoted, so it stays one column
+            string surname = Screen.Unique("Ormerod") + ", Jr";
             Assert.True(EmployeeTests.AddEmployee(db, Screen.Unique("E"), surname, new DateTime(1994, 2, 7)));
             string file = Path.Combine(Path.GetTempPath(), Screen.Unique("starters"));
 
@@ -82,7 +83,7 @@ namespace Desktop.Tests
 
             try
             {
-                Assert.Contains("Robin " + surname, File.ReadAllText(file + ".csv"));
+                Assert.Contains("\"Robin " + surname + "\"", File.ReadAllText(file + ".csv"));
             }
             finally
             {

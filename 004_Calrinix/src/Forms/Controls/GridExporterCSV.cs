@@ -63,9 +63,14 @@ namespace Calrinix.Forms.Controls
                     StringBuilder builder = new StringBuilder();
                     foreach (UltraGridCell cell in row.Cells)
                     {
-                        // Cell text goes out as it stands, so a comma inside a value adds an extra
-                        // column to that line.
-                        builder.Append(cell.Text);
+                        // Cell text holding a comma, a double quote or a line break is enclosed in
+                        // double quotes, with inner quotes doubled.
+                        string text = cell.Text ?? string.Empty;
+                        if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                        {
+                            text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                        }
+                        builder.Append(text);
                         builder.Append(",");
                     }
                     // Drops the trailing comma. For cells "a" and "b" the builder holds "a,b," and
