@@ -300,9 +300,11 @@ public class TaskWarningControlClass : System.Windows.Forms.UserControl
     private void timerLights_Tick(object sender, EventArgs e)
     {
         timerCount++;
+        Image oldImage = lightsPicture.Image as Image;
         if (timerCount % 2 == 0)
         {
             lightsPicture.Image = null;
+            if (oldImage != null) oldImage.Dispose();
         }
         else
         {
@@ -311,6 +313,7 @@ public class TaskWarningControlClass : System.Windows.Forms.UserControl
                 string pathName = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1);
                 pathName = pathName + "images\\lights\\" + lightColour + lightSize + ".gif";
                 lightsPicture.Image = Image.FromFile(pathName);
+                if (oldImage != null) oldImage.Dispose();
             }
             catch (Exception ex)
             {
