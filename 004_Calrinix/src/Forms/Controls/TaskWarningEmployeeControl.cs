@@ -72,7 +72,8 @@ namespace Calrinix.Forms.Controls
 
 		private void lightsPicture_Click(object sender, EventArgs e)
         {
-            ShowTasks(sender, e);
+            if (ShowTasks != null)
+                ShowTasks(sender, e);
 		}
 
 		public void setEmployee(string employee)
