@@ -115,6 +115,7 @@ namespace Desktop.Tests
                 Screen.Field<CalrinixNumericEditor>(form, "month").Value = 2;
                 Screen.Field<CalrinixNumericEditor>(form, "day").Value = day;
                 Screen.Field<CalrinixNumericEditor>(form, "entitlement").Value = 12.5;
+                Screen.Field<CalrinixNumericEditor>(form, "normalEntitlement").Value = 25d;
                 Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
                 form.Close();
             }
@@ -129,6 +130,7 @@ namespace Desktop.Tests
             try
             {
                 Assert.Equal(12.5, saved.getProRataEntitlement());
+                Assert.Equal(25d, saved.getNormalEntitlement());
             }
             finally
             {

@@ -624,7 +624,7 @@ namespace Calrinix.Forms
 					data.setMonth((int)month.Value);
 					data.setDay((int)day.Value);
 					data.setProRataEntitlement((double)entitlement.Value);
-					data.setNormalEntitlement(28d);
+					data.setNormalEntitlement((double)normalEntitlement.Value);
 					
 					if(isChange)
 					{
