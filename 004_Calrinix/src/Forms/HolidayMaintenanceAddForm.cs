@@ -404,7 +404,7 @@ namespace Calrinix.Forms
 
             // This is an exact, case-sensitive name match. Any other category gets the absence
             // reasons.
-            if (optionData.getName().CompareTo("Holiday") == 0)
+            if (optionData != null && optionData.getName().CompareTo("Holiday") == 0)
                 reason.getHolidayOptions(false,false);
             else
                 reason.getAbsenceOptions(false,false);
