@@ -89,8 +89,16 @@ namespace Desktop.Tests
                 });
                 Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
 
-                Assert.Equal(1, Screen.Field<CalrinixUltraGrid>(form, "dataGrid").getRowCount("Name", name));
-                form.Close();
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(form, "dataGrid");
+                Assert.Equal(1, grid.getRowCount("Name", name));
+
+                // its duration cleared, then Save: the form saves and the holiday keeps its stored duration
+                int row = 0;
+                while (grid.getCellText(row, "Name") != name)
+                    row++;
+                grid.setCellValue(row, "Duration", DBNull.Value);
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
             HolidayStatutoryManagerData holidays = new HolidayStatutoryManagerData();

@@ -454,8 +454,12 @@ namespace Calrinix.Forms
 						if (data != null)
 						{
 							Infragistics.Win.UltraWinGrid.UltraGridCell cell = gridRow.Cells["Duration"];
-							data.setDuration(double.Parse(cell.Text));
-							statManager.update(data);
+							double duration;
+							if (double.TryParse(cell.Text, out duration))
+							{
+								data.setDuration(duration);
+								statManager.update(data);
+							}
 						}
 					}
 				}
