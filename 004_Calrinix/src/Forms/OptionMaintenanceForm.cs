@@ -584,6 +584,7 @@ namespace Calrinix.Forms
         private void enableButtons(bool enable)
         {
             this.addButton.Enabled = enable;
+            this.typeCombo.Enabled = enable;
 
             // Change and Delete are enabled only when a row is active and the buttons are being
             // enabled.
@@ -592,7 +593,6 @@ namespace Calrinix.Forms
                 this.updateButton.Enabled = true;
                 this.deleteButton.Enabled = true;
                 this.closeButton.Enabled = true;
-                this.typeCombo.Enabled = true;
             }
             else
             {
@@ -724,7 +724,10 @@ namespace Calrinix.Forms
 
                     if (update)
                     {
-                        this.updateGridRow(aOption, aRow);
+                        if (saved)
+                        {
+                            this.updateGridRow(aOption, aRow);
+                        }
                     }
                     else
                     {
@@ -771,7 +774,7 @@ namespace Calrinix.Forms
 
         private void validateControls(string control)
         {
-            if (control.ToLower().CompareTo("name") == 0)
+            if (control != null && control.ToLower().CompareTo("name") == 0)
             {
                 this.optionName.Focus();
             }
