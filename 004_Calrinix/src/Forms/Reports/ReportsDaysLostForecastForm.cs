@@ -1307,7 +1307,7 @@ namespace Calrinix.Forms.Reports
 			}
 
 			//complete the list with the trunkated months at the end
-			int q = dataTable.Columns.Count - startMonth;
+			int q = monthSize + 1 - startMonth;
 			// With 13 columns and startMonth 4, columns 1–9 become April–December (MonthPos 4–12)
 			// and q = 9, so January–March land on columns 10–12.
 			for (int i1 = 1; i1 < startMonth; i1++)
@@ -1475,9 +1475,11 @@ namespace Calrinix.Forms.Reports
 						// Counts the calendar months after the current one up to the end of the
 						// 12-month range. Example: a range starting in April viewed in June gives
 						// 12 - (6 - 4) - 1 = 9, which is July to March.
-						int monthsLeft = monthSize - (today.Month - dateRange[0].Month) - 1;
+						int monthsLeft = monthSize - ((today.Month - dateRange[0].Month + monthSize) % monthSize) - 1;
 						if (monthsLeft > 0)
 						{
+							int firstMonth = (today.Month < dateRange[0].Month) ? today.Month : 0;
+							int lastMonth = (today.Month < dateRange[0].Month) ? today.Month : monthSize;
 							// A negative remaining balance counts as 0, so no month gets a
 							// negative forecast.
 							double daysLeft = Math.Max(0, employeeYearManager.getDaysHolidayRemaining(0, today));
@@ -1487,12 +1489,12 @@ namespace Calrinix.Forms.Reports
 							// earlier year fetched are summed into these slots.
 							double totalHistoricTaken = 0;
 							//get total annual leave so far from historic months
-							for (m = 0; m < (dateRange[0].Month - 1); m++)
+							for (m = firstMonth; m < (dateRange[0].Month - 1); m++)
 							{
 								data = funcMonthList[m] as ChartMonthData;
 								totalHistoricTaken += data.getTotalHistoricHoliday();
 							}
-							for (m = today.Month; m < monthSize; m++)
+							for (m = today.Month; m < lastMonth; m++)
 							{
 								data = funcMonthList[m] as ChartMonthData;
 								totalHistoricTaken += data.getTotalHistoricHoliday();
@@ -1514,13 +1516,13 @@ namespace Calrinix.Forms.Reports
 								histTakenPerMonth = 1;
 							}
 							//from current day, distribute the days left in monthsLeft months
-							for (m = 0; m < (dateRange[0].Month - 1); m++)
+							for (m = firstMonth; m < (dateRange[0].Month - 1); m++)
 							{
 								data = funcMonthList[m] as ChartMonthData;
 								data.setWeightedHolidays(histTakenPerMonth);
 								data.setPredictedHolidays(daysPerMonth);
 							}
-							for (m = today.Month; m < monthSize; m++)
+							for (m = today.Month; m < lastMonth; m++)
 							{
 								data = funcMonthList[m] as ChartMonthData;
 								data.setWeightedHolidays(histTakenPerMonth);
@@ -1596,8 +1598,9 @@ namespace Calrinix.Forms.Reports
 
 					if (updateAbsence)
 					{
-						monthStart = new DateTime(dateRange[0].Year, m + 1, 1);
-						monthEnd = new DateTime(dateRange[0].Year, m + 1, DateTime.DaysInMonth(dateRange[0].Year, m + 1));
+						int monthYear = (m + 1 < dateRange[0].Month) ? dateRange[0].Year + 1 : dateRange[0].Year;
+						monthStart = new DateTime(monthYear, m + 1, 1);
+						monthEnd = new DateTime(monthYear, m + 1, DateTime.DaysInMonth(monthYear, m + 1));
 						totalDays = patternManager.getTotalWorkingDays(employeeList, leaverList, patternList, monthStart, monthEnd);
 						totalActual += totalDays;
 					}
@@ -1662,7 +1665,7 @@ namespace Calrinix.Forms.Reports
 						{
 							double td = data.getTotalAbsence();
 							totalAbsence += td;
-							if (clearData || showAbsencePreviousYear())
+							if (clearData || (lastYear && showAbsencePreviousYear()))
 							{
 								// Row 0 is the current year and row 2 is the Last Year overlay.
 								// Each month's values sit at fixed offsets: the percentage at
