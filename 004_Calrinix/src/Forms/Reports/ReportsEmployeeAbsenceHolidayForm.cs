@@ -1229,6 +1229,11 @@ namespace Calrinix.Forms.Reports
                 row.ItemArray = items;
             }
 
+            foreach (DataRow row in reasonDataTable.Rows)
+            {
+                row[1] = 0;
+            }
+
             // The query is skipped when no reasons were charted, for example with no connection or
             // no matching options. The grid is then left empty.
             if (manager != null && appData != null && chartDataTable.Rows.Count > 0)
