@@ -766,11 +766,19 @@ namespace Calrinix.Forms.Reports
                     {
                         PrintController printController = new PrintExportController(imageFormat, resolution, 
                             quality, filename);
+                        PrintController previousController = this.ultraPrintDocument.PrintController;
                         // The status dialog wraps the export controller, so page images are
                         // written instead of going to a printer.
                         this.ultraPrintDocument.PrintController = new
                             PrintControllerWithStatusDialog(printController, "Exporting");
-                        this.ultraPrintDocument.Print();
+                        try
+                        {
+                            this.ultraPrintDocument.Print();
+                        }
+                        finally
+                        {
+                            this.ultraPrintDocument.PrintController = previousController;
+                        }
                     }
                 }
             }
