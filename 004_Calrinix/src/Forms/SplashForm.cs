@@ -11,6 +11,8 @@ namespace Calrinix.Forms
 	{
 		private DelegateCloseSplash delegateClose;
 		private static SplashForm formInstance;
+		private static ManualResetEvent splashReady = new ManualResetEvent(false);
+		private static volatile bool splashStarted;
 		static Type imageType = null;
 		static string imageResource = string.Empty;
 		static Color colourTransparent = Color.FromArgb(0, 255, 0, 255);
@@ -98,6 +100,7 @@ namespace Calrinix.Forms
 			// Every pixel painted in the back colour becomes see-through, so only the drawn image
 			// shows on screen.
 			TransparencyKey = BackColor;
+			splashReady.Set();
 		}
 
 		private void SplashForm_Paint(object sender, PaintEventArgs e)
@@ -116,8 +119,11 @@ namespace Calrinix.Forms
 
 		public static void CloseSplash()
 		{
-			if (formInstance != null)
-				formInstance.Invoke(formInstance.delegateClose);
+			if (splashStarted)
+				splashReady.WaitOne();
+			SplashForm form = formInstance;
+			if (form != null)
+				form.Invoke(form.delegateClose);
 		}
 
 		private static void SplashThread()
@@ -137,6 +143,8 @@ namespace Calrinix.Forms
 			imageResource = resource;
 			imageType = type;
 			colourTransparent = transparency;
+			splashReady.Reset();
+			splashStarted = true;
 			Thread t = new Thread(new ThreadStart(SplashThread));
 			t.Start();
 		}
