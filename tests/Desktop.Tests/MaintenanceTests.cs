@@ -159,6 +159,68 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void CancelledPasswordAndShownUsersDepartmentsDoNotCarryOver()
+        {
+            // a user with a password and one department row
+            LoginManagerData logins = new LoginManagerData();
+            logins.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
+            LoginDepartmentLocationManagerData deptLocations = new LoginDepartmentLocationManagerData();
+            deptLocations.setLoginDepartmentLocationManagerAdo(db.Ado.getLoginDepartmentLocationManagerAdo());
+            OptionManagerData options = new OptionManagerData();
+            options.setOptionManagerAdo(db.Ado.getOptionManagerAdo());
+            LoginData head = new LoginData();
+            head.setUserID(Screen.Unique("HEAD"));
+            head.setPassword("Secret4");
+            head.setLoginProfileID(1);
+            Assert.True(logins.save(ref head));
+            long department = ((OptionData)options.getOptionList(DataOptionType.DEPARTMENT, true)[0]).getID();
+            LoginDepartmentLocationData deptLoc = new LoginDepartmentLocationData();
+            deptLoc.setLoginID(head.getID());
+            deptLoc.setDepartmentID(department);
+            Assert.True(deptLocations.save(head.getID(), new ArrayList { deptLoc }));
+
+            string clerk = Screen.Unique("CLERK");
+            using (UserMaintenanceForm form = new UserMaintenanceForm())
+            using (MessageBoxAnswerer answerer = new MessageBoxAnswerer())
+            {
+                form.setManagers(db.Ado);
+                form.Show();
+                CalrinixUltraGrid grid = Screen.Field<CalrinixUltraGrid>(form, "dataGrid");
+                int row = 0;
+                while (grid.getCellText(row, "User") != head.getUserID())
+                    row++;
+                grid.setSelectedRowIndex(row);
+
+                // Change, a password typed, Cancel; then Change and Save leaving the password alone
+                Screen.Call(form, "updateButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "password").Text = "typo";
+                Screen.Call(form, "cancelButton_Click", null, EventArgs.Empty);
+                Screen.Call(form, "updateButton_Click", null, EventArgs.Empty);
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+
+                // New straight after, given the same department as the user shown before
+                Screen.Call(form, "addButton_Click", null, EventArgs.Empty);
+                Screen.Field<UltraTextEditor>(form, "username").Text = clerk;
+                Screen.Field<UltraTextEditor>(form, "password").Text = "Secret5";
+                Screen.Field<UltraTextEditor>(form, "confirmPassword").Text = "Secret5";
+                Screen.Field<LoginProfileComboBox>(form, "loginProfile").SelectedIndex = 0;
+                answerer.Answer("LoginDepartmentLocationForm", dialog =>
+                {
+                    Screen.Field<DataDepartmentComboBox>(dialog, "department").setSelectedItem(department);
+                    Screen.Call(dialog, "okButton_Click", null, EventArgs.Empty);
+                });
+                Screen.Call(form, "addDeptButton_Click", null, EventArgs.Empty);
+                Screen.Call(form, "saveButton_Click", null, EventArgs.Empty);
+                form.Close();
+            }
+
+            Assert.Equal("Secret4", logins.getLogin(head.getUserID()).getPassword());
+            ArrayList clerkRows = deptLocations.getLoginDepartmentLocationList(clerk);
+            Assert.Single(clerkRows);
+            Assert.Equal(department, ((LoginDepartmentLocationData)clerkRows[0]).getDepartmentID());
+        }
+
+        [Fact]
         public void ProfileDeniesOneScreenAndMakesAnotherReadOnly()
         {
             // System→User Profile Maintenance: New, a name, Deny access on Main Details, Read only on Documents, Save

@@ -669,6 +669,7 @@ namespace Calrinix.Forms
 			// the password boxes does not set passwordChanged. It is turned back on at the end so
 			// later typing does count.
 			detectAlteration = false;
+			passwordChanged = false;
 			if( data != null )
 			{
 				username.Text = data.getUserID();
@@ -689,6 +690,7 @@ namespace Calrinix.Forms
 				securityLevel.Value = 0;
 				employee.setSelectedEmployee( 0 );
 				deptLocGrid.removeAllRows( );
+				deptLocList.Clear( );
 				deptLocGrid.Tag = 0 ;
 			}
 			detectAlteration = true;
@@ -859,6 +861,7 @@ namespace Calrinix.Forms
 						passwordChanged = false;
 						//check for exist department list for the login id
 					   ArrayList alist = deptManager.getLoginDepartmentLocationList( existingLogin.getUserID( ) );
+					   loginDepartmentData = null;
 					   if( alist != null && alist.Count > 0 )
 					   {
 						   // Only the first existing department/location row is kept here, for the
