@@ -737,8 +737,6 @@ namespace Calrinix.Forms
                             profileRestrictionManager.save(ref prd);   
                     }
 
-                    saved = true;
-
                     if (saved)
                     {
                         if (isEdit)
