@@ -183,6 +183,30 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void GridWithAnEmptyTickBoxPrints()
+        {
+            using (Form form = new Form())
+            {
+                CalrinixUltraGrid grid = new CalrinixUltraGrid();
+                form.Controls.Add(grid);
+                grid.addColumn("Name", "System.String");
+                grid.addColumn("Done", "System.Boolean");
+                grid.addRow(new object[] { "Hartley", DBNull.Value });
+                form.Show();
+
+                CalrinixPrinting printing = new CalrinixPrinting();
+                printing.columnType = new Type[] { typeof(string), typeof(bool) };
+                Rectangle page = new Rectangle(50, 50, 700, 1000);
+                using (Bitmap paper = new Bitmap(800, 1100))
+                using (Graphics g = Graphics.FromImage(paper))
+                {
+                    printing.getColumnPositions(grid, page);
+                    Assert.True(printing.printGrid(grid, page, g) > 0);
+                }
+            }
+        }
+
+        [Fact]
         public void PreviewsPrintButtonSendsTheReportToThePrinter()
         {
             int before = 0, after = 0;

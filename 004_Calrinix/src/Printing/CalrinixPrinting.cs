@@ -260,7 +260,10 @@ namespace Calrinix.Printing
                             // Inset by half the pen width on each side so the fill does not cover
                             // the grid lines.
                             cellRect = new RectangleF(x + halfPenWidth, y + halfPenWidth, width - pen.Width, rowHeight - pen.Width);
-                            g.FillRectangle(new LinearGradientBrush(cellRect, backColour, backColour2, gradientMode), cellRect);
+                            if (cellRect.Width > 0f && cellRect.Height > 0f)
+                            {
+                                g.FillRectangle(new LinearGradientBrush(cellRect, backColour, backColour2, gradientMode), cellRect);
+                            }
 
                             cellImage = grid.getCellImage(row, column);
                             if (cellImage != null)
@@ -272,8 +275,9 @@ namespace Calrinix.Printing
 
                             if (grid.getColumnType(column) == typeof(bool))
                             {
-                                // A null value in a bool column throws here.
-                                text = (bool)grid.getCellValue(row, column) ? checkValues[1] : checkValues[0];
+                                // A null value in a bool column prints as an empty cell.
+                                object cellValue = grid.getCellValue(row, column);
+                                text = cellValue is bool ? ((bool)cellValue ? checkValues[1] : checkValues[0]) : string.Empty;
                             }
                             else
                             {
@@ -404,6 +408,10 @@ namespace Calrinix.Printing
                 FontData fontData = headerAppearance.FontData;
                 fontName = fontData.Name;
                 fontSize = fontData.SizeInPoints;
+                if (fontSize <= 0f)
+                {
+                    fontSize = grid.Font.SizeInPoints;
+                }
                 fontStyle = FontStyle.Regular;
                 if (fontData.Bold == DefaultableBoolean.True)
                 {
@@ -644,7 +652,7 @@ namespace Calrinix.Printing
 
                 // The reader is only done once ReadLine has returned null; stopping at maxLines
                 // keeps it open for the next page.
-                if (line == null)
+                if (line == null && lines < maxLines)
                 {
                     stringReader = null;
                     overflowText = string.Empty;
