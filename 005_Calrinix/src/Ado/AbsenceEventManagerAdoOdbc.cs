@@ -46,8 +46,9 @@ namespace Calrinix.Ado
 		}
 
 		/// <summary>
-		/// Reads one row into an AbsenceEventData. If a cast fails, for example on a DBNull column,
-		/// the error is only traced and the partly filled object is still returned.
+		/// Reads one row into an AbsenceEventData. Null text columns are read as null and null date
+		/// columns as the default date. If any other cast fails, the error is only traced and the
+		/// partly filled object is still returned.
 		/// </summary>
 		protected AbsenceEventData mapData(OdbcDataReader reader)
 		{
@@ -58,21 +59,21 @@ namespace Calrinix.Ado
 			{
 
 				myData.id = (int)reader["id"];
-				myData.AbsenceNoteTemplate = (string)reader["absenceNoteTemplate"];
+				myData.AbsenceNoteTemplate = reader["absenceNoteTemplate"] as string;
 				myData.CanDelete = (bool)reader["canDelete"];
-				myData.CreatedBy = (string)reader["createdBy"];
-				myData.DateCreated = (DateTime)reader["dateCreated"];
-				myData.DateDownloaded = (DateTime)reader["dateDownloaded"];
-				myData.EventComment = (string)reader["eventComment"];
+				myData.CreatedBy = reader["createdBy"] as string;
+				myData.DateCreated = readDate(reader, "dateCreated");
+				myData.DateDownloaded = readDate(reader, "dateDownloaded");
+				myData.EventComment = reader["eventComment"] as string;
 				// The time part is dropped on read and again on write, so event dates compare as
 				// whole days.
-				myData.EventDate = ((DateTime)reader["eventDate"]).Date;
-				myData.EventName = (string)reader["eventName"];
+				myData.EventDate = readDate(reader, "eventDate").Date;
+				myData.EventName = reader["eventName"] as string;
 				myData.EventThreshold = (int)reader["eventThreshold"];
 				myData.EventTypeID = (int)reader["eventTypeID"];
-				myData.ExpectedAbsenceDate = ((DateTime)reader["expectedAbsenceDate"]).Date;
+				myData.ExpectedAbsenceDate = readDate(reader, "expectedAbsenceDate").Date;
 				myData.InUse = (bool)reader["inUse"];
-				myData.EventGuid = (string)reader["eventGuid"];
+				myData.EventGuid = reader["eventGuid"] as string;
 
 			}
 			catch (Exception ex)
@@ -83,6 +84,13 @@ namespace Calrinix.Ado
 			return myData;
 
 		}//mapData
+
+
+		private static DateTime readDate(OdbcDataReader reader, string column)
+		{
+			object value = reader[column];
+			return (value is DBNull) ? default(DateTime) : (DateTime)value;
+		}
 
 
 		/// <summary>
