@@ -653,9 +653,8 @@ namespace Calrinix.Ado
 
         /// <summary>
         /// Copies one wfTask row into a WFTaskData. Columns are read in a fixed order inside a
-        /// single try. If any read fails, the exception is only traced, and the partly filled
-        /// object is still returned. Every field from the failing column onward keeps its default
-        /// value. Callers cannot tell a failed row from a complete one.
+        /// single try. If any read fails, the exception is traced and rethrown, so a partly
+        /// filled object is never returned.
         /// </summary>
         protected WFTaskData mapData(OdbcDataReader reader)
         {
@@ -721,6 +720,7 @@ namespace Calrinix.Ado
             catch (Exception exp)
             {
 				System.Diagnostics.Trace.WriteLine(exp.Message);
+				throw;
 			}
 			return wfTaskData;
         }
@@ -828,8 +828,9 @@ namespace Calrinix.Ado
         }
 
         /// <summary>
-        /// Returns every wfTask row as WFTaskData items in an untyped ArrayList. If reading fails
-        /// partway, the rows mapped so far are still returned, and the list can be empty.
+        /// Returns every wfTask row as WFTaskData items in an untyped ArrayList. A row with a NULL
+        /// in a non-text column is left out. If reading fails partway, the rows mapped so far are
+        /// still returned, and the list can be empty.
         /// </summary>
         public ArrayList getWorkflowTaskList()
         {
@@ -844,7 +845,14 @@ namespace Calrinix.Ado
 
                 while (reader.Read())
                 {
-                    wfTaskList.Add(this.mapData(reader));
+                    // A row that cannot be read whole is left out; the rows after it are still read.
+                    try
+                    {
+                        wfTaskList.Add(this.mapData(reader));
+                    }
+                    catch (InvalidCastException)
+                    {
+                    }
                 }
             }
             catch (Exception exp)
