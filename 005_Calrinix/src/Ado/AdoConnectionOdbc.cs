@@ -143,17 +143,23 @@ namespace Calrinix.Ado
 		}
 
         /// <summary>
-        /// Unlike the other checks, this one neither opens nor closes the connection; it reads
-        /// Driver from the connection as it stands. Returns false when no connection has been set.
+        /// Unlike the other checks, this one closes the connection after reading Driver only if it
+        /// had to open it. Returns false when no connection has been set.
         /// </summary>
         public bool isSQLServerConnection()
         {
             bool isSQLServer = false;
             if (connection != null )
             {
+                bool wasClosed = connection.State == ConnectionState.Closed;
+                getConnection(true);
                 // The check is an exact match on the driver file name, ignoring case. Any other
                 // SQL Server driver file is not recognised.
                 isSQLServer = connection.Driver.ToLower().CompareTo("sqlsrv32.dll") == 0;
+                if (wasClosed)
+                {
+                    connection.Close();
+                }
             }
             return isSQLServer;
         }
