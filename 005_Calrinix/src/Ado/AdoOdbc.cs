@@ -176,7 +176,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if (exception != null)
 			{
@@ -210,7 +211,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if (exception != null)
 			{
@@ -278,7 +280,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if (exception != null)
 			{
@@ -319,7 +322,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 
 			return count;

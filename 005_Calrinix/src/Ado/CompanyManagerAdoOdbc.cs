@@ -253,7 +253,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 
 			if (exception != null) { throw exception; }
@@ -290,7 +291,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 
 			if (exception != null) { throw exception; }

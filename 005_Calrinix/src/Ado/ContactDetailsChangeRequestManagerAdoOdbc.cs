@@ -77,7 +77,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 
 			if (ex != null)

@@ -160,7 +160,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(error != null)
 			{
@@ -201,7 +202,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(error != null)
 			{

@@ -703,7 +703,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 
 			return count;
@@ -799,7 +800,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();	// Close the connection
+				if (cmd != null)
+					cmd.Connection.Close();	// Close the connection
 			}
 
 			// The connection is closed first, then the error is rethrown to the caller.
@@ -847,7 +849,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();	// Close the connection
+				if (cmd != null)
+					cmd.Connection.Close();	// Close the connection
 			}
 
 			if (ex != null)
@@ -885,7 +888,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();	// Close the connection
+				if (cmd != null)
+					cmd.Connection.Close();	// Close the connection
 			}
 
 			return ok;

@@ -211,7 +211,8 @@ namespace Calrinix.Ado
 			}
 			finally 
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			// The connection is closed in finally before the caught error is raised again.
 			if (error != null)
@@ -246,7 +247,8 @@ namespace Calrinix.Ado
 			}
 			finally 
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if (error != null)
 				throw error;

@@ -90,7 +90,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             if (exception != null) throw exception;

@@ -172,7 +172,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(exc != null) throw exc;
 			return bReturn;
@@ -204,7 +205,8 @@ namespace Calrinix.Ado
 			}
 			finally
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(exc != null) throw exc;
 			return bReturn;

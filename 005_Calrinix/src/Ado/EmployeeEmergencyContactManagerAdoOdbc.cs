@@ -247,7 +247,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (E != null)
                 throw E;
@@ -288,7 +289,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (E != null)
                 throw E;

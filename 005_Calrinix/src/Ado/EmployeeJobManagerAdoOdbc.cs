@@ -412,7 +412,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             // The exception is rethrown only after the finally block has closed the connection.
             if (exception != null)
@@ -452,7 +453,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (exception != null)
             {
@@ -508,7 +510,8 @@ namespace Calrinix.Ado
                         }
                         finally
                         {
-                            cmd.Connection.Close();
+                            if (cmd != null)
+                                cmd.Connection.Close();
                         }
                         if (exception != null)
                         {
@@ -552,7 +555,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (exception != null)
             {
@@ -594,7 +598,8 @@ namespace Calrinix.Ado
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd != null)
+                        cmd.Connection.Close();
                 }
                 if (exception != null)
                 {

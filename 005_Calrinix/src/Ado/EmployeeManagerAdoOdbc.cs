@@ -772,7 +772,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             return returnValue;
@@ -1109,7 +1110,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (error != null)
                 throw error;
@@ -1185,7 +1187,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (error != null)
                 throw error;
@@ -1223,7 +1226,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (error != null)
                 throw error;
@@ -1345,7 +1349,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
             if (error != null)
                 throw error;

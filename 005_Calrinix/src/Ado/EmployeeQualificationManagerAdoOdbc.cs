@@ -490,7 +490,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             // Unlike the read methods, write failures reach the caller. The exception is held
@@ -538,7 +539,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             if (exception != null)

@@ -338,7 +338,8 @@ namespace Calrinix.Ado
 			}
 			finally 
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(ex != null) 
 			{
@@ -374,7 +375,8 @@ namespace Calrinix.Ado
 			}
 			finally 
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(ex != null) 
 			{
@@ -417,7 +419,8 @@ namespace Calrinix.Ado
 			}
 			finally 
 			{
-				cmd.Connection.Close();
+				if (cmd != null)
+					cmd.Connection.Close();
 			}
 			if(ex != null) 
 			{

@@ -407,7 +407,8 @@ namespace Calrinix.Ado
                 }
                 finally
                 {
-                    cmd.Connection.Close();
+                    if (cmd != null)
+                        cmd.Connection.Close();
                 }
 
                 if (exception != null) throw exception;
@@ -457,7 +458,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             if (exception != null) throw exception;
@@ -503,7 +505,8 @@ namespace Calrinix.Ado
             }
             finally
             {
-                cmd.Connection.Close();
+                if (cmd != null)
+                    cmd.Connection.Close();
             }
 
             if (exception != null) throw exception;
