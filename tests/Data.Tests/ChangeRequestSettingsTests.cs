@@ -67,6 +67,20 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void CompanyNameWithAnApostropheMustBeUnique()
+        {
+            CompanyManagerData companies = new CompanyManagerData();
+            companies.setCompanyManagerAdo(ado.getCompanyManagerAdo());
+            CompanyData first = new CompanyData();
+            first.setName("O'Neill Ltd");
+            Assert.True(companies.save(ref first));
+            CompanyData second = new CompanyData();
+            second.setName("O'Neill Ltd");
+
+            Assert.Contains("unique", Assert.Throws<ArgumentException>(() => companies.save(ref second)).Message);
+        }
+
+        [Fact]
         public void StartUpSettingsComeFromTheDatabase()
         {
             // seed: company 1, document settings 1, upload settings with client id 1001

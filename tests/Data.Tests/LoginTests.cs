@@ -66,6 +66,12 @@ namespace Data.Tests
             copy.setUserID("admin");
 
             Assert.Contains("unique", Assert.Throws<ArgumentException>(() => logins.save(ref copy)).Message);
+            LoginData oneill = new LoginData();
+            oneill.setUserID("o'neill");
+            Assert.True(logins.save(ref oneill));
+            LoginData again = new LoginData();
+            again.setUserID("o'neill");
+            Assert.Contains("unique", Assert.Throws<ArgumentException>(() => logins.save(ref again)).Message);
         }
 
         [Fact]

@@ -189,7 +189,7 @@ namespace Calrinix.Ado
 		public bool isCompanyUnique(string name, long id)
 		{
 			// True only when no other company (its own id excluded) has this name. Any error gives
-			// false. The name is passed through odbcString before binding.
+			// false. The name is bound as given.
 			bool isUnique									= false;
 			OdbcDataReader reader							= null;
 
@@ -197,7 +197,7 @@ namespace Calrinix.Ado
 			{
 				OdbcCommand cmd								= getCommand();
 				cmd.CommandText								= SELECT_UNIQUE_COMPANY_SQL;
-				cmd.Parameters.Add("name", OdbcType.VarChar).Value = odbcString(name);
+				cmd.Parameters.Add("name", OdbcType.VarChar).Value = name;
 				cmd.Parameters.Add("id", OdbcType.Int).Value = id;
 				reader										= cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 

@@ -153,7 +153,7 @@ namespace Calrinix.Ado {
             try {
                 OdbcCommand cmd = getCommand();
                 cmd.CommandText = "SELECT COUNT(*) FROM [login] WHERE [userID] LIKE ? AND [id] <> ?";
-                cmd.Parameters.Add("userID", OdbcType.VarChar).Value = odbcString(this.GetRealUserID(userID));
+                cmd.Parameters.Add("userID", OdbcType.VarChar).Value = this.GetRealUserID(userID);
                 cmd.Parameters.Add("id", OdbcType.Int).Value = id;
                 reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
                 if (reader.Read()) {
@@ -180,7 +180,7 @@ namespace Calrinix.Ado {
                     parmLastLogin.Value = date;
                 }
                 cmd.Parameters.Add(parmLastLogin);
-                cmd.Parameters.Add("userID", OdbcType.VarChar).Value = odbcString(this.GetRealUserID(userID));
+                cmd.Parameters.Add("userID", OdbcType.VarChar).Value = this.GetRealUserID(userID);
                 cmd.Transaction = cmd.Connection.BeginTransaction();
                 cmd.ExecuteNonQuery();
                 cmd.Transaction.Commit();
