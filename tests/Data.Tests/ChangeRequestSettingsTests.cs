@@ -42,6 +42,7 @@ namespace Data.Tests
             ContactDetailsChangeRequestData read = manager.getContactDetailsChangeRequest(request.getID());
             Assert.Equal("2 New Road", read.EmployeeContactDetails.getAddress1());
             Assert.Equal(ChangeRequestType.Update, read.Type);
+            Assert.Equal(new DateTime(2024, 7, 1), read.Effective);
             Assert.Equal(employee.getID(), ChangeRequestManager.GetRequestingEmployeeID(read));
             manager.delete(request.getID());
             Assert.DoesNotContain(request.getID(), manager.getContactDetailsChangeRequestList().Select(r => r.getID()));

@@ -208,6 +208,7 @@ namespace Calrinix.Ado
 				data.EmployeeContactDetails.setTelephone(reader.IsDBNull(TELEPHONE_ORD) ? "" : reader.GetString(TELEPHONE_ORD));
 				data.EmployeeContactDetails.setMobilePhone(reader.IsDBNull(MOBILE_PHONE_ORD) ? "" : reader.GetString(MOBILE_PHONE_ORD));
 				data.EmployeeContactDetails.setEmail(reader.IsDBNull(EMAIL_ORD) ? "" : reader.GetString(EMAIL_ORD));
+				if (!reader.IsDBNull(EFFECTIVE_DATE_ORD)) data.Effective = reader.GetDateTime(EFFECTIVE_DATE_ORD);
 				data.EmployeeContactDetails.setActive(reader.IsDBNull(IS_ACTIVE_ORD) ? false : reader.GetBoolean(IS_ACTIVE_ORD));
 			}
 			catch (Exception e)
