@@ -49,6 +49,21 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void EmailTemplateKeepsItsTypeAndCategory()
+        {
+            EmailTemplatesData template = new EmailTemplatesData();
+            template.EmailType = 2;
+            template.RequestCategoryID = 5;
+            template.SubjectText = "Your request";
+            template.BodyText = "Done";
+            Assert.True(ado.getEmailTemplatesManagerAdo().Save(ref template));
+
+            EmailTemplatesData read = ado.getEmailTemplatesManagerAdo().GetEmailTemplate(template.getID());
+            Assert.Equal(2, read.EmailType);
+            Assert.Equal(5, read.RequestCategoryID);
+        }
+
+        [Fact]
         public void EmployeeDetailsChangeRequestKeepsTheNewDetails()
         {
             EmployeeData employee = EmployeeTests.NewEmployee(ado, "Renamed");

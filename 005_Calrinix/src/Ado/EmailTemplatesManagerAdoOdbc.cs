@@ -19,7 +19,7 @@ namespace Calrinix.Ado
 
         private readonly string INSERT_EMAIL_TEMPLATE_SQL =
           "INSERT INTO [EmailTemplates] ( " +
-                "[id], [emailType], [requestCategoryID], [subjectText], [bodyText], [showChangeDetails]" +
+                "[id], [requestCategoryID], [emailType], [subjectText], [bodyText], [showChangeDetails]" +
           ")VALUES (" +
                 "?, ?, ?, ?, ?, ?" +
           ")";
