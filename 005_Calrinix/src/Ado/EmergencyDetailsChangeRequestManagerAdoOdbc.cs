@@ -81,7 +81,7 @@ namespace Calrinix.Ado
             finally
             {
                 // The connection is closed whether the insert succeeded or not.
-                cmd.Connection.Close();
+                if (cmd != null) cmd.Connection.Close();
             }
 
             // Failures are passed to the caller after tracing and closing, unlike the get methods,
