@@ -28,11 +28,11 @@ namespace Calrinix.Ado
 				if (isSQLServerConnection()) 
 					return "SELECT DISTINCT [employeeAttendance].id, [employeeAttendance].elasid, [employeeAttendance].startdate, [employeeAttendance].enddate, [employeeAttendance].categoryid, [employeeAttendance].reasonid, [employeeAttendance].duration, [employeeAttendance].durationdays, convert(varchar(max),[employeeAttendance].notes) as notes, [employeeAttendance].personnotified, [employeeAttendance].followup, [employeeAttendance].followupdate, [employeeAttendance].wagedeductable, [employeeAttendance].transferredtosage, [employeeAttendance].requestid FROM [employeeAttendance] LEFT JOIN [employeeJob] ON [employeeAttendance].[calrinixID] = [employeeJob].[calrinixID] WHERE " 
 						+ "((([EmployeeJob].[startDate] <= {0} AND ([EmployeeJob].[endDate] >= {1} OR [EmployeeJob].[endDate] IS NULL)) OR [EmployeeJob].[startDate] IS NULL) OR " 
-						+ "([EmployeeJob].[startDate] IN (SELECT DeptLoc.df FROM (SELECT [EmployeeJob].[calrinixID], MAX([startDate]) AS df FROM [EmployeeJob] GROUP BY [EmployeeJob].[calrinixID]) AS DeptLoc)))";
+						+ "([EmployeeJob].[startDate] IN (SELECT DeptLoc.df FROM (SELECT [EmployeeJob].[calrinixID], MAX([startDate]) AS df FROM [EmployeeJob] GROUP BY [EmployeeJob].[calrinixID]) AS DeptLoc WHERE DeptLoc.[calrinixID] = [EmployeeJob].[calrinixID])))";
 				else
 					return "SELECT DISTINCT [employeeAttendance].* FROM [employeeAttendance] LEFT JOIN [employeeJob] ON [employeeAttendance].[calrinixID] = [employeeJob].[calrinixID] WHERE " 
 						+ "((([EmployeeJob].[startDate] <= {0} AND ([EmployeeJob].[endDate] >= {1} OR [EmployeeJob].[endDate] IS NULL)) OR [EmployeeJob].[startDate] IS NULL) OR " 
-						+ "([EmployeeJob].[startDate] IN (SELECT DeptLoc.df FROM (SELECT [EmployeeJob].[calrinixID], MAX([startDate]) AS df FROM [EmployeeJob] GROUP BY [EmployeeJob].[calrinixID]) AS DeptLoc)))";
+						+ "([EmployeeJob].[startDate] IN (SELECT DeptLoc.df FROM (SELECT [EmployeeJob].[calrinixID], MAX([startDate]) AS df FROM [EmployeeJob] GROUP BY [EmployeeJob].[calrinixID]) AS DeptLoc WHERE DeptLoc.[calrinixID] = [EmployeeJob].[calrinixID])))";
 
 			}
 		}
@@ -340,9 +340,9 @@ namespace Calrinix.Ado
 				foreach (int calrinixID in employeeIDs)
 				{
 					cmd = getCommand();
-					// Unlike getAttendancesForSageTransfer, this reads every row of the employee,
-					// whether transferred or open.
-					cmd.CommandText = SELECT_EMPLOYEE_ATTENDANCE_SQL;
+					// Like getAttendancesForSageTransfer, this reads only finished rows of the
+					// employee that are not yet transferred.
+					cmd.CommandText = SELECT_ATTENDANCE_FOR_SAGE_TRANSFER_SQL;
 					cmd.Parameters.Add("id", OdbcType.Int).Value = calrinixID;
 					OdbcDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
 				
