@@ -46,6 +46,10 @@ namespace Data.Tests
             Assert.True(entitlements.createHolidayEntitlement(employee.getID(), new DateTime(2024, 3, 20)));
 
             Assert.Equal(20, entitlements.getEntitlement(employee.getID(), "Holiday").getEntitlement());
+            // a later start takes the latest rule before it, not the largest of the month
+            EmployeeData later = EmployeeTests.NewEmployee(ado, "Marchlate");
+            Assert.True(entitlements.createHolidayEntitlement(later.getID(), new DateTime(2024, 3, 28)));
+            Assert.Equal(15, entitlements.getEntitlement(later.getID(), "Holiday").getEntitlement());
         }
 
         [Fact]

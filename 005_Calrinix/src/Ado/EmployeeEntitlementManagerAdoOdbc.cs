@@ -288,9 +288,9 @@ namespace Calrinix.Ado
 				// start end work backwards until we match or exceed the start date.
 
 				// select the entitlement based on the beginning of the month until the day we fall into
-				string sQuery =	"SELECT MAX([normalEntitlement]) FROM [entitlements] WHERE [month] = ? AND [day] <= ?";
-				// Example: a start date of 20 March binds month 3 and day 20, taking the largest
-				// normalEntitlement among March rows with day 1 to 20.
+				string sQuery =	"SELECT [normalEntitlement] FROM [entitlements] WHERE [month] = ? AND [day] <= ? ORDER BY [day] DESC";
+				// Example: a start date of 20 March binds month 3 and day 20, taking the
+				// normalEntitlement of the March row with the latest day from 1 to 20.
 				cmd = this.getCommand();
 				cmd.CommandText = sQuery;
 				cmd.Parameters.Add("month", OdbcType.Int).Value = startDate.Month;
@@ -299,9 +299,9 @@ namespace Calrinix.Ado
 				double dEntitlement = 0f;
 				object obj = cmd.ExecuteScalar();
 
-				// MAX over no matching rows returns NULL, e.g. a 1 March start when the first
+				// No matching rows returns no value, e.g. a 1 March start when the first
 				// March row is day 15. The entitlement then stays 0 and a row is still inserted.
-				if (obj != System.DBNull.Value)
+				if (obj != null && obj != System.DBNull.Value)
 					dEntitlement = double.Parse(obj.ToString());
 
 				cmd.Connection.Close();
