@@ -35,6 +35,10 @@ namespace Calrinix.Ado
 		/// id is first here, so save adds it before calling mapData.
 		/// </summary>
 		protected string INSERT_GRIEVANCE_SQL = "INSERT INTO [employeeGrievance] ([id], [calrinixID], [startDate], [instanceID], [grievance], [decision], [appealDecision]) VALUES (?,?,?,?,?,?,?)";
+		/// <summary>
+		/// Serialises saves so that the new id and its insert happen together.
+		/// </summary>
+		private static readonly object saveLock = new object();
 
 		/// <summary>
 		/// Maps the DB data to the EmployeeGrievanceData object.
@@ -262,6 +266,8 @@ namespace Calrinix.Ado
 			Exception exc = null;
 			// Declare the command
 			OdbcCommand cmd = null;
+			lock(saveLock)
+			{
 			try
 			{
 				// New ID
@@ -300,6 +306,7 @@ namespace Calrinix.Ado
 			{
 				// Done with the cmd
 				cmd.Connection.Close();
+			}
 			}
 			// Rethrown once the connection is closed. False without an exception means data was
 			// null.
