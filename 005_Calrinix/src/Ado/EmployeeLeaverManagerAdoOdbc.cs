@@ -239,7 +239,7 @@ namespace Calrinix.Ado
 				OdbcCommand cmd = getCommand();
 				// Both bounds are inclusive. Rows with a NULL leavingDate never match.
 				// DEFAULT_ORDER_SQL must come after the WHERE clause.
-				cmd.CommandText = SELECT_LEAVER_LIST_SQL + " WHERE [leaver] = 1 AND [leavingDate] >= ? AND [leavingDate] <= ?" + DEFAULT_ORDER_SQL;
+				cmd.CommandText = SELECT_LEAVER_LIST_SQL + " WHERE [leaver] <> 0 AND [leavingDate] >= ? AND [leavingDate] <= ?" + DEFAULT_ORDER_SQL;
 				cmd.Parameters.Add("startDate", OdbcType.DateTime).Value = startDate;
 				cmd.Parameters.Add("endDate", OdbcType.DateTime).Value = endDate;
 
