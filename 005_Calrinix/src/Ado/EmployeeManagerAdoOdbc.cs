@@ -737,7 +737,7 @@ namespace Calrinix.Ado
                 {
                     if (i > 0)
                     {
-                        cmd.CommandText += " UNION ";
+                        cmd.CommandText += " UNION ALL ";
                     }
 
                     cmd.CommandText += string.Format(
