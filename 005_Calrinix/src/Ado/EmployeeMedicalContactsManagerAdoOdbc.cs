@@ -28,6 +28,8 @@ namespace Calrinix.Ado
 		protected string UPDATE_MEDICAL_CONTACT_SQL = "UPDATE [employeeMedicalContact] SET [calrinixID] = ?, [medicalTypeID] = ?, [name] = ?, [address1] = ?, [address2] = ?, [address3] = ?, [address4] = ?, [postcode] = ?, [telephone] = ? WHERE [id] = ?";
 		protected string INSERT_MEDICAL_CONTACT_SQL = "INSERT INTO [employeeMedicalContact] ([id], [calrinixID], [medicalTypeID], [name], [address1], [address2], [address3], [address4], [postcode], [telephone]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
 
+		private static readonly object saveLock = new object();
+
 		public EmployeeMedicalContactsManagerAdoOdbc() : base()
 		{
 		}
@@ -177,6 +179,8 @@ namespace Calrinix.Ado
 			Exception ex = null;
 			try
 			{
+				lock (saveLock)
+				{
 				// The new id is the current maximum plus one, so an empty table gives id 1.
 				long id = getMaxID("[employeeMedicalContact]") + 1;
 				cmd = getCommand();
@@ -191,6 +195,7 @@ namespace Calrinix.Ado
 					cmd.ExecuteNonQuery();
 					cmd.Transaction.Commit();
 					b = true;
+				}
 				}
 			}
 			catch (Exception e)
