@@ -204,6 +204,8 @@ namespace Calrinix.Ado{
 			}finally{
 				if(dataReader != null)
 					dataReader.Close();
+				else if(cmd.Connection != null)
+					cmd.Connection.Close();
 			}
 
 			return list;
