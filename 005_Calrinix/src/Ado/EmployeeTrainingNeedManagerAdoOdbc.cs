@@ -146,7 +146,7 @@ namespace Calrinix.Ado
 				OdbcCommand cmd = getCommand();
 				// Only the first matching row is returned. isTrainingProfileUnique is what keeps
 				// one profile name per employee.
-				cmd.CommandText = SELECT_EMPLOYEE_TRAINING_NEED_LIST_SQL + "WHERE [calrinixID] = ? AND [trainingProfile] = ?";
+				cmd.CommandText = SELECT_EMPLOYEE_TRAINING_NEED_LIST_SQL + " WHERE [calrinixID] = ? AND [trainingProfile] = ?";
 				cmd.Parameters.Add("calrinixID", OdbcType.Int).Value = calrinixID;
 				cmd.Parameters.Add("trainingProfile", OdbcType.VarChar).Value = profile;
 
