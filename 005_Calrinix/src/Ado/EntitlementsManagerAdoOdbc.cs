@@ -147,7 +147,9 @@ namespace Calrinix.Ado {
 			} catch (Exception e) {
 				Trace.WriteLine(e.Message);
 			} finally {
-				cmd.Connection.Close();
+				if (cmd != null) {
+					cmd.Connection.Close();
+				}
 			}
 			return entitlement;
 		}
