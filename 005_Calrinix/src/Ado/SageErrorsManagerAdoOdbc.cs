@@ -181,6 +181,7 @@ namespace Calrinix.Ado
 					// Probably already exists, so update the timestamp
 
 					cmd.Transaction.Rollback();
+					cmd.Connection.Close();
 
 					// create new command
 					cmd = getCommand();
@@ -190,10 +191,10 @@ namespace Calrinix.Ado
 					cmd.Parameters.Add("timestamp", OdbcType.DateTime).Value = DateTime.Now;
 					cmd.Parameters.Add("information", OdbcType.VarChar).Value = data.getInformation();
 					cmd.Transaction = cmd.Connection.BeginTransaction();
-					cmd.ExecuteNonQuery();
+					int updated = cmd.ExecuteNonQuery();
 					cmd.Transaction.Commit();
 
-					ret = true;
+					ret = updated > 0;
 				}
 			}
 			catch(Exception e) 
