@@ -81,13 +81,20 @@ namespace Data.Tests
         public void AbsenceIsRecordedForTheEmployee()
         {
             EmployeeData employee = EmployeeTests.NewEmployee(ado, "Absent");
-            Save(Absence(employee.getID(), ABSENCE, SICKNESS, new DateTime(2024, 2, 5), new DateTime(2024, 2, 6)));
+            EmployeeAttendanceData absence = Absence(employee.getID(), ABSENCE, SICKNESS, new DateTime(2024, 2, 5), new DateTime(2024, 2, 6));
+            absence.setNotes("Flu");
+            Save(absence);
 
             ArrayList list = attendance.getEmployeeAttendanceList(employee.getID());
 
             EmployeeAttendanceData read = Assert.IsType<EmployeeAttendanceData>(Assert.Single(list));
             Assert.Equal(SICKNESS, read.getReasonID());
             Assert.Equal(new DateTime(2024, 2, 6), read.getEndDate());
+            // a copy saved back, as the attendance screen saves an open absence it brings up to date, keeps the notes
+            EmployeeAttendanceData copy = new EmployeeAttendanceData();
+            read.CopyTo(copy);
+            Assert.True(attendance.update(copy));
+            Assert.Equal("Flu", ((EmployeeAttendanceData)Assert.Single(attendance.getEmployeeAttendanceList(employee.getID()))).getNotes());
         }
 
         [Fact]

@@ -52,6 +52,7 @@ namespace Calrinix.Data {
 				data.setCalrinixID(this.getCalrinixID());
 				data.setStartDate(this.getStartDate());
 				data.setEndDate(this.getEndDate());
+				data.setNotes(this.getNotes());
 			}
 		}
 
