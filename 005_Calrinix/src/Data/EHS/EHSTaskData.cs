@@ -99,6 +99,7 @@ namespace Calrinix.Data.EHS
 						(getMonthlyDays() == data.getMonthlyDays()) && 
 						(getMonthlyMonths1() == data.getMonthlyMonths1()) && 
 						(getMonthlyTime() == data.getMonthlyTime()) && 
+						(getMonthlyDayType() == data.getMonthlyDayType()) && 
 						(getMonthlyMonths2() == data.getMonthlyMonths2()) && 
 						(getYearlyOption() == data.getYearlyOption()) && 
 						(getYearlyMonth1() == data.getYearlyMonth1()) && 
