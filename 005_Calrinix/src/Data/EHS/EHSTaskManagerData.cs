@@ -498,7 +498,7 @@ namespace Calrinix.Data.EHS
 							// Counts matching days forward from the 1st of the month, with the
 							// same matching rule as the monthly pattern.
 							returnDate = new DateTime(taskDueDate.Year, taskMonth, 1);
-							if(returnDate < taskDueDate)
+							if(returnDate.AddMonths(1) <= taskDueDate)
 							{
 								returnDate = returnDate.AddYears(1);
 							}
@@ -584,8 +584,8 @@ namespace Calrinix.Data.EHS
 						}
 						// The writer is only closed when openWriter succeeded.
 						writer.closeWriter();
+						done = true;
 					}
-					done = true;
 				}
 			}
 			catch(Exception e)
