@@ -53,7 +53,7 @@ namespace Calrinix.Data
             // OverflowException outside the Int32 range. Notes add only their length, so equal
             // strings always hash alike.
             return (base.GetHashCode() ^ (int) benefitID ^ (int) (benefitID >> 32) ^ Convert.ToInt32(benefitValue)
-                        ^ Convert.ToInt32(followUp) ^ followUpDate.GetHashCode() ^ followUpNotes.Length);
+                        ^ Convert.ToInt32(followUp) ^ followUpDate.GetHashCode() ^ (followUpNotes == null ? 0 : followUpNotes.Length));
         }
 
         /// <summary>
