@@ -366,22 +366,29 @@ namespace Calrinix.Data
                                     }
                                     if (prevYear != null)
                                     {
-                                        year.setName(dt.Year.ToString());
                                         // The new year takes the template's start day and month in
-                                        // the holiday's calendar year. For example, a template
-                                        // running April 1 to March 31 gives April 1 of the
-                                        // holiday's year through March 31 of the following year.
-                                        year.setStartDate(new DateTime(dt.Year, prevYear.getStartDate().Month, prevYear.getStartDate().Day));
+                                        // the holiday's calendar year, or the calendar year before
+                                        // when the holiday falls before that day and month. For
+                                        // example, a template running April 1 to March 31 gives
+                                        // April 1 of the start year through March 31 of the
+                                        // following year.
+                                        int startYear = dt.Year;
+                                        if (dt < new DateTime(dt.Year, prevYear.getStartDate().Month, prevYear.getStartDate().Day))
+                                        {
+                                            startYear = dt.Year - 1;
+                                        }
+                                        year.setName(startYear.ToString());
+                                        year.setStartDate(new DateTime(startYear, prevYear.getStartDate().Month, prevYear.getStartDate().Day));
                                         // A template starting in January is taken to end in the
                                         // same calendar year. Any other start month ends in the
                                         // next year.
                                         if (prevYear.getStartDate().Month == 1)
                                         {
-                                            year.setEndDate(new DateTime(dt.Year, prevYear.getEndDate().Month, prevYear.getEndDate().Day));
+                                            year.setEndDate(new DateTime(startYear, prevYear.getEndDate().Month, prevYear.getEndDate().Day));
                                         }
                                         else
                                         {
-                                            year.setEndDate(new DateTime(dt.Year + 1, prevYear.getEndDate().Month, prevYear.getEndDate().Day));
+                                            year.setEndDate(new DateTime(startYear + 1, prevYear.getEndDate().Month, prevYear.getEndDate().Day));
                                         }
                                         // The year is created only when it overlaps no other year
                                         // and its name is free. Otherwise no year is added and the
