@@ -165,6 +165,16 @@ namespace SageLink.Tests
         }
 
         [Fact]
+        public void LinkFailureIsLoggedForTheUser()
+        {
+            SageErrorsManagerData.LogError("Employee not found in Sage Payroll", ado, "ADMIN");
+
+            SageErrorsData error = (SageErrorsData)Assert.Single(errorsManager.getSageErrorList());
+            Assert.Equal("Employee not found in Sage Payroll", error.getInformation());
+            Assert.Equal("ADMIN", error.getCalrinixUsername());
+        }
+
+        [Fact]
         public void AbsenceAlreadyInPayrollRaisesPayrollAbsenceExistsException()
         {
             EmployeeData jane = AddEmployee("E1", "Jane", "Smith", false, "AB1 2CD");

@@ -128,7 +128,7 @@ namespace Calrinix.Data
 		/// Static helper for logging an error from anywhere. Every failure inside is swallowed, so
 		/// logging never throws to the caller.
 		/// </summary>
-		public static void LogException(string FriendlyMessage, Exception ex, AdoConnectionManager adoConnectionManager)
+		public static void LogException(string FriendlyMessage, Exception ex, AdoConnectionManager adoConnectionManager, string username)
 		{
 			try
 			{
@@ -138,6 +138,7 @@ namespace Calrinix.Data
 				SageErrorsManagerData managerData = new SageErrorsManagerData();
 				managerData.setSageErrorsManagerAdo(adoConnectionManager.getSageErrorsManagerAdo());
 				SageErrorsData data = new SageErrorsData();
+				data.setCalrinixUsername(username);
 				data.setInformation(FriendlyMessage + System.Environment.NewLine + ex.Message);
 				// The timestamp is local time, not UTC.
 				data.setTimeStamp(System.DateTime.Now);
@@ -148,13 +149,14 @@ namespace Calrinix.Data
 			}
 		}
 
-		public static void LogError(string FriendlyMessage, AdoConnectionManager adoConnectionManager)
+		public static void LogError(string FriendlyMessage, AdoConnectionManager adoConnectionManager, string username)
 		{
 			try
 			{
 				SageErrorsManagerData managerData = new SageErrorsManagerData();
 				managerData.setSageErrorsManagerAdo(adoConnectionManager.getSageErrorsManagerAdo());
 				SageErrorsData data = new SageErrorsData();
+				data.setCalrinixUsername(username);
 				data.setInformation(FriendlyMessage);
 				data.setTimeStamp(System.DateTime.Now);
 				managerData.save(ref data);

@@ -357,7 +357,7 @@ namespace Calrinix.SageLink.Payroll
         {
           SageErrorsManagerData.LogError(
             "Employee not found in Sage Payroll when attempting to update employee details: "
-             + args.Employee, args.AdoConnectionManager);
+             + args.Employee, args.AdoConnectionManager, args.EsafeUsername);
           return false;
         }
         // Bank details are sent only when an account number is present, so an empty record never
@@ -379,7 +379,7 @@ namespace Calrinix.SageLink.Payroll
             payrollEmployee.AccountNumber = Calrinix.Utils.General.Leftmost(args.EmployeeBank.getAccountNumber(), 8);
             payrollEmployee.RoleNumber = args.EmployeeBank.getRollNumber();
           }
-          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer bank details for " + args.Employee, ex, args.AdoConnectionManager); }
+          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer bank details for " + args.Employee, ex, args.AdoConnectionManager, args.EsafeUsername); }
         }
 
         // Address line 1 is the marker for real contact data. Commas are stripped from the address
@@ -397,7 +397,7 @@ namespace Calrinix.SageLink.Payroll
             payrollEmployee.EmployeeMobilePhone = args.EmployeeContact.getMobilePhone();
             payrollEmployee.EmployeeEmail = args.EmployeeContact.getEmail();
           }
-          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer contact details for " + args.Employee, ex, args.AdoConnectionManager); }
+          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer contact details for " + args.Employee, ex, args.AdoConnectionManager, args.EsafeUsername); }
         }
 
         if (XferEmpJob)
@@ -418,7 +418,7 @@ namespace Calrinix.SageLink.Payroll
               payrollEmployee.NINumber = (args.Employee.getNationalInsuranceNumber() ?? "").Replace(" ", "");
             }
           }
-          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer job details for " + args.Employee, ex, args.AdoConnectionManager); }
+          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer job details for " + args.Employee, ex, args.AdoConnectionManager, args.EsafeUsername); }
         }
 
         if (XferEmpPersonal)
@@ -439,7 +439,7 @@ namespace Calrinix.SageLink.Payroll
             payrollEmployee.Nationality = OptionManagerData.GetOptionTextSafely(args.Employee.getNationalityID(), args.OptionManager);
             payrollEmployee.Disabled = args.Employee.getDisabled();
           }
-          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer personal details for " + args.Employee, ex, args.AdoConnectionManager); }
+          catch (Exception ex) { SageErrorsManagerData.LogException("Could not transfer personal details for " + args.Employee, ex, args.AdoConnectionManager, args.EsafeUsername); }
         }
         
         System.Diagnostics.Stopwatch sw2 = System.Diagnostics.Stopwatch.StartNew();
@@ -451,7 +451,7 @@ namespace Calrinix.SageLink.Payroll
       catch (Exception ex)
       {
         SageErrorsManagerData.LogException("Error updating Sage employee",
-          ex, args.AdoConnectionManager);
+          ex, args.AdoConnectionManager, args.EsafeUsername);
         return false;
       }
       return true;
