@@ -151,8 +151,8 @@ namespace Calrinix.Document
                 // Recycle Bin and show its own error dialogs, which plain File.Delete cannot.
                 Microsoft.VisualBasic.Devices.Computer myComputer = new Microsoft.VisualBasic.Devices.Computer();
                 DialogResult result = MessageBox.Show("Word has been quit before the document was fully created and the document was not saved. \n Do you want to try and save the document again?", Application.ProductName, MessageBoxButtons.YesNo);
-                // Answering No falls through to return true even though the document was not
-                // saved.
+                // Answering No, cancelling or failing to delete returns false because the document
+                // was not saved.
                 if (result == DialogResult.Yes)
                 {
                     // Deleting can raise OperationCanceledException when the user cancels the
@@ -162,7 +162,7 @@ namespace Calrinix.Document
                         //Use the myComputer object to delete the invalid file it's referencing
                         myComputer.FileSystem.DeleteFile(filename, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
                         //call this method again (this method calls create save document again anyway)
-                        createStationeryDocument(id, stationery, filename, viewDocument);
+                        return createStationeryDocument(id, stationery, filename, viewDocument, openPassword, modifyPassword);
                     }
                     catch (OperationCanceledException)
                     {
@@ -179,6 +179,7 @@ namespace Calrinix.Document
 
                     }
                 }
+                return false;
             }
             catch (Exception e)
             {
