@@ -105,7 +105,7 @@ namespace Calrinix.Document
                 response = (FtpWebResponse)ex.Response;
                 // "File unavailable" or "busy" replies are traced and returned instead of thrown.
                 // For MakeDirectory this covers a folder that already exists.
-                if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy)
+                if (response != null && (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy))
                 {
                     System.Diagnostics.Trace.WriteLine(response.StatusDescription);
                 }
@@ -169,7 +169,7 @@ namespace Calrinix.Document
                 response = (FtpWebResponse)ex.Response;
                 // An unavailable or busy reply is traced and not thrown, so one undeletable item
                 // does not abort the whole tree.
-                if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy)
+                if (response != null && (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy))
                 {
                     System.Diagnostics.Trace.WriteLine(response.StatusDescription);
                 }
@@ -203,7 +203,7 @@ namespace Calrinix.Document
             catch (WebException ex)
             {
                 response = (FtpWebResponse)ex.Response;
-                if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy)
+                if (response != null && (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable || response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailableOrBusy))
                 {
                     System.Diagnostics.Trace.WriteLine(response.StatusDescription);
                 }
@@ -235,7 +235,7 @@ namespace Calrinix.Document
                 request.UseBinary = true;
 
                 // filestream to read file
-                using (BinaryReader reader = new BinaryReader(File.Open(source, FileMode.Open)))
+                using (BinaryReader reader = new BinaryReader(File.Open(source, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     // stream to write file
                     using (Stream writer = request.GetRequestStream())
@@ -257,9 +257,11 @@ namespace Calrinix.Document
             }
             catch (WebException ex)
             {
-                // On upload, any WebException is traced and its response returned instead of
-                // thrown. Callers must check StatusCode to detect failure.
+                // On upload, a WebException that carries a response is traced and its response
+                // returned instead of thrown. Callers must check StatusCode to detect failure.
                 response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                    throw;
                 System.Diagnostics.Trace.WriteLine(response.StatusDescription);
             }
             catch (Exception ex)
@@ -305,6 +307,8 @@ namespace Calrinix.Document
             catch (WebException ex)
             {
                 response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                    throw;
                 System.Diagnostics.Trace.WriteLine(response.StatusDescription);
             }
             catch (Exception ex)
@@ -342,7 +346,7 @@ namespace Calrinix.Document
                 catch (WebException ex)
                 {
                     response = (FtpWebResponse)ex.Response;
-                    if (response.StatusCode == FtpStatusCode.CantOpenData)
+                    if (response != null && response.StatusCode == FtpStatusCode.CantOpenData)
                     {
                         // A new request is needed because the failed one cannot be sent again. It
                         // is rebuilt with the same method and binary flag, then given the opposite
@@ -383,6 +387,8 @@ namespace Calrinix.Document
             catch (WebException ex)
             {
                 response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                    throw;
                 System.Diagnostics.Trace.WriteLine(response.StatusDescription);
             }
             catch (Exception ex)
@@ -418,7 +424,7 @@ namespace Calrinix.Document
                 catch (WebException ex)
                 {
                     response = (FtpWebResponse)ex.Response;
-                    if (response.StatusCode == FtpStatusCode.CantOpenData)
+                    if (response != null && response.StatusCode == FtpStatusCode.CantOpenData)
                     {
                         // A new request is needed because the failed one cannot be sent again. It
                         // gets the opposite of the configured mode, and the mode is saved only
@@ -450,6 +456,8 @@ namespace Calrinix.Document
             catch (WebException ex)
             {
                 response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                    throw;
                 Trace.WriteLine(response.StatusDescription);
             }
             catch (Exception ex)
@@ -562,7 +570,8 @@ namespace Calrinix.Document
                     switch (recordStyle)
                     {
                         case FtpFileListStyle.UnixStyle:
-                            item = this.parseFtpFileStructFromUnixStyleRecord(record);
+                            if (!Regex.IsMatch(record.Trim(), @"^total\s+\d+$"))
+                                item = this.parseFtpFileStructFromUnixStyleRecord(record);
                             break;
                         case FtpFileListStyle.WindowsStyle:
                             item = this.parseFtpFileStructFromWindowsStyleRecord(record);
@@ -632,9 +641,9 @@ namespace Calrinix.Document
             else
             {
                 // For a file the remainder is "<size> <name>", for example "7842 report.txt", so
-                // the name is the second token.
+                // the name is everything after the first token.
                 string[] parts = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                line = parts[1];
+                line = line.Substring(parts[0].Length).Trim();
                 result.IsDirectory = false;
             }
             result.Name = line;
