@@ -122,8 +122,8 @@ namespace Calrinix.QueryTool
 			conn.Open();
 			string query="select * from simplyanswersquery order by [queryname]";
 			OdbcCommand myCmd = new OdbcCommand(query, conn);
-			OdbcDataReader myReader = myCmd.ExecuteReader(CommandBehavior.CloseConnection);
 			queryList.SubItemColumns.Add("Description");
+			using (OdbcDataReader myReader = myCmd.ExecuteReader(CommandBehavior.CloseConnection))
 			while (myReader.Read()) {
 				string queryName = myReader.GetValue(myReader.GetOrdinal("queryname")).ToString();
 				string description = myReader.GetValue(myReader.GetOrdinal("description")).ToString();
@@ -177,7 +177,7 @@ namespace Calrinix.QueryTool
 				conn.Open();
 				OdbcCommand myCmd = new OdbcCommand("SELECT * FROM [SimplyAnswersQueryFilter] WHERE [QueryID] = ? ORDER BY [QueryID], [ColumnName], [ComparisonOperator], [CompareValue]", conn);
 				myCmd.Parameters.Add("QueryID", OdbcType.VarChar).Value = queryID;
-				OdbcDataReader myReader = myCmd.ExecuteReader(CommandBehavior.CloseConnection);
+				using (OdbcDataReader myReader = myCmd.ExecuteReader(CommandBehavior.CloseConnection))
 				while (myReader.Read()) {
 					string colName = myReader.GetValue(myReader.GetOrdinal("ColumnName")).ToString();
 					// Operators are stored as integers and cast to the grid's enums. An empty or
