@@ -275,7 +275,7 @@ namespace Calrinix.QueryTool
                                 {
                                     length = sqlField.Length;
                                     // Add one for the comma
-                                    if (SQL.Substring(loc + 1, 1) == ",")
+                                    if (loc + length < SQL.Length && SQL.Substring(loc + length, 1) == ",")
                                     {
                                         length++;
                                     }
@@ -914,7 +914,7 @@ namespace Calrinix.QueryTool
                                 {
                                     o = 0;
                                 }
-                                else if (field.ToUpper().CompareTo("REPORTS TO") == 0 && showReportsToName == true)
+                                else if (field.ToUpper().CompareTo("REPORTS TO") == 0 && showReportsToName == true && !(o is DBNull))
                                 {
                                     o = getReportsToName(long.Parse(o.ToString()));
                                 }
