@@ -175,6 +175,32 @@ namespace SageLink.Tests
         }
 
         [Fact]
+        public void PayrollReferenceOfTheEmployeeBecomesItsWorksNumber()
+        {
+            EmployeeData jane = AddEmployee("E1", "Jane", "Smith", false, "AB1 2CD");
+            jane.setPayrollReference("P100");
+            Assert.True(employeeManager.update(jane));
+
+            Transfer(jane);
+
+            Assert.Equal("Smith, Jane (P100)", Assert.Single(connection.GetEmployeeList()).ToString());
+        }
+
+        [Fact]
+        public void ConnectAgainAfterAWrongPasswordSucceeds()
+        {
+            PayrollConnectionWrapper second = new PayrollConnectionWrapper(ado, errorsManager, "ADMIN");
+            second.PayrollFolder = payrollFile;
+            second.Username = "MANAGER";
+            second.Password = "WRONG";
+            Assert.Throws<PayrollConnectionException>(() => second.Connect());
+
+            second.Password = "";
+            Assert.True(second.Connect());
+            second.Disconnect();
+        }
+
+        [Fact]
         public void AbsenceAlreadyInPayrollRaisesPayrollAbsenceExistsException()
         {
             EmployeeData jane = AddEmployee("E1", "Jane", "Smith", false, "AB1 2CD");

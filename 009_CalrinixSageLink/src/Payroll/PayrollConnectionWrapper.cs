@@ -127,11 +127,10 @@ namespace Calrinix.SageLink.Payroll
                     oPayrollSDO.GetLastError(ref oLastError);
                     oPayrollSDO.Disconnect();
                     string errorString = string.Format("Sage Payroll returned the following error: {0} ({1})", oLastError.Text, oLastError.Value);
-                    oLastError = null;
-                    // After a failed connect the connection object is null, so this wrapper cannot
-                    // reconnect and later calls that use it will fail. Create a new wrapper
-                    // instead.
-                    oPayrollSDO = null;
+                    oLastError = new LastErrorClass();
+                    // After a failed connect a new connection object is created, so Connect can
+                    // be called again on this wrapper.
+                    oPayrollSDO = new ConnectionClass();
                     throw new PayrollConnectionException(errorString);
                 }
             }
@@ -167,7 +166,7 @@ namespace Calrinix.SageLink.Payroll
         {
             try
             {
-                // Connect or Dispose can set the connection to null, so Disconnect then only marks
+                // Dispose can set the connection to null, so Disconnect then only marks
                 // the state as Closed.
                 if (this.oPayrollSDO != null)
                 {
@@ -313,7 +312,7 @@ namespace Calrinix.SageLink.Payroll
             //  (This can happen when transferring from Sage Line 50 into Calrinix eSafe and then
             //   back into Sage 3 Payroll again. The only reference that can be used is still
             //  the Calrinix employee ID).
-            if (payrollEmployee.PayrollReference == null)
+            if (string.IsNullOrEmpty(esafeEmployee.getPayrollReference()))
             {
                 payrollEmployee.PayrollReference = esafeEmployee.getEmployeeID().ToString();
             }
