@@ -110,7 +110,7 @@ namespace Calrinix.SageLink.Payroll
                     // Order matters. Unregistering first stops an older DLL version from staying
                     // registered before the new copy is registered from the same folder.
                     UnregisterPaySDODLL(companydetails, payrollInstallPaths[0]);
-                    CopyDLLs(companydetails, payrollInstallPaths[0]);
+                    CopyDLLs(companydetails, payrollInstallPaths[0], Interactive);
                     RegisterPaySDODLL(companydetails, payrollInstallPaths[0]);
                     // regsvr32 is started without waiting for it to exit, so this pause gives
                     // registration time to finish before the COM test.
@@ -156,6 +156,11 @@ namespace Calrinix.SageLink.Payroll
 
         public static bool CopyDLLs(CompanyData data, String sageInstallPath)
         {
+            return CopyDLLs(data, sageInstallPath, true);
+        }
+
+        private static bool CopyDLLs(CompanyData data, String sageInstallPath, bool interactive)
+        {
             var success = false;
 
             if (data == null || String.IsNullOrEmpty(sageInstallPath))
@@ -190,7 +195,9 @@ namespace Calrinix.SageLink.Payroll
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message + "\nIt appears that you may not have the necessary privilleges to copy the Sage Payroll DLLs to the Sage Payroll Installation Directory\nPlease log in using an acccount that has administrator rights to complete the registration of the Sage Payroll DLL.\n\n(" + e.Message + ")");
+                Trace.WriteLine("Error copying Payroll DLLs " + e.Message);
+                if (interactive)
+                    MessageBox.Show(e.Message + "\nIt appears that you may not have the necessary privilleges to copy the Sage Payroll DLLs to the Sage Payroll Installation Directory\nPlease log in using an acccount that has administrator rights to complete the registration of the Sage Payroll DLL.\n\n(" + e.Message + ")");
             }
 
             return success;
@@ -254,7 +261,11 @@ namespace Calrinix.SageLink.Payroll
                     try
                     {
                         Trace.WriteLine("Unregistering " + paySDODllPath);
-                        Process.Start("regsvr32", args);
+                        using (var process = Process.Start("regsvr32", args))
+                        {
+                            if (process != null)
+                                process.WaitForExit();
+                        }
                     }
                     catch (System.ComponentModel.Win32Exception)
                     {
