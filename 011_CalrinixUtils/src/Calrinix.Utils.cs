@@ -167,7 +167,7 @@ namespace Calrinix.Utils
             if (optionObj == null)
                 return false;
 
-            switch (optionObj.ToString().Trim())
+            switch (optionObj.ToString().Trim().ToLowerInvariant())
             {
                 case "yes":
                 case "on":
