@@ -78,10 +78,11 @@ namespace Calrinix.Utils
             string[] nameSplit = NameIn.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries); // split the name into moniker at first name.
             if (nameSplit.Length > 0)
             {
-                // A title is recognised and then dropped; iMoniker is never set, so Moniker always
-                // comes back empty.
+                // A title is recognised and kept as the Moniker.
                 if (nameSplit[0] == "mr" || nameSplit[0] == "dr" || nameSplit[0] == "ms" || nameSplit[0] == "mrs" || nameSplit[0] == "miss")
                 {
+                    iMoniker = 0;
+                    Moniker = Name.CapitaliseLikeName(nameSplit[iMoniker]);
                     // A title with one word treats that word as the surname, so "Mr Smith" gives
                     // only Surname "Smith"; a bare title gives all empty parts.
                     if (nameSplit.Length == 2)
@@ -290,10 +291,11 @@ namespace Calrinix.Utils
             // A connection that was already open is left open; only a connection this method
             // opened is closed.
             bool HasBeenOpennedBefore = dbConn.State == ConnectionState.Open;
+            SqlTransaction SqlTrAction = null;
             try
             {
                 if (!HasBeenOpennedBefore) dbConn.Open();
-                SqlTransaction SqlTrAction = dbConn.BeginTransaction();
+                SqlTrAction = dbConn.BeginTransaction();
                 SqlCommand SqlCmd = dbConn.CreateCommand();
                 SqlCmd.Transaction = SqlTrAction;
                 // Table and column names go through QuoteIdentifier because they cannot be
@@ -316,6 +318,7 @@ namespace Calrinix.Utils
             }
             finally
             {
+                if (SqlTrAction != null) SqlTrAction.Dispose();
                 if (!HasBeenOpennedBefore) dbConn.Close();
             }
         }
@@ -323,16 +326,16 @@ namespace Calrinix.Utils
         public static void TweakTableValue(SqlConnection dbConn, string tableName, string PKColName, object PKValue, string DataColName, object DataColValue)
         {
             bool HasBeenOpennedBefore = dbConn.State == ConnectionState.Open;
+            SqlTransaction SqlTrAction = null;
             try
             {
                 if (!HasBeenOpennedBefore) dbConn.Open();
-                SqlTransaction SqlTrAction = dbConn.BeginTransaction();
+                SqlTrAction = dbConn.BeginTransaction();
                 SqlCommand SqlCmd = dbConn.CreateCommand();
                 SqlCmd.Transaction = SqlTrAction;
-                // LIKE makes % and _ in a string key act as wildcards, so one key can match
-                // several rows; those cases hit more than one row and are rolled back by the
-                // single-row check.
-                SqlCmd.CommandText = string.Format("UPDATE {0} SET {1} = @DataColValue WHERE {2} LIKE @PKValue", QuoteIdentifier(tableName), QuoteIdentifier(DataColName), QuoteIdentifier(PKColName));
+                // The key is matched exactly; an update that hits other than one row is rolled
+                // back by the single-row check.
+                SqlCmd.CommandText = string.Format("UPDATE {0} SET {1} = @DataColValue WHERE {2} = @PKValue", QuoteIdentifier(tableName), QuoteIdentifier(DataColName), QuoteIdentifier(PKColName));
                 SqlCmd.Parameters.AddWithValue("DataColValue", DataColValue);
                 SqlCmd.Parameters.AddWithValue("PKValue", PKValue);
 
@@ -347,6 +350,7 @@ namespace Calrinix.Utils
             }
             finally
             {
+                if (SqlTrAction != null) SqlTrAction.Dispose();
                 if (!HasBeenOpennedBefore) dbConn.Close();
             }
         }
@@ -511,9 +515,8 @@ namespace Calrinix.Utils
             bool bFirstValue = FirstValue == null ? other.FirstValue == null : FirstValue.Equals(other.FirstValue);
             bool bSecondValue = SecondValue == null ? other.SecondValue == null : SecondValue.Equals(other.SecondValue);
 
-            // Returns true when either value matches, not only when both do, and a null other
-            // throws.
-            return !bFirstValue ? bSecondValue : true;
+            // Returns true only when both values match, and a null other throws.
+            return bFirstValue && bSecondValue;
         }
     }
 
