@@ -92,9 +92,8 @@ namespace Calrinix.Utils
         public static string Format(string NumberIn)
         {
             string ns = NumberIn.Replace(" ", string.Empty);
-            // Substring throws for input shorter than four characters when it starts "01"; the
-            // length test comes after.
-            if (ns.Substring(0, 2) == "01" && ns.Substring(3, 1) == "1" && ns.Length == 11)
+            // The length test comes first, so Substring is only reached for eleven characters.
+            if (ns.Length == 11 && ns.Substring(0, 2) == "01" && ns.Substring(3, 1) == "1")
             {
                 // "01x1" area codes split 4-3-4, e.g. "0121 496 0000".
                 return ns.Substring(0, 4) + " " + ns.Substring(4, 3) + " " + ns.Substring(7, 4);

@@ -41,6 +41,13 @@ namespace Utils.Tests
         }
 
         [Fact]
+        public void PhoneNumber_Clean_KeepsShortNumbersAfterA44Prefix()
+        {
+            Assert.Equal("01", PhoneNumber.Clean("441"));
+            Assert.Equal("01", PhoneNumber.Clean("4401"));
+        }
+
+        [Fact]
         public void Split_DropsEmptyPieces_AndAcceptsOneCharacterOnly()
         {
             Assert.Equal(new List<string> { "a", "b" }, StringUtils.Split("a,,b,", ","));
