@@ -215,9 +215,9 @@ namespace Calrinix.Utils
                 return null;
             }
 
-            // The hash is taken over these one-byte-per-char bytes, so it matches other MD5 tools
-            // only for Latin-1 input; output is 32 lower-case hex digits.
-            byte[] inputBytes = ToByteArray(sIn);
+            // Latin-1 text is hashed one byte per char and any other text as UTF-8 bytes; output is
+            // 32 lower-case hex digits.
+            byte[] inputBytes = sIn.Any(ch => ch > 255) ? System.Text.Encoding.UTF8.GetBytes(sIn) : ToByteArray(sIn);
             return 
                 BitConverter.ToString(new MD5CryptoServiceProvider().ComputeHash(inputBytes)).Replace("-", "").ToLower();
         }

@@ -38,6 +38,8 @@ namespace Utils.Tests
         public void ToMD5_GivesLowerCaseHexDigestOfTheText()
         {
             Assert.Equal("5f4dcc3b5aa765d61d8327deb882cf99", "password".ToMD5());
+            // text beyond Latin-1 is hashed as its UTF-8 bytes
+            Assert.Equal("33c89df2492e8d3efda719c849b530ea", "\u0141\u00f3d\u017a".ToMD5());
         }
 
         [Fact]
