@@ -67,7 +67,7 @@ namespace Calrinix.Utils.ProductUpdate
         }
 
 
-        private static string FetchHttpDocument(string url, NetworkCredential proxyCredentials)
+        private static string FetchHttpDocument(string url, IWebProxy proxy)
         {
             Trace("Requesting " + url);
 
@@ -76,9 +76,9 @@ namespace Calrinix.Utils.ProductUpdate
             request.Timeout = 10000;
             request.CachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.NoCacheNoStore);
 
-            if (proxyCredentials != null)
+            if (proxy != null)
             {
-                request.Proxy.Credentials = proxyCredentials;
+                request.Proxy = proxy;
             }
 
             using (var response = request.GetResponse())
@@ -133,7 +133,7 @@ namespace Calrinix.Utils.ProductUpdate
 
                 try
                 {
-                    xmlPage = FetchHttpDocument(url, (NetworkCredential)proxy.Credentials);
+                    xmlPage = FetchHttpDocument(url, proxy);
                 }
                 catch (WebException ex)
                 {
