@@ -90,7 +90,10 @@ namespace Calrinix.Utils.ProductUpdate
         private void UpdateForm_Disposed(Object sender, EventArgs e)
         {
             if (fs != null)
+            {
                 fs.Dispose();
+                fs = null;
+            }
         }
 
         private void updateDownloadProgressBar(int percent)
@@ -151,7 +154,7 @@ namespace Calrinix.Utils.ProductUpdate
                 updateThread.Priority = ThreadPriority.BelowNormal;
                 updateThread.Start(new CalrinixUpdateParameters { ProxyAuthenticationCredentials = this.proxyCreds });
 
-                while (updateThread.ThreadState != System.Threading.ThreadState.Stopped)
+                while (updateThread.IsAlive)
                 {
                     if (updateWorker.CancellationPending)
                     {
@@ -365,7 +368,7 @@ namespace Calrinix.Utils.ProductUpdate
                 requestState.response = request.EndGetResponse(asynchronousResult);
                 Stream responseStream = requestState.response.GetResponseStream();
                 requestState.responseStream = responseStream;
-                requestState.downloadedData = new byte[requestState.response.ContentLength];
+                requestState.downloadedData = new byte[Math.Max(requestState.response.ContentLength, 0L)];
                 IAsyncResult newAsynchronousResult = responseStream.BeginRead(requestState.bufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
             }
             catch (WebException x)
@@ -469,6 +472,23 @@ namespace Calrinix.Utils.ProductUpdate
 
         private void UpdateForm_DownloadComplete(bool DownloadCancelled)
         {
+            if (this.InvokeRequired)
+            {
+                try
+                {
+                    this.Invoke(new DownloadCompleteDelegate(this.UpdateForm_DownloadComplete), DownloadCancelled);
+                }
+                catch (ObjectDisposedException)
+                {
+                    try { File.Delete(tempExeFile); } catch { }
+                }
+                catch (InvalidOperationException)
+                {
+                    try { File.Delete(tempExeFile); } catch { }
+                }
+                return;
+            }
+
             if (DownloadCancelled == false)
             {
                 if (!String.IsNullOrEmpty(updateDetails.UpdateMD5Checksum) && updateDetails.UpdateMD5Checksum.Length == 32)
