@@ -957,19 +957,19 @@ namespace Calrinix.Workflow
 
 				Trace.WriteLine(String.Format("Calling IWEngine.START_LCF(\"{0}\", \"{1}\", \"{2}\")", "", task3, ""));
 				// A life cycle task starts a child procedure from the definition named in the
-				// task's KEY field, then links it to the employee entity using the child's own
-				// EntityKey1.
+				// task's KEY field, then links it to the employee entity using the parent's
+				// EntityKey1 and employee ID.
 				string newInstance = wengine.START_LCF("", task3, "");
 
 				Trace.WriteLine(String.Format("Calling IWEngine.START_LC(\"{0}\", \"{1}\")", "", newInstance));
 				ADODB.Recordset thisInstance = wengine.GET_LC("", newInstance);
 
-				string ekString = thisInstance.Fields["EntityKey1"].Value.ToString();
+				string ekString = entityKey1;
 				string entityClassKeyString = "EMPLOYEE";
 
 				Trace.WriteLine(String.Format("Calling IWEngine.SET_LCENTITY(\"{0}\", \"{1}\", \"{2}\", \"{3}\", \"{4}\", \"{5}\", \"{6}\", \"{7}\", \"{8}\")", 
-					"", newInstance, entityClassKeyString, ekString, "", "", "", "", ""));
-				wengine.SET_LCENTITY("", newInstance, entityClassKeyString, ekString, "", "", "", "", "");
+					"", newInstance, entityClassKeyString, ekString, "", "", "", "", employeeID.ToString()));
+				wengine.SET_LCENTITY("", newInstance, entityClassKeyString, ekString, "", "", "", "", employeeID.ToString());
 			}
 
 			string resultPath = null;
