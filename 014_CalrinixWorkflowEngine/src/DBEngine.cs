@@ -255,6 +255,7 @@ namespace Calrinix.WorkflowEngine
         {          
             Logger.LogInfo("Generate Recordset: " + query,true);
             ADODB.Recordset rs = new ADODB.RecordsetClass();
+            bool opened = false;
             if (!bConnected2)
             {
                 _Connect();
@@ -266,6 +267,7 @@ namespace Calrinix.WorkflowEngine
                 {
                     rs.CursorLocation = ADODB.CursorLocationEnum.adUseClient;
                     rs.Open(query, adoConn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, 0);
+                    opened = true;
                     count = count + 1;
                 }
                 catch (Exception e)
@@ -273,7 +275,7 @@ namespace Calrinix.WorkflowEngine
                     Logger.Log(e);
                 }
             }
-            if (rs.EOF && count < 10)
+            if (opened && rs.EOF && count < 10)
             {
                 rs = GenerateRecordSet(query,count);
             }
@@ -340,6 +342,10 @@ namespace Calrinix.WorkflowEngine
             if (conn == null)
             {
                 conn = new OdbcConnection(connString);
+            }
+            else
+            {
+                conn.ConnectionString = connString;
             }
             conn.Open();
             DBEngine.bConnected = true;
