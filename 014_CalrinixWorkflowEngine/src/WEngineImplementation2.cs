@@ -59,7 +59,7 @@ namespace Calrinix.WorkflowEngine
 
             if (employee.Length > 0)
             {
-                employeePart = " WHERE EmployeeId = '" + employee + "'";
+                employeePart = " WHERE EmployeeId = '" + EscapeQuotes(employee) + "'";
                 bWhere = true;
             }
 
@@ -75,7 +75,7 @@ namespace Calrinix.WorkflowEngine
                     sWhere = " AND";
                 }
 
-                statusPart = sWhere + " STATUS = '" + status + "'";
+                statusPart = sWhere + " STATUS = '" + EscapeQuotes(status) + "'";
                 bWhere = true;
             }
 
@@ -91,7 +91,7 @@ namespace Calrinix.WorkflowEngine
                     sWhere = " AND";
                 }
 
-                descPart = sWhere + " DESCRIPTION = '" + description + "'";
+                descPart = sWhere + " DESCRIPTION = '" + EscapeQuotes(description) + "'";
             }
 
             string query = "SELECT * from WFLifeCycle" + employeePart + statusPart + descPart + " ORDER BY EmployeeId, Created DESC";
@@ -986,7 +986,7 @@ namespace Calrinix.WorkflowEngine
                     strArr[i] = tempStr.Substring(0, tempStr.IndexOf("^"));
                     tempStr = tempStr.Substring(tempStr.IndexOf("^") + 1);
                     strAr[i] = tempStr.Substring(0, tempStr.Length - 1);
-                    temp = temp.Substring(temp.IndexOf(";"));
+                    temp = temp.Substring(temp.IndexOf(";") + 1);
 
                     if (temp.Length == 1)
                     {
@@ -1197,11 +1197,11 @@ namespace Calrinix.WorkflowEngine
             Logger.LogInfo("SetTaskField called");
             Logger.LogInfo("Method: SetTaskField, Params: instanceID = " + instanceID + ", stage = " + stage + ", task = " + task + ", field = " + field + ", value = " + value, true);
 
-            string query = "UPDATE WFTask SET " + field + " = '" + value +
+            string query = "UPDATE WFTask SET " + field + " = '" + EscapeQuotes(value) +
                 "' WHERE INSTANCEID = '" + instanceID + "' AND STAGEID = " + stage.ToString() +
                 " AND TASKID = " + task.ToString();
 
-            string queryT = string.Format(Queries.STFholder, field, value, instanceID, stage.ToString(), task.ToString());
+            string queryT = string.Format(Queries.STFholder, field, EscapeQuotes(value), instanceID, stage.ToString(), task.ToString());
 
             TestQuery(query, queryT);
 
@@ -1213,12 +1213,12 @@ namespace Calrinix.WorkflowEngine
             Logger.LogInfo("SET_NOTES called");
             Logger.LogInfo("Method: SET_NOTES, Params: p = " + p + ", instanceID = " + instanceID + ", stage = " + stage + ", task = " + task + ", notes = " + notes, true);
 
-            string query = "UPDATE WFTask SET NOTES = '" + notes +
+            string query = "UPDATE WFTask SET NOTES = '" + EscapeQuotes(notes) +
               "' WHERE INSTANCEID = '" + instanceID +
               "' AND STAGEID = " + stage.ToString() +
               " AND TASKID = " + task.ToString();
 
-            string queryT = string.Format(Queries.SNholder, notes, instanceID, stage.ToString(), task.ToString());
+            string queryT = string.Format(Queries.SNholder, EscapeQuotes(notes), instanceID, stage.ToString(), task.ToString());
 
             TestQuery(query, queryT);
 
@@ -1565,13 +1565,14 @@ namespace Calrinix.WorkflowEngine
 
             StringBuilder sqlCommand = new StringBuilder();
 
-            sqlCommand.Append("UPDATE WFLifeCycle SET ENTITY = '" + table + "', ENTITYKEY1 = '" + p_4 + "', ");
-            sqlCommand.Append("ENTITYKEY2 = '" + p_5 + "', ENTITYKEY3 = '" + p_6 + "', ENTITYKEY4 = '" + p_7 + "', ");
-            sqlCommand.Append("ENTITYKEY5 = '" + p_8 + "', EMPLOYEEID = '" + p_9 + "' WHERE INSTANCEID = '" + instance + "'");
+            sqlCommand.Append("UPDATE WFLifeCycle SET ENTITY = '" + EscapeQuotes(table) + "', ENTITYKEY1 = '" + EscapeQuotes(p_4) + "', ");
+            sqlCommand.Append("ENTITYKEY2 = '" + EscapeQuotes(p_5) + "', ENTITYKEY3 = '" + EscapeQuotes(p_6) + "', ENTITYKEY4 = '" + EscapeQuotes(p_7) + "', ");
+            sqlCommand.Append("ENTITYKEY5 = '" + EscapeQuotes(p_8) + "', EMPLOYEEID = '" + EscapeQuotes(p_9) + "' WHERE INSTANCEID = '" + EscapeQuotes(instance) + "'");
 
             string query = sqlCommand.ToString();
 
-            string queryT = string.Format(Queries.SLCEholder, table, p_4, p_5, p_6, p_7, p_8, p_9, instance);
+            string queryT = string.Format(Queries.SLCEholder, EscapeQuotes(table), EscapeQuotes(p_4), EscapeQuotes(p_5), EscapeQuotes(p_6),
+                EscapeQuotes(p_7), EscapeQuotes(p_8), EscapeQuotes(p_9), EscapeQuotes(instance));
 
             TestQuery(query, queryT);
 
@@ -1632,6 +1633,16 @@ namespace Calrinix.WorkflowEngine
             }
 
             return obj.ToString();
+        }
+
+        private string EscapeQuotes(string s)
+        {
+            if (s == null)
+            {
+                return s;
+            }
+
+            return s.Replace("'", "''");
         }
 
         private string NullToStr(object obj)

@@ -28,6 +28,9 @@ namespace Workflow.Tests
 			int stage = (int)current.Fields["StageID"].Value;
 			int task = (int)current.Fields["TaskID"].Value;
 
+			engine.SET_NOTES("", instanceID, stage, task, "Jane's notes");
+			Assert.Equal("Jane's notes", engine.GET_TASK("", instanceID, stage, task).Fields["Notes"].Value.ToString());
+
 			string path;
 			engine.SET_RESULT("SYSTEM", instanceID, stage, task, "PASSED", out path, "");
 
