@@ -88,7 +88,7 @@ namespace Calrinix.Xml
                     writeElement(
                         id.ToString(),
                         clientID,
-                        lastUpload.ToString("u"),
+                        lastUpload.ToUniversalTime().ToString("u"),
                         allowUpload.ToString()
                         );
                     success = true;
@@ -142,7 +142,7 @@ namespace Calrinix.Xml
                     writeElement(
                         id.ToString(),
                         clientID,
-                        lastUpload.ToString("u"),
+                        lastUpload.ToUniversalTime().ToString("u"),
                         allowUpload.ToString()
                         );
 
