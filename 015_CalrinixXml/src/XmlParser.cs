@@ -84,7 +84,7 @@ namespace Calrinix.Xml
 				}
 
 				// Get a list of the named elements.
-				XmlNode rootNode = doc.FirstChild.NextSibling;
+				XmlNode rootNode = doc.DocumentElement;
 				prefix = rootNode.GetPrefixOfNamespace(namespaceURI);
 				// An empty prefix means the namespace is the default one, so names are matched
 				// unqualified.
@@ -138,7 +138,7 @@ namespace Calrinix.Xml
 				}
 
 				// Get a list of the named elements.
-				XmlNode rootNode = doc.FirstChild.NextSibling;
+				XmlNode rootNode = doc.DocumentElement;
 				prefix = rootNode.GetPrefixOfNamespace(namespaceURI);
 				if (prefix.Length > 0)
 					prefix += ":";

@@ -48,6 +48,12 @@ namespace Calrinix.Tests.Xml
 				Assert.Equal("Acme Ltd", parser.getName("7"));
 				Assert.Equal("AB1 2CD", parser.getPostcode("7"));
 				Assert.Equal("7", parser.getID((System.Xml.XmlElement)parser.getElementList()[0]));
+
+				// the same record as a string without the XML declaration
+				string text = File.ReadAllText(file);
+				XmlCalrinixCompanyParser bare = new XmlCalrinixCompanyParser();
+				bare.getXmlFromString(text.Substring(text.IndexOf("?>") + 2));
+				Assert.Equal("Acme Ltd", bare.getName("7"));
 			}
 			finally
 			{
