@@ -206,7 +206,7 @@ namespace Infragistics.UltraGauge.Resources
             }
             // The texture origin is moved to the rectangle's corner so the image lines up with the
             // bounds rather than with the page origin.
-            textureBrush.TranslateTransform(bounds.X, bounds.Y);
+            textureBrush.TranslateTransform(bounds.X, bounds.Y, MatrixOrder.Append);
 
             return textureBrush;
         }
@@ -233,6 +233,7 @@ namespace Infragistics.UltraGauge.Resources
             imageBrushElement.RelativeClipBounds = this.RelativeClipBounds;
             imageBrushElement.RelativeClipBoundsMeasure = this.RelativeClipBoundsMeasure;
             imageBrushElement.Rotation = this.Rotation;
+            imageBrushElement.ImageFit = this.ImageFit;
             imageBrushElement.SetComponent(this.GaugeComponent);
 
             return imageBrushElement;
