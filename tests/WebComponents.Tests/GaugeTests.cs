@@ -71,5 +71,30 @@ namespace WebComponents.Tests
 			}
 			Directory.Delete(folder, true);
 		}
+
+		// Sequenced image names (#SEQNUM) rotate from render to render, also for a gauge off any page,
+		// in a folder whose name holds digits, and with a #CLIENT token in the name.
+		[Fact]
+		public void SequencedImageNamesRotate()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "gauge2024_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			UltraGauge gauge = new UltraGauge();
+			gauge.ID = "UltraGauge1";
+			gauge.DeploymentScenario.FilePath = folder;
+			Func<string, string> render = delegate(string url)
+			{
+				gauge.DeploymentScenario.ImageURL = url;
+				StringWriter sw = new StringWriter();
+				gauge.RenderControl(new HtmlTextWriter(sw));
+				return Regex.Match(sw.ToString(), "<img src=\"([^\"]+)\"").Groups[1].Value;
+			};
+
+			Assert.Equal("/GaugeImages/0.png", render("/GaugeImages/#SEQNUM(3).#EXT"));
+			Assert.Equal("/GaugeImages/1.png", render("/GaugeImages/#SEQNUM(3).#EXT"));
+			Assert.Equal("/GaugeImages/UltraGauge1_0.png", render("/GaugeImages/#CLIENT_#SEQNUM(3).#EXT"));
+			Assert.Equal("/GaugeImages/UltraGauge1_1.png", render("/GaugeImages/#CLIENT_#SEQNUM(3).#EXT"));
+			Directory.Delete(folder, true);
+		}
 	}
 }

@@ -265,7 +265,7 @@ namespace Infragistics.WebUI.UltraWebGauge
 				// Replace all the file types with nothing
 				// So we can think of the wild card as not including a file extension
 				// Replace all the file extensions with '*'
-				regWildCard = regWildCard.Replace("#EXT","*");
+				regWildCard = regWildCard.Replace("#EXT","*").Replace("#SESSION","*").Replace("#CLIENT","*");
 
 				//Get da files
 				string[] files = System.IO.Directory.GetFiles(mappedPath,regWildCard);
@@ -277,7 +277,7 @@ namespace Infragistics.WebUI.UltraWebGauge
 				// "#SEQNUM(10).#EXT" gives "(\d+)\w*". Other characters in the name are not
 				// escaped, so a "." matches any character.
 				string regNumeric = Regex.Replace(lastPart, _regExpressionString, "(\\d+)");
-				regNumeric = regNumeric.Replace("#EXT","\\w*");
+				regNumeric = regNumeric.Replace("#EXT","\\w*").Replace("#SESSION",".*").Replace("#CLIENT",".*");
 				
 				// Result: if ~\GaugeImages\#SEQNUM(10).#EXT,
 				// Then
@@ -292,7 +292,7 @@ namespace Infragistics.WebUI.UltraWebGauge
 					// i.e. c:\gaugeImages\1.png -> 1
 					// This is how we determine which file is the oldest (if we are overwriting sequenced)
 					//
-					MatchCollection mc = Regex.Matches(path,regNumeric);
+					MatchCollection mc = Regex.Matches(System.IO.Path.GetFileName(path),regNumeric);
                     
 					// Use the RegEx to get the file numbers.
 					// Make sure that the Regex matched
@@ -395,7 +395,8 @@ namespace Infragistics.WebUI.UltraWebGauge
 
 				// Resolve ~ directly out of ImageURL since URL's with rewrite path are most likely to
 				// have a ~ but still not be a physical path.
-				this.ImageURLResolved = gaugeComponentAsUltraGauge.Page.ResolveUrl(this.ImageURLResolved);
+				if (gaugeComponentAsUltraGauge.Page != null)
+					this.ImageURLResolved = gaugeComponentAsUltraGauge.Page.ResolveUrl(this.ImageURLResolved);
 			}
 			else
 			{
