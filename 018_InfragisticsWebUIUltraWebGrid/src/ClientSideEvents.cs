@@ -2092,6 +2092,24 @@ namespace Infragistics.WebUI.UltraWebGrid {
             this.TemplateUpdateControlsHandler = passin.TemplateUpdateControlsHandler;
             this.ValueListSelChangeHandler = passin.ValueListSelChangeHandler;
             this.XmlHTTPResponseHandler = passin.XmlHTTPResponseHandler;
+            this.AfterSortColumnHandler = passin.AfterSortColumnHandler;
+            this.BeforeSortColumnHandler = passin.BeforeSortColumnHandler;
+            this.AfterRowUpdateHandler = passin.AfterRowUpdateHandler;
+            this.BeforeRowUpdateHandler = passin.BeforeRowUpdateHandler;
+            this.BeforeFilterDroppedDown = passin.BeforeFilterDroppedDown;
+            this.AfterFilterDroppedDown = passin.AfterFilterDroppedDown;
+            this.BeforeFilterPopulated = passin.BeforeFilterPopulated;
+            this.AfterFilterPopulated = passin.AfterFilterPopulated;
+            this.BeforeFilterClosed = passin.BeforeFilterClosed;
+            this.AfterFilterClosed = passin.AfterFilterClosed;
+            this.AfterRowFilterApplied = passin.AfterRowFilterApplied;
+            this.BeforeRowFilterApplied = passin.BeforeRowFilterApplied;
+            this.BeforeClipboardOperation = passin.BeforeClipboardOperation;
+            this.AfterClipboardOperation = passin.AfterClipboardOperation;
+            this.ClipboardError = passin.ClipboardError;
+            this.AfterXmlHttpResponseProcessed = passin.AfterXmlHttpResponseProcessed;
+            this.BeforeXmlHttpRequest = passin.BeforeXmlHttpRequest;
+            this.XmlVirtualScrollHandler = passin.XmlVirtualScrollHandler;
 
             // Returns this instance rather than a new one, so a call can be chained and the caller
             // keeps the object it already holds.
