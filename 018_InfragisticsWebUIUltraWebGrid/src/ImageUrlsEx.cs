@@ -1907,6 +1907,24 @@ namespace Infragistics.WebUI.UltraWebGrid
 			FilterLessThanEqualsImage.Url = passin.FilterLessThanEqualsImage.Url;
 			FilterLessThanEqualsImage.AlternateText = passin.FilterLessThanEqualsImage.AlternateText;
 
+			FilterContainsImage.Url = passin.FilterContainsImage.Url;
+			FilterContainsImage.AlternateText = passin.FilterContainsImage.AlternateText;
+
+			FilterDoesNotContainImage.Url = passin.FilterDoesNotContainImage.Url;
+			FilterDoesNotContainImage.AlternateText = passin.FilterDoesNotContainImage.AlternateText;
+
+			FilterStartsWithImage.Url = passin.FilterStartsWithImage.Url;
+			FilterStartsWithImage.AlternateText = passin.FilterStartsWithImage.AlternateText;
+
+			FilterDoesNotStartWithImage.Url = passin.FilterDoesNotStartWithImage.Url;
+			FilterDoesNotStartWithImage.AlternateText = passin.FilterDoesNotStartWithImage.AlternateText;
+
+			FilterEndsWithImage.Url = passin.FilterEndsWithImage.Url;
+			FilterEndsWithImage.AlternateText = passin.FilterEndsWithImage.AlternateText;
+
+			FilterDoesNotEndWithImage.Url = passin.FilterDoesNotEndWithImage.Url;
+			FilterDoesNotEndWithImage.AlternateText = passin.FilterDoesNotEndWithImage.AlternateText;
+
 			return this;
 		}
 		#endregion
