@@ -903,7 +903,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			bool needToResumeNotifications = this.CalcManagerNotificationsSuspended;
 
 			if ( !needToResumeNotifications )
-				this.Grid.UnRegisterFromCalcManager();
+				this.SuspendCalcManagerNotifications();
 			
 
 			// The layout reference and every band's reference are cleared, so the next
