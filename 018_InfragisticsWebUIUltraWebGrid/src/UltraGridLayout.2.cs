@@ -307,7 +307,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					}
 					if ( this.MergeStyles ) {
 						this.groupByRowStyleMerged.MergeWith( this.HeaderStyleMerged );
-						if ( this.groupByRowStyleMerged.HorizontalAlign == HorizontalAlign.NotSet && this.groupByRowStyleMerged.HorizontalAlign != HorizontalAlign.NotSet ) {
+						if ( this.groupByRowStyleMerged.HorizontalAlign == HorizontalAlign.NotSet ) {
 							this.groupByRowStyleMerged.HorizontalAlign = HorizontalAlign.Left;
 						}
 					}
