@@ -455,7 +455,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						builder.Append( participant.WebAgent.GetStyleClassString( (int)role ) );
 					break;
 				case GridStyleRole.AddNewBox:
-					if ( layout.GroupByBox.HasStyle )
+					if ( !layout.AddNewBox.BoxStyle.IsEmpty() )
 						builder.Append( participant.WebAgent.GetClassName( layout.AddNewBox.BoxStyle ) );
 					else
 						builder.Append( participant.WebAgent.GetStyleClassString( (int)role ) );
