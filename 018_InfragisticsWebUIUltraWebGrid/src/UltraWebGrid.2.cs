@@ -568,7 +568,7 @@ namespace Infragistics.WebUI.UltraWebGrid
         {
             if ( this.FilterPopulatedHandler != null )
             {
-                FilterDropDownEventArgs e = new FilterDropDownEventArgs(null, null, null, null);
+                FilterDropDownEventArgs e = new FilterDropDownEventArgs( c , parentDataKey  , al );
                 this.FilterPopulatedHandler( this , e );
             }
         }
@@ -577,7 +577,7 @@ namespace Infragistics.WebUI.UltraWebGrid
         {
             if ( this.FilterPopulatedHandler != null )
             {
-                FilterDropDownEventArgs e = new FilterDropDownEventArgs(null, null, null, null);
+                FilterDropDownEventArgs e = new FilterDropDownEventArgs( c , parentDataKey  , al, vc );
                 this.FilterPopulatedHandler( this , e );
             }
         }
