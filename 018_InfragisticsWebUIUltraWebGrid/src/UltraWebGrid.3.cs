@@ -1427,9 +1427,9 @@ namespace Infragistics.WebUI.UltraWebGrid {
 						(((TemplatedColumn) rows[i].Cells[cellIndex].Column).CellTemplate != null))
 					{
 						TemplatedColumn tempCol = (TemplatedColumn) rows[i].Cells[cellIndex].Column;
-                        // Items are looked up by the row's CollectionIndex within the column's
+                        // Items are looked up by the cell's CellItemIndex within the column's
                         // CellItems list.
-                        int index = rows[i].CollectionIndex;
+                        int index = rows[i].Cells[cellIndex].CellItemIndex;
                         if (index >= 0 && index < tempCol.CellItems.Count)
 						{
 							CellItem cellItem = (CellItem) (tempCol.CellItems[index]);
