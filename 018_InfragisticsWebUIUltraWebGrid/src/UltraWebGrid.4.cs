@@ -97,10 +97,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 					filter=(ColumnFilter)filters.Add(column);
 				}
 				FilterCondition condition=filter.FilterConditions.Add((FilterComparisionOperator)int.Parse(filterPart[1]),filterPart[2]);
-				// Equals, Empty and NotEmpty conditions keep the posted string as it is; only the
+				// Empty and NotEmpty conditions keep the posted string as it is; only the
 				// other operators get the value converted to the column's type.
-				if(condition.ComparisonOperator!=FilterComparisionOperator.Equals
-					&& condition.ComparisonOperator!=FilterComparisionOperator.Empty
+				if(condition.ComparisonOperator!=FilterComparisionOperator.Empty
 					&& condition.ComparisonOperator!=FilterComparisionOperator.NotEmpty
 					&& column.DataType!=null && column.DataType.Length>0)
 				{
