@@ -366,7 +366,7 @@ namespace Infragistics.WebUI.WebCombo
 			// Absolute ("/x.gif") and explicitly relative ("./", "../") paths are returned
 			// unchanged.
 			int lastSlash = image.LastIndexOf("/");
-			if ( lastSlash == 0 || image.StartsWith( "./" ) || image.StartsWith( "../" ) ) return image;
+			if ( image.StartsWith( "/" ) || image.IndexOf( "://" ) != -1 || image.StartsWith( "./" ) || image.StartsWith( "../" ) ) return image;
             
 			if (rp.ImageDirectory != null && rp.ImageDirectory.Length > 0) 
 			{
