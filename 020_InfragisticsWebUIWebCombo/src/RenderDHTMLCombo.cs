@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.WebCombo
 			StringBuilder b = new StringBuilder();
 			b.Append(" ");
 			b.Append(newLine) ;
-			b.Append("<script language=\"text/javascript\" src=\"") ;
+			b.Append("<script type=\"text/javascript\" src=\"") ;
 			b.Append(rp.JavaScriptFileName + "\"></script>" +  newLine) ;
 
 			return b.ToString();
