@@ -1049,7 +1049,7 @@ namespace Infragistics.WebUI.WebCombo
 			Type type = (dataType != null) ? Type.GetType(dataType) : null;
 
 			// return immediately if type match fails
-			if (dataType == null || (!TypeDescriptor.GetConverter(type).IsValid(value) && !TypeDescriptor.GetConverter(type).CanConvertTo(value.GetType())))
+			if (dataType == null || value == null || (!TypeDescriptor.GetConverter(type).IsValid(value) && !TypeDescriptor.GetConverter(type).CanConvertTo(value.GetType())))
 				return string.Empty;
 
 			// convert value if necessary

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using System.Web.UI;
+using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebCombo;
 using Xunit;
 
@@ -61,6 +62,19 @@ namespace WebComponents.Tests
 			Assert.Equal(1, combo.SelectedIndex);
 			Assert.Equal("Payroll", combo.DisplayValue);
 			Assert.Equal(2, combo.DataValue);
+		}
+
+		// A grid that edits a column through the combo shows the department's name in a cell, and
+		// nothing in a cell whose value is empty.
+		[Fact]
+		public void EmbeddingGridCellsShowTheNameOrNothing()
+		{
+			WebCombo combo = DepartmentsCombo();
+			combo.DataBind();
+			IProvidesEmbeddableEditor editor = combo;
+
+			Assert.Equal("Payroll", editor.RenderValue(2));
+			Assert.Equal(string.Empty, editor.RenderValue(null));
 		}
 	}
 }
