@@ -810,7 +810,10 @@ namespace Infragistics.WebUI.Misc
 					// A child that reports zero HTMLs gets an empty string for its slot and
 					// nothing is written.
 					if ( this.childWithMultiHtmlsNumber == 0 )
+					{
+						this.childWithMultiHtmlsNumber = -1;
 						return string.Empty;
+					}
 
 					index = 0;
 
