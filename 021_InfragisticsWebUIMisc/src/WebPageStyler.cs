@@ -50,6 +50,8 @@ namespace Infragistics.WebUI.Misc
 		{
 			// App styling is handled before the control registers with the page, and the designer
 			// refresh comes last, so the refresh sees this control already registered.
+			base.OnInit( e );
+
 			this.WebAgent.HandleAppStylingOnInit( this );
 
 			this.WebAgent.RegisterPageControl( this );
