@@ -796,9 +796,12 @@ namespace Infragistics.Web.UI.DataSourceControls
 			DataRelation rel;
 			// if parent is not the target
 			int i;
-			for (i = 0; i < _dataRelations.Count; i++)
+			List<DataRelation> relSnapshot = new List<DataRelation>();
+			foreach (DataRelation r in _dataRelations)
+				relSnapshot.Add(r);
+			for (i = 0; i < relSnapshot.Count; i++)
 			{
-				rel = _dataRelations[i];
+				rel = relSnapshot[i];
 				// and the rel parent ID is equal to the target
                 if (rel.ParentDataViewID == targetDataViewID && rel.ParentDataViewID != parentDataViewID)
                 {
