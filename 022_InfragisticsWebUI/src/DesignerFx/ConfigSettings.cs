@@ -19,7 +19,10 @@ namespace Infragistics.Web.UI.DesignerFx
 
 		public bool Load()
 		{
-			RegistryKey key = Registry.ClassesRoot.OpenSubKey( settingsRegPath );
+			RegistryKey key = Registry.CurrentUser.OpenSubKey( settingsRegPath );
+
+			if( key == null )
+				key = Registry.ClassesRoot.OpenSubKey( settingsRegPath );
 
 			if( key == null )
 				return false;
