@@ -78,11 +78,11 @@ namespace Infragistics.Web.UI.DesignerFx
 			foreach ( string dirPath in dirs ) 
 			{
 				string dirName = Path.GetFileName(dirPath);
-				// The recursive call passes no confirm methods, so subfolders overwrite existing
-				// and read-only files without asking.
+				// The recursive call passes no existence confirm method, so subfolders overwrite
+				// existing files without asking; read-only files still go through confirmReadOnly.
 				Directory.CreateDirectory(to + "\\" + dirName);
 				//Call CopyDirectory recursively to create all subfolders.
-				CopyDirectory(dirPath, to + "\\" + dirName);
+				CopyDirectory(dirPath, to + "\\" + dirName, null, confirmReadOnly);
 			}
 		}
 
