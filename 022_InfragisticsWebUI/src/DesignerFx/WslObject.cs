@@ -160,13 +160,11 @@ namespace Infragistics.Web.UI.DesignerFx
                 doc.XmlResolver = null;
                 doc.Load(fileStream);
 
-                // This is the document's first child node. If the file starts with an XML
-                // declaration or a comment, that node is not the Library element, and no StyleSets
-                // will be found under it.
-                XmlNode libraryDeclNode = doc.FirstChild;
+                // This is the document's root element, so a leading XML declaration or comment is
+                // skipped.
+                XmlNode libraryDeclNode = doc.DocumentElement;
 
-                // The name is read from the root element. That can differ from the node taken just
-                // above it.
+                // The name is read from the root element.
                 if (doc.DocumentElement.Attributes["Name"] != null)
                 {
                     this.libraryName = doc.DocumentElement.Attributes["Name"].Value;
