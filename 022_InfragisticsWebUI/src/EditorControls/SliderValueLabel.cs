@@ -183,6 +183,7 @@ namespace Infragistics.Web.UI.EditorControls
 				return this.CssClass.Length == 0 &&
 					this.Format.Length == 0 &&
 					this.FloatHoverCssClass.Length == 0 &&
+					this.FloatCssClass.Length == 0 &&
 					this.Location == SliderValueLabelLocation.Hidden;
 			}
 		}
