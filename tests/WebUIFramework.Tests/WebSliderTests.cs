@@ -20,6 +20,7 @@ namespace WebUIFramework.Tests
 				this.Controls.Add(form);
 				form.Controls.Add(new ScriptManager { ID = "sm" });
 				this.Slider = new WebSlider { ID = "slider1" };
+				this.Slider.ValueLabel.Location = SliderValueLabelLocation.LeftOrTop;
 				this.Slider.ValueChanged += delegate(object sender, SliderValueChangedEventArgs args) { this.Changed = args; };
 				form.Controls.Add(this.Slider);
 				base.OnInit(e);
@@ -39,6 +40,8 @@ namespace WebUIFramework.Tests
 			string html = PageHost.Run(new SliderPage(), null);
 			Assert.Contains("$create(Infragistics.Web.UI.WebSlider", html);
 			Assert.Contains("class=\"igsli_ThumbH\"", html);
+			// With no label Format the value label shows the value itself.
+			Assert.Matches("class=\"igsli_ValueLabel\">\\s*30\\s*</div>", html);
 
 			object[] state = Browser.ClientState(html, "slider1");
 			NameValueCollection form = Browser.PostBackFields(html);
@@ -50,6 +53,8 @@ namespace WebUIFramework.Tests
 			Assert.Equal(70d, Convert.ToDouble(back.Slider.Value));
 			Assert.NotNull(back.Changed);
 			Assert.Equal(30d, Convert.ToDouble(back.Changed.OldValue));
+			// No secondary value was set or enabled, so it still reads as the maximum.
+			Assert.Equal(100d, back.Slider.SecondaryValueAsDouble);
 		}
 	}
 }

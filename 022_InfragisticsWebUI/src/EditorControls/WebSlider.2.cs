@@ -1799,9 +1799,10 @@ namespace Infragistics.Web.UI.EditorControls
 				_twoValueLabels = true;
 
 			// One value, or one label per thumb, means each label shows a single value, so "{1}"
-			// is removed; this starts again from the raw Format, so pipes stay in this case.
+			// is removed; when the Format has "{0}" this starts again from the raw Format, so pipes
+			// stay in this case, otherwise the default pattern chosen above is kept.
 			if (!sec || _twoValueLabels)
-				_valueLabelFormatString = ValueLabel.Format.Replace("{1}", "");
+				_valueLabelFormatString = (ValueLabel.Format.Replace("|", "").IndexOf("{0}") < 0 ? _valueLabelFormatString : ValueLabel.Format).Replace("{1}", "");
 
 			CalculateValueFormatString();
 		}
@@ -2887,7 +2888,7 @@ namespace Infragistics.Web.UI.EditorControls
 			// out-of-range value comes back from a postback clamped; an unset secondary value
 			// comes back as the maximum if secondary values are on.
 			CalculateRenderValues();
-			return new object[] { _val1, _val2 };
+			return new object[] { _val1, EnableSecondaryValue ? _val2 : _value2 };
 		}
 
 		#endregion // Event Handling
