@@ -305,7 +305,8 @@ namespace Infragistics.Web.UI.Framework.AppStyling
                     }
                 }
 
-                controls = null;
+                if (controls != null)
+                    controls.Remove(control);
             }
             else
             {
