@@ -68,8 +68,7 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 
             // The document is parsed without an XML resolver, so external DTDs and entities are
             // not fetched.
-            LoadConfig(theConfigFile);
-            if (xmlDoc == null)
+            if (!LoadConfig(theConfigFile) || xmlDoc == null)
                 return;
 
             // Runs before the infragistics.web element is looked for so that configSections exists
