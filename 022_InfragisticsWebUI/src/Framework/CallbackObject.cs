@@ -123,10 +123,11 @@ namespace Infragistics.Web.UI.Framework
             expando["id"] = this.id;
             expando["context"] = this.returnObj;
 
-            // Throws a NullReferenceException when this node's control did not support callbacks,
-            // since children is never set.
-            object[] cbObjects = new object[this.children.Count];
-            for (int i = 0; i < this.children.Count; i++)
+            // When this node's control did not support callbacks, children is never set,
+            // so the node is serialized with no children.
+            int childCount = this.children == null ? 0 : this.children.Count;
+            object[] cbObjects = new object[childCount];
+            for (int i = 0; i < childCount; i++)
             {
                 CallbackObject cb = (CallbackObject)this.children[i];
                 cbObjects[i] = cb.GetCallbackSerializableObject();
