@@ -87,9 +87,9 @@ namespace Infragistics.Web.UI.Framework
         /// <param name="owner"></param>
         protected internal virtual void OnAddedToCollection(ObjectCollection owner)
         {
-            // An owner that is already set, for example from the constructor, is kept. ControlMain
+            // The collection that is adding the item becomes its owner. ControlMain
             // is still taken from the collection that is adding the item.
-            if (this.Owner == null)
+            if (this.Owner != owner)
                 this.Owner = owner;
             this.ControlMain = owner.ControlMain;
             // When the owner is already tracking, the item starts tracking and marks all existing
