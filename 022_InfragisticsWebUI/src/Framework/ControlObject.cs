@@ -887,10 +887,20 @@ namespace Infragistics.Web.UI.Framework
 	    /// <returns></returns>
 	    protected bool GetValue( ClientUIFlags flag, bool defaultVal, ClientUIFlagType flagType )
 	    {
-	        // Until a flag has been written, every query returns its default, even after values
-	        // were supplied through EnsureFlag.
+	        // Until a flag has been written, a query reads the value supplied through EnsureFlag,
+	        // or returns its default when none was supplied.
 	        if ( this.Flags == -1 )
-	            return defaultVal;
+	        {
+	            this.EnsureFlags();
+	            if ( _flagsHT[flag] == null )
+	                return defaultVal;
+	            if ( flagType == ClientUIFlagType.Boolean )
+	                return this.GetBoolFlag( flag );
+	            DefaultableBoolean supplied = this.GetDBFlag( flag );
+	            if ( supplied == DefaultableBoolean.NotSet )
+	                return defaultVal;
+	            return supplied == DefaultableBoolean.True;
+	        }
 
             if ( flagType == ClientUIFlagType.Boolean )
                 return StateBot.CheckBoolFlag( Flags, flag );
@@ -983,10 +993,11 @@ namespace Infragistics.Web.UI.Framework
                 (allowNegative && stringVal[0] == '-' && (strLen > 1 && System.Char.IsDigit(stringVal[1]))))
             {
                 // A string of digits only becomes pixels, so "12" gives 12px, and "12pt" goes to
-                // Unit.Parse instead; int.Parse can throw, for example on "1.5" or on a value too
-                // large for int.
+                // Unit.Parse instead; a value that is not a whole int, for example "1.5" or one too
+                // large for int, gives def.
+                int pixels;
                 if (char.IsDigit(stringVal[strLen - 1]))
-                    return Unit.Pixel(int.Parse(stringVal, System.Globalization.CultureInfo.InvariantCulture));
+                    return int.TryParse(stringVal, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out pixels) ? Unit.Pixel(pixels) : def;
 
                 return Unit.Parse(stringVal, System.Globalization.CultureInfo.InvariantCulture);
             }
