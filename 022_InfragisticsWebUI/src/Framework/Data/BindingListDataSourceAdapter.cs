@@ -67,16 +67,22 @@ namespace Infragistics.Web.UI.Framework.Data
 			}
 			try
 			{
-				// Only int key values are taken, as list indexes; other keys are skipped. Removing
-				// shifts later items down, so keys {2, 3} on a five-item list remove the items
-				// first at 2 and 4.
+				// Only int key values are taken, as list indexes; other keys are skipped. Indexes
+				// are removed from highest to lowest, so each removal leaves the remaining indexes
+				// pointing at their original items.
+				ArrayList indexes = new ArrayList();
 				foreach (DictionaryEntry key in keys)
 				{
 					if (key.Value is int)
 					{
-						this.Source.RemoveAt((int)key.Value);
-						numberAffectedRecords ++;
+						indexes.Add((int)key.Value);
 					}	
+				}
+				indexes.Sort();
+				for (int i = indexes.Count - 1; i >= 0; i--)
+				{
+					this.Source.RemoveAt((int)indexes[i]);
+					numberAffectedRecords ++;
 				}
 			}
 			catch( System.Exception ex )
