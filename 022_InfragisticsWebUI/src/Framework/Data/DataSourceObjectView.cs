@@ -94,7 +94,7 @@ namespace Infragistics.Web.UI.Framework.Data
 				if (value == null)
 					this._viewState.Remove(_adapterProp);
 				else
-					this._viewState[_adapterProp] = value.GetType().FullName;
+					this._viewState[_adapterProp] = value.GetType().AssemblyQualifiedName;
 
 				this._adapter = value;
 			}
