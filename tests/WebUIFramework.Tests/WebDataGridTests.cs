@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Infragistics.Web.UI;
+using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.GridControls;
 using Xunit;
 
@@ -51,6 +53,23 @@ namespace WebUIFramework.Tests
 			int bert = html.IndexOf(">Bert<", StringComparison.Ordinal);
 			Assert.True(dora > 0 && bert > dora, "Dora (52) then Bert (45) on the first page");
 			Assert.DoesNotContain(">Emil<", html);
+		}
+
+		[Fact]
+		public void InsertThroughADataViewAddsTheRowToTheTable()
+		{
+			DataTable staff = new DataTable("Staff");
+			staff.Columns.Add("Name", typeof(string));
+			staff.Columns.Add("Age", typeof(int));
+			staff.Rows.Add("Anna", 31);
+
+			int affected = -1;
+			new DataViewDataSourceAdapter(null, staff.DefaultView).Insert(new Hashtable { { "Name", "Finn" }, { "Age", 29 } },
+				delegate(int count, Exception ex) { affected = count; return ex == null; });
+
+			Assert.Equal(1, affected);
+			Assert.Equal(2, staff.Rows.Count);
+			Assert.Equal("Finn", staff.Rows[1]["Name"]);
 		}
 	}
 }

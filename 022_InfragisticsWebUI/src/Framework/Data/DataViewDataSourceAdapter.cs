@@ -169,6 +169,7 @@ namespace Infragistics.Web.UI.Framework.Data
 				DataRowView row = this.Source.AddNew();
 				foreach ( DictionaryEntry value in values )
 					row[ value.Key.ToString() ] = value.Value;
+				row.EndEdit();
 				numberAffectedRecords ++;
 			}
 			catch ( System.Exception ex )
