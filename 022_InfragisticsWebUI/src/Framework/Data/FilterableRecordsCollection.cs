@@ -21,6 +21,7 @@ namespace Infragistics.Web.UI.Framework.Data
     {
         #region Private Members
         int currentIndex;
+        int sourcePosition;
         #endregion
 
         public FilterableRecordsCollection(DataSourceAdapter adapter)
@@ -46,6 +47,10 @@ namespace Infragistics.Web.UI.Framework.Data
                     if (this.OwnerAdapter.FilterRecord.CompareTo(record) == 0)
                         count++;
                 }
+                // Put the shared enumerator back where GetNextRecord left it.
+                etor.Reset();
+                for (int i = 0; i < this.sourcePosition; i++)
+                    etor.MoveNext();
                 return count;
             }
         }
@@ -62,6 +67,7 @@ namespace Infragistics.Web.UI.Framework.Data
             if (record == null)
             {
                 etor.Reset();
+                this.sourcePosition = 0;
                 this.currentIndex = 0;
                 if (this.SelectArguments.StartRowIndex > 0)
                 {
@@ -69,7 +75,7 @@ namespace Infragistics.Web.UI.Framework.Data
                     int start = this.currentIndex;
                     // Skips StartRowIndex matching rows. Rejected rows don't lower the countdown,
                     // so paging counts filtered rows only.
-                    while(start > 0 && etor.MoveNext())
+                    while(start > 0 && this.MoveSource(etor))
                     {
                         if (OwnerAdapter.FilterRecord != null)
                         {
@@ -94,7 +100,7 @@ namespace Infragistics.Web.UI.Framework.Data
                 this.SelectArguments.MaximumRows)
                 return null;
 
-            if (etor.MoveNext())
+            if (this.MoveSource(etor))
             {
                 bool result = true;
                 do
@@ -102,7 +108,7 @@ namespace Infragistics.Web.UI.Framework.Data
                     Current = new DataRecord(this, etor.Current);
                     if (OwnerAdapter.FilterRecord == null || OwnerAdapter.FilterRecord.CompareTo(Current) == 0)
                         break;
-                    result = etor.MoveNext();
+                    result = this.MoveSource(etor);
                 } while (result);
                 
                 if (result)
@@ -113,6 +119,12 @@ namespace Infragistics.Web.UI.Framework.Data
 
             }
             return null;
+        }
+
+        private bool MoveSource(IEnumerator etor)
+        {
+            this.sourcePosition++;
+            return etor.MoveNext();
         }
     }
 }
