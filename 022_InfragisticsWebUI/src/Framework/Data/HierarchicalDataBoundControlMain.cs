@@ -242,7 +242,9 @@ namespace Infragistics.Web.UI.Framework.Data
         /// </summary>
         /// <param name="e"></param>
         protected override void OnLoad(EventArgs e)
-        {}
+        {
+            base.OnLoad(e);
+        }
 
         /// <summary>
         /// <see cref="System.Web.UI.WebControls.WebControl"/>
