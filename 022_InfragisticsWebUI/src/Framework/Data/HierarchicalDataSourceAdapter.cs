@@ -72,14 +72,19 @@ namespace Infragistics.Web.UI.Framework.Data
 		{
 			if ( Source == null )
 				return;
-			// The default view is expected to be an XmlDataSourceView; with any other view the
-			// cast gives null and Select throws.
-			XmlDataSourceView enumerable = ( (IDataSource)_source ).GetView( String.Empty ) as XmlDataSourceView;
-			this.InitSchemaFromEnumerable( enumerable.Select( DataSourceSelectArguments.Empty ) );
+			// The root hierarchical view of the source supplies the items for the schema.
+			HierarchicalDataSourceView enumerable = Source.GetHierarchicalView( String.Empty );
+			this.InitSchemaFromEnumerable( enumerable.Select() );
 		}
 
 		protected override void InitSchemaFromEnumerable( IEnumerable enumerable )
 		{
+			IHierarchicalEnumerable hierarchical = enumerable as IHierarchicalEnumerable;
+			if ( hierarchical != null )
+			{
+				this.InitSchemaFromEnumeratorRecursive( hierarchical, 0 );
+				return;
+			}
 			IEnumerator enmrtr = enumerable.GetEnumerator();
             while (enmrtr.MoveNext())
             {
