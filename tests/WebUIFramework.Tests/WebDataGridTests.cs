@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using System.Web.UI;
@@ -12,9 +13,21 @@ namespace WebUIFramework.Tests
 {
 	public class WebDataGridTests
 	{
+		public class Person
+		{
+			public string Name { get; set; }
+			public int Age { get; set; }
+		}
+
 		private class GridPage : Page
 		{
 			public WebDataGrid Grid;
+			private readonly bool _list;
+
+			public GridPage(bool list = false)
+			{
+				this._list = list;
+			}
 
 			protected override void OnInit(EventArgs e)
 			{
@@ -31,7 +44,12 @@ namespace WebUIFramework.Tests
 				staff.Rows.Add("Dora", 52);
 				staff.Rows.Add("Emil", 38);
 
-				this.Grid = new WebDataGrid { ID = "grid1", DataSource = staff, AutoGenerateColumns = false };
+				// A list is sorted by the grid's own records collection rather than by a DataView.
+				List<Person> people = new List<Person>();
+				foreach (DataRow row in staff.Rows)
+					people.Add(new Person { Name = (string)row["Name"], Age = (int)row["Age"] });
+
+				this.Grid = new WebDataGrid { ID = "grid1", DataSource = this._list ? (object)people : staff, AutoGenerateColumns = false };
 				this.Grid.Columns.Add(new BoundDataField { Key = "Name", DataFieldName = "Name" });
 				this.Grid.Columns.Add(new BoundDataField { Key = "Age", DataFieldName = "Age" });
 				this.Grid.Behaviors.Paging.Enabled = true;
@@ -43,10 +61,12 @@ namespace WebUIFramework.Tests
 			}
 		}
 
-		[Fact]
-		public void BoundToATableRendersTheFirstPageInSortOrder()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void BoundToATableOrAListRendersTheFirstPageInSortOrder(bool list)
 		{
-			string html = PageHost.Run(new GridPage(), null);
+			string html = PageHost.Run(new GridPage(list), null);
 			Assert.Contains("$create(Infragistics.Web.UI.WebDataGrid", html);
 			Assert.Contains("id=\"grid1\" class=\"igg_Control\"", html);
 			int dora = html.IndexOf(">Dora<", StringComparison.Ordinal);

@@ -106,7 +106,9 @@ namespace Infragistics.Web.UI.Framework.Data
         public bool Contains(DataRecord item)
         {
             // Looks the record up by DataKey only, so it reports true for any record sharing that
-            // key. A null DataKey makes Hashtable.Contains throw.
+            // key. A record with a null DataKey is looked up in the list instead.
+            if (item.DataKey == null)
+                return this._arrayList.Contains(item);
             return this._hastable.Contains(item.DataKey);
         }
 
@@ -134,7 +136,8 @@ namespace Infragistics.Web.UI.Framework.Data
 
         /// <summary>
         /// Always returns the same enumerator object. Callers share its position and must call
-        /// Reset to start over.
+        /// Reset to start over; SortableRecordsCollection.GetNextRecord relies on this to go on
+        /// from the record it returned last.
         /// </summary>
         public IEnumerator<DataRecord> GetEnumerator()
         {
