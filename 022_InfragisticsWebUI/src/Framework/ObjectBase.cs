@@ -833,6 +833,8 @@ namespace Infragistics.Web.UI.Framework
                 return def;
 
             object val = this._occasionalProperties[propName];
+            if (val is int)
+                return (int)val;
             if (!(val is double))
                 return def;
 
@@ -964,6 +966,7 @@ namespace Infragistics.Web.UI.Framework
         protected void ResetClientState()
         {
             this._positionalProperties.Length = 0;
+            this._positionalProperties.Append("[");
             if (this._occasionalProperties != null)
                 this._occasionalProperties.Clear();
             if (this._clientOnlyProps != null)
@@ -999,8 +1002,8 @@ namespace Infragistics.Web.UI.Framework
             }
 
             output += "]";
-            // Clearing empties the positional buffer entirely, including the leading "[", so the
-            // next positional write starts without it.
+            // Clearing resets the positional buffer to its leading "[", so the next positional
+            // write starts a new array.
             this.ResetClientState();
 
             return output;
