@@ -107,7 +107,7 @@ namespace Infragistics.Web.UI.Framework
                 // own URLs to this test.
                 return this.ImageUrl.Length == 0 &&
                     this.HoverImageUrl.Length == 0 && DEFAULTALTTEXT.Equals(this.AltText) &&
-                    ResolveVisibleDefault();
+                    this.Visible == ResolveVisibleDefault();
             }
         }
         public override string ToString()
