@@ -32,7 +32,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// ActiveCellChanging name.
 		/// </summary>
-		private const int ActiveCellChangingID = NumberOfProperties;
+		private const int ActiveCellChangingID = ClientEventsBase.NumberOfProperties;
 
 		/// <summary>
 		/// ActiveCellChanged name.
