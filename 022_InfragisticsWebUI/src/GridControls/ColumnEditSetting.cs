@@ -224,7 +224,8 @@ namespace Infragistics.Web.UI.GridControls
                         if (page == null)
                             page = grid.Page;
 
-                        controlToValidateID = grid.ID;
+                        Control editor = this.Editor;
+                        controlToValidateID = editor != null ? editor.ID : grid.ID;
                     }
                 }
             }
@@ -243,7 +244,7 @@ namespace Infragistics.Web.UI.GridControls
                         if (null != bv && bv.ID.Equals(validatorID))
                         {
                             // When no grid is known, any validator with a matching ID qualifies.
-                            // Otherwise it must validate the grid.
+                            // Otherwise it must validate the editor control (or the grid when no editor is found).
                             if (null == controlToValidateID || bv.ControlToValidate.Equals(controlToValidateID))
                             {
                                 // Replaces the server ID with the client ID. If nothing matches,
