@@ -391,7 +391,7 @@ namespace Infragistics.Web.UI.GridControls
                                 continue;
                             }
 
-                            if (paramCollection != null && paramCollection.Count > 0 &&
+                            if (autoCRUD && paramCollection != null && paramCollection.Count > 0 &&
                                paramCollection[((BoundDataField)field).DataFieldName] == null)
                             {
                                 continue;
