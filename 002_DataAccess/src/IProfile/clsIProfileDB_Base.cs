@@ -157,7 +157,9 @@ namespace DataAccess.IProfile
 				AddParameter(cmd, AllowHolidaysUpdateColumnName, value.AllowHolidaysUpdate);
 				cmd.ExecuteNonQuery();
 
-				clsIProfileRow row = GetAsArray(false, 1, string.Empty, "Id=" + value.Id, null)[0];
+				IDbCommand getCmd = _db.CreateGetCommand(_TableName, false, 1, string.Empty, "[Id]=" + _db.CreateSqlParameterName(IdColumnName), null);
+				AddParameter(getCmd, IdColumnName, value.Id);
+				clsIProfileRow row = MapRecords(getCmd)[0];
 
                 return row;
 			}

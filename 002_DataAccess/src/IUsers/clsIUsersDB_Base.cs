@@ -166,7 +166,10 @@ namespace DataAccess.IUsers
 				AddParameter(cmd, TimeSheetAccessColumnName, value.TimeSheetAccess);
 				AddParameter(cmd, EmployeeIdColumnName, value.IsEmployeeIdNull ? DBNull.Value : (object)value.EmployeeId);
 				cmd.ExecuteNonQuery();
-				clsIUsersRow newRow = GetRow("Id=" + value.Id);
+				IDbCommand getCmd = _db.CreateGetCommand(_TableName, false, 1, string.Empty, "[Id]=" + _db.CreateSqlParameterName(IdColumnName), null);
+				AddParameter(getCmd, IdColumnName, value.Id);
+				clsIUsersRow[] newRows = MapRecords(getCmd);
+				clsIUsersRow newRow = newRows.Length > 0 ? newRows[0] : null;
 				return newRow;
 				}
 			catch (ApplicationException e)
