@@ -27,6 +27,10 @@ namespace Calrinix.WorkflowEngine
 
         public static string PreProcess(string input)
         {
+            if (input == null)
+            {
+                return input;
+            }
             string output = input.Replace("'", "''");
             return output;
         }

@@ -59,7 +59,7 @@ namespace Calrinix.WorkflowEngine
 
             if (employee.Length > 0)
             {
-                employeePart = " WHERE EmployeeId = '" + EscapeQuotes(employee) + "'";
+                employeePart = " WHERE EmployeeId = '" + Utility.PreProcess(employee) + "'";
                 bWhere = true;
             }
 
@@ -75,7 +75,7 @@ namespace Calrinix.WorkflowEngine
                     sWhere = " AND";
                 }
 
-                statusPart = sWhere + " STATUS = '" + EscapeQuotes(status) + "'";
+                statusPart = sWhere + " STATUS = '" + Utility.PreProcess(status) + "'";
                 bWhere = true;
             }
 
@@ -91,7 +91,7 @@ namespace Calrinix.WorkflowEngine
                     sWhere = " AND";
                 }
 
-                descPart = sWhere + " DESCRIPTION = '" + EscapeQuotes(description) + "'";
+                descPart = sWhere + " DESCRIPTION = '" + Utility.PreProcess(description) + "'";
             }
 
             string query = "SELECT * from WFLifeCycle" + employeePart + statusPart + descPart + " ORDER BY EmployeeId, Created DESC";
@@ -1197,11 +1197,11 @@ namespace Calrinix.WorkflowEngine
             Logger.LogInfo("SetTaskField called");
             Logger.LogInfo("Method: SetTaskField, Params: instanceID = " + instanceID + ", stage = " + stage + ", task = " + task + ", field = " + field + ", value = " + value, true);
 
-            string query = "UPDATE WFTask SET " + field + " = '" + EscapeQuotes(value) +
+            string query = "UPDATE WFTask SET " + field + " = '" + Utility.PreProcess(value) +
                 "' WHERE INSTANCEID = '" + instanceID + "' AND STAGEID = " + stage.ToString() +
                 " AND TASKID = " + task.ToString();
 
-            string queryT = string.Format(Queries.STFholder, field, EscapeQuotes(value), instanceID, stage.ToString(), task.ToString());
+            string queryT = string.Format(Queries.STFholder, field, Utility.PreProcess(value), instanceID, stage.ToString(), task.ToString());
 
             TestQuery(query, queryT);
 
@@ -1213,12 +1213,12 @@ namespace Calrinix.WorkflowEngine
             Logger.LogInfo("SET_NOTES called");
             Logger.LogInfo("Method: SET_NOTES, Params: p = " + p + ", instanceID = " + instanceID + ", stage = " + stage + ", task = " + task + ", notes = " + notes, true);
 
-            string query = "UPDATE WFTask SET NOTES = '" + EscapeQuotes(notes) +
+            string query = "UPDATE WFTask SET NOTES = '" + Utility.PreProcess(notes) +
               "' WHERE INSTANCEID = '" + instanceID +
               "' AND STAGEID = " + stage.ToString() +
               " AND TASKID = " + task.ToString();
 
-            string queryT = string.Format(Queries.SNholder, EscapeQuotes(notes), instanceID, stage.ToString(), task.ToString());
+            string queryT = string.Format(Queries.SNholder, Utility.PreProcess(notes), instanceID, stage.ToString(), task.ToString());
 
             TestQuery(query, queryT);
 
@@ -1565,14 +1565,14 @@ namespace Calrinix.WorkflowEngine
 
             StringBuilder sqlCommand = new StringBuilder();
 
-            sqlCommand.Append("UPDATE WFLifeCycle SET ENTITY = '" + EscapeQuotes(table) + "', ENTITYKEY1 = '" + EscapeQuotes(p_4) + "', ");
-            sqlCommand.Append("ENTITYKEY2 = '" + EscapeQuotes(p_5) + "', ENTITYKEY3 = '" + EscapeQuotes(p_6) + "', ENTITYKEY4 = '" + EscapeQuotes(p_7) + "', ");
-            sqlCommand.Append("ENTITYKEY5 = '" + EscapeQuotes(p_8) + "', EMPLOYEEID = '" + EscapeQuotes(p_9) + "' WHERE INSTANCEID = '" + EscapeQuotes(instance) + "'");
+            sqlCommand.Append("UPDATE WFLifeCycle SET ENTITY = '" + Utility.PreProcess(table) + "', ENTITYKEY1 = '" + Utility.PreProcess(p_4) + "', ");
+            sqlCommand.Append("ENTITYKEY2 = '" + Utility.PreProcess(p_5) + "', ENTITYKEY3 = '" + Utility.PreProcess(p_6) + "', ENTITYKEY4 = '" + Utility.PreProcess(p_7) + "', ");
+            sqlCommand.Append("ENTITYKEY5 = '" + Utility.PreProcess(p_8) + "', EMPLOYEEID = '" + Utility.PreProcess(p_9) + "' WHERE INSTANCEID = '" + Utility.PreProcess(instance) + "'");
 
             string query = sqlCommand.ToString();
 
-            string queryT = string.Format(Queries.SLCEholder, EscapeQuotes(table), EscapeQuotes(p_4), EscapeQuotes(p_5), EscapeQuotes(p_6),
-                EscapeQuotes(p_7), EscapeQuotes(p_8), EscapeQuotes(p_9), EscapeQuotes(instance));
+            string queryT = string.Format(Queries.SLCEholder, Utility.PreProcess(table), Utility.PreProcess(p_4), Utility.PreProcess(p_5), Utility.PreProcess(p_6),
+                Utility.PreProcess(p_7), Utility.PreProcess(p_8), Utility.PreProcess(p_9), Utility.PreProcess(instance));
 
             TestQuery(query, queryT);
 
@@ -1633,16 +1633,6 @@ namespace Calrinix.WorkflowEngine
             }
 
             return obj.ToString();
-        }
-
-        private string EscapeQuotes(string s)
-        {
-            if (s == null)
-            {
-                return s;
-            }
-
-            return s.Replace("'", "''");
         }
 
         private string NullToStr(object obj)
