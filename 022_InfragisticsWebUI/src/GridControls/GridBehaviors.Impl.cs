@@ -228,7 +228,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <returns>Number of client state objects consumed.</returns>
 		protected override int LoadClientObjects(object[] objects)
 		{
-			// offset counts the base objects, yet the child reads start at objects[0]; the index
+			// offset counts the base objects, so the child reads start after them; the index
 			// and the returned count must agree with the save order.
 			int offset = base.LoadClientObjects(objects);
 
@@ -241,7 +241,7 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					if (me.Behaviors[iBehavior].Enabled)
 					{
-                        ((IClientState)me.Behaviors[iBehavior]).LoadClientState(objects[cnt + 0] as object[]);
+                        ((IClientState)me.Behaviors[iBehavior]).LoadClientState(objects[cnt + offset] as object[]);
 						cnt++;
 					}
 				}
