@@ -23,10 +23,12 @@ namespace WebUIFramework.Tests
 		{
 			public WebDataGrid Grid;
 			private readonly bool _list;
+			private readonly string _ageKey;
 
-			public GridPage(bool list = false)
+			public GridPage(bool list = false, string ageKey = "Age")
 			{
 				this._list = list;
+				this._ageKey = ageKey;
 			}
 
 			protected override void OnInit(EventArgs e)
@@ -51,13 +53,22 @@ namespace WebUIFramework.Tests
 
 				this.Grid = new WebDataGrid { ID = "grid1", DataSource = this._list ? (object)people : staff, AutoGenerateColumns = false };
 				this.Grid.Columns.Add(new BoundDataField { Key = "Name", DataFieldName = "Name" });
-				this.Grid.Columns.Add(new BoundDataField { Key = "Age", DataFieldName = "Age" });
+				this.Grid.Columns.Add(new BoundDataField { Key = this._ageKey, DataFieldName = "Age" });
 				this.Grid.Behaviors.Paging.Enabled = true;
 				this.Grid.Behaviors.Paging.PageSize = 2;
 				this.Grid.Behaviors.Sorting.Enabled = true;
-				this.Grid.Behaviors.Sorting.SortedColumns.Add("Age", SortDirection.Descending);
+				this.Grid.Behaviors.Sorting.SortedColumns.Add(this._ageKey, SortDirection.Descending);
 				form.Controls.Add(this.Grid);
 				base.OnInit(e);
+			}
+
+			public bool ClearSort;
+
+			protected override void OnLoad(EventArgs e)
+			{
+				base.OnLoad(e);
+				if (this.ClearSort)
+					this.Grid.Behaviors.Sorting.SortedColumns.Clear();
 			}
 		}
 
@@ -73,6 +84,51 @@ namespace WebUIFramework.Tests
 			int bert = html.IndexOf(">Bert<", StringComparison.Ordinal);
 			Assert.True(dora > 0 && bert > dora, "Dora (52) then Bert (45) on the first page");
 			Assert.DoesNotContain(">Emil<", html);
+		}
+
+		[Theory]
+		[InlineData("grid1_page=1", ">Emil<", ">Dora<")]
+		[InlineData("grid1_page=7", ">Cleo<", ">Anna<")]
+		[InlineData("grid1_page=-1", ">Dora<", ">Emil<")]
+		public void CrawlerPageLinkShowsThatPage(string query, string shown, string notShown)
+		{
+			string html = PageHost.Run(new GridPage(), null, query);
+			Assert.Contains(shown, html);
+			Assert.DoesNotContain(notShown, html);
+		}
+
+		[Theory]
+		[InlineData("Age")]
+		[InlineData("Years")]
+		public void SortKeptOnPostBackAndSortsRemovedStayRemoved(string ageKey)
+		{
+			string html = PageHost.Run(new GridPage(false, ageKey), null);
+			html = PageHost.Run(new GridPage(false, ageKey), Browser.PostBackFields(html));
+			Assert.Contains(">Dora<", html);
+			html = PageHost.Run(new GridPage(false, ageKey) { ClearSort = true }, Browser.PostBackFields(html));
+			html = PageHost.Run(new GridPage(false, ageKey), Browser.PostBackFields(html));
+			Assert.Contains(">Anna<", html);
+			Assert.DoesNotContain(">Dora<", html);
+		}
+
+		private class Item : IVisibleItem
+		{
+			public string Name;
+			public int VisibleIndex { get; set; }
+			public bool Hidden { get { return false; } }
+		}
+
+		[Fact]
+		public void MovingAnItemWithNoVisibleIndexMovesThatItem()
+		{
+			// B asks for the first place, so the display order is B, A, C; then A moves to the end.
+			Item[] items = { new Item { Name = "A", VisibleIndex = -1 }, new Item { Name = "B", VisibleIndex = 0 }, new Item { Name = "C", VisibleIndex = -1 } };
+			VisibleItemsEnumerator visible = new VisibleItemsEnumerator(items);
+			visible.AdjustVisibleIndices(items[0], 2);
+			string order = "";
+			while (visible.MoveNext())
+				order += ((Item)visible.Current).Name;
+			Assert.Equal("BCA", order);
 		}
 
 		[Fact]

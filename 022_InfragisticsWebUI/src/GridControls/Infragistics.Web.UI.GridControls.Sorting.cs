@@ -161,10 +161,11 @@ namespace Infragistics.Web.UI.GridControls
                     }
 
                     string sortImage = string.Format(ImageElementFormat, attString, imageUrl, altText);
-                    // Column returns null when the key is not found among the fields, and this
-                    // line would then throw. Keys that came from ParseSortExpression or client
+                    // Column returns null when the key is not found among the fields, and the
+                    // header is then skipped. Keys that came from ParseSortExpression or client
                     // state are not checked against the fields.
-                    info.Column.HeaderCaption.XmlAttributes["postText"] = sortImage;
+                    if (info.Column != null)
+                        info.Column.HeaderCaption.XmlAttributes["postText"] = sortImage;
                 }
             }
         }
@@ -860,10 +861,10 @@ namespace Infragistics.Web.UI.GridControls
         protected override void LoadViewState(object savedState)
         {
             base.LoadViewState(savedState);
-            // The expression is restored only when it is non-empty, so a postback with no stored
-            // sort keeps the current list.
+            // A stored expression is restored even when empty, so sorts removed earlier stay
+            // removed; with none stored the current list is kept.
             string sort = ViewState["SortExpression"] as string;
-            if (!string.IsNullOrEmpty(sort))
+            if (sort != null)
             {
                 this.Sort = sort;
             }
@@ -875,11 +876,10 @@ namespace Infragistics.Web.UI.GridControls
         /// <returns></returns>
         protected override object SaveViewState()
         {
-            // An empty expression is not written back, so an entry stored earlier in ViewState
-            // stays and comes back on the next load.
+            // The expression is always written back, so an empty expression replaces any entry
+            // stored earlier in ViewState.
             string sort = this.Sort;
-            if (!string.IsNullOrEmpty(sort))
-                ViewState["SortExpression"] = this.Sort;
+            ViewState["SortExpression"] = sort;
 
             return base.SaveViewState();
         }
