@@ -34,11 +34,11 @@ namespace WebUIFramework.Tests
 		/// <summary>
 		/// Runs the page for the request and returns the rendered html.
 		/// </summary>
-		public static string Run(Page page, NameValueCollection form)
+		public static string Run(Page page, NameValueCollection form, string query = "")
 		{
 			page.AppRelativeVirtualPath = "~/default.aspx";
 			StringWriter output = new StringWriter();
-			Worker worker = new Worker("default.aspx", form, output);
+			Worker worker = new Worker("default.aspx", query, form, output);
 			HttpContext context = new HttpContext(worker);
 			HttpContext previous = HttpContext.Current;
 			HttpContext.Current = context;
@@ -58,7 +58,7 @@ namespace WebUIFramework.Tests
 		{
 			private readonly byte[] _body;
 
-			public Worker(string page, NameValueCollection form, TextWriter output) : base(page, string.Empty, output)
+			public Worker(string page, string query, NameValueCollection form, TextWriter output) : base(page, query, output)
 			{
 				if (form != null)
 				{

@@ -110,13 +110,16 @@ namespace Infragistics.Web.UI.GridControls
             this.EnsureHandledEvents();
 
             // Crawler pager links carry the page in the query string under "<ClientID>_page". A
-            // value that is not an integer is ignored and leaves the current index as it is.
+            // value that is not an integer, or is negative, is ignored and leaves the current
+            // index as it is; one past the last page is moved to the last page in DataBound,
+            // since the page count is known only once the grid is bound.
             if (this.Grid.RunBot.DesignMode == false)
             {
                 string queryKeyName = string.Format("{0}_page", this.Grid.ClientID);
                 string pageIndexStr = this.Grid.Page.Request.QueryString[queryKeyName];
                 int pageIndex;
-                if (!string.IsNullOrEmpty(pageIndexStr) && int.TryParse(pageIndexStr, out pageIndex))
+                if (!string.IsNullOrEmpty(pageIndexStr) && int.TryParse(pageIndexStr, out pageIndex)
+                    && pageIndex >= 0)
                 {
                     this.PageIndex = pageIndex;
                 }
@@ -900,7 +903,10 @@ namespace Infragistics.Web.UI.GridControls
             // if the number of rows are zero and there are more than zero pages
             // it means that we are at the last page already and need just to be shifted on items
             if (Grid.Rows.Count == 0 && this.PageIndex > 0)
+            {
                 this.PageIndex = this.PageCount - 1;
+                Grid.DataBind();
+            }
         }
         /// <summary>
         /// EventHandler for DataBinding event.
