@@ -8,8 +8,8 @@ namespace Infragistics.Web.UI.GridControls
     public class RenderingRowSelectorXslEventArgs : RenderingXslEventArgs
     {
         /// <summary>
-        /// This field hides the base class's _writer, which stays null here. Code that reads
-        /// through the base type gets null from Writer.
+        /// This field hides the base class's _writer. Both are set to the same writer, so code
+        /// that reads through the base type gets the same Writer.
         /// </summary>
         private XmlTextWriter _writer;
         private string _cssClass;
@@ -18,7 +18,7 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         /// <param name="writer">The XmlTextWriter associated with the rendering.</param>
         /// <param name="cssClass">The CSS class used for the row selector cell.</param>
-        public RenderingRowSelectorXslEventArgs(XmlTextWriter writer, string cssClass)
+        public RenderingRowSelectorXslEventArgs(XmlTextWriter writer, string cssClass) : base(writer)
         {
             _writer = writer;
             _cssClass = cssClass;
@@ -28,8 +28,8 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         public XmlTextWriter Writer
         {
-            // This hides the base Writer property rather than overriding it, so which writer comes
-            // back depends on the static type used.
+            // This hides the base Writer property rather than overriding it; both return the same
+            // writer whichever static type is used.
             get { return this._writer; }
         }
         /// <summary>

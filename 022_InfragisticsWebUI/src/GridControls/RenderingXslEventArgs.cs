@@ -10,8 +10,8 @@ namespace Infragistics.Web.UI.GridControls
     {
         private XmlTextWriter _writer;
         /// <summary>
-        /// Derived classes such as RenderingRowSelectorXslEventArgs go through this constructor,
-        /// which leaves the base writer null.
+        /// This constructor leaves the base writer null; RenderingRowSelectorXslEventArgs passes
+        /// its writer to the other one.
         /// </summary>
         protected RenderingXslEventArgs() { _writer = null; }
         /// <summary>
