@@ -591,8 +591,11 @@ namespace Infragistics.Web.UI.GridControls
             {
                 foreach (object obj in obj1)
                 {
-                    // The index is not range-checked here, unlike in LoadPositionalProperty.
-                    ControlDataField field = this.Grid.Fields[Int32.Parse(obj.ToString())];
+                    // Indexes outside Grid.Fields are skipped, as in LoadPositionalProperty.
+                    int fieldIndex = Int32.Parse(obj.ToString());
+                    if (fieldIndex < 0 || fieldIndex >= this.Grid.Fields.Count)
+                        continue;
+                    ControlDataField field = this.Grid.Fields[fieldIndex];
                     if (field != null)
                         this.SelectedColumns.Add(field);
                 }
