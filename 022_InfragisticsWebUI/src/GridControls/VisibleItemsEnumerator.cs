@@ -136,7 +136,7 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					if (walk == item)
 					{
-						oldIndex = i;
+						oldIndex = MappedIndices.IndexOf(i);
 						break;
 					}
 
