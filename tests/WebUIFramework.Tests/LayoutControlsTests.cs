@@ -52,6 +52,13 @@ namespace WebUIFramework.Tests
 			Assert.Equal(DialogWindowState.Minimized, back.Dialog.WindowState);
 			Assert.NotNull(back.StateChanged);
 			Assert.Equal(DialogWindowState.Maximized, back.StateChanged.OldState);
+
+			// The client sends the state it already had: no change is raised.
+			form["dialog1_clientState"] = Browser.ClientStateField(Browser.ClientState(html, "dialog1"),
+				new object[][] { new object[] { 1, (int)DialogWindowState.Maximized } }, null);
+			back = new DialogPage();
+			PageHost.Run(back, form);
+			Assert.Null(back.StateChanged);
 		}
 
 		private class SplitterPage : Page

@@ -372,7 +372,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			// The current WindowState is read before the base stores the posted value, so the args
 			// hold old and new states.
-			if (index == 1)
+			if (index == 1 && this._dialogWindow.WindowState != (DialogWindowState)value)
 				this.EventList.Add(new Pair("State", new DialogWindowStateChangedEventArgs(this._dialogWindow.WindowState, (DialogWindowState)value)));
 
 			base.LoadPositionalProperty(index, value);
