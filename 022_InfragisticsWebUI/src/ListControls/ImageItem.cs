@@ -274,6 +274,11 @@ namespace Infragistics.Web.UI.ListControls
             item.NavigateUrl = this.NavigateUrl;
             item.ToolTip = this.ToolTip;
             item.Target = this.Target;
+            item.HoverImageUrl = this.HoverImageUrl;
+            item.CssClass = this.CssClass;
+            item.DisabledCssClass = this.DisabledCssClass;
+            item.SelectedCssClass = this.SelectedCssClass;
+            item.HoverCssClass = this.HoverCssClass;
 
             return item;
         }
