@@ -47,8 +47,10 @@ namespace Infragistics.Web.UI.ListControls
         /// <param name="item">An <see cref="ImageItem"/> to add to the collection.</param>
         public void Insert(int index, ImageItem item)
         {
-            // Unlike Add, this does not mark the collection dirty.
+            // Like Add, this marks the collection dirty once tracking has started.
             this.InternalInsert(index, item);
+            if (((IStateManager)this).IsTrackingViewState)
+                this.SetDirty();
         }
 
         /// <summary>
