@@ -63,5 +63,25 @@ namespace WebUIFramework.Tests
 			Assert.Equal(2, back.Viewer.SelectedIndex);
 			Assert.NotNull(back.Selected);
 		}
+
+		[Fact]
+		public void BoundItemsLinkWithEachListedField()
+		{
+			System.Data.DataTable photos = new System.Data.DataTable();
+			photos.Columns.Add("Url", typeof(string));
+			photos.Columns.Add("Name", typeof(string));
+			photos.Columns.Add("Id", typeof(int));
+			photos.Rows.Add("~/photos/front.png", "front", 7);
+			ViewerPage page = new ViewerPage();
+			page.Init += delegate
+			{
+				page.Viewer.DataSource = photos;
+				page.Viewer.ImageItemBinding.ImageUrlField = "Url";
+				page.Viewer.ImageItemBinding.NavigateUrlFields = "Name, Id";
+				page.Viewer.ImageItemBinding.NavigateUrlFormatString = "show.aspx?n={0}&id={1}";
+			};
+			PageHost.Run(page, null);
+			Assert.Equal("show.aspx?n=front&id=7", page.Viewer.Items[0].NavigateUrl);
+		}
 	}
 }

@@ -201,7 +201,7 @@ namespace Infragistics.Web.UI.ListControls
                 _navigateUrlDescriptors = new ArrayList( 2 );
                 foreach ( string field in fields )
                 {
-                    PropertyDescriptor descriptor = descriptors.Find( field, true );
+                    PropertyDescriptor descriptor = descriptors.Find( field.Trim(), true );
 
                     if ( descriptor != null )
                     {
