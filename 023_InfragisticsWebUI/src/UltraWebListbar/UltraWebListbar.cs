@@ -846,9 +846,10 @@ namespace Infragistics.WebUI.UltraWebListbar
 				// This blocks until the drop-down is closed.
 				edSvc.DropDownControl((Control)editor);
 
-				// The value is replaced by the selection even if nothing was picked, in which case
-				// SelectedItem is null.
-				value = editor.SelectedItem;
+				// The value is replaced by the selection only when an item was picked. Otherwise
+				// SelectedItem is null and the existing value is kept.
+				if (editor.SelectedItem != null)
+					value = editor.SelectedItem;
 			}
 		}
 
