@@ -902,7 +902,8 @@ namespace Infragistics.WebUI.UltraWebTab
                 Image.Length == 0 &&
                 HoverImage.Length == 0 &&
                 PressedImage.Length == 0 &&
-                DisabledImage.Length == 0;
+                DisabledImage.Length == 0 &&
+                !Stretch;
         }
 
         /// <summary>
