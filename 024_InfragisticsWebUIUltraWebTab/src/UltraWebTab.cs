@@ -1630,7 +1630,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					{
 						PropertyDescriptor pd = 
 							TypeDescriptor.GetProperties(obj).Find(attr.Name, false); 
-						if (pd == null)
+						if (pd == null || pd.PropertyType.IsValueType == false)
 							continue;
 						object val = HttpUtility.UrlDecode(attr.Value);
 						if (pd.Converter.CanConvertFrom(typeof(string)))
