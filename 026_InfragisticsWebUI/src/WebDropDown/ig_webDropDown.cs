@@ -343,12 +343,11 @@ namespace Infragistics.WebUI.WebDropDown
 		/// </summary>
 		[
 			Category("LC_Behavior"),
-			DefaultValue(false)
+			DefaultValue(true)
 		]
 		public bool HideDropDowns
 		{
-			// Its actual default, when nothing is stored, is true, even though DefaultValue claims
-			// false.
+			// Its actual default, when nothing is stored, is true, matching DefaultValue.
 			get { return rp.HideDropDowns; }
 			set { rp.HideDropDowns = value; }
 		}
