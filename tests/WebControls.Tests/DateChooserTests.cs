@@ -13,8 +13,10 @@ namespace WebControls.Tests
 		{
 			WebDateChooser a = new WebDateChooser();
 			a.ID = "calStartDate";
+			a.CalendarLayout.DayStyle.CssClass = "day";
 			Render.Track(a);
 			a.Value = new DateTime(2024, 3, 9);
+			a.CalendarLayout.DayStyle.CssClass = "busy";
 
 			WebDateChooser b = new WebDateChooser();
 			b.ID = "calStartDate";
@@ -22,6 +24,7 @@ namespace WebControls.Tests
 			Render.MoveViewState(a, b);
 
 			Assert.Equal(new DateTime(2024, 3, 9), Convert.ToDateTime(b.Value));
+			Assert.Equal("busy", b.CalendarLayout.DayStyle.CssClass);
 		}
 
 		[Fact]

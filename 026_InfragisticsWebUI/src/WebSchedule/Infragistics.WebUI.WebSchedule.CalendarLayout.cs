@@ -2117,12 +2117,10 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			this.isTrackingViewState = true;
 
-			// With no bag yet, the method returns before the style fields are checked. Any style
+			// With no bag yet, the ViewState getter creates and tracks it later. Any style
 			// created after this call is still built with tracking on by CreateStyle.
-			if(viewState == null)
-				return;
-
-			((IStateManager)viewState).TrackViewState();
+			if(viewState != null)
+				((IStateManager)viewState).TrackViewState();
 
 			if(calendarStyle != null)
 				((IStateManager)calendarStyle).TrackViewState();
