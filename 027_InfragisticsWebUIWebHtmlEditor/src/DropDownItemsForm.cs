@@ -261,7 +261,7 @@ namespace Infragistics.WebUI.WebHtmlEditor {
 		private void cmdRemoveDropDownItem_Click(object sender, System.EventArgs e) {
 			if (lstDropDownItems.SelectedItems.Count > 0) {
 				workingItems.RemoveAt(lstDropDownItems.SelectedIndex);
-				lstDropDownItems.Items.Remove(lstDropDownItems.SelectedItem);
+				lstDropDownItems.Items.RemoveAt(lstDropDownItems.SelectedIndex);
 			}
 		}
 
