@@ -246,8 +246,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	public class HtmlBoxMenuItemCollection : ArrayList
 	{
 	/// <summary>
-	/// Null until assigned or first read. The ParentMenu getter then creates a standalone menu, so
-	/// mutations never hit a null owner.
+	/// Null until assigned. Without an owning menu, mutations apply to this list directly.
 	/// </summary>
 	HtmlBoxMenu _ParentMenu=null;
 	public HtmlBoxMenuItemCollection():base(){}
@@ -263,7 +262,6 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		{
 		get
 			{
-			if(_ParentMenu==null) _ParentMenu=new HtmlBoxMenu();
 			return _ParentMenu;
 			}
 		set
@@ -283,11 +281,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		}
 
 	/// <summary>
-	/// Every public mutation goes through the owning menu, which calls back into the Internal
-	/// methods. Calling base members directly would bypass the menu's bookkeeping.
+	/// Every public mutation goes through the owning menu, when there is one, which calls back into
+	/// the Internal methods. Calling base members directly would bypass the menu's bookkeeping.
 	/// </summary>
 	private int InsertItem(int index,object item)
 		{
+		if(_ParentMenu==null) return InsertItemInternal(index,item);
 		return ParentMenu.InsertItemAt(index,item as HtmlBoxMenuItem);
 		}
 	public int Add(HtmlBoxMenuItem item)
@@ -345,6 +344,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		}
 	public override void Clear()
 		{
+			if(_ParentMenu==null) { ClearInternal(); return; }
 			ParentMenu.ClearItems();
 		}
 
@@ -359,6 +359,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	/// <param name="index">The index of the <see cref="HtmlBoxMenuItem"/> to remove. </param>
 	public override void RemoveAt(int index)
 		{
+		if(_ParentMenu==null) { RemoveAtInternal(index); return; }
 		ParentMenu.RemoveItemAt(index);
 		}
 	/// <summary>

@@ -16,7 +16,7 @@ namespace WebComponents.Tests
 		{
 			WebHtmlEditor editor = new WebHtmlEditor();
 			editor.ID = "Editor1";
-			HtmlBoxMenuItemCollection items = new HtmlBoxMenuItemCollection();
+			HtmlBoxMenuItemCollection items = new HtmlBoxMenu().Items;
 			editor.Controls.Add(items.ParentMenu);
 			HtmlBoxMenuItem item = new HtmlBoxMenuItem(ActionType.Help);
 			item.Text = "Help me";
@@ -26,6 +26,11 @@ namespace WebComponents.Tests
 			item.RenderControl(new HtmlTextWriter(sw));
 
 			Assert.Same(items.ParentMenu, item.Parent);
+			// A collection without a menu keeps its items itself.
+			HtmlBoxMenuItemCollection loose = new HtmlBoxMenuItemCollection();
+			loose.Add(new HtmlBoxMenuItem(ActionType.Help));
+			Assert.Single(loose);
+			Assert.Null(loose.ParentMenu);
 			string html = sw.ToString();
 			Assert.StartsWith("<td", html);
 			Assert.Contains("onclick=\"", html);
