@@ -184,7 +184,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 				// The Iframe path must agree with AddAttributesToRender, which builds frame
 				// contents only for CompatibleMozilla.
-				return editor.DetectedBrowserType == BrowserType.CompatibleMicrosoft ? HtmlTextWriterTag.Div : HtmlTextWriterTag.Iframe;
+				return editor.DetectedBrowserType == BrowserType.CompatibleMozilla ? HtmlTextWriterTag.Iframe : HtmlTextWriterTag.Div;
 			}
 		}
 
