@@ -501,12 +501,27 @@ namespace Infragistics.WebUI.WebNavBar
             // the first property read.
             if (passin == this) // Copying ourselves is a recipe for disaster...
                 return this;
-            // Only these four handlers are copied; the move, insert and delete handlers keep
-            // whatever this object already held.
+            // Every handler, including the move, insert and delete handlers, is copied.
             Click = passin.Click;
             Initialize = passin.Initialize;			
             MouseOver = passin.MouseOver;
             MouseOut = passin.MouseOut;
+            BeforeMoveToStart = passin.BeforeMoveToStart;
+            AfterMoveToStart = passin.AfterMoveToStart;
+            BeforeMoveBackward = passin.BeforeMoveBackward;
+            AfterMoveBackward = passin.AfterMoveBackward;
+            BeforeMovePrev = passin.BeforeMovePrev;
+            AfterMovePrev = passin.AfterMovePrev;
+            BeforeMoveNext = passin.BeforeMoveNext;
+            AfterMoveNext = passin.AfterMoveNext;
+            BeforeMoveForward = passin.BeforeMoveForward;
+            AfterMoveForward = passin.AfterMoveForward;
+            BeforeMoveToEnd = passin.BeforeMoveToEnd;
+            AfterMoveToEnd = passin.AfterMoveToEnd;
+            BeforeInsertRow = passin.BeforeInsertRow;
+            AfterInsertRow = passin.AfterInsertRow;
+            BeforeDeleteRow = passin.BeforeDeleteRow;
+            AfterDeleteRow = passin.AfterDeleteRow;
             return this;
         }
 
