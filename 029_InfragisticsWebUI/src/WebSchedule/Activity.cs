@@ -819,6 +819,7 @@ namespace Infragistics.WebUI.WebSchedule
 				throw new Exception(SR.GetString("LE_Exception_3"), argExc);
 			}
 
+			this.internalEndDateUtc = null;
 			this.StartDateTime = curStart;
 			this.EndDateTime = curEnd;
 		}
