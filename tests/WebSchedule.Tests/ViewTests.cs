@@ -127,6 +127,14 @@ namespace WebSchedule.Tests
 			view.YearDropDownVisible = false;
 			view.ActivityDayStyle.CssClass = "busy";
 			view.ActiveDayStyle.CssClass = "active";
+			// A named control inside a footer container without an ID is found.
+			view.FooterTemplate = new CompiledTemplateBuilder(delegate(Control c)
+			{
+				Control box = new Control();
+				box.Controls.Add(new LiteralControl { ID = "Note" });
+				c.Controls.Add(box);
+			});
+			Assert.NotNull(view.FindControl("Note"));
 
 			string html = Render(view);
 

@@ -282,15 +282,15 @@ namespace Infragistics.WebUI.WebSchedule
 			if (doTest)
 			{
 				string cid = cc.ID;
-				// The null-ID return happens before the child loop, so a control without an ID
-				// hides its whole subtree.
-				if (cid == null)
-					return null;
+				// A control without an ID is not matched itself, but its children are still
+				// searched.
+				if (cid != null)
+				{
+					cid = cid.ToLower();
 
-				cid = cid.ToLower();
-
-				if (id.Equals(cid) || id.EndsWith(":" + cid))
-					return cc;
+					if (id.Equals(cid) || id.EndsWith(":" + cid))
+						return cc;
+				}
 			}
 				
 			if ( cc.HasControls())
