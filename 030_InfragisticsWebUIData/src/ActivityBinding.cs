@@ -514,9 +514,9 @@ namespace Infragistics.WebUI.Data
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected override bool ShouldSerialize()
 		{
-			// The result is true if any mapping in the list differs from its default. Status,
-			// VarianceKey and the data key are not checked here, so a change to only one of those
-			// makes this return false unless base.ShouldSerialize reports it.
+			// The result is true if any mapping in the list differs from its default. The data
+			// key is not checked here, so a change to only that one makes this return false
+			// unless base.ShouldSerialize reports it.
 			return base.ShouldSerialize()
 				|| this.ShouldSerializeAllDayEventMember()
 				|| this.ShouldSerializeDurationMember()
@@ -524,7 +524,9 @@ namespace Infragistics.WebUI.Data
 				|| this.ShouldSerializeImportanceMember()
 				|| this.ShouldSerializeReminderIntervalMember()
 				|| this.ShouldSerializeShowTimeAsMember()
+				|| this.ShouldSerializeStatusMember()
 				|| this.ShouldSerializeRecurrenceKeyMember()
+				|| this.ShouldSerializeVarianceKeyMember()
                 || this.ShouldSerializeOriginalStartDateTimeUtcMember()
                 || this.ShouldSerializeStartDateTimeUtcMember();
 		}
