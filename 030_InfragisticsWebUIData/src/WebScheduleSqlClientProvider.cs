@@ -19,11 +19,11 @@ namespace Infragistics.WebUI.Data
   public class WebScheduleSqlClientProvider : WebScheduleDbProvider
   {
     /// <summary>
-    /// Used only when no connection string is supplied; it points at a local server and the sa
-    /// login with an empty password.
+    /// Used only when no connection string is supplied; it points at a local server and uses
+    /// Windows integrated authentication.
     /// </summary>
     private static readonly string defaultConnectionString =
-      "Data Source=(local); Initial Catalog=WebSchedule1; User ID=sa; Password=; Packet Size=4096;";
+      "Data Source=(local); Initial Catalog=WebSchedule1; Integrated Security=SSPI; Packet Size=4096;";
 
     /// <summary>
     /// Constructor for <see cref="WebScheduleSqlClientProvider"/>
