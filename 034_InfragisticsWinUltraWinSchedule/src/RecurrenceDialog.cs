@@ -103,6 +103,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private static int PANEL_LEFT = 96;
 		private static int PANEL_TOP = 16;
 
+		private static readonly int BASE_DIALOG_WIDTH = DIALOG_WIDTH;
+		private static readonly int BASE_PANEL_WIDTH = PANEL_WIDTH;
+		private static readonly int BASE_PANEL_LEFT = PANEL_LEFT;
+
 		private ComboBox cboMonthOfYearCalculatedYearly;
 		private ComboBox cboMonthOfYearExplicitYearly;
 		private bool isInitializing = false;
@@ -186,6 +190,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			// committing anything during construction.
 			this.HookDialogControlEvents(false);
 
+			// The first panel is placed below, before AdjustLocalizedDialogSize scales it.
+			RecurrenceDialog.PANEL_WIDTH = BASE_PANEL_WIDTH;
+			RecurrenceDialog.PANEL_LEFT = BASE_PANEL_LEFT;
+
 			this.InitializeDialogControls();
 
 			// If you size a form using the designer resizing, it has 
@@ -205,7 +213,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 
-			this.Size = new System.Drawing.Size(DIALOG_WIDTH, DIALOG_HEIGHT);
+			this.Size = new System.Drawing.Size(BASE_DIALOG_WIDTH, DIALOG_HEIGHT);
 
 
 			// set other dialog initializations (after panels are defined in constructor)
@@ -485,15 +493,15 @@ namespace Infragistics.Win.UltraWinSchedule
 					// dialog's daysOfWeek to have that value.
 					//
 					string localizedDayOfWeek = string.Empty;
-					// These literal texts are matched against item display text through the Text
+					// These texts are matched against item display text through the Text
 					// property. They only select an item when they equal a display string in the
 					// combo.
 					if (value == RecurrencePatternDaysOfWeek.All)
-						localizedDayOfWeek = "day";
+						localizedDayOfWeek = SR.GetString("LOC_DaysOfWeekCombo_Day");
 					else if (value == RecurrencePatternDaysOfWeek.AllWeekdays)
-						localizedDayOfWeek = "weekday";
+						localizedDayOfWeek = SR.GetString("LOC_DaysOfWeekCombo_Weekday");
 					else if (value == RecurrencePatternDaysOfWeek.AllWeekendDays)
-						localizedDayOfWeek = "weekend day";
+						localizedDayOfWeek = SR.GetString("LOC_DaysOfWeekCombo_WeekendDay");
 					else
 						localizedDayOfWeek = this.GetDayOfWeekString(value);
 
@@ -2387,17 +2395,17 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // Now adjust the dialogs width by the percentage, scale the width, locations, and sizes of
             // all contained controls.
-            int origDialogWidth = RecurrenceDialog.DIALOG_WIDTH;
+            int origDialogWidth = RecurrenceDialog.BASE_DIALOG_WIDTH;
             // The width, panel width and panel left are each scaled by the localized percentage.
             // For example, with 0.1: 476 + 47 = 523, 342 + 34 = 376, and 96 + 9 = 105.
-            int newDialogWidth = RecurrenceDialog.DIALOG_WIDTH + (int)( (double)RecurrenceDialog.DIALOG_WIDTH * percentage );
-            int origPanelWidth = RecurrenceDialog.PANEL_WIDTH;
-            int newPanelWidth = RecurrenceDialog.PANEL_WIDTH + (int)( (double)RecurrenceDialog.PANEL_WIDTH * percentage );
-            int origPanelLeft = RecurrenceDialog.PANEL_LEFT;
-            int newPanelLeft = RecurrenceDialog.PANEL_LEFT + (int)( (double)RecurrenceDialog.PANEL_LEFT * percentage );
+            int newDialogWidth = RecurrenceDialog.BASE_DIALOG_WIDTH + (int)( (double)RecurrenceDialog.BASE_DIALOG_WIDTH * percentage );
+            int origPanelWidth = RecurrenceDialog.BASE_PANEL_WIDTH;
+            int newPanelWidth = RecurrenceDialog.BASE_PANEL_WIDTH + (int)( (double)RecurrenceDialog.BASE_PANEL_WIDTH * percentage );
+            int origPanelLeft = RecurrenceDialog.BASE_PANEL_LEFT;
+            int newPanelLeft = RecurrenceDialog.BASE_PANEL_LEFT + (int)( (double)RecurrenceDialog.BASE_PANEL_LEFT * percentage );
 
-            // These static fields now hold the scaled values, and later instances in the same
-            // process read them as their starting values.
+            // These static fields now hold values scaled from the designer values, so later
+            // instances in the same process get the same sizes.
             RecurrenceDialog.DIALOG_WIDTH = newDialogWidth;
             RecurrenceDialog.PANEL_WIDTH = newPanelWidth;
             RecurrenceDialog.PANEL_LEFT = newPanelLeft;

@@ -43,5 +43,23 @@ namespace WinComponents.Tests
 			// Moving the start keeps the appointment's one-hour duration.
 			Assert.Equal( day.AddHours( 14.5 ), appointment.EndDateTime );
 		}
+
+		[Theory]
+		[InlineData( RecurrencePatternDaysOfWeek.All )]
+		[InlineData( RecurrencePatternDaysOfWeek.AllWeekdays )]
+		[InlineData( RecurrencePatternDaysOfWeek.AllWeekendDays )]
+		public void RecurrenceDialogReadsBackAMonthlyRecurrencesDaysOfWeek( RecurrencePatternDaysOfWeek days )
+		{
+			UltraCalendarInfo calendar = new UltraCalendarInfo();
+			DateTime day = DateTime.Today.AddDays( 7 );
+			Appointment appointment = calendar.Appointments.Add( day.AddHours( 9 ), day.AddHours( 10 ), "Review" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence();
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			recurrence.PatternType = RecurrencePatternType.Calculated;
+			recurrence.PatternDaysOfWeek = days;
+
+			using ( RecurrenceDialog dialog = new RecurrenceDialog( appointment, recurrence, true, true, false ) )
+				Assert.Equal( days, typeof( RecurrenceDialog ).GetProperty( "PatternDaysOfWeek", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( dialog ) );
+		}
 	}
 }
