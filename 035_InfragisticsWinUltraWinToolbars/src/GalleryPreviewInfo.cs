@@ -63,7 +63,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// </summary>
         internal void BringIntoView(GalleryToolItem item)
         {
-            if (!this.items.Contains(item))
+            if (!this.Items.Contains(item))
                 throw new InvalidOperationException(SR.GetString("BringIntoViewItemNotInPreview"));
 
             this.VerifyPreviewItems();
