@@ -181,7 +181,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         return base.ButtonState | UIElementButtonState.ActiveAppearance;
 				}
 				else if ( this.IsMouseOver && !this.Tool.EnabledResolved )
-                    this.buttonStateValue ^= UIElementButtonState.ActiveAppearance;
+                    return base.ButtonState & ~UIElementButtonState.ActiveAppearance;
 
 				if ( !this.Tool.DrawAsActive )
                     return base.ButtonState & ~UIElementButtonState.ActiveAppearance;
