@@ -272,8 +272,8 @@ namespace Infragistics.Win.UltraWinToolbars {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public AccessibleObject AccessibilityObject
         {
-            // Only the fallback object is kept in accessibleObject. When a manager exists, the
-            // object comes from CreateAccessibilityInstance on every read and is not stored here.
+            // The object is created on first read and kept in accessibleObject. When a manager
+            // exists, it comes from CreateAccessibilityInstance.
             get
             {
                 if (this.accessibleObject == null)
@@ -282,7 +282,8 @@ namespace Infragistics.Win.UltraWinToolbars {
 					// through the ReplaceDefaultAccessibleObject event.
 					if (this.ToolbarsManager != null)
 					{
-						return this.ToolbarsManager.CreateAccessibilityInstance(this);
+						this.accessibleObject = this.ToolbarsManager.CreateAccessibilityInstance(this);
+						return this.accessibleObject;
 					}
 
 					this.accessibleObject = new RibbonAccessibleObject(this).AccessibleObject;
@@ -906,7 +907,7 @@ namespace Infragistics.Win.UltraWinToolbars {
 		/// </summary>
 		public void ResetGroupBorderStyle()
 		{
-			this.groupBorderStyle = UIElementBorderStyle.Default;
+			this.GroupBorderStyle = UIElementBorderStyle.Default;
 		}
 
 		/// <summary>
