@@ -698,6 +698,15 @@ namespace Infragistics.Win.UltraWinToolbars
                     this.ExtraSharedProps.itemSettings = this.serializedProps.itemSettings;
                     this.ExtraSharedProps.itemSettings.SubObjectPropChanged += this.ExtraSharedProps.GetSubObjectPropChangeHandler();
                 }
+                if ( this.serializedProps.groupSettings != null )
+                {
+                    if ( this.ExtraSharedProps.groupSettings != null )
+                        this.ExtraSharedProps.groupSettings.SubObjectPropChanged -= this.ExtraSharedProps.GetSubObjectPropChangeHandler();
+                    this.ExtraSharedProps.groupSettings = this.serializedProps.groupSettings;
+                    this.ExtraSharedProps.groupSettings.SubObjectPropChanged += this.ExtraSharedProps.GetSubObjectPropChangeHandler();
+                }
+                this.ExtraSharedProps.itemSizeInDropDown = this.serializedProps.itemSizeInDropDown;
+                this.ExtraSharedProps.itemSizeInPreview = this.serializedProps.itemSizeInPreview;
                 this.ExtraSharedProps.itemStyle = this.serializedProps.itemStyle;
                 this.ExtraSharedProps.maxDropDownColumns = this.serializedProps.maxDropDownColumns;
                 this.ExtraSharedProps.maxPreviewColumns = this.serializedProps.maxPreviewColumns;
@@ -4063,13 +4072,13 @@ namespace Infragistics.Win.UltraWinToolbars
                     this.activationActionDelay = source.activationActionDelay;
 					this.activationInitialActionDelay = source.activationInitialActionDelay;
 					this.allowResizeDropDown = source.allowResizeDropDown;
-                    this.groupFilters = source.groupFilters.Clone(this.owningTool);
-                    this.groupItemAreaPadding = (Margins)source.groupItemAreaPadding.Clone();
-                    this.groups = source.groups.Clone(this.owningTool);
-					this.groupSettings = source.groupSettings.Clone(this.owningTool);
-                    this.itemPadding = (Margins)source.itemPadding.Clone();
-                    this.items = source.items.Clone(this.owningTool);
-					this.itemSettings = source.itemSettings.Clone(this.owningTool);
+                    this.groupFilters = source.groupFilters == null ? null : source.groupFilters.Clone(this.owningTool);
+                    this.groupItemAreaPadding = source.groupItemAreaPadding == null ? null : (Margins)source.groupItemAreaPadding.Clone();
+                    this.groups = source.groups == null ? null : source.groups.Clone(this.owningTool);
+					this.groupSettings = source.groupSettings == null ? null : source.groupSettings.Clone(this.owningTool);
+                    this.itemPadding = source.itemPadding == null ? null : (Margins)source.itemPadding.Clone();
+                    this.items = source.items == null ? null : source.items.Clone(this.owningTool);
+					this.itemSettings = source.itemSettings == null ? null : source.itemSettings.Clone(this.owningTool);
 					this.itemSizeInDropDown = source.itemSizeInDropDown;
 					this.itemSizeInPreview = source.itemSizeInPreview;
 					this.itemStyle = source.itemStyle;
@@ -5271,8 +5280,9 @@ namespace Infragistics.Win.UltraWinToolbars
                         // An out-of-range preferred value throws only after the manager is
                         // initialized. During load it is silently ignored, so designer output in
                         // any order does not fail, but the value is dropped.
-                        if ( value < this.minDropDownColumns ||
-                             ( this.maxDropDownColumns != 0 && value > this.maxDropDownColumns ) )
+                        if ( value != DEFAULT_PREFERREDDROPDOWNCOLUMNS &&
+                             ( value < this.minDropDownColumns ||
+                               ( this.maxDropDownColumns != 0 && value > this.maxDropDownColumns ) ) )
                         {
                             UltraToolbarsManager manager = this.owningTool.ToolbarsManager;
                             if ( manager != null && manager.Initialized )
