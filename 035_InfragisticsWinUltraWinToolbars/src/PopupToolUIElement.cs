@@ -496,9 +496,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected override void OnMouseEnter()
 		{
             this.isMouseOver = true;
-			// ToolbarsManager is dereferenced without a null check here, unlike the other mouse
-			// handlers.
-			if (this.ToolbarsManager.Customizing || this.ToolbarsManager.ToolBeingEdited != null)
+			// Nothing more is done without a manager, as in the other mouse handlers.
+			if (this.ToolbarsManager == null || this.ToolbarsManager.Customizing || this.ToolbarsManager.ToolBeingEdited != null)
 				return;
 
             // Menu handling only happens while this tool's owning toolbar holds the mouse capture,
@@ -962,6 +961,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != dropDownButtonElement )
 				dropDownButtonElement.Rect = arrowRect;
 
+			this.ChildElements.Clear( );
+
 			// add the elements in forward order since we know that we are drawing
 			// with a left-top to right-bottom orientation
 			//
@@ -1191,7 +1192,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				
 				// Round the right corners when this is the last element in the group
 				//
-				if (isLast && popupTool == null)
+				if (isLast)
 				{
 					cornersInButtonGroup |= Infragistics.Win.Corners.NorthEast | Infragistics.Win.Corners.SouthEast;
 				}
