@@ -86,12 +86,12 @@ namespace Infragistics.Win.UltraWinToolbars
                             imageSize.Height);
 
                         drawParams.DrawImage(image, imageRect, true, attr);
+                        return;
                     }
                 }
             }
 
-            // The base still runs after the custom glyph is drawn, so anything it draws goes on
-            // top.
+            // The base only runs when no custom glyph was drawn above.
             base.DrawImage(ref drawParams);
         }
 
@@ -149,9 +149,9 @@ namespace Infragistics.Win.UltraWinToolbars
                 {
                     Point p = control.PointToScreen(new Point(e.X, e.Y));
                     this.QuickCustomizeTool.ShowPopup(p);
-                    // Returns false even though the popup was shown, so further mouse-up
-                    // processing still happens.
-                    return false;
+                    // Returns true since the popup was shown, so no further mouse-up
+                    // processing happens.
+                    return true;
                 }
             }
             return base.OnMouseUp(e);
