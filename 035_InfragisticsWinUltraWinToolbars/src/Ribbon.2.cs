@@ -350,7 +350,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			// now everything more specific should come after so do the generic role style
 			if (resInfo.UseStyleAfter && tabPageRole != null)
-				tabPageRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Deselected);
+				tabPageRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Normal);
 
 			// Specifies whether the draw layer of a control is drawn with an increased/decreased transparency.	
 			if ((requestedProps & AppearancePropFlags.AlphaLevel) != 0)
