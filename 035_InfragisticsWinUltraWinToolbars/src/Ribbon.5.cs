@@ -400,7 +400,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                     // Made the colors specific to the hot tracked state.
                     // 
-                    if (groupIsHotTracked)
+                    else if (groupIsHotTracked)
                     {
                         backLight = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientDark;
                         backDark = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientLight;
