@@ -929,10 +929,14 @@ namespace Infragistics.Win.UltraWinToolbars
                 switch (navdir)
                 {
                     case AccessibleNavigation.FirstChild:
+                        if (ribbon.ContextualTabGroups.Count == 0)
+                            return null;
                         return ribbon.ContextualTabGroups[0].ContextualTabGroupAccessibilityObject;
 
                     case AccessibleNavigation.LastChild:
                         index = ribbon.ContextualTabGroups.Count - 1;
+                        if (index < 0)
+                            return null;
                         return ribbon.ContextualTabGroups[index].ContextualTabGroupAccessibilityObject;
 
                     // Moving in any direction between siblings is handed to the ribbon, identified
