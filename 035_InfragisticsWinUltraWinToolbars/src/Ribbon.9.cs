@@ -1399,7 +1399,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public override bool Equals(object obj)
 		{
 			RibbonItem item = obj as RibbonItem;
-			return null != item && item.itemType == this.itemType && object.Equals(this.context, item.context);
+			return null != item && item.itemType == this.itemType && object.Equals(this.Context, item.Context);
 		}
 
 		#endregion Equals
