@@ -929,11 +929,11 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			Control container = this.RibbonContainer;
 			IUltraControlElement controlElement = container as IUltraControlElement;
-			// PointToClient treats the argument as screen coordinates. Without a created handle or
+			// The point is already in the client coordinates of the dock area. Without a created handle or
 			// a main element, the result is null.
 			if ( null != container && container.IsHandleCreated && null != controlElement.MainUIElement )
 			{
-				Point pt = container.PointToClient( point );
+				Point pt = point;
 				UIElement element = controlElement.MainUIElement.ElementFromPoint( pt );
 
 				if ( null != element )
