@@ -36,15 +36,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// Shared key tip takes precedence over the instance key tip. With neither set the
+				// Instance key tip takes precedence over the shared key tip. With neither set the
 				// result is null.
-				if (this.SharedProps.KeyTip != null)
-					return this.SharedProps.KeyTip;
-
-				if (this.InstanceProps != null)
+				if (this.InstanceProps != null && this.InstanceProps.KeyTip != null)
 					return this.InstanceProps.KeyTip;
 
-				return null;
+				return this.SharedProps.KeyTip;
 			}
 		}
 		#endregion //KeyTipResolved
@@ -1200,8 +1197,9 @@ namespace Infragistics.Win.UltraWinToolbars
 					return;
 				}
 
-				// No change check and no metrics bump, unlike the caption and image setters.
+				// The metrics version is bumped so layout reflects the new style.
 				this.customizedDisplayStyle = value;
+				this.SharedProps.BumpMetricsVersion();
 			}
 		}
 		/// <summary>
@@ -1241,7 +1239,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 
 				// The metrics version is bumped only on an actual change, which forces layouts to
-				// be measured again. The display style and recently used setters never bump it.
+				// be measured again. The recently used setter never bumps it.
 				if (value != this.customizedImage)
 				{
 					this.customizedImage = value;
@@ -1395,10 +1393,10 @@ namespace Infragistics.Win.UltraWinToolbars
 					try
 					{
 						// Dirties every element while auto close-up is suspended, so any drop down
-						// or popup showing the tool stays open through the redraw. Nothing
-						// null-checks ToolbarsManager on this path, so setting a changed value on
-						// a tool that has no manager throws here.
-						this.ToolbarsManager.DirtyAllElements();
+						// or popup showing the tool stays open through the redraw. A tool that
+						// has no manager has no elements to dirty.
+						if (null != this.ToolbarsManager)
+							this.ToolbarsManager.DirtyAllElements();
 					}
 					finally
 					{

@@ -64,6 +64,12 @@ namespace WinComponents.Tests
 
 				Assert.Equal( "fileOpenItem", clicked );
 				Assert.Same( manager.Tools[ "fileOpenItem" ].SharedProps, manager.Tools[ "FILEOPENITEM" ].SharedProps );
+
+				// An instance key tip wins over the shared one.
+				ToolBase openInstance = ( (PopupMenuTool)manager.Tools[ "fileItem" ] ).Tools[ "fileOpenItem" ];
+				openInstance.SharedProps.KeyTip = "S";
+				openInstance.InstanceProps.KeyTip = "I";
+				Assert.Equal( "I", openInstance.KeyTipResolved );
 			}
 		}
 
