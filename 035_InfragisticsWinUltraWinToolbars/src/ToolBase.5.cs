@@ -91,10 +91,10 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					case AccessibleNavigation.Down :
 					case AccessibleNavigation.Next :
-						// Index comes from this tool, not from the attached parent, so menu-area
-						// navigation follows this tool's own position. Out-of-range indexes fall
+						// Index comes from the attached parent when there is one, so menu-area
+						// navigation follows that tool's position. Out-of-range indexes fall
 						// through to the general handling below.
-						newToolIndex = this.Index + 1;
+						newToolIndex = tool.Index + 1;
 						break;
 					case AccessibleNavigation.Left :
 					case AccessibleNavigation.Right :
@@ -103,7 +103,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						return null;
 					case AccessibleNavigation.Up :
 					case AccessibleNavigation.Previous :
-						newToolIndex = this.Index - 1;
+						newToolIndex = tool.Index - 1;
 						break;
 				}
 
@@ -529,10 +529,6 @@ namespace Infragistics.Win.UltraWinToolbars
 							uiRole.ResolveAppearance( ref appearance, ref requestedProps, RoleState.Checked );
 					}
 
-					// Here the defaults run before the Normal style and tool-level settings, which
-					// therefore only fill what the defaults left unset.
-					this.ResolveAppearancePhaseDefaults( ref phaseInfo, ref appearance, ref requestedProps );
-
 					// Defer to the Style
 					//
 					if ( resolutionOrder.UseStyleBefore )
@@ -541,6 +537,10 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( resolutionOrder.UseControlInfo )
 						this.ResolveToolLevelAppearanceHelper( phaseInfo.Phase, ref appearance, ref requestedProps, phaseInfo.UseLargeImages, isMenu, ownerIsRibbonGroup );				
 
+
+					// The defaults run last, so they only fill what the Normal style and
+					// tool-level settings left unset.
+					this.ResolveAppearancePhaseDefaults( ref phaseInfo, ref appearance, ref requestedProps );
 
 					break;
 				}
