@@ -1373,12 +1373,11 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				UltraToolbarBase toolbar = null;
 
-				// Only toolbar-owned tools get past this check. A tool that is neither menu-owned
-				// nor toolbar-owned has a UI element but is never selected or deselected by this
-				// method.
-				if (this.Tool.OwnerIsToolbarInternal)
+				// Only toolbar-owned and ribbon group tools get past this check. Any other tool
+				// has a UI element but is never selected or deselected by this method.
+				if (this.Tool.OwnerIsToolbarInternal || null != this.Tool.OwningRibbonGroup)
 				{
-					toolbar = this.tool.OwningToolbarInternal;
+					toolbar = this.Tool.OwnerIsToolbarInternal ? this.tool.OwningToolbarInternal : null;
 
 					// don't select when the toolbar isn't visible
 					if (null != toolbar && false == toolbar.VisibleResolved)
@@ -1391,7 +1390,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					UltraToolbarsManager manager = this.tool.ToolbarsManagerInControl;
 					RibbonGroup toolsRibbonGroup = this.Tool.OwningRibbonGroup;
 				
-					// Tools in a ribbon group are reached through this toolbar-owned branch too.
+					// Tools in a ribbon group are reached through this branch too.
 					// They are skipped while the ribbon is not resolved as visible, even if their
 					// toolbar is.
 					if (null != toolsRibbonGroup && false == manager.Ribbon.VisibleResolved)
