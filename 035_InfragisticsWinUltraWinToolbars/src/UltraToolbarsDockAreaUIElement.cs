@@ -725,7 +725,7 @@ namespace Infragistics.Win.UltraWinToolbars
                             // we determine the offset for the toolbar using the complete
                             // rect for the row 
                             //
-                            int currentToolbarRowPadding = cachedToolbarPositions[i + 1].Y - cachedToolbarPositions[i].Y;
+                            int currentToolbarRowPadding = i < currentRow.Toolbars.Count - 1 ? cachedToolbarPositions[i + 1].Y - cachedToolbarPositions[i].Y : 0;
                             currentToolbarRowPadding = 0 != currentToolbarRowPadding ? currentToolbarRowPadding : 0;
 
                             switch (this.ultraToolbarsDockArea.DockedPosition)
