@@ -377,7 +377,7 @@ namespace Infragistics.Win.UltraWinToolbars
                             break;
 
 						Point p = ToolbarsManagerUtilities.PointFromLParam(msg.LParam);
-                        int wParam = msg.WParam.ToInt32();
+                        int wParam = unchecked( (int)msg.WParam.ToInt64() );
                         // The high word of wParam is the signed wheel delta; the arithmetic shift
                         // keeps its sign, so scrolling toward the user gives a negative delta.
                         int delta = wParam >> 16;
