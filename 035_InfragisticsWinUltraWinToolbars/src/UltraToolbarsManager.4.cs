@@ -361,9 +361,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                             // This block must run whether or not the correction above was applied,
                             // because it handles the maximized cases. For any other display style
-                            // control falls through to the final return, which means the default
-                            // handler never sees WM_NCCALCSIZE and the client area keeps the
-                            // proposed window rectangle.
+                            // control breaks out to the default processing at the end of WndProc.
                             if ( this.toolbarsManager.currentFormDisplayStyle != FormDisplayStyle.Standard )
                             {
                                 Form ownerForm = this.toolbarsManager.DockWithinContainer as Form;
@@ -430,9 +428,9 @@ namespace Infragistics.Win.UltraWinToolbars
                                 break;
                             }
 
-                            // Reached only for the Standard display style, which skips the default
+                            // Reached only for the Standard display style, which gets the default
                             // processing at the end of WndProc.
-                            return;
+                            break;
 
                         case NativeWindowMethods.WM_NCHITTEST:
                             {
@@ -572,7 +570,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                             // The caption-free processing is used only when this window is the
                             // child being activated.
-                            if ( this.toolbarsManager.IsTabbedMdiChild && m.WParam == m.HWnd )
+                            if ( this.toolbarsManager.IsTabbedMdiChild && m.LParam == m.HWnd )
                             {
                                 this.CallWndProcBaseWithoutCaption( ref m );
                                 return;
