@@ -1119,6 +1119,8 @@ namespace Infragistics.Win.UltraWinToolbars
                         this.mdiParentManager.ActiveMdiChildManager = null;
 					}
 
+					this.mdiParentManager = value;
+
 					// A null value only detaches. The new parent records this manager as its
 					// active MDI child.
 					if ( value != null )

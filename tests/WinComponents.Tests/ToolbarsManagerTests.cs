@@ -96,6 +96,11 @@ namespace WinComponents.Tests
 				Assert.True( checkedInHandler );
 				Assert.True( byId.Checked );
 				Assert.False( byName.Checked );
+
+				// A non-mergeable manager takes the parent manager it is given.
+				UltraToolbarsManager parent = new UltraToolbarsManager( components );
+				manager.MdiParentManager = parent;
+				Assert.Same( parent, manager.MdiParentManager );
 			}
 		}
 
