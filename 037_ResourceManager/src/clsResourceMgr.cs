@@ -126,9 +126,9 @@ namespace ResourceManager
             try
             {
                 hc.Response.Clear();
-                // An absent parameter reads as null, which is not String.Empty, so it also takes
-                // the cached branch.
-                if (hc.Request.QueryString["NoCache"] != String.Empty)
+                // Only an absent parameter, which reads as null, takes the cached branch; any
+                // NoCache value, empty or not, disables caching.
+                if (hc.Request.QueryString["NoCache"] == null)
                 {
                     hc.Response.Cache.SetExpires(DateTime.Now.AddDays(1));
                     hc.Response.Cache.SetCacheability(HttpCacheability.Public);
