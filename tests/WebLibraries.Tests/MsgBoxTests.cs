@@ -30,6 +30,8 @@ namespace WebLibraries.Tests
             box.ShowConfirmation("Delete \"A\"?", "del", true, false);
 
             Assert.Equal("<script>MsgBoxTypeMessage=1; MsgBoxTextMessage=\"Delete \\u0022A\\u0022?\";</script>", Render(box));
+            // the user picks Yes on a page that handles no YesChosen
+            ((IPostBackEventHandler)box).RaisePostBackEvent("Yesdel");
         }
     }
 }

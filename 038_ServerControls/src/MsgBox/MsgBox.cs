@@ -155,12 +155,13 @@ namespace ServerControls.MsgBox
             switch (eventArgument.Substring(0, 3))
             {
                 case _YES:
-                    // Raised directly with no null check, so a handler must be attached whenever a
-                    // postback on that button is enabled.
-                    YesChosen(this, new StrEventArgs(eventArgument.Substring(3)));
+                    // Raised only when a handler is attached.
+                    if (YesChosen != null)
+                        YesChosen(this, new StrEventArgs(eventArgument.Substring(3)));
                     break;
                 case _NO:
-                    NoChosen(this, new StrEventArgs(eventArgument.Substring(3)));
+                    if (NoChosen != null)
+                        NoChosen(this, new StrEventArgs(eventArgument.Substring(3)));
                     break;
             }
         }
