@@ -114,7 +114,7 @@ namespace PelreRia.Authorization
                     clsAuthorizationGroups.LoadDDL(ddlAuthorizationGroup, rowAuthorizationRouteCatchAll.AuthorizationGroups.Id, string.Empty, true);
                 }
 
-                clsRequestType.LoadDDL(ddlRequestType, 0);
+                clsRequestType.LoadDDL(ddlRequestType, (rowAuthorizationRouteCatchAll.RequestType == null || rowAuthorizationRouteCatchAll.RequestType.Value == clsRequestType.Values.NONE) ? 0 : (int)rowAuthorizationRouteCatchAll.RequestType.Value);
 
                 this.chkAuthorizedByManager.Checked = rowAuthorizationRouteCatchAll.AuthorizedByManager;
             }
