@@ -125,7 +125,7 @@ namespace PelreRia.Authorization
 				{
 					BusinessRules.SystemTables.clsAuthorizationGroups.LoadDDL(ddlAuthorizationGroup, detail.AuthorizationGroups.Id, string.Empty, true);
 				}
-				BusinessRules.Common.clsRequestType.LoadDDL(ddlRequestType, 0);
+				BusinessRules.Common.clsRequestType.LoadDDL(ddlRequestType, (detail.RequestType == null || detail.RequestType.Value == BusinessRules.Common.clsRequestType.Values.NULL) ? 0 : (int) detail.RequestType.Value);
 				chkAuthorizedByManager.Checked = detail.AuthorizedByManager;
 			}
             // A selected group turns off and locks the manager box. With no group, the manager is
