@@ -155,9 +155,8 @@ namespace PelreRia.Authorization
 				else
 					BusinessRules.SystemTables.clsAuthorizationGroups.LoadDDL(this.ddlAuthorizationGroup, hierarchy.AuthorizationGroups.Id, string.Empty, true);
 
-				// This reload selects item 0 again, so the request type chosen above does not stay
-				// selected.
-				BusinessRules.Common.clsRequestType.LoadDDL(this.ddlRequestType, 0);
+				// This reload keeps the request type chosen above selected.
+				BusinessRules.Common.clsRequestType.LoadDDL(this.ddlRequestType, Convert.ToInt32(this.ddlRequestType.SelectedItem.Value));
 				this.chkAuthorizedByManager.Checked = hierarchy.AuthorizedByManager;
 			}//ELSE
 
