@@ -108,6 +108,20 @@ namespace WebApp.Tests
             Assert.Equal(2L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [dataOption] WHERE [name] IN ('North Office', 'Research')")));
         }
 
+        // two templates open in one session (two tabs): saving the first writes the first, not the one opened last
+        [Fact]
+        public void AdminSavesTheEmailTemplateOnHisForm()
+        {
+            _site.Execute("INSERT INTO [EmailTemplates] ([id], [emailType], [requestCategoryID], [subjectText], [bodyText], [showChangeDetails]) VALUES (901, 99, 74, 'First', '{0} {1} {2}', 0)");
+            _site.Execute("INSERT INTO [EmailTemplates] ([id], [emailType], [requestCategoryID], [subjectText], [bodyText], [showChangeDetails]) VALUES (902, 99, 74, 'Second', '{0} {1} {2}', 0)");
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page first = admin.Get("EmailTemplates/EmailTemplatesDetails.aspx?Id=901");
+            admin.Get("EmailTemplates/EmailTemplatesDetails.aspx?Id=902");
+            admin.Post(first, "btnSave", new Dictionary<string, string> { { "txtSubjectText", "First changed" } });
+            Assert.Equal("First changed", _site.Scalar("SELECT [subjectText] FROM [EmailTemplates] WHERE [id] = 901"));
+            Assert.Equal("Second", _site.Scalar("SELECT [subjectText] FROM [EmailTemplates] WHERE [id] = 902"));
+        }
+
         [Fact]
         public void SystemTablesListTheirRows()
         {

@@ -60,13 +60,14 @@ namespace PelreRia.EmailTemplates
 
             if (!this.Page.IsPostBack)
             {
-                // The id from the query string is kept in the session so that a later save writes
-                // to the same template.
+                // The id from the query string is kept in the session, and in the view state so that
+                // a later save writes to this form's template.
                 if (!string.IsNullOrEmpty(Request.QueryString["Id"]))
                 {
                     // A non-numeric id makes Convert.ToInt32 throw; an id of zero turns the next
                     // save into an insert.
                     SessionManager.Instance.EmailTemplateId = Convert.ToInt32(Request.QueryString["Id"]);
+                    ViewState["EmailTemplateId"] = SessionManager.Instance.EmailTemplateId;
                 }
                 else
                 {
@@ -176,6 +177,7 @@ namespace PelreRia.EmailTemplates
         private void CreateUpdate()
         {
             EmailTemplatesData emailTemplate = null;
+            SessionManager.Instance.EmailTemplateId = (long)ViewState["EmailTemplateId"];
 
             try
             {
