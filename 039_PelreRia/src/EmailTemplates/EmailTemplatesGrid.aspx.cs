@@ -104,6 +104,7 @@ namespace PelreRia.EmailTemplates {
         private void webGrid_InitializeDataSource (object sender, UltraGridEventArgs e) {
             // The grid asks for its rows through this event, so they are fetched again by LoadGrid
             // rather than kept in state.
+            this.SetupManagers(this.ado);
             this.LoadGrid();
         }
 
