@@ -235,18 +235,18 @@ namespace WebApp.Tests
             Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
         }
 
-        // the list links the document to the viewer (the grid writes the link cell as html), which answers with the
-        // document alone: its bytes as stored, a pound sign arriving as one character
+        // the list links the document to the viewer (the grid writes the link cell as html, its file name encoded), which
+        // answers with the document alone: its bytes as stored, a pound sign arriving as one character
         [Fact]
         public void ManagerDownloadsHisDocument()
         {
-            string file = Path.Combine(Path.GetDirectoryName(_site.MailFolder), "pay slip.txt");
+            string file = Path.Combine(Path.GetDirectoryName(_site.MailFolder), "pay & slip.txt");
             File.WriteAllText(file, "Payslip: \u00a3100\n");
             _site.Execute("INSERT INTO [EmployeeDocuments] ([empid], [Description], [Location], [ClassType], [DocCat], [DateCreated]) VALUES (102, 'Payslip', '" + file + "', 'Letter', 'General', '2020-01-01 00:00:00')");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            System.Text.RegularExpressions.Match link = System.Text.RegularExpressions.Regex.Match(manager.Get("Employee/EmployeeDocuments.aspx").Html, "<a href='(EmployeeDocumentViewer.aspx[^']*)'>pay slip.txt</a>");
+            System.Text.RegularExpressions.Match link = System.Text.RegularExpressions.Regex.Match(manager.Get("Employee/EmployeeDocuments.aspx").Html, "<a href=\"(EmployeeDocumentViewer.aspx[^\"]*)\">pay &amp; slip.txt</a>");
             Assert.True(link.Success);
-            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + link.Groups[1].Value).Html);
+            Assert.Equal("Payslip: \u00a3100\n", manager.Get("Employee/" + System.Web.HttpUtility.HtmlDecode(link.Groups[1].Value)).Html);
         }
 
         // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked; on

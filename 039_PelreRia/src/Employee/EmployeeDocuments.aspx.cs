@@ -114,7 +114,7 @@ namespace PelreRia.Employee
 						dr["empid"].ToString(), Server.UrlEncode(dr["Description"].ToString()));
 
 					dr["Location"] = 
-						string.Format("<a href='{0}'>{1}</a>", address, fileName);
+						string.Format("<a href=\"{0}\">{1}</a>", Server.HtmlEncode(address), Server.HtmlEncode(fileName));
 				}
 
 			}
