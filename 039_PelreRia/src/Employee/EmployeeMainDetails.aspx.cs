@@ -355,11 +355,14 @@ namespace PelreRia.Employee
                     {
                         try
                         {
-                            FileStream fileTemporary =
-                                File.OpenRead(postedFile.FileName);
+                            if (File.Exists(postedFile.FileName))
+                            {
+                                FileStream fileTemporary =
+                                    File.OpenRead(postedFile.FileName);
 
-                            fileTemporary.Flush();
-                            fileTemporary.Close();
+                                fileTemporary.Flush();
+                                fileTemporary.Close();
+                            }
 
                             byte[] Buffer = new byte[fileLen];
 
