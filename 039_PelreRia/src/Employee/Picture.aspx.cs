@@ -45,6 +45,30 @@ namespace PelreRia.Employee
                 "ResourceManager.Images.Misc", "silhouette-nophotoassigned.png");
         }
 
+        private bool IsInSavedPhotosLocation(string path)
+        {
+            var adoConnectionManager = new AdoConnectionManager(
+                DataAccess.Common.clsBaseDB.GetODBCConnectionString());
+            var DocumentSettingsManager = new DocumentSettingsManagerData();
+            DocumentSettingsManager.setDocumentSettingsManagerAdo(
+                adoConnectionManager.getDocumentSettingsManagerAdo());
+            var documentSettings = DocumentSettingsManager.getDocumentSettings(0);
+            if (documentSettings == null)
+            {
+                return false;
+            }
+
+            string savedPhotosLocation = documentSettings.getSavedPhotosLocation();
+            if (string.IsNullOrEmpty(savedPhotosLocation))
+            {
+                return false;
+            }
+
+            string fullRoot = Path.GetFullPath(savedPhotosLocation)
+                .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(fullRoot, StringComparison.OrdinalIgnoreCase);
+        }
+
         private void ServeExistingImage(string FullValidPath)
         {
             Response.Clear();
@@ -160,7 +184,7 @@ namespace PelreRia.Employee
                 var currentEmployee = new clsEmployee(SessionManager.Instance.SelectedEmployeeId);
             }
 
-            if (!File.Exists(empPhotoCode))
+            if (!File.Exists(empPhotoCode) || !this.IsInSavedPhotosLocation(empPhotoCode))
             {
                 return;
             }
