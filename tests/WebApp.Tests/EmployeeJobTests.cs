@@ -279,10 +279,13 @@ namespace WebApp.Tests
         {
             _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (952, 102, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', 41, 13, 0, 1, 'flu', 102)");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
-            Assert.Contains("Sickness", manager.Get("EmployeeAbsence/EmployeeAbsenceTable.aspx").Html);
+            Page table = manager.Get("EmployeeAbsence/EmployeeAbsenceTable.aspx");
+            Assert.Contains("Sickness", table.Html);
             System.Text.RegularExpressions.Match chart = System.Text.RegularExpressions.Regex.Match(manager.Get("EmployeeAbsence/EmployeeAbsenceGraph.aspx").Html, "src=\"[^\"]*/(EmployeeAbsence/ImagePipe.aspx\\?id=[^\"]*)\"[^>]*width:383px");
             Assert.True(chart.Success);
             Assert.Contains("IHDR", manager.Get(chart.Groups[1].Value).Html);
+            int year = DateTime.Today.Year - 1;
+            Assert.DoesNotContain("Sickness", manager.Post(table, "calEndDate", new Dictionary<string, string> { { "calStartDate_hidden", Date(new DateTime(year, 1, 1)) }, { "calEndDate_hidden", Date(new DateTime(year, 12, 31)) } }).Html);
         }
 
         // the dashboard's half gauge draws its ranges (green: the days remaining), not only its needle

@@ -183,6 +183,7 @@ namespace PelreRia.EmployeeAbsence
                 }
                 else
                 {
+                    this.webGrid.Rows.Clear();
                     this.lblUserMessage.Text = ResourceManager.Messages.MSG.NO_ABSENCE_RECORDS;
                 }
             }
