@@ -132,9 +132,15 @@ namespace PelreRia.EmployeeChangeRequests
             }
 
             // The loaded request is cached for the Approve and Reject postbacks, which read it
-            // back from this session key. Any later page load in the same session replaces it.
-            Session["changeRequestData"] = changeRequest;
+            // back from this session key. The key includes the request type and id, so each
+            // displayed request keeps its own entry.
+            Session[ChangeRequestSessionKey()] = changeRequest;
             LoadData(changeRequest);
+        }
+
+        private string ChangeRequestSessionKey()
+        {
+            return "changeRequestData" + Request.QueryString["crtype"] + "_" + Request.QueryString["crid"];
         }
 
         /// <summary>
@@ -501,7 +507,7 @@ namespace PelreRia.EmployeeChangeRequests
                             // With two stored contacts, the one whose name matches requested
                             // contact 1, ignoring case, goes in slot 1 and the other in slot 2. If
                             // neither matches, list order is used.
-                            if (changeRequestData.EmployeeEmergencyContact1.getName().Equals(contact.getName(), StringComparison.InvariantCultureIgnoreCase))
+                            if (String.Equals(changeRequestData.EmployeeEmergencyContact1.getName(), contact.getName(), StringComparison.InvariantCultureIgnoreCase))
                             {
                                 existingContact1 = contact;
                                 break;
@@ -805,7 +811,7 @@ namespace PelreRia.EmployeeChangeRequests
             // The request shown was cached in session by webGridInitializeDataSource. Approval
             // acts on that cached copy, not on the query string, so a postback with no prior grid
             // load does nothing.
-            ChangeRequestData changeRequest = Session["changeRequestData"] as ChangeRequestData;
+            ChangeRequestData changeRequest = Session[ChangeRequestSessionKey()] as ChangeRequestData;
             if (changeRequest == null)
             {
                 return;
@@ -1074,7 +1080,7 @@ namespace PelreRia.EmployeeChangeRequests
         {
             // Rejection deletes the pending request and emails the requester. The employee record
             // itself is never touched.
-            ChangeRequestData changeRequest = Session["changeRequestData"] as ChangeRequestData;
+            ChangeRequestData changeRequest = Session[ChangeRequestSessionKey()] as ChangeRequestData;
             if (changeRequest == null)
             {
                 return;
