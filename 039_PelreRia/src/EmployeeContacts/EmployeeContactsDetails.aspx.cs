@@ -75,7 +75,17 @@ namespace PelreRia.EmployeeContacts
             {
                 if (!String.IsNullOrEmpty(this.Request.QueryString["Id"]))
                 {
-                    SessionManager.Instance.EmployeeContactId = Convert.ToInt32(this.Request.QueryString["Id"]);
+                    int contactId = Convert.ToInt32(this.Request.QueryString["Id"]);
+                    if (contactId != 0)
+                    {
+                        EmployeeContactDetailsData requested = this.contactDetailsManager.getContactDetails(contactId);
+                        if (requested == null || requested.getCalrinixID() != SessionManager.Instance.SelectedEmployeeId)
+                        {
+                            this.Response.Write("<script>self.location.href='" + this.UrlBase + "/Common/Dummy.aspx';</script>");
+                            return;
+                        }
+                    }
+                    SessionManager.Instance.EmployeeContactId = contactId;
                 }
                 else
                 {
@@ -202,7 +212,7 @@ namespace PelreRia.EmployeeContacts
                 this.contactDetails = this.contactDetailsManager.getContactDetails(SessionManager.Instance.EmployeeContactId);
             }
 
-            this.contactDetails.setCalrinixID(SessionManager.Instance.EmployeeId);
+            this.contactDetails.setCalrinixID(SessionManager.Instance.SelectedEmployeeId);
             this.contactDetails.setContactTypeID(ddlContactType.SelectedValue != string.Empty ? Convert.ToInt32(ddlContactType.SelectedItem.Value) : 0);
             this.contactDetails.setAddress1(txtAddress1.Text);
             this.contactDetails.setAddress2(txtAddress2.Text);
@@ -291,7 +301,7 @@ namespace PelreRia.EmployeeContacts
 
         void UpdateMainContactStatus(EmployeeContactDetailsData currentContact)
         {
-            List<EmployeeContactDetailsData> contacts = Generics.ConvertToList<EmployeeContactDetailsData>(contactDetailsManager.getEmployeeContactDetailsList(SessionManager.Instance.EmployeeId));
+            List<EmployeeContactDetailsData> contacts = Generics.ConvertToList<EmployeeContactDetailsData>(contactDetailsManager.getEmployeeContactDetailsList(SessionManager.Instance.SelectedEmployeeId));
 
             if (contacts == null || contacts.Count == 0) return;
 
