@@ -192,6 +192,10 @@ namespace WebApp.Tests
                 { "ddlContactType", "36" }, { "txtAddress1", "1 High Street" }, { "txtPostcode", "AB1 2CD" }, { "calEffectiveDate_hidden", Date(new DateTime(DateTime.Today.Year, 1, 1)) },
             });
             Assert.Equal("AB1 2CD", _site.Scalar("SELECT [postcode] FROM [employeeContactDetails] WHERE [calrinixID] = 102 AND [address1] = '1 High Street'"));
+
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            manager.Post(manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx"), "btnSave", new Dictionary<string, string> { { "txtnok1name", "Sam Smith" }, { "ddlNok1rel", "28" } });
+            Assert.Equal("Jane Jones", _site.Scalar("SELECT [name] FROM [employeeEmergencyContact] WHERE [calrinixID] = 102"));
         }
 
         [Fact]

@@ -340,7 +340,7 @@ namespace PelreRia.EmployeeEmergencyContacts
 
             // The current contacts are reloaded from the database at save time, so later
             // comparisons are against stored values, not the session copy.
-            CreateUpdate(clsEmployeeEmergencyContact.GetAllEmergencyContacts(SessionManager.Instance.EmployeeId));
+            CreateUpdate(clsEmployeeEmergencyContact.GetAllEmergencyContacts(SessionManager.Instance.SelectedEmployeeId));
         }
 
         /// <summary>
