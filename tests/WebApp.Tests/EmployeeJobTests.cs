@@ -176,6 +176,7 @@ namespace WebApp.Tests
             Assert.Contains("Start Date and End Date days have is invalid.", book(start.AddDays(1), start).Html);
             Assert.Contains("forwarded to your manager", book(start, start.AddDays(1)).Html);
             Assert.Contains(start.AddDays(1).ToString("dd/MM/yyyy") + " - " + start.AddDays(2).ToString("dd/MM/yyyy") + " overlaps with existing absences.", book(start.AddDays(1), start.AddDays(2)).Html);
+            Assert.Contains(start.AddDays(-1).ToString("dd/MM/yyyy") + " - " + start.AddDays(1).ToString("dd/MM/yyyy") + " overlaps with existing absences.", book(start.AddDays(-1), start.AddDays(1)).Html);
         }
 
         [Fact]

@@ -970,11 +970,12 @@ namespace PelreRia.EmployeeHolidays
                 if (holidaysList != null && holidaysList.Length > 0)
                 {
                     DateTime startDate = Convert.ToDateTime(calStartDate.Value);
+                    DateTime endDate = Convert.ToDateTime(calEndDate.Value);
                     if (startDate != DateTime.MinValue)
                     {
                         foreach (clsEmployeeHolidaysRequestRow hol in holidaysList)
                         {
-                            if (hol.Id != PelreRia.Common.Classes.SessionManager.Instance.EmployeeHolidayRequestId && (startDate >= hol.StartDate && startDate <= hol.EndDate))
+                            if (hol.Id != PelreRia.Common.Classes.SessionManager.Instance.EmployeeHolidayRequestId && (startDate <= hol.EndDate && endDate >= hol.StartDate))
                             {
                                 _Error_Msg = string.Format(Messages.ERROR.HOLIDAY_OVELAPS, startDate.ToShortDateString(), Convert.ToDateTime(calEndDate.Value).ToShortDateString());
                                 return false;
