@@ -257,9 +257,9 @@ namespace PelreRia.EmployeeHolidays
      {
       clsEmployeeHolidaysRequest currentRequest;
 
-      // Entitlement is read for today's date, not for the holiday year chosen in the drop-down.
-      // Taken and pending, however, come from rows within the chosen year's dates.
-      double nTotalEntitlement = this.employeeHolidayYearManager.getHolidayEntitlement(SessionManager.Instance.EmployeeId, DateTime.Today);
+      // Entitlement is read for the start date of the holiday year chosen in the drop-down.
+      // Taken and pending come from rows within the chosen year's dates.
+      double nTotalEntitlement = this.employeeHolidayYearManager.getHolidayEntitlement(SessionManager.Instance.EmployeeId, yearProfile.getStartDate());
 
       this.txtEntitlement.Text = nTotalEntitlement.ToString();
 
@@ -304,6 +304,10 @@ namespace PelreRia.EmployeeHolidays
     }
     else
     {
+     this.webGrid.Rows.Clear();
+     this.txtTaken.Text = String.Empty;
+     this.txtWaiting.Text = String.Empty;
+     this.txtRemaining.Text = String.Empty;
      this.lblUserMessage.Text = MSG.MSG.NO_HOLIDAY_RECORDS;
     }
    }
