@@ -282,7 +282,7 @@ namespace PelreRia.EmployeeHolidaysRequest
                 return;
             }
 
-            holidayEntitlement = employeeHolidayYearManager.getHolidayEntitlement(_empId, DateTime.Today);
+            holidayEntitlement = employeeHolidayYearManager.getHolidayEntitlement(_empId, q.StartDate);
             lblEntitlement.Text = Convert.ToString(holidayEntitlement);
         }
 
@@ -381,7 +381,7 @@ namespace PelreRia.EmployeeHolidaysRequest
                 request = new clsEmployeeHolidaysRequest(SessionManager.Instance.EmployeeHolidayRequestId);
 
                 /*** This is mainly for 2 step process. Need to re-check the status before updating/creating the holidays ***/
-                if (request.RequestStatusType.Value == clsRequestStatusType.Values.Authorised)
+                if (request.RequestStatusType != null && request.RequestStatusType.Value == clsRequestStatusType.Values.Authorised)
                 {
                     holiday = new clsEmployeeHolidays(request.Employee.Id, request.StartDate);
 
@@ -501,7 +501,10 @@ namespace PelreRia.EmployeeHolidaysRequest
                 {
                     clsEmployeeHolidays employeeHolidays = new clsEmployeeHolidays(Convert.ToInt32(row["elasid"]), Convert.ToDateTime(row["StartDate"]));
 
-                    if (employeeHolidays.CategoryID == holidayCategoryId && employeeHolidays.ReasonID == holidayReasonId && employeeHolidays.StartDate >= holidayYear.getStartDate())
+                    HolidayYearData rowHolidayYear = holidayYearManager.getHolidayYear(employeeHolidays.StartDate);
+
+                    if (employeeHolidays.CategoryID == holidayCategoryId && employeeHolidays.ReasonID == holidayReasonId && employeeHolidays.StartDate >= holidayYear.getStartDate()
+                        && rowHolidayYear != null && rowHolidayYear.getName() == holidayYear.getName())
                     {
                         taken += Convert.ToDouble(row["durationdays"]);
                     }
