@@ -227,6 +227,7 @@ namespace WebApp.Tests
             string list = manager.Get("EmployeeSearch/EmployeeSearchTable.aspx").Html;
             Assert.Contains("Smith", list);
             Assert.DoesNotContain("Jones", list);
+            Assert.Equal(200, manager.Post(manager.Get("EmployeeSearch/EmployeeSearchCriteria.aspx"), "btnSearch", new Dictionary<string, string> { { "txtEmpId", "9999999999" } }).Status);
         }
 
         // an authorised holiday (recorded in employeeAttendance) shows on the employee's month as the planner opens

@@ -118,9 +118,15 @@ namespace PelreRia.EmployeeSearch
 			clsEmployeeSet employeeSet = new clsEmployeeSet();
 			clsEmployeeJobSet employeeJobSet = new clsEmployeeJobSet();
 
-			// Convert.ToInt32 throws for ids over int range, which the 10-digit max length still
-			// allows.
-			employeeSet.EmployeeId = Convert.ToInt32(txtEmpId.Value);
+			// Ids over int range, which the 10-digit max length still allows, are reset to the
+			// unset id.
+			long empId = Convert.ToInt64(txtEmpId.Value);
+			if (empId > int.MaxValue || empId < int.MinValue)
+			{
+				empId = 0;
+				txtEmpId.Value = 0;
+			}
+			employeeSet.EmployeeId = (int)empId;
 
 			txtFirstname.Text = txtFirstname.Text.Trim();
 			if (txtFirstname.Text.Length > 0)
