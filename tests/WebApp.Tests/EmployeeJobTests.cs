@@ -238,7 +238,10 @@ namespace WebApp.Tests
             _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [durationDays], [notes], [elasid]) VALUES (951, 101, '" + today + "', '" + today + "', 40, 0, 1, 'planner', 101)");
             Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
             Assert.Equal(200, employee.Get("HolidaysPlanner/HolidaysPlannerFrame.aspx").Status);
-            Assert.Contains("Ann Smith", employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx").Html);
+            Page month = employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx");
+            Assert.Contains("Ann Smith", month.Html);
+            _site.Execute("INSERT INTO [employeeTraining] ([id], [calrinixID], [startDate], [endDate], [courseID], [duration]) VALUES (954, 101, '" + today + "', '" + today + "', 0, 7.25)");
+            Assert.Contains("Ann Smith (0) (7.25)", employee.Post(month, "chkShowCourses", new Dictionary<string, string> { { "chkShowCourses", "on" } }).Html);
         }
 
         // the list links the document to the viewer (the grid writes the link cell as html, its file name encoded), which

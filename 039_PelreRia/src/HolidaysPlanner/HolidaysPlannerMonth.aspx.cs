@@ -414,7 +414,7 @@ namespace PelreRia.HolidaysPlanner
                     foreach (DataRow current in trainingDt.Rows)
                     {
                         DataRow newRow = plannerDt.NewRow();
-                        newRow["CalrinixID"] = current["CalrinixID"];
+                        newRow["elasid"] = current["CalrinixID"];
                         newRow["Surname"] = current["Surname"];
                         newRow["forename"] = current["forename"];
                         newRow["ReasonColumnName"] = current["ReasonColumnName"];
@@ -438,7 +438,7 @@ namespace PelreRia.HolidaysPlanner
 
             this.Calendar.DataColorField = "Color";
             this.Calendar.NewLinkFormat = string.Format(
-                "javascript: window.location.href('ViewCalendarDetails.aspx?{0}={{0}}');", 
+                "javascript: window.location.href='ViewCalendarDetails.aspx?{0}={{0}}';", 
                 "StartDate");
             this.Calendar.SelectedDate = Convert.ToDateTime(this.calDate.Value);
             this.Calendar.DataBind();
