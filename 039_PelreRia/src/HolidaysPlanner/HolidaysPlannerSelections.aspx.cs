@@ -138,6 +138,7 @@ namespace PelreRia.HolidaysPlanner
         protected void LocationSelectedIndexChanged(object sender, EventArgs e)
         {
             SetupDepatmentDDL("-     ALL     -", true);
+            SessionManager.Instance.SelectedDepartmentPlanner = ddlDepartment.SelectedItem.Value;
             SessionManager.Instance.SelectedLocationPlanner = ddlLocation.SelectedItem.Value;
             ReloadPlanner();
         }
