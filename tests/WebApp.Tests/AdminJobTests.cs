@@ -52,6 +52,9 @@ namespace WebApp.Tests
             admin.Post(admin.Get("IUsers/IUsersDetails.aspx?Id=3"), "btnSave", null);
             Assert.Equal(new DateTime(2020, 1, 1), Convert.ToDateTime(_site.Scalar("SELECT [startDate] FROM [employee] WHERE [id] = 102")));
             Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT [requestGroupID] FROM [employee] WHERE [id] = 102")));
+            // the built-in ADMIN login has no employee: its blank employee entry saves
+            admin.Post(admin.Get("IUsers/IUsersDetails.aspx?Id=1"), "btnSave", new Dictionary<string, string> { { "txtSecurityLevel", "5" } });
+            Assert.Equal(5L, Convert.ToInt64(_site.Scalar("SELECT [SecurityLevel] FROM [SelfServiceIUsers] WHERE [Id] = 1")));
         }
 
         [Fact]

@@ -266,9 +266,11 @@ namespace PelreRia.IUsers
 			txtSecurityLevel.Value = user.SecurityLevel;
 			chkAccountDisabled.Checked = user.AccountDisabled;
 
-            // Reads the request group from the user's employee without a null check, unlike the
-            // employee check above.
-            this.SetSelectedComboItem(ddlRequestGroup, user.Employee.RequestGroupId);
+            // Reads the request group from the user's employee, when one is linked.
+            if (user.Employee != null)
+            {
+                this.SetSelectedComboItem(ddlRequestGroup, user.Employee.RequestGroupId);
+            }
         }
 
         /// <summary>
@@ -355,7 +357,7 @@ namespace PelreRia.IUsers
                 userDetail.Profile = new BusinessRules.IProfile.clsIProfile(Convert.ToInt32(ddlProfile.SelectedValue));
                 // The request group belongs to the employee record, not to the login, so it is
                 // saved through the employee manager before the user is updated.
-                if (ddlEmployees.SelectedItem != null && this.employeeManager != null)
+                if (ddlEmployees.SelectedItem != null && ddlEmployees.SelectedItem.Value != string.Empty && this.employeeManager != null)
                 {
                     userDetail.Employee = new BusinessRules.Employee.clsEmployee(Convert.ToInt32(ddlEmployees.SelectedItem.Value));
 
