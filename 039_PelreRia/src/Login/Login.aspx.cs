@@ -303,7 +303,7 @@ namespace PelreRia.Login
 					return;
 				}
 
-				BusinessRules.Employee.clsEmployeeJob rEmployeeJob = new BusinessRules.Employee.clsEmployeeJob(rUsers.Employee.Id);
+				BusinessRules.Employee.clsEmployeeJob rEmployeeJob = rUsers.Employee == null ? null : new BusinessRules.Employee.clsEmployeeJob(rUsers.Employee.Id);
 				if (!rUsers.Profile.ProfileType.IsAdmin && !rEmployeeJob.IsPersisted)
 				{
 					MsgBox.ShowMessage(ResourceManager.Messages.ERROR.EMPLOYEE_JOB_DOES_NOT_ASSIGNED);					
@@ -334,8 +334,8 @@ namespace PelreRia.Login
 			smInstance.IUserId = rUsers.Id;
 			smInstance.IUsers = rUsers;
 
-			BusinessRules.Employee.clsEmployee rEmployee = new BusinessRules.Employee.clsEmployee(rUsers.Employee.Id);
-			if(rEmployee.IsPersisted)
+			BusinessRules.Employee.clsEmployee rEmployee = rUsers.Employee == null ? null : new BusinessRules.Employee.clsEmployee(rUsers.Employee.Id);
+			if(rEmployee != null && rEmployee.IsPersisted)
 			{
 				smInstance.EmployeeId = rEmployee.Id;
 			}
