@@ -173,7 +173,7 @@ namespace PelreRia.RequestGroups
         private DataTable PutInDataTable(List<SelfServiceRequestGroupData> emailTemplates)
         {
             DataTable dataTable = new DataTable();
-            dataTable.Columns.Add("ID", typeof(int));
+            dataTable.Columns.Add("id", typeof(int));
             dataTable.Columns.Add("Group Name", typeof(string));
             dataTable.Columns.Add("Group Owner Email", typeof(string));
             dataTable.Columns.Add("Authoriser", typeof(string));
