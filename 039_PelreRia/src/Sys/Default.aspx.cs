@@ -19,10 +19,11 @@ namespace PelreRia.Sys
 		protected TitleLabel titleLabel;
 
 		/// <summary>
-		/// Sets the title during init, and base.OnInit is never called.
+		/// Sets the title during init.
 		/// </summary>
 		protected override void OnInit(EventArgs e)
 		{			
+			base.OnInit(e);
 			titleLabel.Text = ResourceManager.Messages.MSG.SYSTEM_TABLES;
 			titleLabel.Image = "~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&Res=SystemTables.gif";
 		}
