@@ -176,8 +176,9 @@ namespace PelreRia.Sys
                 return false;
             }
 
-            // The duplicate check runs only for new rows.
-            if (SessionManager.Instance.Keyfield == "0")
+            // The duplicate check runs for new rows and for rows whose key is being renamed.
+            if (SessionManager.Instance.Keyfield == "0" ||
+                !String.Equals(SessionManager.Instance.Keyfield, txtKeyfield.Text, StringComparison.OrdinalIgnoreCase))
             {
                 BusinessRules.SystemTables.clsValidTable vt = new BusinessRules.SystemTables.clsValidTable(new BusinessRules.Common.clsValidTableName(SessionManager.Instance.ValidTableId).ToString(), txtKeyfield.Text);
                 if (vt.IsPersisted)
