@@ -23,10 +23,11 @@ namespace PelreRia.Sys
         #region "Event Handlers"
 
         /// <summary>
-        /// Sets the title text and icon in OnInit, without calling the base OnInit.
+        /// Sets the title text and icon in OnInit.
         /// </summary>
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             // The title is the same for every system table and does not depend on the table being
             // edited.
             titleLabel.Text = ResourceManager.Messages.MSG.SYSTEM_TABLES;
