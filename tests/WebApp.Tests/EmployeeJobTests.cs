@@ -297,12 +297,17 @@ namespace WebApp.Tests
             Assert.DoesNotContain("Sickness", manager.Post(table, "calEndDate", new Dictionary<string, string> { { "calStartDate_hidden", Date(new DateTime(year, 1, 1)) }, { "calEndDate_hidden", Date(new DateTime(year, 12, 31)) } }).Html);
         }
 
-        // the dashboard's half gauge draws its ranges (green: the days remaining), not only its needle
+        // the dashboard's half gauge draws its ranges (green: the days remaining), not only its needle; an entitlement
+        // past the gauge's designed 25 days shows its remaining days whole
         [Fact]
         public void DashboardGaugeShowsTheRemainingDays()
         {
             Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
-            System.Text.RegularExpressions.Match gauge = System.Text.RegularExpressions.Regex.Match(employee.Get("Employee/EmployeeDashBoard.aspx").Html, "src=\"/PelreRia/(Employee/GaugeImages/[^\"]*)\"");
+            _site.Execute("UPDATE [employeeHolidayYear] SET [entitlement] = 40 WHERE [calrinixID] = 101");
+            Page dashboard = employee.Get("Employee/EmployeeDashBoard.aspx");
+            _site.Execute("UPDATE [employeeHolidayYear] SET [entitlement] = 25 WHERE [calrinixID] = 101");
+            Assert.True(double.Parse(dashboard.Text("lblRemaining").Split(' ')[0]) > 25, dashboard.Text("lblRemaining"));
+            System.Text.RegularExpressions.Match gauge = System.Text.RegularExpressions.Regex.Match(dashboard.Html, "src=\"/PelreRia/(Employee/GaugeImages/[^\"]*)\"");
             Assert.True(gauge.Success);
             int green = 0;
             using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(new MemoryStream(employee.Bytes(gauge.Groups[1].Value))))

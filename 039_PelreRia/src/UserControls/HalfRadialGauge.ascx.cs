@@ -22,6 +22,7 @@ namespace PelreRia.UserControls
     public class HalfRadialGauge : System.Web.UI.UserControl
     {
         private bool _isHolidayYearAssigned=false;
+        private Int64? _employeeId;
 
         protected Infragistics.WebUI.UltraWebGauge.UltraGauge UltraGauge1;
 
@@ -40,6 +41,8 @@ namespace PelreRia.UserControls
             if (employeeID == 0) // new employee
                 return;
 
+            _employeeId = employeeID;
+
             //get assigned holiday year
             Calrinix.Data.Interfaces.IEmployeeHolidayYearManagerAdo empHolidayYearAdo = ado.getEmployeeHolidayYearManagerAdo();
             if (empHolidayYearAdo.isHolidayYearAssignedToEmployee(employeeID))
@@ -52,11 +55,10 @@ namespace PelreRia.UserControls
 
                 try
                 {
-                    // The needle is set before the scale end. SetMaxScaleValue pulls the needle
-                    // back if it exceeds the new end, but a needle set while the old end is
-                    // smaller is clipped to that old end.
-                    NeedleValue = remaining;
+                    // The scale end is set before the needle, so the needle is clipped to the
+                    // new end rather than the old one.
                     ScaleMaxValue = entitlement;
+                    NeedleValue = remaining;
                 }
                 catch (Exception exc)
                 {
@@ -118,8 +120,8 @@ namespace PelreRia.UserControls
             }
         }
         /// <summary>
-        /// Sum of authorised holiday requests for the session employee that start after now, in
-        /// days.
+        /// Sum of authorised holiday requests for the displayed employee (the session employee if
+        /// none was set) that start after now, in days.
         /// </summary>
         public double AllocatedDays //holidays in future which have been authorised.
         {
@@ -179,8 +181,8 @@ namespace PelreRia.UserControls
         }
 
         /// <summary>
-        /// Loads every holiday request row and filters in memory. It uses the session's employee
-        /// id, not the employeeID passed to SetEmployeeHolidayMode.
+        /// Loads every holiday request row and filters in memory. It uses the employeeID passed to
+        /// SetEmployeeHolidayMode, or the session's employee id if none was passed.
         /// </summary>
         private double getAllocatedHolidays()
         {
@@ -198,7 +200,7 @@ namespace PelreRia.UserControls
                     {
                         DataAccess.Authorization.clsEmployeeHolidaysRequestRow eHolReq = eHolReqs[i];
 
-                        if (eHolReq.EmployeeId == SessionManager.Instance.EmployeeId)
+                        if (_employeeId.HasValue ? eHolReq.EmployeeId == _employeeId.Value : eHolReq.EmployeeId == SessionManager.Instance.EmployeeId)
                         {
                             BusinessRules.Common.clsRequestStatusType reqStatType = new BusinessRules.Common.clsRequestStatusType(eHolReq.RequestStatusTypeId);
                             if (eHolReq.StartDate.CompareTo(System.DateTime.Now) > 0 && reqStatType.IsAuthorised)
