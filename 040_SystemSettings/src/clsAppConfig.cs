@@ -1642,7 +1642,7 @@ namespace SystemSettings
 
             // Reads the value of the "pwd" key. Because the capture stops at the first ";", a
             // password containing a semicolon comes back truncated.
-            System.Text.RegularExpressions.Regex regx = new System.Text.RegularExpressions.Regex(@"pwd\s*=\s*([^;$]*)(;|$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex regx = new System.Text.RegularExpressions.Regex(@"pwd\s*=\s*([^;]*)(;|$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             System.Text.RegularExpressions.Match result = regx.Match(myConnectionString);
             if (result.Success)
                 return result.Groups[1].ToString();
