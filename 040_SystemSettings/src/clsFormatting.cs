@@ -12,7 +12,7 @@ namespace SystemSettings
 
 
 
-            return dt.ToString("dd MMMM yyyy");
+            return dt.ToString("dd MMMM yyyy", cultureInfo);
         }
 
 
