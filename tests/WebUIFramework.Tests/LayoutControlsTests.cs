@@ -74,6 +74,8 @@ namespace WebUIFramework.Tests
 				this.Splitter = new WebSplitter { ID = "splitter1", Width = Unit.Pixel(400), Height = Unit.Pixel(200) };
 				this.Splitter.Panes.Add(new SplitterPane());
 				this.Splitter.Panes.Add(new SplitterPane());
+				this.Splitter.ClientEvents.SplitterBarMouseDown = "barDown";
+				this.Splitter.ClientEvents.Expanded = "paneExpanded";
 				this.Splitter.SplitterPaneSizeChanged += delegate(object sender, SplitterPaneSizeChangedEventArgs args) { this.Resized = args.Pane; };
 				form.Controls.Add(this.Splitter);
 				base.OnInit(e);
@@ -93,6 +95,8 @@ namespace WebUIFramework.Tests
 			string html = PageHost.Run(new SplitterPage(), null);
 			Assert.Contains("$create(Infragistics.Web.UI.WebSplitter", html);
 			Assert.Contains("igspl_Pane", html);
+			Assert.Contains("\"SplitterBarMouseDown:barDown\"", html);
+			Assert.Contains("\"Expanded:paneExpanded\"", html);
 
 			// The user drags the bar: pane 0's Size (its property 10) becomes 150px; pane 1 keeps
 			// what it was rendered with.
