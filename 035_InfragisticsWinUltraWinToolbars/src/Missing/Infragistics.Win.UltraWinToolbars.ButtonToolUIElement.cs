@@ -8,7 +8,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::System.Drawing.Image Image { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase PrimaryContext { get; set; }
 		public virtual bool IsMouseOver { get; set; }
-		public virtual global::Infragistics.Win.UIElementButtonState buttonStateValue { get; set; }
 		public virtual bool IsMouseDownAndOver { get; set; }
 		public virtual object parentElement { get; set; }
 		public virtual bool IsMouseDown { get; set; }
