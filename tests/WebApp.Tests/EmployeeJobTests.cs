@@ -235,7 +235,7 @@ namespace WebApp.Tests
         public void HolidayPlannerShowsTheEmployeesHolidayInTheMonth()
         {
             string today = DateTime.Today.ToString("yyyy-MM-dd 00:00:00");
-            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [durationDays], [notes], [elasid]) VALUES (951, 101, '" + today + "', '" + today + "', 40, 0, 1, 'planner', 101)");
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [durationDays], [notes], [elasid]) VALUES (951, 101, '" + today + "', '" + today + "', 68, 0, 1, 'planner', 101)");
             Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
             Assert.Equal(200, employee.Get("HolidaysPlanner/HolidaysPlannerFrame.aspx").Status);
             Page month = employee.Get("HolidaysPlanner/HolidaysPlannerMonth.aspx");
@@ -286,7 +286,7 @@ namespace WebApp.Tests
         [Fact]
         public void AbsenceChartShowsTheListedAbsences()
         {
-            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (952, 102, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', 41, 13, 0, 1, 'flu', 102)");
+            _site.Execute("INSERT INTO [employeeAttendance] ([id], [calrinixID], [startDate], [endDate], [categoryID], [reasonID], [duration], [durationDays], [notes], [elasid]) VALUES (952, 102, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00', 69, 13, 0, 1, 'flu', 102)");
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page table = manager.Get("EmployeeAbsence/EmployeeAbsenceTable.aspx");
             Assert.Contains("Sickness", table.Html);
