@@ -44,7 +44,6 @@ namespace DataAccess.Employee
         /// <returns>DataTable</returns>
         public DataTable GetAbsences(long empId, DateTime fromDt, DateTime toDt, long absenceReasonID)
         {
-            //SWLFE00024524:TPR: work hours tab - planner view: bad message no data available
             string sql = " SELECT " +
                          " * FROM [employeeAttendance] " +
                          " WHERE " +
@@ -86,7 +85,6 @@ namespace DataAccess.Employee
             // on the requested last day still passes "startDate < ?". For example, an end of 31
             // Jan 15:00 becomes 1 Feb 00:00.
             endDt = endDt.Date.AddDays(1);
-            //SWLFE00024524:TPR: work hours tab - planner view: bad message no data available
 
             string sql = @"SELECT calrinixID, startDate, endDate, categoryID, reasonID, durationDays, notes
                             FROM employeeAttendance 

@@ -39,11 +39,7 @@ namespace DataAccess.Employee
         /// foreigh key to absence reason table.. i.e (sick)
         /// </summary>
         private long _absReason;
-        // jira SWMP-185
         private long requestID;
-        /// <summary>
-        /// SWMP-563
-        /// </summary>
         private bool wageDeductable;
         /// <summary>
         /// An additional comment
@@ -79,7 +75,7 @@ namespace DataAccess.Employee
         /// </summary>
         private bool _bradfordFactor;
         /// <summary>
-        /// SWMP-1255 - Doctors Note Required flag
+        /// Doctors Note Required flag
         /// </summary>
         private bool _DoctorsNoteRequired;
         /// <summary>
@@ -317,16 +313,13 @@ namespace DataAccess.Employee
             }
         }
         /// <summary>
-        /// Jira SWMP-185 - link request for absence remove.
+        /// Link request for absence remove.
         /// </summary>
         public long RequestID
         {
             get { return requestID; }
             set { requestID = value; }
         }
-        /// <summary>
-        /// SWMP-563
-        /// </summary>
         public bool WageDeductable
         {
             get { return wageDeductable; }
@@ -579,7 +572,7 @@ namespace DataAccess.Employee
         }
 
         /// <summary>
-        /// SWMP-1255 - Doctors Note Required flag
+        /// Doctors Note Required flag
         /// </summary>
         public bool DoctorsNoteRequired
         {
