@@ -1494,8 +1494,7 @@ namespace SystemSettings
             {
                 // This returns null when the key is absent. Callers that need a non-null value go
                 // through the DB* parsing members, which map null to an empty string.
-                string conn = ConfigurationManager.AppSettings["ConnectionString"];
-                return conn;
+                return ConfigurationManager.AppSettings["ConnectionString"];
             }
         }
 
@@ -1505,8 +1504,7 @@ namespace SystemSettings
             {
                 // Returns null when the key is absent. It is read directly and never parsed by the
                 // DB* members.
-                string sqlconn = ConfigurationManager.AppSettings["SQLConnectionString"];
-                return sqlconn;
+                return ConfigurationManager.AppSettings["SQLConnectionString"];
             }
         }
         public static string PhotoPath
@@ -1514,8 +1512,7 @@ namespace SystemSettings
             get
             {
                 // Returns null when the key is absent; no trailing separator is added or checked.
-                string photo = ConfigurationManager.AppSettings["PhotoPath"];
-                return photo;
+                return ConfigurationManager.AppSettings["PhotoPath"];
             }
         }
 
@@ -1523,23 +1520,19 @@ namespace SystemSettings
         {
             get
             {
-                string ts;
                 // Unlike the other members, this reads the connectionStrings section rather than
                 // appSettings. If "TimeSheetConnectionString" is not defined there, the indexer
                 // returns null and ToString throws a NullReferenceException.
-                ts = ConfigurationManager.ConnectionStrings["TimeSheetConnectionString"].ToString();
-                return ts;
+                return ConfigurationManager.ConnectionStrings["TimeSheetConnectionString"].ToString();
             }
         }
         public static string TimeSheetPeriodType
         {
             get
             {
-                string tspt;
                 // Returned as written in the configuration, or null when the key is absent. The
                 // text is not validated here.
-                tspt = ConfigurationManager.AppSettings["TimeSheetPeriodType"];
-                return tspt;
+                return ConfigurationManager.AppSettings["TimeSheetPeriodType"];
             }
         }
         #region Database Module Settings

@@ -39,8 +39,7 @@ namespace BusinessRules.Common
         {
             get
             {
-                Values v = Value; 
-                if (v == Values.HolidayRequest)
+                if (Value == Values.HolidayRequest)
                 {
                     return ResourceManager.Messages.MSG.HOLIDAY_REQUEST;
                 }
@@ -59,8 +58,7 @@ namespace BusinessRules.Common
         {
             get
             {
-                Values v = Value; 
-                if (v == Values.HolidayRequest)
+                if (Value == Values.HolidayRequest)
                 {
                     return (int)Values.HolidayRequest; 
                 }

@@ -27,8 +27,7 @@ namespace BusinessRules.Department
 
 		private string GetOrderBy()
 		{
-			string lSort = string.Empty;
-			return lSort;
+			return string.Empty;
 		}
 		
 		private string GetWhere()

@@ -29,9 +29,7 @@ namespace BusinessRules.Employee
                 vReportingIDs = BusinessRules.IUsers.clsUser.GetReportingIds(vUser, departmentID);
             }
 
-            DataTable vTable = vDb.GetHolidays(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs, holidayReasonID, bankHolidayReasonID, bankHolidaysIncluded);
-
-            return vTable;
+            return vDb.GetHolidays(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs, holidayReasonID, bankHolidayReasonID, bankHolidaysIncluded);
         }
 
         /// <summary>
@@ -48,9 +46,7 @@ namespace BusinessRules.Employee
             {
                 vReportingIDs = BusinessRules.IUsers.clsUser.GetReportingIds(vUser, departmentID);
             }
-            DataTable vTable = vDb.GetAbsence(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs, absenceReasonID);
-
-            return vTable;
+            return vDb.GetAbsence(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs, absenceReasonID);
         }
 
         /// <summary>
@@ -67,9 +63,7 @@ namespace BusinessRules.Employee
             {
                 vReportingIDs = BusinessRules.IUsers.clsUser.GetReportingIds(vUser, departmentID);
             }
-            DataTable vTable = vDb.GetCourses(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs);
-
-            return vTable;
+            return vDb.GetCourses(employeeId, startDt, endDt, clsAppConfig.ShowEntireHierarchy, vReportingIDs);
         }
     }
 }

@@ -468,9 +468,7 @@ namespace BusinessRules.Employee
 		#region  Private Methods
 		private string GetOrderBy()
 		{
-			string order = string.Empty;
-
-			return order;
+			return string.Empty;
 		}
 
 		private string GetWhere()

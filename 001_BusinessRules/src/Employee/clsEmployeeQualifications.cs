@@ -21,8 +21,7 @@ namespace BusinessRules.Employee
             clsEmployeeQualificationsDB item = new clsEmployeeQualificationsDB();
 		    // The table is returned as the data layer built it, with no filtering or reformatting
 		    // here.
-		    DataTable dt = item.GetEmployeeQualifications(empId);
-            return dt;
+		    return item.GetEmployeeQualifications(empId);
 	    }
         /// <summary>
         /// Gets qualification by id
@@ -32,8 +31,7 @@ namespace BusinessRules.Employee
         public static DataTable GetQualification(long qualificationId)
         {
             clsEmployeeQualificationsDB item = new clsEmployeeQualificationsDB();
-            DataTable dt = item.GetQualification(qualificationId);
-            return dt;
+            return item.GetQualification(qualificationId);
         }
 	    #endregion
 

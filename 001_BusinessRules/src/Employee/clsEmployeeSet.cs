@@ -259,9 +259,7 @@ namespace BusinessRules.Employee
 			clsBaseDB objBaseDB = new clsBaseDB();
 			try
 			{
-				System.Data.DataTable DT = objBaseDB.Employee.GetAsDataTable(this.GetWhere(), this.GetOrderBy());
-
-				return DT;
+				return objBaseDB.Employee.GetAsDataTable(this.GetWhere(), this.GetOrderBy());
 			}
 			finally
 			{

@@ -17,17 +17,13 @@ namespace BusinessRules.Employee
         public static DataTable GetTrainingNeeds(long empId, bool getCompleted)
         {
             clsTrainingNeedsDB vDb = new clsTrainingNeedsDB();
-            DataTable vTable = vDb.GetTrainingNeeds(empId, getCompleted);
-
-            return vTable;
+            return vDb.GetTrainingNeeds(empId, getCompleted);
         }
 
         public static DataTable GetTrainingNeed(long empId, string trainingNeed)
         {
             clsTrainingNeedsDB vDb = new clsTrainingNeedsDB();
-            DataTable vTable = vDb.GetTrainingNeed(empId, trainingNeed);
-
-            return vTable;
+            return vDb.GetTrainingNeed(empId, trainingNeed);
         }
     }
 }

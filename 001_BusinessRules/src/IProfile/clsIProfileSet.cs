@@ -17,16 +17,12 @@ namespace BusinessRules.IProfile
     {
 		private string GetOrderBy()
 		{
-			string OrderBy = string.Empty;
-			
-			return OrderBy;
+			return string.Empty;
 		}
 
 		private string GetWhere()
 		{
-			string Where = string.Empty;
-
-			return Where;
+			return string.Empty;
 		}
         public clsIProfileSet() { }
 

@@ -837,8 +837,7 @@ namespace BusinessRules.IUsers
 
 		private string GetWhere()
 		{
-			string strWhere = string.Empty;
-			return strWhere;
+			return string.Empty;
 		}
 	}
 }

@@ -42,8 +42,7 @@ namespace BusinessRules.SystemTables
 		private string GetWhere()
 		{
 			// Always empty, so every row of the named table is returned.
-			String lWhereClause = String.Empty;
-			return lWhereClause;
+			return String.Empty;
 		}		
 		#endregion
 

@@ -159,9 +159,7 @@ namespace DataAccess.IProfile
 
 				IDbCommand getCmd = _db.CreateGetCommand(_TableName, false, 1, string.Empty, "[Id]=" + _db.CreateSqlParameterName(IdColumnName), null);
 				AddParameter(getCmd, IdColumnName, value.Id);
-				clsIProfileRow row = MapRecords(getCmd)[0];
-
-                return row;
+				return MapRecords(getCmd)[0];
 			}
 			catch(ApplicationException exp)
 			{
@@ -194,9 +192,7 @@ namespace DataAccess.IProfile
 
 				// Re-reads the row by Id so the caller gets the stored values. Returns null if no
 				// row has that Id.
-				clsIProfileRow row = GetRow("Id=" + value.Id);
-
-                return row;
+				return GetRow("Id=" + value.Id);
 			}
 			catch(ApplicationException exp)
 			{

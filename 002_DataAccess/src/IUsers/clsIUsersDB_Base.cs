@@ -139,8 +139,7 @@ namespace DataAccess.IUsers
 			{
 			using (IDataReader reader = _db.ExecuteReader(_db.CreateGetCommand(_TableName, distinct, top, select, whereSql, orderBySql)))
 				{
-				DataTable dt = MapRecordsToDataTable(reader, startIndex, length, ref totalRecordCount);
-				return dt;
+				return MapRecordsToDataTable(reader, startIndex, length, ref totalRecordCount);
 				}
 			}
 
@@ -169,8 +168,7 @@ namespace DataAccess.IUsers
 				IDbCommand getCmd = _db.CreateGetCommand(_TableName, false, 1, string.Empty, "[Id]=" + _db.CreateSqlParameterName(IdColumnName), null);
 				AddParameter(getCmd, IdColumnName, value.Id);
 				clsIUsersRow[] newRows = MapRecords(getCmd);
-				clsIUsersRow newRow = newRows.Length > 0 ? newRows[0] : null;
-				return newRow;
+				return newRows.Length > 0 ? newRows[0] : null;
 				}
 			catch (ApplicationException e)
 				{
@@ -199,8 +197,7 @@ namespace DataAccess.IUsers
 				AddParameter(cmd, EmployeeIdColumnName, value.IsEmployeeIdNull ? DBNull.Value : (object)value.EmployeeId);
 				AddParameter(cmd, IdColumnName, value.Id);
 				cmd.ExecuteNonQuery();
-				clsIUsersRow updatedRow = GetRow("Id=" + value.Id);
-				return updatedRow;
+				return GetRow("Id=" + value.Id);
 				}
 			catch (ApplicationException e)
 				{

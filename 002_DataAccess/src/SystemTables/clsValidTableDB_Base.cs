@@ -117,9 +117,7 @@ namespace DataAccess.SystemTables
 
 				// The key is embedded as a literal here, so single quotes are doubled to keep it
 				// one string. For example, O'Neil becomes O''Neil.
-				clsValidTableRow row = GetRow(InTableName, "Keyfield='" + EscapeSqlString(value.Keyfield) + "'");
-
-                return row;
+				return GetRow(InTableName, "Keyfield='" + EscapeSqlString(value.Keyfield) + "'");
 			}
 			catch(ApplicationException exp)
 			{
@@ -142,9 +140,7 @@ namespace DataAccess.SystemTables
 
 				// The read-back uses value.Keyfield, the value just written, so it finds the
 				// changed row. It returns null if no row had matched.
-				clsValidTableRow row = GetRow(InTableName, "Keyfield='" + EscapeSqlString(value.Keyfield) + "'");
-
-                return row;
+				return GetRow(InTableName, "Keyfield='" + EscapeSqlString(value.Keyfield) + "'");
 			}
 			catch(ApplicationException exp)
 			{
