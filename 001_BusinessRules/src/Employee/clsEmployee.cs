@@ -127,9 +127,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.surname)
+                if (value != DataRow.surname)
                 {
-                    DataRow.surname = (string)value;
+                    DataRow.surname = value;
                     
                 }
             }
@@ -150,9 +150,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.firstname)
+                if (value != DataRow.firstname)
                 {
-                    DataRow.firstname = (string)value;
+                    DataRow.firstname = value;
                     
                 }
             }
@@ -201,9 +201,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.otherNames)
+                if (value != DataRow.otherNames)
                 {
-                    DataRow.otherNames = (string)value;
+                    DataRow.otherNames = value;
                     
                 }
             }
@@ -227,9 +227,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.initials)
+                if (value != DataRow.initials)
                 {
-                    DataRow.initials = (string)value;
+                    DataRow.initials = value;
                     
                 }
             }
@@ -285,7 +285,7 @@ namespace BusinessRules.Employee
                     DataRow.IsDobNull = true;
                 }
                 else 
-                    DataRow.Dob = (DateTime) value;
+                    DataRow.Dob = value;
             }
         }
 
@@ -336,9 +336,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((bool)value != DataRow.sex)
+                if (value != DataRow.sex)
                 {
-                    DataRow.sex = (bool)value;
+                    DataRow.sex = value;
                     
                 }
             }
@@ -361,9 +361,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.nIno)
+                if (value != DataRow.nIno)
                 {
-                    DataRow.nIno = (string)value;
+                    DataRow.nIno = value;
                     
                 }
             }
@@ -384,9 +384,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((bool)value != DataRow.disabled)
+                if (value != DataRow.disabled)
                 {
-                    DataRow.disabled = (bool)value;
+                    DataRow.disabled = value;
                     
                 }
             }
@@ -484,7 +484,7 @@ namespace BusinessRules.Employee
                     DataRow.IsDateemployNull = true;
                 }
                 else 
-                    DataRow.Dateemploy =  (DateTime) value;
+                    DataRow.Dateemploy =  value;
                 
             }
         }
@@ -585,9 +585,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.Passport)
+                if (value != DataRow.Passport)
                 {
-                    DataRow.Passport = (string)value;
+                    DataRow.Passport = value;
                     
                 }
             }
@@ -607,9 +607,9 @@ namespace BusinessRules.Employee
             }
             set
             {
-                if ((string)value != (string)DataRow.WorkPermit)
+                if (value != DataRow.WorkPermit)
                 {
-                    DataRow.WorkPermit = (string)value;
+                    DataRow.WorkPermit = value;
 
                 }
             }

@@ -51,7 +51,7 @@ namespace BusinessRules.Employee
 				// an unsaved row.
 				if (DataRow != null && ! Convert.IsDBNull(DataRow.Id))
 				{
-					return (long) DataRow.Id;
+					return DataRow.Id;
 				}
 				else
 				{
@@ -125,7 +125,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Address1 != null)
 				{
-					return (string) DataRow.Address1;
+					return DataRow.Address1;
 				}
 				else
 				{
@@ -141,7 +141,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Address2 != null)
 				{
-					return (string) DataRow.Address2;
+					return DataRow.Address2;
 				}
 				else
 				{
@@ -157,7 +157,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Address3 != null)
 				{
-					return (string) DataRow.Address3;
+					return DataRow.Address3;
 				}
 				else
 				{
@@ -173,7 +173,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Address4 != null)
 				{
-					return (string) DataRow.Address4;
+					return DataRow.Address4;
 				}
 				else
 				{
@@ -196,7 +196,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Postcode != null)
 				{
-					return (string) DataRow.Postcode;
+					return DataRow.Postcode;
 				}
 				else
 				{
@@ -212,7 +212,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Telephone != null)
 				{
-					return (string) DataRow.Telephone;
+					return DataRow.Telephone;
 				}
 				else
 				{
@@ -228,7 +228,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.MobilePhone != null)
 				{
-					return (string) DataRow.MobilePhone;
+					return DataRow.MobilePhone;
 				}
 				else
 				{
@@ -244,7 +244,7 @@ namespace BusinessRules.Employee
 			{
 				if (DataRow != null && DataRow.Email != null)
 				{
-					return (string) DataRow.Email;
+					return DataRow.Email;
 				}
 				else
 				{

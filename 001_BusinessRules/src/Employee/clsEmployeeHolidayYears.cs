@@ -77,7 +77,7 @@ namespace BusinessRules.Employee {
                 // to callers.
                 if (DataRow != null && ! Convert.IsDBNull(DataRow.Entitlement))
                 {
-                    return (double)DataRow.Entitlement;
+                    return DataRow.Entitlement;
                 }
                 return 0;
             }
@@ -105,7 +105,7 @@ namespace BusinessRules.Employee {
             {
                 if (DataRow != null &&  ! Convert.IsDBNull(DataRow.PrevYear))
                 {
-                    return (double)DataRow.PrevYear;
+                    return DataRow.PrevYear;
                 }
                 return 0;
             }

@@ -135,7 +135,7 @@ namespace BusinessRules.Employee
             string vSqlWhere = string.Empty;
 
             // A long is never DBNull, so in effect 0 is the only value that disables this filter.
-            if (!Convert.IsDBNull(_EmployeeId) && _EmployeeId != (int)0)
+            if (!Convert.IsDBNull(_EmployeeId) && _EmployeeId != 0)
             {
                 if (vSqlWhere.Length > 0)
                 {

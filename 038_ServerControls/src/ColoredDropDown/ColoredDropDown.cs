@@ -471,7 +471,7 @@ namespace ServerControls.ColoredDropDown
             }
             set
             {
-                ViewState["AutoPostBack"] = (bool)value;
+                ViewState["AutoPostBack"] = value;
             }
         }
 
