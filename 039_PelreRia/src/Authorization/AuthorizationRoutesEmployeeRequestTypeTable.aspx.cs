@@ -304,7 +304,7 @@ namespace PelreRia.Authorization
                     // its numeric value.
                     if (EmployeeId > 0 && TitleId > 0)
                     {
-                        OptionData title = optionManager.getOption((long)TitleId);
+                        OptionData title = optionManager.getOption(TitleId);
                         if (title != null)
                             row.Cells[titleIdIndex].Value = title.getName();
                     }

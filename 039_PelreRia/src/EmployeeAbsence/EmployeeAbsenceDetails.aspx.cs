@@ -294,7 +294,7 @@ namespace PelreRia.EmployeeAbsence
                 return false;
             }
 
-            if (((object)txtNoofdays.Value).ToString() == "NaN")
+            if (txtNoofdays.Value.ToString() == "NaN")
             {
                 _Error_Msg = string.Format(ResourceManager.Messages.ERROR.SMTH_CANNOT_BE_EMPTY, lblNoofdays.Text);
                 return false;

@@ -109,7 +109,7 @@ namespace PelreRia.EmployeeAbsence
 
         private void SetupManagers(AdoConnectionManager ado)
         {
-            this.optionManager = (IOptionManagerAdo)ado.getOptionManagerAdo();
+            this.optionManager = ado.getOptionManagerAdo();
         }
 
         private void ConfigureForm()

@@ -68,8 +68,8 @@ namespace PelreRia.EmployeeChangeRequests
         /// </summary>
         private void SetupManagers(AdoConnectionManager ado)
         {
-            this.optionManager = (IOptionManagerAdo)ado.getOptionManagerAdo();
-            this.employeeManager.setEmployeeManagerAdo((IEmployeeManagerAdo)ado.getEmployeeManagerAdo());
+            this.optionManager = ado.getOptionManagerAdo();
+            this.employeeManager.setEmployeeManagerAdo(ado.getEmployeeManagerAdo());
         }
 
         #endregion // Form configuration

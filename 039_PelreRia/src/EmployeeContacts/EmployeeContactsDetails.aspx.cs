@@ -163,7 +163,7 @@ namespace PelreRia.EmployeeContacts
             this.txtEmail.MaxLength = 50;
             this.txtEmail.Columns = 35;
             this.lblEffectiveDate.Text = ResourceManager.Messages.MSG.EFFECTIVE_DATE;
-            this.WebDateChooserSetup((WebDateChooser)this.calEffectiveDate, false, false);
+            this.WebDateChooserSetup(this.calEffectiveDate, false, false);
             this.lblEffectiveDate.Visible = false;
             this.calEffectiveDate.Visible = false;
         }

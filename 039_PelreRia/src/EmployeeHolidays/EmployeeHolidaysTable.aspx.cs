@@ -271,7 +271,7 @@ namespace PelreRia.EmployeeHolidays
        {
         // The row's "elasid" value is unboxed as int before widening to long, so the column must
         // hold an Int32. Any other numeric type throws InvalidCastException here.
-        currentRequest = new clsEmployeeHolidaysRequest((long)(int)row["elasid"], Convert.ToDateTime(row["StartDate"]));
+        currentRequest = new clsEmployeeHolidaysRequest((int)row["elasid"], Convert.ToDateTime(row["StartDate"]));
 
         // A booking with no persisted request counts as taken outright. Persisted requests count
         // only when pending, into waiting, or when authorised, into taken. Refused or cancelled

@@ -344,7 +344,7 @@ namespace PelreRia.HolidaysPlanner
             {
                 DataTable holidaysDt = employeeHolidayRequestSet.CreatePlannerTable(startMonthDate, endMonthDate);
                 var holidayID = Convert.ToInt32(
-                    ((BaseData)this.optionManager.getOptionFromName("Holiday")).getID());
+                    this.optionManager.getOptionFromName("Holiday").getID());
 
                 foreach (DataRow rowToDelete in holidaysDt.Rows)
                 {
@@ -381,7 +381,7 @@ namespace PelreRia.HolidaysPlanner
             // add absences to dataSet
             if (chkShowAbsences)
             {
-                long absenceId = ((BaseData)this.optionManager.getOptionFromName("Absence")).getID();
+                long absenceId = this.optionManager.getOptionFromName("Absence").getID();
 
                 DataTable tempAbsencesDt = clsEmployeeAbsence.CreatePlanner(strIDS, startMonthDate, endMonthDate, absenceId);
                 foreach (DataRow tempRow in tempAbsencesDt.Rows)

@@ -90,7 +90,7 @@ namespace PelreRia.UserControls
             get
             {
                 RadialGauge gauge = UltraGauge1.Gauges[0] as RadialGauge;
-                return (double)((GaugeMarker)gauge.Scales[0].Markers[0]).Value;
+                return (double)gauge.Scales[0].Markers[0].Value;
             }
             set
             {
@@ -109,7 +109,7 @@ namespace PelreRia.UserControls
                 // it reports 0.
                 if (rg.Scales[0].Ranges != null && rg.Scales[0].Ranges.Count >= 3)
                 {
-                    return (double)((GaugeRange)rg.Scales[0].Ranges[2]).EndValue;
+                    return (double)rg.Scales[0].Ranges[2].EndValue;
                 }
                 return 0;
             }
@@ -141,26 +141,26 @@ namespace PelreRia.UserControls
         {
             RadialGauge gauge = UltraGauge1.Gauges[0] as RadialGauge;
 
-            double endScaleValue = (double)((GaugeScale)gauge.Scales[0]).Axis.GetEndValue();
+            double endScaleValue = (double)gauge.Scales[0].Axis.GetEndValue();
             if (value > endScaleValue)
                 value = endScaleValue;
             else if (value < 0) value = 0;
 
             RadialGaugeMarker needle = gauge.Scales[0].Markers[0];
-            ((GaugeMarker)needle).Value = value;
+            needle.Value = value;
             double marker2 = value + this.getAllocatedHolidays();
             RadialGaugeScale scale = gauge.Scales[0];
-            if (((GaugeCollectionBase)scale.Ranges).Count >= 1)
-                ((GaugeRange)scale.Ranges[0]).EndValue = value;
-            if (((GaugeCollectionBase)scale.Ranges).Count >= 2)
+            if (scale.Ranges.Count >= 1)
+                scale.Ranges[0].EndValue = value;
+            if (scale.Ranges.Count >= 2)
             {
-                ((GaugeRange)scale.Ranges[1]).StartValue = value;
-                ((GaugeRange)scale.Ranges[1]).EndValue = marker2;
+                scale.Ranges[1].StartValue = value;
+                scale.Ranges[1].EndValue = marker2;
             }
-            if (((GaugeCollectionBase)scale.Ranges).Count >= 3)
+            if (scale.Ranges.Count >= 3)
             {
-                ((GaugeRange)scale.Ranges[2]).StartValue = marker2;
-                ((GaugeRange)scale.Ranges[2]).EndValue = endScaleValue;
+                scale.Ranges[2].StartValue = marker2;
+                scale.Ranges[2].EndValue = endScaleValue;
             }
             
         }
@@ -173,9 +173,9 @@ namespace PelreRia.UserControls
 
             RadialGauge gauge = UltraGauge1.Gauges[0] as RadialGauge;
 
-            ((GaugeScale)gauge.Scales[0]).Axis.SetEndValue(value);
-                    ((GaugeRange)gauge.Scales[0].Ranges[2]).EndValue = value;
-            if ((double)((GaugeMarker)gauge.Scales[0].Markers[0]).Value > value)
+            gauge.Scales[0].Axis.SetEndValue(value);
+                    gauge.Scales[0].Ranges[2].EndValue = value;
+            if ((double)gauge.Scales[0].Markers[0].Value > value)
                 SetNeedleValue(value);
             
         }

@@ -40,7 +40,7 @@ namespace WebSimplyPersonnel
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    clsEmployeeHolidaysRequest hreq = new clsEmployeeHolidaysRequest((long)((int)dr["Id"]));
+                    clsEmployeeHolidaysRequest hreq = new clsEmployeeHolidaysRequest((int)dr["Id"]);
                     if (hreq != null)
                     {
                         hreq.Delete();
@@ -53,7 +53,7 @@ namespace WebSimplyPersonnel
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    clsEmployeeHolidaysRequest hreq = new clsEmployeeHolidaysRequest((long)((int)dr["Id"]));
+                    clsEmployeeHolidaysRequest hreq = new clsEmployeeHolidaysRequest((int)dr["Id"]);
                     if (hreq != null)
                     {
                         hreq.Delete();

@@ -515,11 +515,11 @@ namespace PelreRia.Common.Classes
                 foreach (OptionData temp in absenceList)
                 {
                     // Options that are not in use are left out, but the blank item is still added.
-                    if ((bool) temp.getInUse())
+                    if (temp.getInUse())
                     {
                         ListItem li = new ListItem();
                         li.Text = temp.getName();
-                        li.Value = ((BaseData)temp).getID().ToString();
+                        li.Value = temp.getID().ToString();
                         ddl.Items.Add(li);
                     }
                 }
