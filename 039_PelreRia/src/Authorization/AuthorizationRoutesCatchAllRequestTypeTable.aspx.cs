@@ -81,8 +81,7 @@ namespace PelreRia.Authorization
         private void LoadGrid()
         {
             clsAuthorizationRouteCatchAllSet authorizationRouteCatchAllSet = new clsAuthorizationRouteCatchAllSet();
-            DataTable table = new DataTable();
-            table = authorizationRouteCatchAllSet.CreateTable();
+            DataTable table = authorizationRouteCatchAllSet.CreateTable();
 
             // An empty or null table leaves the grid unbound and shows the "no routes" message
             // instead.

@@ -60,7 +60,6 @@ namespace PelreRia.Authorization
             DataTable table;
 
             clsValidLocationSet locationSet = new clsValidLocationSet();
-            table = new DataTable("dataoption");
 
             // Clone the Locations structure
             table = locationSet.CreateTable();
@@ -71,7 +70,6 @@ namespace PelreRia.Authorization
             // Create the Employee table in the dataset
             clsEmployeeJobSet jobSet = new clsEmployeeJobSet();
             jobSet.OrderBy = "departmentID";
-            table = new DataTable("EmployeeJob");
 
             // Clone the Employee structure
             table = jobSet.CreateTable();

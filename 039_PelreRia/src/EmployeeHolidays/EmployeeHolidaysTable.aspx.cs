@@ -426,9 +426,8 @@ namespace PelreRia.EmployeeHolidays
     Response.Write("<script>parent.EmployeeHolidaysDetails.location.href='" + this.UrlBase + "/Common/Dummy.aspx';</script>");
    }
 
-   // Both values are the item's text. The session YearProfile gets the year's name.
-   string itemValue = this.ddlSelectYear.SelectedItem.ToString();
-   string itemText = itemValue;
+   // The session YearProfile gets the year's name, the item's text.
+   string itemText = this.ddlSelectYear.SelectedItem.ToString();
    
    SessionManager.Instance.YearProfile = itemText;
    this.LoadGrid();

@@ -189,8 +189,7 @@ namespace PelreRia.HolidaysPlanner
                 BusinessRules.Employee.clsEmployeeJobSet clsJob = new BusinessRules.Employee.clsEmployeeJobSet();
                 clsJob.EmployeeId = employeeId;
 
-                DataTable dt1 = new DataTable();
-                dt1 = clsJob.CreateTable();
+                DataTable dt1 = clsJob.CreateTable();
 
                 // An employee with no job rows keeps empty department and location cells, and
                 // webGrid_DataBound then shows them as they are.
