@@ -30,7 +30,6 @@ using SystemSettings;
 
 using clsAppConstant = SystemSettings.clsAppConstant;
 
-using clsPresetTable = ResourceManager.clsResourceMgr;
 using clsEmployeeHolidaysRequest = BusinessRules.SystemTables.clsEmployeeHolidaysRequest;
 using MSG = ResourceManager.Messages;
 
@@ -372,7 +371,7 @@ namespace PelreRia.EmployeeHolidays
 
   private void ConfigureGrid()
   {
-   webGrid.LoadPreset(clsPresetTable.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
+   webGrid.LoadPreset(clsResourceMgr.GetPreset("ResourceManager.Presets.GridDefault.xml"), true);
 
    webGrid.DisplayLayout.ViewType = ViewType.Flat;
 
