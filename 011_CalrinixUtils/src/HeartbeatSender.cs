@@ -233,7 +233,7 @@ namespace Calrinix.Utils
                             Domain = Calrinix.Utils.RegistryHelper.GetValue(CalrinixRegistryKey.ProxyDomain)
                         };
 
-                        // Fix the outstanding issue of Sage(RT) with the proxy Proposal/Contract creation protocol problem (407/ Error !.No allowed): #34834
+                        // Fix the outstanding issue of Sage(RT) with the proxy Proposal/Contract creation protocol problem (407/ Error !.No allowed)
                         ServicePointManager.Expect100Continue = false;
                     }
 

@@ -101,7 +101,7 @@ namespace Calrinix.Ado
             if(odbcConnection != null)
             {
                 filename = odbcConnection.Database;
-                // Temporary patch for Bug 587
+                // Temporary patch
                 // The ODBC driver seem to return the wrong database location 
                 // in the odbcConnection.Database property (ends with '\0')
                 if (filename.EndsWith("\0") && filename.Length == 50)

@@ -133,7 +133,7 @@ namespace Calrinix.Ado
                 Trace.WriteLine(e.Message);
             }
             finally
-            {   //Issue 31493 close in finally block
+            {   // close in finally block
                 if (reader != null) reader.Close();
             }
 			return data;
@@ -242,7 +242,7 @@ namespace Calrinix.Ado
 				Trace.WriteLine(e.Message);
 			}
 			finally
-			{   //Issue 31493 close in finally block
+			{   // close in finally block
 				if (reader != null) reader.Close();
 			}
 			return list;
@@ -294,7 +294,7 @@ namespace Calrinix.Ado
                 ex = e;
             }
             finally
-            {    //Issue 31493
+            {
                 cmd.Connection.Close();
             }
 
@@ -336,7 +336,7 @@ namespace Calrinix.Ado
                 ex = e;
 			}
             finally
-            {   //Issue 31493
+            {
                 cmd.Connection.Close();
             }
             if (ex != null) throw ex;

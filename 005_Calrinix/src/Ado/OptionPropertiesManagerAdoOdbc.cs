@@ -109,7 +109,7 @@ namespace Calrinix.Ado
                 Trace.WriteLine(e.Message);
             }
             finally
-            {   //Issue 31493 close in finally block
+            {   // close in finally block
                 if (reader != null) reader.Close();
             }
 			return data;
@@ -136,7 +136,7 @@ namespace Calrinix.Ado
                 Trace.WriteLine(e.Message);
             }
             finally
-            {   //Issue 31493 close in finally block
+            {   // close in finally block
                 if (reader != null) reader.Close();
             }
 			return data;
@@ -166,7 +166,7 @@ namespace Calrinix.Ado
                 Trace.WriteLine(e.Message);
             }
             finally
-            {   //Issue 31493 close in finally block
+            {   // close in finally block
                 if (reader != null) reader.Close();
             }
 			return list;
@@ -204,7 +204,7 @@ namespace Calrinix.Ado
                 ex = e;
 			}
             finally
-            {   //Issue 31493
+            {
                 cmd.Connection.Close();
             }
             // Raised only after the connection is closed; false means data was null.
@@ -242,7 +242,7 @@ namespace Calrinix.Ado
                 ex = e;
 			}
             finally
-            {   //Issue 31493
+            {
                 cmd.Connection.Close();
             }
             if (ex != null) throw ex;

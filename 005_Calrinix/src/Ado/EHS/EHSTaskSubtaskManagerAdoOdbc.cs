@@ -76,7 +76,7 @@ namespace Calrinix.Ado.EHS {
             catch (Exception e) {
                 Trace.WriteLine(e.Message);
             }
-            finally {   //Issue 31493
+            finally {
                 if (reader != null) reader.Close();
             }
 
@@ -96,7 +96,7 @@ namespace Calrinix.Ado.EHS {
             catch (Exception e) {
                 Trace.WriteLine(e.Message);
             }
-            finally {   //Issue 31493
+            finally {
                 if (reader != null) reader.Close();
             }
             return list;
