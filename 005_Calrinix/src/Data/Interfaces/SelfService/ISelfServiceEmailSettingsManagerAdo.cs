@@ -1,29 +1,23 @@
 using System.Data;
+using Calrinix.Data.SelfService;
+using System.Collections.Generic;
 
 namespace Calrinix.Data.Interfaces.SelfService
 {
     /// <summary>
-    /// The interface for an application of Self-Service settings.
+    /// Data-access contract for self-service email settings, returned as generic lists.
     /// </summary>
     public interface ISelfServiceEmailSettingsManagerAdo
     {
-        /// <summary>
-        /// Call before any other member; the others depend on this connection.
-        /// </summary>
-        void setConnection(IDbConnection connection);
+        void setConnection(System.Data.IDbConnection connection);
 
+        SelfServiceEmailSettingsData getSelfServiceEmailSettingsDetails(long id);
+        List<SelfServiceEmailSettingsData> getSelfServiceEmailSettingsList();
         /// <summary>
-        /// Gets an instance of <see cref="SelfServiceEmailSettingsData"/> with its information.
-        /// </summary>
-        /// <returns>An instance of <see cref="SelfServiceEmailSettingsData"/></returns>
-        SelfServiceEmailSettingsData getSelfServiceEmailSettings();
-
-        /// <summary>
-        /// Takes data by ref so the stored ID can be written back; update takes it by value because
-        /// the ID already exists.
+        /// By ref so the saved settings return to the caller.
         /// </summary>
         bool save(ref SelfServiceEmailSettingsData data);
-
         bool update(SelfServiceEmailSettingsData data);
+        bool delete(long id);
     }
 }
