@@ -161,7 +161,7 @@ namespace Calrinix.SchemaUpgradeEngine
             employersafeDatabaseVersion = new System.Version(Int32.Parse(esafeDBVersionArray[0]), Int32.Parse(esafeDBVersionArray[1]));
             programVersion = ProgramVersion;   
 
-            if (programVersion != (System.Version)null && employersafeDatabaseVersion != (System.Version)null)
+            if (programVersion != null && employersafeDatabaseVersion != null)
             {
                 // These three checks run before any comparison, so a database below 4, a version 4
                 // database on a non-Access connection, or a 4.0 Access database never reaches a

@@ -216,7 +216,7 @@ namespace Calrinix.Utils
             {
                 // The system default proxy is reused and its Credentials are overwritten on every
                 // call, so all users of DefaultWebProxy see the last value set here.
-                IWebProxy retVal = (IWebProxy)WebRequest.DefaultWebProxy;
+                IWebProxy retVal = WebRequest.DefaultWebProxy;
                 //use this proxy object
                 if (retVal != null)
                 {

@@ -150,7 +150,7 @@ namespace Calrinix.Ado
 				if (reader.Read())
 				{
 
-					myData = this.mapData((OdbcDataReader)reader);
+					myData = this.mapData(reader);
 				}
 			}
 			catch (Exception ex)
@@ -226,7 +226,7 @@ namespace Calrinix.Ado
 
 				while(reader.Read())
 				{
-					list.Add(this.mapData((OdbcDataReader)reader));
+					list.Add(this.mapData(reader));
 				}
 			}
 			catch (Exception ex)

@@ -43,8 +43,8 @@ namespace Calrinix.Ado
                 // [id]
                 long id = reader.GetInt64(0);
                 result.setID(id);
-                result.setCalrinixId((long)reader.GetInt64(1));
-                result.setSagePayrollId((long)reader.GetInt64(2));
+                result.setCalrinixId(reader.GetInt64(1));
+                result.setSagePayrollId(reader.GetInt64(2));
                 // NULL gives no option. "create" and "exclude" map to their option types. Any
                 // other text, including the empty string written for no option, leaves the option
                 // as the constructor set it.

@@ -188,7 +188,7 @@ namespace Calrinix.Ado
 				// The id is read by ordinal and the rest by name. A null text value becomes empty
 				// and a null authoriserID becomes 0. A read error is traced, and the partly filled
 				// object is still returned.
-				data.setID((long) reader.GetInt64(0));
+				data.setID(reader.GetInt64(0));
 				data.groupName = ((reader["groupName"] is System.DBNull) ? string.Empty : reader["groupName"] as string);
 				data.groupOwnerEmail = ((reader["groupOwnerEmail"] is System.DBNull) ? string.Empty : reader["groupOwnerEmail"] as string);
 				data.authoriserID = (reader["authoriserID"] is System.DBNull ? 0 : Convert.ToInt32(reader["authoriserID"]));
