@@ -152,8 +152,7 @@ namespace Calrinix.Utils
         {
 
             UTF8Encoding encoding = new UTF8Encoding();
-            String constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
         /// <summary>
         /// Converts a string to a UTF8-encoded Byte array
@@ -163,8 +162,7 @@ namespace Calrinix.Utils
         private static Byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
     }
 }

@@ -31,8 +31,7 @@ namespace Calrinix.WorkflowEngine
             {
                 return input;
             }
-            string output = input.Replace("'", "''");
-            return output;
+            return input.Replace("'", "''");
         }
     }
 }

@@ -312,8 +312,7 @@ namespace Calrinix.Data
 				return null;
 			}
 
-			string n = (data.getClientID() ?? "").Replace(" ", "");
-			return n;
+			return (data.getClientID() ?? "").Replace(" ", "");
 		}
 	}
 }

@@ -50,8 +50,7 @@ namespace Calrinix.Data
         {
             if (this.getMappingManagerAdo() != null)
             {
-                List<SageEmployeeMappingData> MappingList = Calrinix.Utils.Generics.ConvertToList<SageEmployeeMappingData>(this.getMappingManagerAdo().getMappingList());
-                return MappingList;
+                return Calrinix.Utils.Generics.ConvertToList<SageEmployeeMappingData>(this.getMappingManagerAdo().getMappingList());
             }
             return null;
         }
