@@ -35,12 +35,12 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.an += value;
+                this.InitializeFooterHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.an -= value;
+                this.InitializeFooterHandler -= value;
             }
         }
 
@@ -60,9 +60,9 @@ namespace Infragistics.WebUI.UltraWebGrid {
         public virtual void OnInitializeFooter(RowsCollection rows) 
         {
             // The event arguments are built only when a handler is attached.
-            if (this.an != null) 
+            if (this.InitializeFooterHandler != null) 
             {
-                this.an(this, new FooterEventArgs(rows) );
+                this.InitializeFooterHandler(this, new FooterEventArgs(rows) );
             }
         }
 
@@ -72,7 +72,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         internal bool InitializeFooterHandled()
         {
-            return this.an != null;
+            return this.InitializeFooterHandler != null;
         }		
 
 
@@ -89,13 +89,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.ap += value;
+                this.InitializeLayoutHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.ap  -= value;
+                this.InitializeLayoutHandler  -= value;
             }
         }
 
@@ -155,15 +155,15 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </remarks>
         public virtual void OnInitializeLayout(UltraGridLayout layout) 
         {
-            if (this.ap != null) 
+            if (this.InitializeLayoutHandler != null) 
             {
-                this.ap(this, new LayoutEventArgs(layout));
+                this.InitializeLayoutHandler(this, new LayoutEventArgs(layout));
             }
         }
 
         internal bool InitializeLayoutHandled()
         {
-            return this.ap != null;
+            return this.InitializeLayoutHandler != null;
         }		
 
 
@@ -184,13 +184,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.aq += value;
+                this.InitializeRowHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.aq  -= value;
+                this.InitializeRowHandler  -= value;
             }
         }
 
@@ -210,12 +210,12 @@ namespace Infragistics.WebUI.UltraWebGrid {
         {
             // InInitializeRowEvent is true only while the handlers run, so row code can tell it is
             // being initialized. A null row is passed through without setting the flag.
-            if (this.aq != null) 
+            if (this.InitializeRowHandler != null) 
             {
                 if(row != null)
                     row.InInitializeRowEvent = true;
 
-                this.aq(this, new RowEventArgs(row));
+                this.InitializeRowHandler(this, new RowEventArgs(row));
 
                 if(row != null)
                     row.InInitializeRowEvent = false;
@@ -236,12 +236,12 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </remarks>
         public virtual void OnInitializeRow(UltraGridRow row, object data) 
         {
-            if (this.aq != null) 
+            if (this.InitializeRowHandler != null) 
             {
                 if(row != null)
                     row.InInitializeRowEvent = true;
 
-                this.aq(this, new RowEventArgs(row, data));
+                this.InitializeRowHandler(this, new RowEventArgs(row, data));
 
                 if(row != null)
                     row.InInitializeRowEvent = false;
@@ -250,7 +250,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
          internal bool InitializeRowHandled()
         {
-            return this.aq != null;
+            return this.InitializeRowHandler != null;
         }		
 
 
@@ -269,27 +269,27 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.ar += value;
+                this.InitializeGroupByRowHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.ar  -= value;
+                this.InitializeGroupByRowHandler  -= value;
             }
         }
 
         public virtual void OnInitializeGroupByRow(GroupByRow row) 
         {
-            if (this.ar != null) 
+            if (this.InitializeGroupByRowHandler != null) 
             {
-                this.ar(this, new RowEventArgs(row) );
+                this.InitializeGroupByRowHandler(this, new RowEventArgs(row) );
             }
         }
 
         internal bool InitializeGroupByRowHandled()
         {
-            return this.ar != null;
+            return this.InitializeGroupByRowHandler != null;
         }		
 
 
@@ -308,13 +308,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.at += value;
+                this.MoveRowHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.at  -= value;
+                this.MoveRowHandler  -= value;
             }
         }
         /// <summary>
@@ -323,10 +323,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnMoveRow(UltraGridRow row, object data) 
         {
-            if (this.at != null) 
+            if (this.MoveRowHandler != null) 
             {
                 RowEventArgs rea = new RowEventArgs(row, data);
-                this.at(this, rea);
+                this.MoveRowHandler(this, rea);
                 return rea.Cancel;
             }
 
@@ -335,7 +335,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool MoveRowHandled()
         {
-            return this.at != null;
+            return this.MoveRowHandler != null;
         }		
 
 
@@ -354,13 +354,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.au += value;
+                this.PageIndexChangedHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.au  -= value;
+                this.PageIndexChangedHandler  -= value;
             }
         }
         /// <summary>
@@ -369,10 +369,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnPageIndexChanged(int newPageIndex, int oldPageIndex) 
         {
-            if (this.au != null) 
+            if (this.PageIndexChangedHandler != null) 
             {
                 PageEventArgs pea = new PageEventArgs(newPageIndex, oldPageIndex);
-                this.au(this, pea);
+                this.PageIndexChangedHandler(this, pea);
                 return pea.Cancel;
             }
 
@@ -381,7 +381,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool PageIndexChangedHandled()
         {
-            return this.au != null;
+            return this.PageIndexChangedHandler != null;
         }		
 
 
@@ -409,13 +409,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.av += value;
+                this.RowSizeChangeHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.av  -= value;
+                this.RowSizeChangeHandler  -= value;
             }
         }
         /// <summary>
@@ -423,10 +423,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnRowSizeChange(UltraGridRow row) 
         {
-            if (this.av != null) 
+            if (this.RowSizeChangeHandler != null) 
             {
                 RowEventArgs rea = new RowEventArgs(row);
-                this.av(this, rea);
+                this.RowSizeChangeHandler(this, rea);
                 return rea.Cancel;
             }
 
@@ -435,7 +435,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool RowSizeChangeHandled()
         {
-            return this.av != null;
+            return this.RowSizeChangeHandler != null;
         }		
 
 
@@ -448,13 +448,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.aw += value;
+                this.SelectedCellsChangeHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.aw  -= value;
+                this.SelectedCellsChangeHandler  -= value;
             }
         }
         /// <summary>
@@ -462,10 +462,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnSelectedCellsChange(SelectedCellsCollection selectedCells) 
         {
-            if (this.aw != null) 
+            if (this.SelectedCellsChangeHandler != null) 
             {
                 SelectedCellsEventArgs spc = new SelectedCellsEventArgs(selectedCells);
-                this.aw(this, spc);
+                this.SelectedCellsChangeHandler(this, spc);
                 return spc.Cancel;
             }
 
@@ -474,7 +474,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool SelectedCellsChangeHandled()
         {
-            return this.aw != null;
+            return this.SelectedCellsChangeHandler != null;
         }		
 
 
@@ -487,21 +487,21 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.ax += value;
+                this.SelectedColumnsChangeHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.ax  -= value;
+                this.SelectedColumnsChangeHandler  -= value;
             }
         }
         public virtual bool OnSelectedColumnsChange(SelectedColsCollection selectedCols) 
         {
-            if (this.ax != null) 
+            if (this.SelectedColumnsChangeHandler != null) 
             {
                 SelectedColumnsEventArgs scc = new SelectedColumnsEventArgs(selectedCols);
-                this.ax(this, scc );
+                this.SelectedColumnsChangeHandler(this, scc );
                 return scc.Cancel;
             }
 
@@ -510,7 +510,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool SelectedColumnsChangeHandled()
         {
-            return this.ax != null;
+            return this.SelectedColumnsChangeHandler != null;
         }		
 
 
@@ -523,21 +523,21 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.ay += value;
+                this.SelectedRowsChangeHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.ay  -= value;
+                this.SelectedRowsChangeHandler  -= value;
             }
         }
         public virtual bool OnSelectedRowsChange(SelectedRowsCollection selectedRows) 
         {
-            if (this.ay != null) 
+            if (this.SelectedRowsChangeHandler != null) 
             {
                 SelectedRowsEventArgs scr = new SelectedRowsEventArgs(selectedRows);
-                this.ay(this, scr );
+                this.SelectedRowsChangeHandler(this, scr );
                 return scr.Cancel;
             }
             return false;
@@ -545,7 +545,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool SelectedRowsChangeHandled()
         {
-            return this.ay != null;
+            return this.SelectedRowsChangeHandler != null;
         }		
 
 
@@ -573,13 +573,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.az += value;
+                this.SortColumnHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.az  -= value;
+                this.SortColumnHandler  -= value;
             }
         }
         /// <summary>
@@ -591,7 +591,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
             if (this.SortColumnHandled()) 
             {
                 SortColumnEventArgs sce = new SortColumnEventArgs(bandNo, columnNo); 
-                this.az(this, sce );
+                this.SortColumnHandler(this, sce );
                 return sce.Cancel;
             }
             return false;
@@ -602,7 +602,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
             if(this.SortColumnHandled()) 
             {
                 SortColumnEventArgs sce = new SortColumnEventArgs(bandNo, columnNo, shiftKey); 
-                this.az(this, sce );
+                this.SortColumnHandler(this, sce );
                 return sce.Cancel;
             }
             return false;
@@ -610,7 +610,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool SortColumnHandled()
         {
-            return this.az != null;
+            return this.SortColumnHandler != null;
         }		
 
 
@@ -628,13 +628,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.ba += value;
+                this.UnGroupColumnHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.ba  -= value;
+                this.UnGroupColumnHandler  -= value;
             }
         }
         /// <summary>
@@ -642,17 +642,17 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnUnGroupColumn(UltraGridColumn column) 
         {
-            if (this.ba != null) 
+            if (this.UnGroupColumnHandler != null) 
             {
                 ColumnEventArgs uc = new ColumnEventArgs(column);
-                this.ba(this, uc);        
+                this.UnGroupColumnHandler(this, uc);        
                 return uc.Cancel;
             }
             return false;
         }
         internal bool UnGroupColumnHandled()
         {
-            return this.ba != null;
+            return this.UnGroupColumnHandler != null;
         }		
 
 
@@ -665,26 +665,26 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bb += value;
+                this.UpdateGridHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bb  -= value;
+                this.UpdateGridHandler  -= value;
             }
         }
         public virtual void OnUpdateGrid(UltraWebGrid grid) 
         {
-            if (this.bb != null) 
+            if (this.UpdateGridHandler != null) 
             {
-                this.bb(this, new UpdateEventArgs(grid) );
+                this.UpdateGridHandler(this, new UpdateEventArgs(grid) );
             }
         }
 
         internal bool UpdateGridHandled()
         {
-            return this.bb != null;
+            return this.UpdateGridHandler != null;
         }		
 
 
@@ -710,26 +710,26 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bc += value;
+                this.UpdateCellHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bc  -= value;
+                this.UpdateCellHandler  -= value;
             }
         }
         public virtual void OnUpdateCell(UltraGridCell cell, object oldValue) 
         {    
-            if (this.bc != null) 
+            if (this.UpdateCellHandler != null) 
             {
-                this.bc(this, new CellEventArgs(cell, oldValue) );
+                this.UpdateCellHandler(this, new CellEventArgs(cell, oldValue) );
             }
         }
 
         internal bool UpdateCellHandled()
         {
-            return this.bc != null;
+            return this.UpdateCellHandler != null;
         }		
 
 
@@ -754,26 +754,26 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.bd += value;
+                this.UpdateCellBatchHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bd  -= value;
+                this.UpdateCellBatchHandler  -= value;
             }
         }
         public virtual void OnUpdateCellBatch(UltraGridCell cell, object oldValue) 
         {    
-            if (this.bd != null) 
+            if (this.UpdateCellBatchHandler != null) 
             {
-                this.bd(this, new CellEventArgs(cell, oldValue) );
+                this.UpdateCellBatchHandler(this, new CellEventArgs(cell, oldValue) );
             }
         }
 
         internal bool UpdateCellBatchHandled()
         {
-            return this.bd != null;
+            return this.UpdateCellBatchHandler != null;
         }		
 
 
@@ -786,13 +786,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.be += value;
+                this.UpdateRowHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.be  -= value;
+                this.UpdateRowHandler  -= value;
             }
         }
         /// <summary>
@@ -800,10 +800,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnUpdateRow(UltraGridRow row, object oldRow) 
         {
-            if (this.be != null) 
+            if (this.UpdateRowHandler != null) 
             {
                 RowEventArgs rec = new RowEventArgs(row, oldRow);
-                this.be(this, rec );
+                this.UpdateRowHandler(this, rec );
                 return rec.Cancel;
             }
             return false;
@@ -811,7 +811,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool UpdateRowHandled()
         {
-            return this.be != null;
+            return this.UpdateRowHandler != null;
         }		
 
 
@@ -824,13 +824,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bf += value;
+                this.UpdateRowBatchHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bf  -= value;
+                this.UpdateRowBatchHandler  -= value;
             }
         }
         /// <summary>
@@ -838,10 +838,10 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual bool OnUpdateRowBatch(UltraGridRow row, object oldRow) 
         {
-            if (this.bf != null) 
+            if (this.UpdateRowBatchHandler != null) 
             {
                 RowEventArgs rec = new RowEventArgs(row, oldRow);
-                this.bf(this, rec );
+                this.UpdateRowBatchHandler(this, rec );
                 return rec.Cancel;
             }
             return false;
@@ -849,7 +849,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
         internal bool UpdateRowBatchHandled()
         {
-            return this.bf != null;
+            return this.UpdateRowBatchHandler != null;
         }		
 
 
@@ -862,13 +862,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bg += value;
+                this.DemandLoadHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bg  -= value;
+                this.DemandLoadHandler  -= value;
             }
         }
         /// <summary>
@@ -876,15 +876,15 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual void OnDemandLoad(UltraGridRow row) 
         {
-            if (this.bg != null) 
+            if (this.DemandLoadHandler != null) 
             {
-                this.bg(this, new RowEventArgs(row));
+                this.DemandLoadHandler(this, new RowEventArgs(row));
             }
         }
 
         internal bool DemandLoadHandled()
         {
-            return this.bg != null;
+            return this.DemandLoadHandler != null;
         }		
 
 
@@ -897,13 +897,13 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bh += value;
+                this.SelectedIndexChangedHandler += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bh  -= value;
+                this.SelectedIndexChangedHandler  -= value;
             }
         }
 
@@ -916,12 +916,12 @@ namespace Infragistics.WebUI.UltraWebGrid {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add 
             {
-                this.bi += value;
+                this.TemplatedColumnRestoredHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove 
             {
-                this.bi -= value;
+                this.TemplatedColumnRestoredHandler -= value;
             }
         }
 
@@ -931,15 +931,15 @@ namespace Infragistics.WebUI.UltraWebGrid {
         /// </summary>
         public virtual void OnTemplatedColumnRestored(UltraGridColumn column)
         {
-            if (this.bi != null) 
+            if (this.TemplatedColumnRestoredHandler != null) 
             {
-                this.bi(this, new ColumnEventArgs(column));
+                this.TemplatedColumnRestoredHandler(this, new ColumnEventArgs(column));
             }
         }
 
         internal bool TemplatedColumnRestoredHandled()
         {
-            return this.bi != null;
+            return this.TemplatedColumnRestoredHandler != null;
         }		
 
 #endregion //Events
