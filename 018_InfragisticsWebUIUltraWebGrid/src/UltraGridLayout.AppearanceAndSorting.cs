@@ -519,7 +519,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// A value never written to ViewState reads as null and is reported as QuickSort.
 				object objectSortingAlgorithmDefault = this.ViewState[ "SortingAlgorithmDefault"];
 				if ((objectSortingAlgorithmDefault)==null)
-					return (SortingAlgorithm)(SortingAlgorithm.QuickSort);
+					return SortingAlgorithm.QuickSort;
 				return (SortingAlgorithm)objectSortingAlgorithmDefault;
 			}
 			set

@@ -94,7 +94,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				ColumnFilter filter=filters.GetFilterByColumn(column);
 				if(filter==null)
 				{
-					filter=(ColumnFilter)filters.Add(column);
+					filter=filters.Add(column);
 				}
 				FilterCondition condition=filter.FilterConditions.Add((FilterComparisionOperator)int.Parse(filterPart[1]),filterPart[2]);
 				// Empty and NotEmpty conditions keep the posted string as it is; only the

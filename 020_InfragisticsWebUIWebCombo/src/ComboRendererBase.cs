@@ -128,7 +128,7 @@ namespace Infragistics.WebUI.WebCombo
 			{
 				// The mask grows to bit 20 at most, so the masked value shifted back always falls
 				// in 0..15.
-				s = hexChars[(int)((val & mask) >> shift)] + s;
+				s = hexChars[(val & mask) >> shift] + s;
 				mask <<= 0x4;
 				shift += 0x4;
 			}

@@ -180,8 +180,8 @@ namespace Infragistics.UltraGauge.Resources
                     textureBrush = new TextureBrush(image);
                     // For example a 50x20 image in a 200x100 rectangle gives scales of 4 and 5, so
                     // exactly one copy of the image covers the bounds.
-                    float xScale = (float)bounds.Width / (float)image.Width;
-                    float yScale = (float)bounds.Height / (float)image.Height;
+                    float xScale = bounds.Width / (float)image.Width;
+                    float yScale = bounds.Height / (float)image.Height;
                     textureBrush.ScaleTransform(xScale, yScale);
                     break;
 
