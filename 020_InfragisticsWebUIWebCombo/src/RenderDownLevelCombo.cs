@@ -24,8 +24,7 @@ namespace Infragistics.WebUI.WebCombo
 
 		public override string RenderSpecificJavaScript()
 		{
-			string sJavaScript = "";
-			return sJavaScript;
+			return "";
 		}
 
 		public override void Render(HtmlTextWriter output)
