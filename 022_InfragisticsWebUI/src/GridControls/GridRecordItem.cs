@@ -121,7 +121,7 @@ namespace Infragistics.Web.UI.GridControls
 
                 //
                 // Added width to be applied inline in order to solve 
-                // CR 18626 Changing AppearanceID at runtime doesn't set the Cell width
+                // Changing AppearanceID at runtime doesn't set the Cell width
                 // We can not change this aproach for every cell because of performance issues
                 //
                 var columnWidth = this.Column.Width;

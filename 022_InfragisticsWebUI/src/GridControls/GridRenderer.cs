@@ -377,7 +377,7 @@ namespace Infragistics.Web.UI.GridControls
             // empty space after java script
             this.o.WriteRaw(string.Empty);
 
-            // NJ 10/8/07 - BR25402 Render CSS styles as style properties instead of RenderControl
+            // NJ 10/8/07 - Render CSS styles as style properties instead of RenderControl
             this.htmlWriter.AddAttribute(HtmlTextWriterAttribute.Id, "{@ID}");
             this.htmlWriter.AddAttribute(HtmlTextWriterAttribute.Class, "{@class}");
 
@@ -510,7 +510,6 @@ namespace Infragistics.Web.UI.GridControls
                 // Non-pixel heights give Empty, and the div then has no height.
                 Unit computedHeight = this.GetComputedContainerHeight();
 
-                // AS BR14343
                 string divHtml;
                 if (_designMode)
                 {
@@ -548,7 +547,6 @@ namespace Infragistics.Web.UI.GridControls
                     tableStyle = "table-layout:fixed;";
                 }
 
-                // AS 8/25/03 UWG2649                
                 tableStyle = string.Format("{0}{1}", tableStyle, 
                     (_tableWidth.Length == 0 && _designMode ? "width:100%;" : _tableWidth));
 
@@ -621,7 +619,6 @@ namespace Infragistics.Web.UI.GridControls
 
             this.htmlWriter.RenderEndTag();
 
-            // NAS 5/14/07 BR22304
             this.AfterGrid();
 
             // close the element
@@ -1156,8 +1153,8 @@ namespace Infragistics.Web.UI.GridControls
             this.o.WriteAttributeString("match", "Records");
 
             // TM 01/12/2005
-            // Prior to fixing UWG1918, HtmlTextWriterTag.Tbody was 
-            // outpuing an id to the tbody element.  After UWG1918
+            // Prior to a fix, HtmlTextWriterTag.Tbody was 
+            // outpuing an id to the tbody element.  After that fix
             // it no longer output the id, but we need that id on the client
 
             this.o.WriteRaw(string.Format("<tbody {0} class=\"{1}\">",
@@ -1465,7 +1462,6 @@ namespace Infragistics.Web.UI.GridControls
         #region AfterGrid
         protected virtual void AfterGrid()
         {
-            // NAS 5/14/07 BR22304
             if ( this.Grid.BehaviorEvents.AfterGridRenderHandled )
             {
                 this.o.WriteStartElement("apply-templates", XMLNS);

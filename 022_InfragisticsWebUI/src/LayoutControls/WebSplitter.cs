@@ -67,7 +67,6 @@ namespace Infragistics.Web.UI.LayoutControls
 		private SplitterPaneCollection _panes;
 		private SplitterBar _splitterBar;
 		private SplitterAutoPostBackFlags _autoPostBackFlags;
-		// #49640
 		private bool _async;
 		#endregion //Member Variables
 
@@ -652,7 +651,6 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		#region Async Support
 
-		// #49640
 		internal bool IsAsyncMode
 		{
 			get

@@ -83,7 +83,7 @@ namespace Infragistics.Web.UI.ListControls
                 }
                 else
                 {
-                    // TFS52241 - Make sure if we must set the value to false, then the 'Visible' config value is also set to false.
+                    // Make sure if we must set the value to false, then the 'Visible' config value is also set to false.
                     this.SetValue(ClientUIFlags.Visible, DefaultableBoolean.False);
                 }
             }

@@ -49,7 +49,7 @@ namespace Infragistics.Web.UI.Framework.Data
 
 		#region Public methods
 
-		#region TFSBUG 25573: Delete is not supported by DataSource
+		#region Delete is not supported by DataSource
 		public override void Delete( IDictionary keys, IDictionary oldValues, DataSourceViewOperationCallback callback )
 		{
 			// The base call runs first; when Source is not an IBindingList the method returns here
@@ -95,7 +95,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			}
 			callback( numberAffectedRecords, null );
 		}
-		#endregion// TFSBUG 25573: Delete is not supported by DataSource
+		#endregion// Delete is not supported by DataSource
 
 		#endregion // Public methods
 

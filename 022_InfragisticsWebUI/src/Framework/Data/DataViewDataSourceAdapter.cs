@@ -85,7 +85,7 @@ namespace Infragistics.Web.UI.Framework.Data
 
 		#region Public methods
 
-		#region TFSBUG 30217: Edit, Insert and Delete operations are not supported by the DataSource
+		#region Edit, Insert and Delete operations are not supported by the DataSource
 
 		public override void Update( object dataItem, IDictionary keys, IDictionary values, IDictionary oldValues, DataSourceViewOperationCallback callback )
 		{
@@ -212,7 +212,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			}
 			callback( numberAffectedRecords, null );
 		}
-		#endregion // TFSBUG 30217: Edit, Insert and Delete operations are not supported by the DataSource
+		#endregion // Edit, Insert and Delete operations are not supported by the DataSource
 
 		public override int GetRecordCount()
 		{

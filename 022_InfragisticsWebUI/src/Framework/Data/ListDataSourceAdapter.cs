@@ -45,7 +45,7 @@ namespace Infragistics.Web.UI.Framework.Data
 		#endregion // Properties
 		#region Public methods
 
-		#region TFSBUG 25573: Insert, and Delete is not supported by DataSource
+		#region Insert, and Delete is not supported by DataSource
 
 		public override void Insert( IDictionary values, DataSourceViewOperationCallback callback )
 		{
@@ -112,7 +112,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			}
 			callback( 1, null );
 		}
-		#endregion// TFSBUG 25573: Insert, and Delete is not supported by DataSource
+		#endregion// Insert, and Delete is not supported by DataSource
 		#endregion // Public methods
 	} // class ListDataSourceAdapter
 } // Infragistics.Web.UI.Framework.Data
