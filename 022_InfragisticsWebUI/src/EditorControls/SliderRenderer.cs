@@ -979,7 +979,7 @@ namespace Infragistics.Web.UI.EditorControls
 				// separator. Example: "x2," with 3.14159 gives "3,14".
 				val = Math.Round ( val, ( format[1] - '0' ) );
 				result = String.Format ( CultureInfo.InvariantCulture, "{0}", val );
-				return result.Replace ( '.', (char)format[2] );
+				return result.Replace ( '.', format[2] );
 			}
 		}
 		#region Calculate

@@ -358,7 +358,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(LargeChangeID, String.Empty);
+				return RunBot.GetValue(LargeChangeID, String.Empty);
 			}
 			set
 			{
@@ -448,7 +448,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(SmallChangeID, String.Empty);
+				return RunBot.GetValue(SmallChangeID, String.Empty);
 			}
 			set
 			{
@@ -538,7 +538,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(MinValueID, String.Empty);
+				return RunBot.GetValue(MinValueID, String.Empty);
 			}
 			set
 			{
@@ -628,7 +628,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(MaxValueID, String.Empty);
+				return RunBot.GetValue(MaxValueID, String.Empty);
 			}
 			set
 			{
@@ -673,7 +673,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(FirstTickmarkValueID, String.Empty);
+				return RunBot.GetValue(FirstTickmarkValueID, String.Empty);
 			}
 			set
 			{
@@ -718,7 +718,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(LastTickmarkValueID, String.Empty);
+				return RunBot.GetValue(LastTickmarkValueID, String.Empty);
 			}
 			set
 			{
@@ -870,7 +870,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(EnableSecondaryValueID, false);
+				return RunBot.GetValue(EnableSecondaryValueID, false);
 			}
 			set
 			{
@@ -895,7 +895,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(ShowPlusMinusButtonsID, true);
+				return RunBot.GetValue(ShowPlusMinusButtonsID, true);
 			}
 			set
 			{
@@ -998,7 +998,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(SnapToSmallChangeID, false);
+				return RunBot.GetValue(SnapToSmallChangeID, false);
 			}
 			set
 			{
@@ -1020,7 +1020,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(FocusableID, true);
+				return RunBot.GetValue(FocusableID, true);
 			}
 			set
 			{
@@ -1040,7 +1040,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(ThumbsHolderCssClassID, String.Empty);
+				return RunBot.GetValue(ThumbsHolderCssClassID, String.Empty);
 			}
 			set
 			{
@@ -1100,7 +1100,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(HoverCssClassID, String.Empty);
+				return RunBot.GetValue(HoverCssClassID, String.Empty);
 			}
 			set
 			{
@@ -1119,7 +1119,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(FocusCssClassID, String.Empty);
+				return RunBot.GetValue(FocusCssClassID, String.Empty);
 			}
 			set
 			{
@@ -1138,7 +1138,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)RunBot.GetValue(DisabledCssClassID, String.Empty);
+				return RunBot.GetValue(DisabledCssClassID, String.Empty);
 			}
 			set
 			{

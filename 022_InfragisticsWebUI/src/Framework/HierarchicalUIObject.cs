@@ -28,7 +28,7 @@ namespace Infragistics.Web.UI.Framework
         [Browsable (false), NotifyParentProperty(true)]
         public string DataPath
         {
-            get { return GetValue(1, string.Empty) as string; }
+            get { return GetValue(1, string.Empty); }
             set { SetValue(1, value); }
         }
 
@@ -42,7 +42,7 @@ namespace Infragistics.Web.UI.Framework
         [Browsable (false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool Populated
         {
-            get { return (bool)GetValue(2, false); }
+            get { return GetValue(2, false); }
             set { SetValue(2, value); }
         }
 
@@ -53,7 +53,7 @@ namespace Infragistics.Web.UI.Framework
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable (false)]
         public bool IsEmptyParent
         {
-            get { return (bool)GetValue(3, false); }
+            get { return GetValue(3, false); }
             set { SetValue(3, value); }
         }
 

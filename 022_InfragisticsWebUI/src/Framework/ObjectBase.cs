@@ -445,12 +445,12 @@ namespace Infragistics.Web.UI.Framework
 
         void IClientState.LoadPositionalProperties(object[] values)
         {
-            this.LoadPositionalProperties( values as object[] );
+            this.LoadPositionalProperties( values );
         }
 
         void IClientState.LoadClientProperties(object[] values)
         {
-            this.LoadClientProperties(values as object[]);
+            this.LoadClientProperties(values);
         }
 
         void IClientState.LoadOccasionalProperties(Dictionary<string, object> values)
@@ -470,7 +470,7 @@ namespace Infragistics.Web.UI.Framework
 
         void IClientState.LoadClientCollections(object[] collections)
         {
-            this.LoadClientCollections(collections as object[]);
+            this.LoadClientCollections(collections);
         }
 
         void IClientState.SaveClientCollections(ArrayList collectionList)
@@ -931,7 +931,7 @@ namespace Infragistics.Web.UI.Framework
                     // a string key addresses an occasional property. Entries with other key types
                     // are skipped.
                     prop = (object[])de.Value;
-                    value = (object)prop[1];
+                    value = prop[1];
                     if (prop[0] is int)
                     {// positional property
                         propIndex = (int)prop[0];

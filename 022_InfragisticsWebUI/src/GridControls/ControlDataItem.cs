@@ -103,7 +103,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return this.Owner.GetValue(this as ControlDataItem);
+				return this.Owner.GetValue(this);
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace Infragistics.Web.UI.GridControls
 						firstChild, nextSibling, prevSibling, new XpathGenerateAttributes(this.GenerateAttributes));
 					
 				}
-				return (IXPathDataNavigable)this._xml;
+				return this._xml;
 			}
 		}
 

@@ -193,7 +193,7 @@ namespace Infragistics.Web.UI.GridControls
 					this._xml = new XPathDataNavigable(this, "Items", this.Record, firstChild,
 						nonRecordAttribute, nextSibling, prevSibling, new XpathGenerateAttributes(this.GenerateAttributes));		
 				}
-				return (IXPathDataNavigable)this._xml;
+				return this._xml;
 			}
 		}
 

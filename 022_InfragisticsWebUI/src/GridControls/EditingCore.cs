@@ -336,7 +336,7 @@ namespace Infragistics.Web.UI.GridControls
                         // client did not send is written back unchanged.
                         for (int i = 0; i < Grid.Fields.Count; i++)
                         {
-                            ControlDataField field = Grid.Fields[i] as ControlDataField;
+                            ControlDataField field = Grid.Fields[i];
                             if (field == null) continue;
                             BoundDataField boundDataField = field as BoundDataField;
                             if (boundDataField == null)
@@ -490,7 +490,7 @@ namespace Infragistics.Web.UI.GridControls
 
                         for (int i = 0; i < Grid.Fields.Count; i++)
                         {
-                            ControlDataField field = Grid.Fields[i] as ControlDataField;
+                            ControlDataField field = Grid.Fields[i];
                             if (field == null) continue;
                             BoundDataField boundDataField = field as BoundDataField;
                             //We are avoiding templates and command column here

@@ -80,7 +80,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return Grid.Fields[this.Index] as GridField;
+                return Grid.Fields[this.Index];
             }
         }
 

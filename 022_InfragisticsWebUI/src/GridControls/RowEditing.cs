@@ -793,7 +793,7 @@ namespace Infragistics.Web.UI.GridControls
             get 
             { 
                 // Slots 0 to 3 hold these four settings; RowEditModeActions adds slot 4.
-                return (EditMouseClickAction)this.GetValue(0, EditMouseClickAction.Double);
+                return this.GetValue(0, EditMouseClickAction.Double);
             }
             set
             {
@@ -932,7 +932,7 @@ namespace Infragistics.Web.UI.GridControls
             {
                 // Uses the same slot 0 as the base, with a default of None instead of Double for
                 // row editing.
-                return (EditMouseClickAction)this.GetValue(0, EditMouseClickAction.None);
+                return this.GetValue(0, EditMouseClickAction.None);
             }
             set
             {
@@ -972,7 +972,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return (EditMouseClickAction)this.GetValue(4, EditMouseClickAction.Double);
+                return this.GetValue(4, EditMouseClickAction.Double);
             }
             set
             {

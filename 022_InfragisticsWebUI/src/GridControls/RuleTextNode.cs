@@ -37,7 +37,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return (TextFilterRules)GetValue(0, TextFilterRules.All);
+                return GetValue(0, TextFilterRules.All);
             }
             set { SetValue(0, value); }
         }

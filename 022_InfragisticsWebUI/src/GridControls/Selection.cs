@@ -310,8 +310,8 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_P_CellClickAction")]
         public CellClickAction CellClickAction
         {
-            get { return (CellClickAction)this.GetValue((int)1, CellClickAction.Cell); }
-            set { this.SetValue((int)1, value); }
+            get { return this.GetValue(1, CellClickAction.Cell); }
+            set { this.SetValue(1, value); }
         }
 
         /// <summary>
@@ -324,8 +324,8 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue(SelectType.Single)]
         public SelectType CellSelectType
         {
-            get { return (SelectType)this.GetValue((int)2, SelectType.Single); }
-            set { this.SetValue((int)2, value); }
+            get { return this.GetValue(2, SelectType.Single); }
+            set { this.SetValue(2, value); }
         }
 
         /// <summary>
@@ -338,8 +338,8 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue(SelectType.None)]
         public SelectType RowSelectType
         {
-            get { return (SelectType)this.GetValue((int)3, SelectType.None); }
-            set { this.SetValue((int)3, value); }
+            get { return this.GetValue(3, SelectType.None); }
+            set { this.SetValue(3, value); }
         }
 
         /// <summary>
@@ -352,8 +352,8 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue(SelectType.None)]
         public SelectType ColumnSelectType
         {
-            get { return (SelectType)this.GetValue((int)4, SelectType.None); }
-            set { this.SetValue((int)4, value); }
+            get { return this.GetValue(4, SelectType.None); }
+            set { this.SetValue(4, value); }
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace Infragistics.Web.UI.GridControls
 
                 for (int i = 0; i < count; i++)
                 {
-                    GridRecord record = this.SelectedRows[i] as GridRecord;
+                    GridRecord record = this.SelectedRows[i];
                     if (record == null)
                         continue;
                     alSelectedrows.Add(record.IDPair);
@@ -535,7 +535,7 @@ namespace Infragistics.Web.UI.GridControls
                 // the same on the postback.
                 for (int i = 0; i < count; i++)
                 {
-                    ControlDataField column = this.SelectedColumns[i] as ControlDataField;
+                    ControlDataField column = this.SelectedColumns[i];
                     alSelectedColumns.Add(column.Index);
                 }
                 this.SetValue((int)GridSelectionProps.SelectedColumns, alSelectedColumns.ToArray());

@@ -35,7 +35,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			{
                 // An unset key reads as 0, which is taken as AutoPostBackFlag.Off, the declared
                 // default.
-                return (AutoPostBackFlag)GetValue(MovedID, (int)0);
+                return (AutoPostBackFlag)GetValue(MovedID, 0);
 			}
 
 			set
@@ -54,7 +54,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get
 			{
-                return (AutoPostBackFlag)GetValue(ResizedID, (int)0);
+                return (AutoPostBackFlag)GetValue(ResizedID, 0);
 			}
 
 			set
@@ -73,7 +73,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get
 			{
-                return (AutoPostBackFlag)GetValue(WindowStateChangeID, (int)0);
+                return (AutoPostBackFlag)GetValue(WindowStateChangeID, 0);
             }
 
 			set

@@ -62,7 +62,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			{
 				// Slots 1 to 3 hold ScrollLeft, ScrollTop and ScrollBars, and slot 0 holds the
 				// flags, so PropCount is 4.
-				return (int)this.GetValue(1, 0);
+				return this.GetValue(1, 0);
 			}
 			
 			set 
@@ -91,7 +91,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get 
 			{
-				return (int)this.GetValue(2, 0);
+				return this.GetValue(2, 0);
 			}
 			set 
 			{ 

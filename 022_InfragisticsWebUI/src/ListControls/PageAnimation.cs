@@ -18,7 +18,7 @@ namespace Infragistics.Web.UI.ListControls
         [NotifyParentProperty( true )]
         public override AnimationEquationType EquationType
         {
-            get { return ( AnimationEquationType )GetValue( 1,
+            get { return GetValue( 1,
                                                             AnimationEquationType.EaseInOut ); }
             set { base.EquationType = value; }
         }

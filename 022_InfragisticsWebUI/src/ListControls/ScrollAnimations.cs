@@ -36,7 +36,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return (ScrollAnimation) this.GetValue((int)ScrollAnimationsProps.Type, ScrollAnimation.Continuous);
+				return this.GetValue((int)ScrollAnimationsProps.Type, ScrollAnimation.Continuous);
 			}
 			set
 			{

@@ -42,7 +42,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return (AnimationEquationType) this.GetValue((int)AnimationObjectProps.EquationType, DefaultEquationType);
+				return this.GetValue((int)AnimationObjectProps.EquationType, DefaultEquationType);
 			}
 			set
 			{
@@ -115,7 +115,7 @@ namespace Infragistics.Web.UI.ListControls
 				// The getter reads the ContinuousAnimationProperties slot, but the setter stores
 				// through the base AnimationObjectProperties slot. The two must refer to the same
 				// index for a set value to read back.
-				return (AnimationEquationType) this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
+				return this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
 			}
 			set
 			{
@@ -205,7 +205,7 @@ namespace Infragistics.Web.UI.ListControls
 			{
 				// As with ContinuousAnimation, the getter and the base setter must map to the same
 				// slot index for a set value to read back.
-				return (AnimationEquationType) this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
+				return this.GetValue( (int)AnimationObjectProps.EquationType, DefaultEquationType );
 			}
 			set
 			{

@@ -145,7 +145,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			{ 
 				lock (this)
 				{
-					handlerDataSourceChanged += (EventHandler)value;
+					handlerDataSourceChanged += value;
 				}
 			}
 
@@ -153,7 +153,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			{
 				lock (this)
 				{
-					handlerDataSourceChanged -= (EventHandler)value;
+					handlerDataSourceChanged -= value;
 				}
 			}
 		}

@@ -90,7 +90,7 @@ namespace Infragistics.Web.UI.Framework.Data
                 }
             }
             else
-                if (((DataRecord)Current) != record)
+                if (Current != record)
                     return null;
 
             // currentIndex starts at StartRowIndex and grows by one per returned record, so this
@@ -114,7 +114,7 @@ namespace Infragistics.Web.UI.Framework.Data
                 if (result)
                 {
                     this.currentIndex++;
-                    return (DataRecord) Current;
+                    return Current;
                 }
 
             }

@@ -154,7 +154,7 @@ namespace Infragistics.Web.UI.Framework.Data
                 }
             }
             else
-                if (((DataRecord)Current) != record)
+                if (Current != record)
                     return null;
 
             if (this.SelectArguments.MaximumRows > 0 &&
@@ -176,7 +176,7 @@ namespace Infragistics.Web.UI.Framework.Data
                 if (result)
                 {
                     this.currentIndex++;
-                    return recordsEtor.Current as DataRecord;
+                    return recordsEtor.Current;
                 }
             }
             return null;
