@@ -183,8 +183,7 @@ namespace Infragistics.Web.UI.DataSourceControls
         {
             new WebHierarchicalEnumerable();
             // Always null, so the hierarchy is navigated only downward through GetChildren.
-            IHierarchyData data = null;
-            return data;
+            return null;
         }
 
         #region ICustomTypeDescriptor Members

@@ -237,9 +237,7 @@ namespace Infragistics.Web.UI.GridControls
 
 
             // Get a string representation of Gridie's rendering blueprint.
-            StringReader sr = new StringReader(this.bufferXsl.ToString());
-
-            return sr;
+            return new StringReader(this.bufferXsl.ToString());
         }
         #endregion // GenerateRecordsXsl
 

@@ -37,8 +37,7 @@ namespace Infragistics.Web.UI.ListControls
         {
             // Returns null when the control's item is not a ListItem. It also throws if the
             // collection has no ListControl owner.
-            ListItem item = this.ListControl.CreateItem() as ListItem;
-            return item;
+            return this.ListControl.CreateItem() as ListItem;
         }
 
         protected internal ListItem Add()

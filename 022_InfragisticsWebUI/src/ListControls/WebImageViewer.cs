@@ -464,9 +464,7 @@ namespace Infragistics.Web.UI.ListControls
         /// <returns></returns>
         protected internal override ObjectCollection CreateItemsCollection( CollectionUIObject item )
         {
-            ImageItemCollection list = new ImageItemCollection( );
-
-            return list;
+            return new ImageItemCollection( );
         }
 
         #endregion //CreateItemsCollection
