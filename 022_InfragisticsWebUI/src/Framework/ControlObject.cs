@@ -799,8 +799,8 @@ namespace Infragistics.Web.UI.Framework
         {
             // -1 means the flags have never been calculated, and the flag readers and writers test
             // for that value.
-            get { return GetValue(0, -1); }
-            set { SetValue(0, value); }
+            get { return GetValue((int)ControlObjectProps.Flags, -1); }
+            set { SetValue((int)ControlObjectProps.Flags, value); }
         }
         #endregion //Flags
         #region GetBoolFlag

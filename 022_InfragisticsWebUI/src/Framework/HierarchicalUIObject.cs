@@ -28,8 +28,8 @@ namespace Infragistics.Web.UI.Framework
         [Browsable (false), NotifyParentProperty(true)]
         public string DataPath
         {
-            get { return GetValue(1, string.Empty); }
-            set { SetValue(1, value); }
+            get { return GetValue((int)DataObjectProps.DataPath, string.Empty); }
+            set { SetValue((int)DataObjectProps.DataPath, value); }
         }
 
         #endregion //DataPath
@@ -42,8 +42,8 @@ namespace Infragistics.Web.UI.Framework
         [Browsable (false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool Populated
         {
-            get { return GetValue(2, false); }
-            set { SetValue(2, value); }
+            get { return GetValue((int)DataObjectProps.Populated, false); }
+            set { SetValue((int)DataObjectProps.Populated, value); }
         }
 
         #endregion //Populated
@@ -53,8 +53,8 @@ namespace Infragistics.Web.UI.Framework
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable (false)]
         public bool IsEmptyParent
         {
-            get { return GetValue(3, false); }
-            set { SetValue(3, value); }
+            get { return GetValue((int)DataObjectProps.IsEmptyParent, false); }
+            set { SetValue((int)DataObjectProps.IsEmptyParent, value); }
         }
 
         #endregion //IsEmptyParent

@@ -108,23 +108,23 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return GetValue(0, "");
+				return GetValue((int)ColumnFilterProps.ColumnKey, "");
 			}
 			set
 			{
 				// Reassigning the same key is allowed; only a change to a key another filter in
 				// the owning collection already holds is rejected.
-				if (!this.GetValue(0, "").Equals(value) && 
+				if (!this.GetValue((int)ColumnFilterProps.ColumnKey, "").Equals(value) && 
 					this._ownerCollection != null &&
 					this._ownerCollection.Contains(value))
 				{
 					// we can't allow the user to assign a column key to this filter that already has a 
 					//  different filter with that key in the collection because that would produce 
 					//  an exception on the next add or insert call due to dupliactions
-					throw new Exception("Cannot change column key from [" + GetValue(0, "") + "] to [" + value + "], because a ColumnFilter with this column key already exists in the collection.");
+					throw new Exception("Cannot change column key from [" + GetValue((int)ColumnFilterProps.ColumnKey, "") + "] to [" + value + "], because a ColumnFilter with this column key already exists in the collection.");
 				}
 
-				SetValue(0, value);
+				SetValue((int)ColumnFilterProps.ColumnKey, value);
 
 				// Without a grid, or when no field has this key, ColumnType stays unchanged and no
 				// default condition is created.
@@ -135,7 +135,7 @@ namespace Infragistics.Web.UI.GridControls
 					if ( field != null )
 					{
 						JsTypeResolver typeResolver = new JsTypeResolver();
-						SetValue(1, typeResolver.ResolveTypeId(this._grid.Fields.FromKey(value).Type));
+						SetValue((int)ColumnFilterProps.ColumnType, typeResolver.ResolveTypeId(this._grid.Fields.FromKey(value).Type));
 						// A default condition is created only when none exists yet, so an assigned
 						// condition survives a key change.
 						this.initializeRuleFilterCondition();
@@ -151,7 +151,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return GetValue(1, "");
+				return GetValue((int)ColumnFilterProps.ColumnType, "");
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		[DefaultValue("")]
 		[NotifyParentProperty(true)]
-		public string ID { get { return this.GetValue<string>(0, string.Empty); } set { this.SetValue(0, value); } }
+		public string ID { get { return this.GetValue<string>((int)EditorProviderProps.ID, string.Empty); } set { this.SetValue((int)EditorProviderProps.ID, value); } }
 
 		/// <summary>
 		/// Reserved.

@@ -99,8 +99,8 @@ namespace Infragistics.Web.UI.GridControls
 		public Unit Width
 		{
 			// Index 0 must stay below PropCount, which is 1.
-			get { return this.GetValue(0, Unit.Empty); }
-			set { this.SetValue(0, value, Unit.Empty); }
+			get { return this.GetValue((int)GridFieldProps.Width, Unit.Empty); }
+			set { this.SetValue((int)GridFieldProps.Width, value, Unit.Empty); }
 		}
 
 		/// <summary>

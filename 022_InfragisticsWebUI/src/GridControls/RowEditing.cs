@@ -793,11 +793,11 @@ namespace Infragistics.Web.UI.GridControls
             get 
             { 
                 // Slots 0 to 3 hold these four settings; RowEditModeActions adds slot 4.
-                return this.GetValue(0, EditMouseClickAction.Double);
+                return this.GetValue((int)EditModeActionsProps.MouseClick, EditMouseClickAction.Double);
             }
             set
             {
-                this.SetValue(0, value);
+                this.SetValue((int)EditModeActionsProps.MouseClick, value);
             }
         }
         #endregion //MouseClick
@@ -813,11 +813,11 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return this.GetValue(1, true);
+                return this.GetValue((int)EditModeActionsProps.EnableF2, true);
             }
             set
             {
-                this.SetValue(1, value);
+                this.SetValue((int)EditModeActionsProps.EnableF2, value);
             }
         }
         #endregion //EnableF2
@@ -833,11 +833,11 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return this.GetValue(2, false);
+                return this.GetValue((int)EditModeActionsProps.EnableOnActive, false);
             }
             set
             {
-                this.SetValue(2, value);
+                this.SetValue((int)EditModeActionsProps.EnableOnActive, value);
             }
         }
         #endregion //EnableOnActive
@@ -853,11 +853,11 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return this.GetValue(3, false);
+                return this.GetValue((int)EditModeActionsProps.EnableOnKeyPress, false);
             }
             set
             {
-                this.SetValue(3, value);
+                this.SetValue((int)EditModeActionsProps.EnableOnKeyPress, value);
             }
         }
         #endregion //EnableOnKeyPress
@@ -932,11 +932,11 @@ namespace Infragistics.Web.UI.GridControls
             {
                 // Uses the same slot 0 as the base, with a default of None instead of Double for
                 // row editing.
-                return this.GetValue(0, EditMouseClickAction.None);
+                return this.GetValue((int)EditModeActionsProps.MouseClick, EditMouseClickAction.None);
             }
             set
             {
-                this.SetValue(0, value);
+                this.SetValue((int)EditModeActionsProps.MouseClick, value);
             }
         }
         #endregion //MouseClick
@@ -952,11 +952,11 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return this.GetValue(1, false);
+                return this.GetValue((int)EditModeActionsProps.EnableF2, false);
             }
             set
             {
-                this.SetValue(1, value);
+                this.SetValue((int)EditModeActionsProps.EnableF2, value);
             }
         }
         #endregion //EnableF2      
@@ -972,11 +972,11 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return this.GetValue(4, EditMouseClickAction.Double);
+                return this.GetValue((int)RowEditModeActionsProps.RowSelectorMouseClick, EditMouseClickAction.Double);
             }
             set
             {
-                this.SetValue(4, value);
+                this.SetValue((int)RowEditModeActionsProps.RowSelectorMouseClick, value);
             }
         }
         #endregion //RowSelectorRowSelectorMouseClick

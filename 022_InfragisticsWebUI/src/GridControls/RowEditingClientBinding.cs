@@ -37,11 +37,11 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				// Slot 0 of the property store; the slot numbers 0 to 3 must stay within
 				// PropCount.
-				return GetValue(0, string.Empty);
+				return GetValue((int)RowEditingClientBindingProps.ColumnKey, string.Empty);
 			}
 			set
 			{
-				SetValue(0, value);
+				SetValue((int)RowEditingClientBindingProps.ColumnKey, value);
 			}
 		}
 
@@ -55,11 +55,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return GetValue(1, string.Empty);
+				return GetValue((int)RowEditingClientBindingProps.ControlID, string.Empty);
 			}
 			set
 			{
-				SetValue(1, value);
+				SetValue((int)RowEditingClientBindingProps.ControlID, value);
 			}
 		}
 
@@ -73,11 +73,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return GetValue(2, string.Empty);
+				return GetValue((int)RowEditingClientBindingProps.GetValueJavaScript, string.Empty);
 			}
 			set
 			{
-				SetValue(2, value);
+				SetValue((int)RowEditingClientBindingProps.GetValueJavaScript, value);
 			}
 		}
 
@@ -91,11 +91,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return GetValue(3, string.Empty);
+				return GetValue((int)RowEditingClientBindingProps.SetValueJavaScript, string.Empty);
 			}
 			set
 			{
-				SetValue(3, value);
+				SetValue((int)RowEditingClientBindingProps.SetValueJavaScript, value);
 			}
 		}
 		#endregion //Properties

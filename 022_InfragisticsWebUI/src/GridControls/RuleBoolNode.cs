@@ -41,11 +41,11 @@ namespace Infragistics.Web.UI.GridControls
             get
             {
                 // Until a rule is set, the getter falls back to All, which produces no filter.
-                return (BooleanFilterRules)this.GetValue(0 , (object)BooleanFilterRules.All);
+                return (BooleanFilterRules)this.GetValue((int)RuleBoolNodeProps.Rule, (object)BooleanFilterRules.All);
             }
             set
             {
-                this.SetValue(0, value);
+                this.SetValue((int)RuleBoolNodeProps.Rule, value);
             }
         }
 

@@ -49,9 +49,9 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return (DateTimeFilterRules)GetValue(0, (object)DateTimeFilterRules.All);
+                return (DateTimeFilterRules)GetValue((int)RuleDateNodeProps.Rule, (object)DateTimeFilterRules.All);
             }
-            set { SetValue(0, value); }
+            set { SetValue((int)RuleDateNodeProps.Rule, value); }
         }
 
         [LocalizedDescription("LD_P_ConditionValue")]
@@ -65,11 +65,11 @@ namespace Infragistics.Web.UI.GridControls
                 DateTime dt;
                 // The stored value is round-tripped through ToString and TryParse, so if the text
                 // fails to parse the result is DateTime.MinValue.
-                string dtStr = GetValue(1, DateTime.MinValue).ToString();
+                string dtStr = GetValue((int)RuleDateNodeProps.Value, DateTime.MinValue).ToString();
                 DateTime.TryParse(dtStr, out dt);             
                 return dt;
             }
-            set { SetValue(1, value); }
+            set { SetValue((int)RuleDateNodeProps.Value, value); }
         }
 
         /// <summary>

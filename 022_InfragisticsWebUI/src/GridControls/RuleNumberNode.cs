@@ -36,9 +36,9 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return (NumericFilterRules)GetValue(0, (object)NumericFilterRules.All);
+                return (NumericFilterRules)GetValue((int)RuleNumberNodeProps.Rule, (object)NumericFilterRules.All);
             }
-            set { SetValue(0, value); }
+            set { SetValue((int)RuleNumberNodeProps.Rule, value); }
         }
 
         [LocalizedDescription("LD_P_ConditionValue")]
@@ -49,8 +49,8 @@ namespace Infragistics.Web.UI.GridControls
         public double Value
         {
             get
-            { return GetValue(1, Double.NaN); }
-            set { SetValue(1, value); }
+            { return GetValue((int)RuleNumberNodeProps.Value, Double.NaN); }
+            set { SetValue((int)RuleNumberNodeProps.Value, value); }
         }
 
         /// <summary>

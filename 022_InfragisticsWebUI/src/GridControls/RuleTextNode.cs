@@ -37,9 +37,9 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return GetValue(0, TextFilterRules.All);
+                return GetValue((int)RuleTextNodeProps.Rule, TextFilterRules.All);
             }
-            set { SetValue(0, value); }
+            set { SetValue((int)RuleTextNodeProps.Rule, value); }
         }
 
         [DefaultValue("")]
@@ -50,8 +50,8 @@ namespace Infragistics.Web.UI.GridControls
         public string Value
         {
             get
-            { return GetValue(1, string.Empty);}
-            set { SetValue(1, value); }
+            { return GetValue((int)RuleTextNodeProps.Value, string.Empty);}
+            set { SetValue((int)RuleTextNodeProps.Value, value); }
         }
 
         /// <summary>

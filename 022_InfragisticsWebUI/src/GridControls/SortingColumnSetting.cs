@@ -52,7 +52,7 @@ namespace Infragistics.Web.UI.GridControls
             }
             set
             {
-                SetValue(0, value);
+                SetValue((int)SortingColumnSettingProps.Sortable, value);
             }
         }
 

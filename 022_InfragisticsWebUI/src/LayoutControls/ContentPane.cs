@@ -30,8 +30,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		public string ContentUrl
 		{
 			// Slot 4 follows the four slots of LayoutPane.
-			get { return this.GetValue(4, string.Empty); }
-			set { this.SetValue(4, value); }
+			get { return this.GetValue((int)ContentPaneProps.ContentUrl, string.Empty); }
+			set { this.SetValue((int)ContentPaneProps.ContentUrl, value); }
 		}
 
 		#endregion // ContentUrl

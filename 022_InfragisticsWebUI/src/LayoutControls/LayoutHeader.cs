@@ -182,8 +182,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		[NotifyParentProperty(true)]
 		public string CaptionText
 		{
-			get { return GetValue(1, string.Empty); }
-			set { SetValue(1, value); }
+			get { return GetValue((int)LayoutHeaderProps.CaptionText, string.Empty); }
+			set { SetValue((int)LayoutHeaderProps.CaptionText, value); }
 		}
 
         /// <summary>
@@ -194,8 +194,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		[NotifyParentProperty(true)]
 		public string ImageUrl
 		{
-			get { return GetValue(2, string.Empty); }
-			set { SetValue(2, value); }
+			get { return GetValue((int)LayoutHeaderProps.ImageUrl, string.Empty); }
+			set { SetValue((int)LayoutHeaderProps.ImageUrl, value); }
 		}
 
         /// <summary>

@@ -62,12 +62,12 @@ namespace Infragistics.Web.UI.LayoutControls
 			{
 				// Slots 1 to 3 hold ScrollLeft, ScrollTop and ScrollBars, and slot 0 holds the
 				// flags, so PropCount is 4.
-				return this.GetValue(1, 0);
+				return this.GetValue((int)LayoutPaneProps.ScrollLeft, 0);
 			}
 			
 			set 
 			{ 
-				this.SetValue(1, value); 
+				this.SetValue((int)LayoutPaneProps.ScrollLeft, value); 
 			}
 		}
 		#endregion // ScrollLeft
@@ -91,11 +91,11 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get 
 			{
-				return this.GetValue(2, 0);
+				return this.GetValue((int)LayoutPaneProps.ScrollTop, 0);
 			}
 			set 
 			{ 
-				this.SetValue(2, value); 
+				this.SetValue((int)LayoutPaneProps.ScrollTop, value); 
 			}
 		}
 		#endregion // ScrollTop
@@ -120,11 +120,11 @@ namespace Infragistics.Web.UI.LayoutControls
 			get 
 			{
 				// The default is Auto, so the pane scrolls when nothing has been set.
-				return (ContentOverflow)this.GetValue(3, ContentOverflow.Auto);
+				return (ContentOverflow)this.GetValue((int)LayoutPaneProps.ScrollBars, ContentOverflow.Auto);
 			}
 			set 
 			{ 
-				this.SetValue(3,value); 
+				this.SetValue((int)LayoutPaneProps.ScrollBars,value); 
 			}
 		}
 		#endregion // ScrollBars

@@ -64,8 +64,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			// Slots 5 to 10 are positional properties shared with the client. PropCount (11) must
 			// stay above the highest slot used.
-			get { return GetValue(5, false); }
-			set { this.SetValue(5, value); }
+			get { return GetValue((int)Framework.SplitterPaneProps.Collapsed, false); }
+			set { this.SetValue((int)Framework.SplitterPaneProps.Collapsed, value); }
 		}
 
 		/// <summary>
@@ -80,8 +80,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		public CollapseDirection CollapsedDirection
 		{
 			// This is stored as an integer, so the default 0 must equal CollapseDirection.None.
-			get { return (CollapseDirection)GetValue(6, 0); }
-			set { this.SetValue(6, value); }
+			get { return (CollapseDirection)GetValue((int)Framework.SplitterPaneProps.CollapseDirection, 0); }
+			set { this.SetValue((int)Framework.SplitterPaneProps.CollapseDirection, value); }
 		}
 
 		/// <summary>
@@ -92,8 +92,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		[NotifyParentProperty(true)]
 		public bool Locked
 		{
-			get { return GetValue(7, false); }
-			set { this.SetValue(7, value); }
+			get { return GetValue((int)Framework.SplitterPaneProps.Locked, false); }
+			set { this.SetValue((int)Framework.SplitterPaneProps.Locked, value); }
 		}
 		
 		/// <summary>
@@ -104,7 +104,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		[NotifyParentProperty(true)]
 		public Unit MaxSize
 		{
-			get { return GetValue(8, Unit.Empty, false); }
+			get { return GetValue((int)Framework.SplitterPaneProps.MaxSize, Unit.Empty, false); }
 			set {
                     // An empty Unit skips validation and clears the stored value to an empty
                     // string.
@@ -120,7 +120,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 					// The invariant culture keeps the stored text, such as "12.5%", parseable
 					// whatever the server culture is.
-					SetValue(8, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
+					SetValue((int)Framework.SplitterPaneProps.MaxSize, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
 				}
 		}
 
@@ -133,7 +133,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public Unit MinSize
 		{
 			// When nothing is stored, the minimum size reads as 10 pixels.
-			get { return GetValue(9, Unit.Pixel(10), false); }
+			get { return GetValue((int)Framework.SplitterPaneProps.MinSize, Unit.Pixel(10), false); }
 			set {
                     if (!value.IsEmpty)
                     {
@@ -143,7 +143,7 @@ namespace Infragistics.Web.UI.LayoutControls
                             throw new System.ArgumentException("SplitterPane.MinSize property can not be set only to UnitType Pixel or Percentage");
                     }
 
-					SetValue(9, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
+					SetValue((int)Framework.SplitterPaneProps.MinSize, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
 				}
 		}
 
@@ -155,7 +155,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		[NotifyParentProperty(true)]
 		public Unit Size
 		{
-			get { return GetValue(10, Unit.Empty, false); }
+			get { return GetValue((int)Framework.SplitterPaneProps.Size, Unit.Empty, false); }
 			set {
                     // Negative values and units other than pixel or percent throw before anything
                     // is stored, leaving the old size in place.
@@ -170,7 +170,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 					// The size is kept as invariant text. SplitterBot compares the Unit read back
 					// here to detect SizeChanged.
-					SetValue(10, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
+					SetValue((int)Framework.SplitterPaneProps.Size, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture) ); 
 				}
 		}
 

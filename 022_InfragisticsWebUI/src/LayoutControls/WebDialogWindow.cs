@@ -87,7 +87,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			}
 			set
 			{
-				this.RunBot.SetValue(9, value);
+				this.RunBot.SetValue((int)DialogWindowProps.Modal, value);
 			}
         }
 
@@ -131,7 +131,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			}
 			set
 			{
-				this.RunBot.SetValue(10, value);
+				this.RunBot.SetValue((int)DialogWindowProps.AsyncUpdate, value);
 			}
 		}
 		#endregion public string UpdateChildControlsByAsyncPostBack
@@ -150,7 +150,7 @@ namespace Infragistics.Web.UI.LayoutControls
             // same way; an empty string maps to Unit.Empty.
             get { return ControlObject.ConvertToUnit(this.RunBot.GetValue<string>(2, string.Empty), Unit.Empty, true); }
 			// Always format the Unit values using the invariant culture.
-            set { this.RunBot.SetValue(2, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); }
+            set { this.RunBot.SetValue((int)DialogWindowProps.Left, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); }
         }
 
         #endregion //Left
@@ -167,7 +167,7 @@ namespace Infragistics.Web.UI.LayoutControls
         {
             get { return ControlObject.ConvertToUnit(this.RunBot.GetValue<string>(3, string.Empty), Unit.Empty, true); }
 			// Always format the Unit values using the invariant culture.
-            set { this.RunBot.SetValue(3, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); }
+            set { this.RunBot.SetValue((int)DialogWindowProps.Top, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); }
         }
 
         #endregion //Top
@@ -185,7 +185,7 @@ namespace Infragistics.Web.UI.LayoutControls
             // Stored as an int, so 0 must stay the enum value that matches the declared default,
             // Manual.
             get { return (DialogWindowPosition)this.RunBot.GetValue<int>(6, 0); }
-            set { this.RunBot.SetValue(6, (int)value); }
+            set { this.RunBot.SetValue((int)DialogWindowProps.InitialLocation, (int)value); }
         }
 
         #endregion //InitialLocation
@@ -206,7 +206,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			set
 			{
 				base.Height = value;
-				this.RunBot.SetValue(5, value);
+				this.RunBot.SetValue((int)DialogWindowProps.Height, value);
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			set
 			{
 				base.Width = value;
-				this.RunBot.SetValue(4, value);
+				this.RunBot.SetValue((int)DialogWindowProps.Width, value);
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			}
 			set
 			{
-				this.RunBot.SetValue(7, value);
+				this.RunBot.SetValue((int)DialogWindowProps.Moveable, value);
 			}
 		}
 
@@ -264,7 +264,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public bool MaintainLocationOnScroll
 		{
 			get { return this.RunBot.GetValue<bool>(8, false); }
-			set { this.RunBot.SetValue(8, value); }
+			set { this.RunBot.SetValue((int)DialogWindowProps.MaintainLocationOnScroll, value); }
 		}
 
 		#endregion MaintainLocationOnScroll
@@ -300,7 +300,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get
 			{
-				return (DialogWindowState)this.RunBot.GetValue(1, (object)DialogWindowState.Normal);
+				return (DialogWindowState)this.RunBot.GetValue((int)DialogWindowProps.WindowState, (object)DialogWindowState.Normal);
 			}
 			set
 			{
@@ -308,7 +308,7 @@ namespace Infragistics.Web.UI.LayoutControls
 				// in force before this assignment. Setting the same state twice makes both values
 				// equal.
 				this.LastWindowState = this.WindowState;
-				this.RunBot.SetValue(1, value);
+				this.RunBot.SetValue((int)DialogWindowProps.WindowState, value);
 			}
 		}
 		#endregion WindowState
@@ -318,11 +318,11 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get
 			{
-				return (DialogWindowState)this.RunBot.GetValue(11, (object)DialogWindowState.Normal);
+				return (DialogWindowState)this.RunBot.GetValue((int)DialogWindowProps.LastWindowState, (object)DialogWindowState.Normal);
 			}
 			set
 			{
-				this.RunBot.SetValue(11, value);
+				this.RunBot.SetValue((int)DialogWindowProps.LastWindowState, value);
 			}
 		}
 		#endregion LastWindowState

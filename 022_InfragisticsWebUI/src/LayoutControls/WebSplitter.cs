@@ -179,8 +179,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		public bool DynamicResize
         {
 			// This property uses the numeric slot 1 instead of a string key like the others.
-			get { return this.RunBot.GetValue(1, false); }
-			set { this.RunBot.SetValue(1, value); }
+			get { return this.RunBot.GetValue((int)SplitterProps.DynamicResize, false); }
+			set { this.RunBot.SetValue((int)SplitterProps.DynamicResize, value); }
         }
 		#endregion //DynamicResize
 

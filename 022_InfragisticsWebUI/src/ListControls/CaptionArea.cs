@@ -47,12 +47,12 @@ namespace Infragistics.Web.UI.ListControls
             get
             {
                 // Slot 1 of the property array, which PropCount sizes to 2.
-                return GetValue(1, "");
+                return GetValue((int)CaptionAreaProps.Text, "");
             }
 
             set
             {
-                SetValue(1, value);
+                SetValue((int)CaptionAreaProps.Text, value);
             }
         }
 

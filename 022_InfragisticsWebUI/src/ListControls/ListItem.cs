@@ -55,8 +55,8 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			// Numeric slots 1 to 4 are used here. PropCount is 5, and ImageItem continues
 			// numbering from 5.
-			get { return GetValue(4, string.Empty); }
-			set { SetValue(4, value); }
+			get { return GetValue((int)ListItemProps.Tooltip, string.Empty); }
+			set { SetValue((int)ListItemProps.Tooltip, value); }
 		}
 		#endregion //ToolTip	
 
@@ -139,8 +139,8 @@ namespace Infragistics.Web.UI.ListControls
 		public string Key
 		{
 			// Slot 1. Derived classes must not reuse slots 1 to 4.
-			get { return GetValue(1, string.Empty); }
-			set { SetValue(1, value); }
+			get { return GetValue((int)ListItemProps.Key, string.Empty); }
+			set { SetValue((int)ListItemProps.Key, value); }
 		}
 		#endregion //Key
 
@@ -155,8 +155,8 @@ namespace Infragistics.Web.UI.ListControls
 		[DefaultValue("")]
 		public string NavigateUrl
 		{
-			get { return GetValue(2, string.Empty); }
-			set { SetValue(2, value); }
+			get { return GetValue((int)ListItemProps.NavigateUrl, string.Empty); }
+			set { SetValue((int)ListItemProps.NavigateUrl, value); }
 		}
 		#endregion //NavigateUrl
 
@@ -170,8 +170,8 @@ namespace Infragistics.Web.UI.ListControls
 		[DefaultValue("")]
 		public string Target 
 		{
-			get { return GetValue(3, string.Empty); }
-			set { SetValue(3, value); }
+			get { return GetValue((int)ListItemProps.Target, string.Empty); }
+			set { SetValue((int)ListItemProps.Target, value); }
 		}
 		#endregion //Target	
 	

@@ -18,7 +18,7 @@ namespace Infragistics.Web.UI.ListControls
         [NotifyParentProperty( true )]
         public override AnimationEquationType EquationType
         {
-            get { return GetValue( 1,
+            get { return GetValue( (int)AnimationObjectProps.EquationType,
                                                             AnimationEquationType.EaseInOut ); }
             set { base.EquationType = value; }
         }

@@ -116,13 +116,13 @@ namespace Infragistics.Web.UI.ListControls
             get
             {
                 // Slot 1 of the RunBot state holds the orientation.
-                return (Orientation)this.RunBot.GetValue( 1, Orientation.Horizontal );
+                return (Orientation)this.RunBot.GetValue( (int)ImageViewerProps.Orientation, Orientation.Horizontal );
             }
             set
             {
                 // Switching orientation also swaps the default button images to match the new
                 // direction.
-                this.RunBot.SetValue( 1, value );
+                this.RunBot.SetValue( (int)ImageViewerProps.Orientation, value );
 
                 if ( value == Orientation.Horizontal )
                 {
@@ -158,11 +158,11 @@ namespace Infragistics.Web.UI.ListControls
             get
             {
                 // Slot 4 of the RunBot state holds the drag-scrolling flag.
-                return this.RunBot.GetValue( 4, true );
+                return this.RunBot.GetValue( (int)ImageViewerProps.DragScrollEnabled, true );
             }
             set
             {
-                this.RunBot.SetValue( 4, value );
+                this.RunBot.SetValue( (int)ImageViewerProps.DragScrollEnabled, value );
             }
         }
         #endregion //EnableDragScrolling
@@ -186,11 +186,11 @@ namespace Infragistics.Web.UI.ListControls
             get
             {
                 // Slot 5 of the RunBot state holds the wrap-around flag.
-                return this.RunBot.GetValue( 5, true );
+                return this.RunBot.GetValue( (int)ImageViewerProps.WrapAround, true );
             }
             set
             {
-                this.RunBot.SetValue( 5, value );
+                this.RunBot.SetValue( (int)ImageViewerProps.WrapAround, value );
             }
         }
         #endregion //WrapAround
