@@ -331,7 +331,7 @@ namespace Infragistics.Web.UI.Framework
         /// <summary>
         /// Slot 0 holds the flags and slots 1 to 3 hold the properties above, which makes four.
         /// </summary>
-        protected override int PropCount { get { return 4; } }
+        protected override int PropCount { get { return (int)DataObjectProps.Count; } }
 
         #endregion //PropCount
 

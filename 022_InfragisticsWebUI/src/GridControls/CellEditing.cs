@@ -41,7 +41,7 @@ namespace Infragistics.Web.UI.GridControls
 		{ 
 			get
 			{
-				return 1;
+				return (int)CellEditingProps.Count;
 			}
 		}
 		#endregion 

@@ -186,7 +186,7 @@ namespace Infragistics.Web.UI.GridControls
             get
             {
                 // Only ReadOnly, at index 0, is positional.
-                return 1;
+                return (int)ColumnEditSettingProps.Count;
             }
         }
 

@@ -96,7 +96,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		protected override int PropCount
 		{
-			get { return 2; }
+			get { return (int)ColumnFilterProps.Count; }
 		}
 
 		#region Public / Properties

@@ -131,7 +131,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			// Must match the three positional IDs above. Adding a property means raising this
 			// count.
-			get { return 3; }
+			get { return (int)ColumnResizeSettingProps.Count; }
 		}
 		#endregion // PropCount
 

@@ -287,7 +287,7 @@ namespace Infragistics.Web.UI.GridControls
             {
                 // The only property here is string-keyed and sent client-only, so there are no
                 // positional properties.
-                return 0;
+                return (int)ColumnSettingProps.Count;
             }
         }
         #endregion PropCount

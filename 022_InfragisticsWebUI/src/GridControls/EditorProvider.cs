@@ -40,7 +40,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// Returns the number of properties.
 		/// </summary>
-		protected override int PropCount { get { return 1; } }
+		protected override int PropCount { get { return (int)EditorProviderProps.Count; } }
 
 		/// <summary>
 		/// Gets/sets a unique id to identify the editor.

@@ -120,7 +120,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			// Only the Width slot is accessed by index. Add a slot here before adding another
 			// indexed property.
-			get { return 1; }
+			get { return (int)GridFieldProps.Count; }
 		}
 
 		/// <summary>

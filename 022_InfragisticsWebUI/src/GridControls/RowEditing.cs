@@ -362,7 +362,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				// Counts only this class's own stored properties on top of the base. The button
 				// values are keyed by string and are not part of this count.
-				return 1;
+				return (int)RowEditingTemplateProps.Count;
 			}
 		}
 		#endregion //PropCount
@@ -871,7 +871,7 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         protected override int PropCount
         {
-            get { return 4; }
+            get { return (int)EditModeActionsProps.Count; }
         }
         #endregion //PropCount
 
@@ -910,7 +910,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override int PropCount
         {
             // One more slot than the base, for RowSelectorMouseClick at index 4.
-            get { return 5; }
+            get { return (int)RowEditModeActionsProps.Count; }
         }
         #endregion //PropCount        
 

@@ -110,7 +110,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				return 4;
+				return (int)RowEditingClientBindingProps.Count;
 			}
 		}
 

@@ -83,7 +83,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override int PropCount
         {
             // One slot is enough here, because a yes/no rule carries no separate value.
-            get { return 1; }
+            get { return (int)RuleBoolNodeProps.Count; }
         }
     }
 }

@@ -411,7 +411,7 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         protected override int PropCount
         {
-            get { return 2; }
+            get { return (int)RuleDateNodeProps.Count; }
         }
     }
 }

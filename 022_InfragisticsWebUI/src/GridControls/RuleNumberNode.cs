@@ -107,7 +107,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override int PropCount
         {
             // Two slots are used: the rule in slot 0 and the number in slot 1.
-            get { return 2; }
+            get { return (int)RuleNumberNodeProps.Count; }
         }
     }
 }

@@ -165,7 +165,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override int PropCount
         {
             // Two slots are used: the rule in slot 0 and the text in slot 1.
-            get { return 2; }
+            get { return (int)RuleTextNodeProps.Count; }
         }
     }
 }

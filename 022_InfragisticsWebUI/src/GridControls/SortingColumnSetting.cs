@@ -63,7 +63,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override int PropCount
         {
             // Must grow whenever a property slot index is added.
-            get { return 1; }
+            get { return (int)SortingColumnSettingProps.Count; }
         }
 
         #endregion PropCount

@@ -36,7 +36,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		#endregion // ContentUrl
 
-		protected override int PropCount { get { return 5; } }
+		protected override int PropCount { get { return (int)ContentPaneProps.Count; } }
 
 		/// <summary>
 		/// Marks the pane as rendered for an asynchronous callback: the page in its frame is not

@@ -362,7 +362,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			// This count must cover every positional property the client sends; index 1 is the
 			// window state.
-			get { return 12; }
+			get { return (int)DialogWindowProps.Count; }
 		}
 		#endregion // PropCount	
 

@@ -321,7 +321,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			// Reports 3 settable/gettable properties. CaptionText and ImageUrl use the numeric
 			// slots 1 and 2, while the other properties use named ids.
-			get { return 3; }
+			get { return (int)LayoutHeaderProps.Count; }
 		}
 
         /// <summary>

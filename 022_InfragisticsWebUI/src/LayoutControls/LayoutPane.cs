@@ -161,7 +161,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		/// <summary>
 		/// Used internally to communicate the propety value count used by the Low level prop value methods.
 		/// </summary>
-		protected override int PropCount { get { return 4; } }
+		protected override int PropCount { get { return (int)LayoutPaneProps.Count; } }
 		#endregion // PropCount
 
 		#endregion // Protected Properties

@@ -247,7 +247,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		}
 
 		// read-write client properties - this is where we save them!
-		protected override int PropCount { get { return 3; } }
+		protected override int PropCount { get { return (int)SplitterProps.Count; } }
 		protected override void SaveClientProperties()
 		{
 			// orientation, resize, enabled, updchable

@@ -177,7 +177,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		#endregion //Public Properties
 
 		#region Base class overrides
-		protected override int PropCount { get { return 11; } }
+		protected override int PropCount { get { return (int)Framework.SplitterPaneProps.Count; } }
 
 		/// <summary>
 		/// Override to insert values that the client needs immediately (following the constructor - in the initialize method).

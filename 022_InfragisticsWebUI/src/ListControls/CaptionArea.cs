@@ -124,7 +124,7 @@ namespace Infragistics.Web.UI.ListControls
         protected override int PropCount
         {
             // Must be larger than the highest numeric slot used here (1).
-            get { return 2; }
+            get { return (int)CaptionAreaProps.Count; }
         }
         #endregion //PropCount
 

@@ -225,7 +225,7 @@ namespace Infragistics.Web.UI.ListControls
 		protected override int PropCount
 		{
 			// Must be larger than the highest slot in InternalPropIds (11), so the value is 12.
-			get { return 12; }
+			get { return (int)ImageItemProps.Count; }
 		}
 
         #region FullAddress

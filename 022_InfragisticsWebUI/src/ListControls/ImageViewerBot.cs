@@ -200,7 +200,7 @@ namespace Infragistics.Web.UI.ListControls
             get
             {
                 // The count of client properties this bot serializes.
-                return 6;
+                return (int)ImageViewerProps.Count;
             }
         }
 

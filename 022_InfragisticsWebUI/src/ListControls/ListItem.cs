@@ -262,7 +262,7 @@ namespace Infragistics.Web.UI.ListControls
 		protected override int PropCount
 		{
 			// Covers slots 0 to 4. Derived classes increase this when they add slots.
-			get { return 5; }
+			get { return (int)ListItemProps.Count; }
 		}
 	
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Infragistics.Web.UI.ListControls
 
         protected override int PropCount
         {
-            get { return 2; }
+            get { return (int)PageAnimationProps.Count; }
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace Infragistics.Web.UI.ListControls
 			{
 				// Only Type is stored in this object's own value slots. The three animation
 				// objects are persisted as child client objects instead.
-				return 1;
+				return (int)ScrollAnimationsProps.Count;
 			}
 		}
 

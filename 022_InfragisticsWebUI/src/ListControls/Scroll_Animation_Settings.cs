@@ -143,7 +143,7 @@ namespace Infragistics.Web.UI.ListControls
 			get
 			{
 				// Three slots hold Duration, EquationType and MaxSpeed.
-				return 3;
+				return (int)ContinuousAnimationProps.Count;
 			}
 		}
 		#endregion Internal
@@ -235,7 +235,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return 3;
+				return (int)NextItemAnimationProps.Count;
 			}
 		}
 		#endregion Internal
