@@ -148,7 +148,7 @@ namespace Infragistics.Web.UI.EditorControls
 			// for dates this is the Min value of the slider split into its date parts
 			if (_slider.ValueType == SliderValueType.DateTime)
 			{
-				DateTime dt = new DateTime((long)_slider.Get_Min * 10000);
+				DateTime dt = new DateTime((long)_slider.Get_Min * TimeSpan.TicksPerMillisecond);
 				sb.Append(dt.Year).Append('-').Append(dt.Month - 1).Append('-').Append(dt.Day).Append('-')
 					.Append(dt.Hour).Append('-').Append(dt.Minute).Append('-').Append(dt.Second).Append('-')
 					.Append(dt.Millisecond);

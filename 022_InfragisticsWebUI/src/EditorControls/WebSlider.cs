@@ -1613,12 +1613,12 @@ namespace Infragistics.Web.UI.EditorControls
 			{
 				DateTime dt = DateTime.Today;
 				// Dates are held as whole milliseconds (ticks / 10000) everywhere in this class.
-				return new DateTime(dt.Year, 1, 1).Ticks / 10000;
+				return new DateTime(dt.Year, 1, 1).Ticks / TimeSpan.TicksPerMillisecond;
 			}
 
 			if (type == SliderValueType.TimeSpan)
 			{
-				return TimeSpan.FromHours(1).Ticks / 10000;
+				return TimeSpan.FromHours(1).Ticks / TimeSpan.TicksPerMillisecond;
 			}
 
 			return 0;
@@ -1638,12 +1638,12 @@ namespace Infragistics.Web.UI.EditorControls
 			if (type == SliderValueType.DateTime)
 			{
 				DateTime dt = DateTime.Today;
-				return new DateTime(dt.Year, 12, 31).Ticks / 10000;
+				return new DateTime(dt.Year, 12, 31).Ticks / TimeSpan.TicksPerMillisecond;
 			}
 
 			if (type == SliderValueType.TimeSpan)
 			{
-				return TimeSpan.FromHours(2).Ticks / 10000;
+				return TimeSpan.FromHours(2).Ticks / TimeSpan.TicksPerMillisecond;
 			}
 
 			return 100;
@@ -1926,14 +1926,14 @@ namespace Infragistics.Web.UI.EditorControls
 				DateTime v = (DateTime)val;
 				if (v.Equals(DateTime.MinValue))
 					return double.NaN;
-				return v.Ticks / 10000;
+				return v.Ticks / TimeSpan.TicksPerMillisecond;
 			}
 			if (val is TimeSpan)
 			{
 				TimeSpan t = (TimeSpan)val;
 				if (t.Equals(TimeSpan.MinValue))
 					return double.NaN;
-				return t.Ticks / 10000;
+				return t.Ticks / TimeSpan.TicksPerMillisecond;
 			}
 
 			return NumberToDouble(val);
@@ -2062,23 +2062,23 @@ namespace Infragistics.Web.UI.EditorControls
 						return DateTime.MinValue;
 					// Milliseconds are clamped to the DateTime range so the ticks passed to the
 					// constructor stay valid.
-					if (val < DateTime.MinValue.Ticks / 10000)
-						val = DateTime.MinValue.Ticks / 10000;
-					else if (val > DateTime.MaxValue.Ticks / 10000)
-						val = DateTime.MaxValue.Ticks / 10000;
+					if (val < DateTime.MinValue.Ticks / TimeSpan.TicksPerMillisecond)
+						val = DateTime.MinValue.Ticks / TimeSpan.TicksPerMillisecond;
+					else if (val > DateTime.MaxValue.Ticks / TimeSpan.TicksPerMillisecond)
+						val = DateTime.MaxValue.Ticks / TimeSpan.TicksPerMillisecond;
 					if (!convert)
 						return val;
-					return new DateTime((long)val * 10000);
+					return new DateTime((long)val * TimeSpan.TicksPerMillisecond);
 				case SliderValueType.TimeSpan:
 					if (valIsNaN)
 						return TimeSpan.MinValue;
-					if (val < TimeSpan.MinValue.Ticks / 10000)
-						val = TimeSpan.MinValue.Ticks / 10000;
-					else if (val > TimeSpan.MaxValue.Ticks / 10000)
-						val = TimeSpan.MaxValue.Ticks / 10000;
+					if (val < TimeSpan.MinValue.Ticks / TimeSpan.TicksPerMillisecond)
+						val = TimeSpan.MinValue.Ticks / TimeSpan.TicksPerMillisecond;
+					else if (val > TimeSpan.MaxValue.Ticks / TimeSpan.TicksPerMillisecond)
+						val = TimeSpan.MaxValue.Ticks / TimeSpan.TicksPerMillisecond;
 					if (!convert)
 						return val;
-					return new TimeSpan((long)val * 10000);
+					return new TimeSpan((long)val * TimeSpan.TicksPerMillisecond);
 			}
 
 			return val;
@@ -2170,7 +2170,7 @@ namespace Infragistics.Web.UI.EditorControls
 				double d = NumberToDouble(val);
 				// Raw numbers are read as milliseconds; values below 1 are treated as unset.
 				if (!double.IsNaN(d) && d >= 1)
-					ts = new TimeSpan((long)d * 10000);
+					ts = new TimeSpan((long)d * TimeSpan.TicksPerMillisecond);
 			}
 			if (ts.Equals(TimeSpan.MinValue))
 				return string.Empty;
@@ -2204,7 +2204,7 @@ namespace Infragistics.Web.UI.EditorControls
 				// Numbers of 100000 or less are not taken as date milliseconds and give an empty
 				// string.
 				if (!double.IsNaN(d) && d > 100000)
-					date = new DateTime((long)d * 10000);
+					date = new DateTime((long)d * TimeSpan.TicksPerMillisecond);
 			}
 			if (date.Equals(DateTime.MinValue))
 				return string.Empty;
@@ -2395,7 +2395,7 @@ namespace Infragistics.Web.UI.EditorControls
 			double dt = (double)StringToObject(val, SliderValueType.Double, false, true);
 			if (double.IsNaN(dt))
 				throw new FormatException("Failure to convert string value \"" + val + "\" to DateTime.");
-			return new DateTime((long)dt * 10000);
+			return new DateTime((long)dt * TimeSpan.TicksPerMillisecond);
 		}
 
 		private static TimeSpan StringToTimeSpan(string val)
@@ -2414,7 +2414,7 @@ namespace Infragistics.Web.UI.EditorControls
 			double ts = (double)StringToObject(val, SliderValueType.Double, false, true);
 			if (double.IsNaN(ts))
 				throw new FormatException("Failure to convert string value \"" + val + "\" to TimeSpan.");
-			return new TimeSpan((long)ts * 10000);
+			return new TimeSpan((long)ts * TimeSpan.TicksPerMillisecond);
 		}
 
 		internal double StringToDouble(string val, bool keepType)
@@ -2442,7 +2442,7 @@ namespace Infragistics.Web.UI.EditorControls
 					DateTime date = StringToDate(val);
 					if (date.Equals(DateTime.MinValue))
 						return double.NaN;
-					return date.Ticks / 10000;
+					return date.Ticks / TimeSpan.TicksPerMillisecond;
 				}
 				type = SliderValueType.TimeSpan;
 			}
@@ -2451,7 +2451,7 @@ namespace Infragistics.Web.UI.EditorControls
 				TimeSpan ts = StringToTimeSpan(val);
 				if (ts.Equals(TimeSpan.MinValue))
 					return double.NaN;
-				return ts.Ticks / 10000;
+				return ts.Ticks / TimeSpan.TicksPerMillisecond;
 			}
 			return (double)StringToObject(val, SliderValueType.Double, false, afterInit);
 		}
