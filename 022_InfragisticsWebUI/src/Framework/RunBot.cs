@@ -421,33 +421,33 @@ namespace Infragistics.Web.UI.Framework
 
         private void RenderPageCallBack(HtmlTextWriter writer, Control control)
         {
-            string str = "";
-            string str2 = "";
+            string viewState = "";
+            string eventValidation = "";
             Page page = this._control.Page;
             HtmlForm form = this._control.Page.Form;
             // Every control in the form is registered for event validation before rendering, so
             // postbacks from controls refreshed by the callback pass validation.
             this.RecursiveRegisterEventValidation(form.Controls);
-            StringWriter writer2 = new StringWriter();
-            HtmlTextWriter writer3 = new HtmlTextWriter(writer2);
+            StringWriter stringWriter = new StringWriter();
+            HtmlTextWriter htmlWriter = new HtmlTextWriter(stringWriter);
             // The form renders through RenderFormCallBack, which writes only the controls taking
             // part in the callback, not the whole form.
             form.SetRenderMethodDelegate(new RenderMethod(this.RenderFormCallBack));
-            form.RenderControl(writer3);
-            string stringToParse = writer2.ToString();
+            form.RenderControl(htmlWriter);
+            string stringToParse = stringWriter.ToString();
             ArrayList scripts = new ArrayList();
             this.CheckForIScriptControlRecursive(this._control, scripts);
             // The view state and event validation values are cut from the markup the form
             // rendered, so the callback response carries the values produced by this request.
-            str = this.FindString("<input type=\"hidden\" name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"", "\" />", stringToParse);
+            viewState = this.FindString("<input type=\"hidden\" name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"", "\" />", stringToParse);
             if (page.EnableEventValidation)
             {
-                str2 = this.FindString("<input type=\"hidden\" name=\"__EVENTVALIDATION\" id=\"__EVENTVALIDATION\" value=\"", "\" />", stringToParse);
+                eventValidation = this.FindString("<input type=\"hidden\" name=\"__EVENTVALIDATION\" id=\"__EVENTVALIDATION\" value=\"", "\" />", stringToParse);
             }
             // The normal page output is discarded and the response ended, so only the callback
             // payload reaches the browser.
             page.Response.Clear();
-            page.Response.Write(this._callbackObject.GetResponse(str, str2, scripts.ToArray()));
+            page.Response.Write(this._callbackObject.GetResponse(viewState, eventValidation, scripts.ToArray()));
             page.Response.End();
         }
 
@@ -458,14 +458,14 @@ namespace Infragistics.Web.UI.Framework
 
         private void CheckForIScriptControlRecursive(Control control, ArrayList scripts)
         {
-            foreach (Control control2 in control.Controls)
+            foreach (Control child in control.Controls)
             {
-                if (control2.Visible && ((control2 is IScriptControl) || (control2 is IExtenderControl)))
+                if (child.Visible && ((child is IScriptControl) || (child is IExtenderControl)))
                 {
                     IEnumerable<ScriptDescriptor> scriptDescriptors = null;
-                    if (control2 is IScriptControl)
+                    if (child is IScriptControl)
                     {
-                        scriptDescriptors = ((IScriptControl) control2).GetScriptDescriptors();
+                        scriptDescriptors = ((IScriptControl) child).GetScriptDescriptors();
                     }
                     else
                     {
@@ -473,16 +473,16 @@ namespace Infragistics.Web.UI.Framework
                         // Extender controls are matched to their target through a public
                         // TargetControlID property read by reflection; when it is missing or
                         // unresolved, that extender adds no script.
-                        PropertyInfo property = control2.GetType().GetProperty("TargetControlID", bindingAttr);
+                        PropertyInfo property = child.GetType().GetProperty("TargetControlID", bindingAttr);
                         if (property != null)
                         {
-                            string uniqueID = (string) property.GetValue(control2, null);
+                            string uniqueID = (string) property.GetValue(child, null);
                             if (uniqueID != null)
                             {
-                                Control control3 = this._control.FindControl(uniqueID);
-                                if (control3 != null)
+                                Control targetControl = this._control.FindControl(uniqueID);
+                                if (targetControl != null)
                                 {
-                                    scriptDescriptors = ((IExtenderControl) control2).GetScriptDescriptors(control3);
+                                    scriptDescriptors = ((IExtenderControl) child).GetScriptDescriptors(targetControl);
                                 }
                             }
                         }
@@ -491,39 +491,39 @@ namespace Infragistics.Web.UI.Framework
                     {
                         foreach (ScriptDescriptor descriptor in scriptDescriptors)
                         {
-                            BindingFlags flags3 = BindingFlags.Instance | BindingFlags.NonPublic;
+                            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
                             // The descriptor script text is read through a non-public GetScript
                             // method, so the scripts of nested script controls can be sent with
                             // the callback response.
-                            string scriptContent = (string) typeof(ScriptDescriptor).GetMethod("GetScript", flags3).Invoke(descriptor, null);
-                            ArrayList list3 = new ArrayList();
-                            list3.Add(control2.ClientID);
-                            list3.Add(scriptContent);
-                            scripts.Add(list3);
+                            string scriptContent = (string) typeof(ScriptDescriptor).GetMethod("GetScript", flags).Invoke(descriptor, null);
+                            ArrayList script = new ArrayList();
+                            script.Add(child.ClientID);
+                            script.Add(scriptContent);
+                            scripts.Add(script);
                         }
                     }
                 }
                 // Recursion also covers children of hidden controls, which are still visited even
                 // though their parent contributes no script.
-                this.CheckForIScriptControlRecursive(control2, scripts);
+                this.CheckForIScriptControlRecursive(child, scripts);
             }
         }
 
         private void CallbackCreatedRecursive(CallbackObject callbackObject)
         {
             callbackObject.Control.CallbackCreated(callbackObject);
-            foreach (CallbackObject obj2 in callbackObject.ChildCallbackObjects)
+            foreach (CallbackObject child in callbackObject.ChildCallbackObjects)
             {
-                this.CallbackCreatedRecursive(obj2);
+                this.CallbackCreatedRecursive(child);
             }
         }
 
         private void CallbackRenderRecursive(CallbackObject callbackObject)
         {
             callbackObject.Control.CallbackRender(callbackObject);
-            foreach (CallbackObject obj2 in callbackObject.ChildCallbackObjects)
+            foreach (CallbackObject child in callbackObject.ChildCallbackObjects)
             {
-                this.CallbackRenderRecursive(obj2);
+                this.CallbackRenderRecursive(child);
             }
         }
 
@@ -533,11 +533,11 @@ namespace Infragistics.Web.UI.Framework
             {
                 if (control is ListControl)
                 {
-                    ListControl control2 = control as ListControl;
-                    int count = control2.Items.Count;
+                    ListControl listControl = control as ListControl;
+                    int count = listControl.Items.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        this._control.Page.ClientScript.RegisterForEventValidation(control.UniqueID, control2.Items[i].Value);
+                        this._control.Page.ClientScript.RegisterForEventValidation(control.UniqueID, listControl.Items[i].Value);
                     }
                 }
                 else if (control is RadioButton)
@@ -568,11 +568,11 @@ namespace Infragistics.Web.UI.Framework
             {
                 // The end is always searched for as the quote and self-closing tag, whatever
                 // endString holds. If either part is not found, an empty string is returned.
-                int num2 = stringToParse.IndexOf("\" />", index);
-                if (num2 > -1)
+                int endIndex = stringToParse.IndexOf("\" />", index);
+                if (endIndex > -1)
                 {
                     index += startString.Length;
-                    str = stringToParse.Substring(index, num2 - index);
+                    str = stringToParse.Substring(index, endIndex - index);
                 }
             }
             return str;
@@ -595,12 +595,12 @@ namespace Infragistics.Web.UI.Framework
         {
             get
             {
-                object obj2 = base.ViewState["StyleName"];
-                if (!(obj2 is string))
+                object value = base.ViewState["StyleName"];
+                if (!(value is string))
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) value;
             }
             set
             {
@@ -645,10 +645,10 @@ namespace Infragistics.Web.UI.Framework
         {
             get
             {
-                object obj2 = base.ViewState["EnableAppStyling"];
-                if (obj2 != null)
+                object value = base.ViewState["EnableAppStyling"];
+                if (value != null)
                 {
-                    return (DefaultableBoolean) obj2;
+                    return (DefaultableBoolean) value;
                 }
                 return DefaultableBoolean.NotSet;
             }
@@ -663,12 +663,12 @@ namespace Infragistics.Web.UI.Framework
         {
             get
             {
-                object obj2 = base.ViewState["StyleSetPath"];
-                if (!(obj2 is string))
+                object value = base.ViewState["StyleSetPath"];
+                if (!(value is string))
                 {
                     return string.Empty;
                 }
-                return (string) obj2;
+                return (string) value;
             }
             set
             {

@@ -194,8 +194,8 @@ namespace Infragistics.Web.UI.Framework
                 for (int number = 0; number < array.Count; number += 2)
                 {
                     string str = ((IndexedString)array[number]).Value;
-                    object obj2 = array[number + 1];
-                    viewState.Add(str, obj2);
+                    object value = array[number + 1];
+                    viewState.Add(str, value);
                 }
             }
         }

@@ -575,10 +575,10 @@ namespace Infragistics.Web.UI.GridControls
                 }
             }
 
-            object[] obj1 = this.GetValue((int)GridSelectionProps.SelectedRows, cssClass) as object[];
-            if (obj1 != null)
+            object[] selected = this.GetValue((int)GridSelectionProps.SelectedRows, cssClass) as object[];
+            if (selected != null)
             {
-                foreach (object obj in obj1)
+                foreach (object obj in selected)
                 {
                     if (obj == null)
                         continue;
@@ -586,10 +586,10 @@ namespace Infragistics.Web.UI.GridControls
                 }
             }
 
-            obj1 = this.GetValue((int)GridSelectionProps.SelectedColumns, cssClass) as object[];
-            if (obj1 != null)
+            selected = this.GetValue((int)GridSelectionProps.SelectedColumns, cssClass) as object[];
+            if (selected != null)
             {
-                foreach (object obj in obj1)
+                foreach (object obj in selected)
                 {
                     // Indexes outside Grid.Fields are skipped, as in LoadPositionalProperty.
                     int fieldIndex = Int32.Parse(obj.ToString());

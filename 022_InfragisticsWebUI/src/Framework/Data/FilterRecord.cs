@@ -414,10 +414,10 @@ namespace Infragistics.Web.UI.Framework.Data
                     {
                         double triplY = double.Parse(triplet.Third.ToString());
 
-                        object obj4 = record.GetValue(triplet.First as DataField);
+                        object recordValue = record.GetValue(triplet.First as DataField);
 
                         // In the numeric branches a null record value never fails the condition.
-                        if ((obj4 != null) && (triplY.CompareTo(this.parseDouble(obj4)) > -1))
+                        if ((recordValue != null) && (triplY.CompareTo(this.parseDouble(recordValue)) > -1))
                         {
                             return -1;
                         }
@@ -438,9 +438,9 @@ namespace Infragistics.Web.UI.Framework.Data
                     {
                         double triplY = double.Parse(triplet.Third.ToString());
 
-                        object obj4 = record.GetValue(triplet.First as DataField);
+                        object recordValue = record.GetValue(triplet.First as DataField);
 
-                        if ((obj4 != null) && (triplY.CompareTo(this.parseDouble(obj4)) > 0))
+                        if ((recordValue != null) && (triplY.CompareTo(this.parseDouble(recordValue)) > 0))
                         {
                             return -1;
                         }
@@ -462,9 +462,9 @@ namespace Infragistics.Web.UI.Framework.Data
                     {
                         double triplY = double.Parse(triplet.Third.ToString());
 
-                        object obj4 = record.GetValue(triplet.First as DataField);
+                        object recordValue = record.GetValue(triplet.First as DataField);
 
-                        if ((obj4 != null) && (triplY.CompareTo(this.parseDouble(obj4)) < 1))
+                        if ((recordValue != null) && (triplY.CompareTo(this.parseDouble(recordValue)) < 1))
                         {
                             return -1;
                         }
@@ -484,9 +484,9 @@ namespace Infragistics.Web.UI.Framework.Data
                     {
                         double triplY = double.Parse(triplet.Third.ToString());
 
-                        object obj4 = record.GetValue(triplet.First as DataField);
+                        object recordValue = record.GetValue(triplet.First as DataField);
 
-                        if ((obj4 != null) && (triplY.CompareTo(this.parseDouble(obj4)) < 0))
+                        if ((recordValue != null) && (triplY.CompareTo(this.parseDouble(recordValue)) < 0))
                         {
                             return -1;
                         }
