@@ -42,7 +42,7 @@ namespace Infragistics.WebUI.WebNavBar
 		/// Holds the delegates attached to the Click event.
 		/// </summary>
 		[NonSerialized()]
-		private UltraWebToolbar.ButtonClickedEventHandler h;
+		private UltraWebToolbar.ButtonClickedEventHandler clickHandlers;
 
 		/// <summary>
 		/// Constructs a new unnamed NavButton object having no image hyperlink with AutoPostBack set to false.
@@ -167,12 +167,12 @@ namespace Infragistics.WebUI.WebNavBar
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.h += value;
+				this.clickHandlers += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.h -= value;
+				this.clickHandlers -= value;
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace Infragistics.WebUI.WebNavBar
 		protected virtual void OnClick(ButtonEvent args)
 		{
 			// Nothing is built or raised when no handler is attached.
-			if (this.h != null)
+			if (this.clickHandlers != null)
 			{
 				// The step values come from the clicked NavButton when there is one, otherwise
 				// from this instance.
@@ -202,7 +202,7 @@ namespace Infragistics.WebUI.WebNavBar
 				ButtonEvent navargs = !this.DepthFirst 
 					? (ButtonEvent)eventFactory.CreateEvent(typeof(ButtonEvent), new object[] {source, new RelativeStep(source.Step, source.StepUnit)})
 					: (ButtonEvent)eventFactory.CreateEvent(typeof(ButtonEvent), new object[] {source, new BandedRelativeStep(source.Step, source.StepUnit, source.depthFirst)});
-				h.Invoke(source, navargs);
+				clickHandlers.Invoke(source, navargs);
 			}
 		}
 
