@@ -820,8 +820,8 @@ namespace Infragistics.WebUI.UltraWebTab
 		, DefaultValue(false) ]
 		public bool AutoPostBack
 		{
-			get { return StyleHelper.GetProp(ViewState, "igW", (bool)false); }
-			set { StyleHelper.SetProp(ViewState, "igW", value, (bool)false); }
+			get { return StyleHelper.GetProp(ViewState, "igW", false); }
+			set { StyleHelper.SetProp(ViewState, "igW", value, false); }
 		}
 		#endregion // AutoPostback
 
@@ -970,11 +970,11 @@ namespace Infragistics.WebUI.UltraWebTab
 		{
 			get
 			{
-				return StyleHelper.GetProp(ViewState, "igZ", (string)"javascript:''").Trim();
+				return StyleHelper.GetProp(ViewState, "igZ", "javascript:''").Trim();
 			}
 			set 
 			{
-				StyleHelper.SetProp(ViewState, "igZ", value, (string)"javascript:''");
+				StyleHelper.SetProp(ViewState, "igZ", value, "javascript:''");
 			}
 		}
 		#endregion // DummyTargetUrl
@@ -2132,7 +2132,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						if ( Tabs[i-1].isTab || Tabs[i-1].NextRow == false )
 						vector.Add( i );
 				}
-				vector.Insert( 0, (int) 0);
+				vector.Insert( 0, 0);
 				return (int []) vector.ToArray(typeof(int));
 			}
 			return null;
