@@ -2114,7 +2114,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		#region FillRows
 		internal int[] FillRows() 
 		{
-			if ( (int)TabOrientation > 3 )
+			if ( TabOrientation > TabOrientation.BottomRight )
 				return null;
 			
 			if ( rp.DisplayMode == DisplayMode.Scrollable )
@@ -2241,7 +2241,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				return;
 			}
 
-			if ( reset && style != StylePreset.DefaultRounded && (int)rp.TabOrientation > 3 )
+			if ( reset && style != StylePreset.DefaultRounded && rp.TabOrientation > TabOrientation.BottomRight )
 				rp.TabOrientation = TabOrientation.TopLeft;
 
 			st = rp.DefaultTabStyle;
@@ -2478,7 +2478,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			st.Padding.Left = Unit.Pixel(45);
 			st.BackgroundImage	= "ig_tab_msn" +orient+ "0.gif";
 
-			if ( (int)rp.TabOrientation == 0 || rp.TabOrientation == TabOrientation.BottomLeft )
+			if ( rp.TabOrientation == TabOrientation.TopLeft || rp.TabOrientation == TabOrientation.BottomLeft )
 			{
 				int pos = rp.Tabs.IndexOf( tab ) - 1;
 				if ( pos < 0 ) 
