@@ -843,8 +843,7 @@ namespace Infragistics.WebUI.UltraWebTab
         {
             get
             {
-                bool result = StyleHelper.GetProp(this.ViewState, left ? ScrollButtons.StretchLeftID : ScrollButtons.StretchRightID, false);
-                return result;
+                return StyleHelper.GetProp(this.ViewState, left ? ScrollButtons.StretchLeftID : ScrollButtons.StretchRightID, false);
             }
             set
             {

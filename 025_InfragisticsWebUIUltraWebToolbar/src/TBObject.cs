@@ -407,13 +407,11 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				if ( this.Parent is TBButtonGroup )
 				{
 					TBButtonGroup grp	=	(TBButtonGroup)this.Parent;
-					UltraWebToolbar bar	=	(UltraWebToolbar)grp.Parent;
-					return bar;
+					return (UltraWebToolbar)grp.Parent;
 				}
 				else
 				{
-					UltraWebToolbar bar	=	(UltraWebToolbar)this.Parent;
-					return bar;
+					return (UltraWebToolbar)this.Parent;
 				}
 			}
 	

@@ -33,8 +33,7 @@ namespace Infragistics.WebUI.Data
 		{
 			// The schedule info is passed in so the new activity is tied to the same schedule as
 			// this binding.
-			Activity retVal = new Activity(this.WebScheduleInfo);
-			return retVal;
+			return new Activity(this.WebScheduleInfo);
 		}
 
 		#endregion //CreateInstance

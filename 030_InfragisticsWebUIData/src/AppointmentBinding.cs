@@ -25,8 +25,7 @@ namespace Infragistics.WebUI.Data
 		{
 			// Overrides the activity version so that records bound through this binding are
 			// Appointments, which carry Subject, Description and Location.
-			Appointment retVal = new Appointment(this.WebScheduleInfo);
-			return retVal;
+			return new Appointment(this.WebScheduleInfo);
 		}
 		#endregion //CreateInstance
 

@@ -25,8 +25,7 @@ namespace Infragistics.WebUI.Data
 			if (command.Connection.State != ConnectionState.Open)
 				command.Connection.Open();
 			
-			IDataReader r = command.ExecuteReader(CommandBehavior.CloseConnection);
-			return r;
+			return command.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
         [SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification = "Ignore")]

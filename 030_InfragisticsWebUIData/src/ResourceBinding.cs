@@ -28,8 +28,7 @@ namespace Infragistics.WebUI.Data
         protected internal override object CreateInstance()
 		{
 			// Unlike activities, a resource is built without the schedule info.
-			Resource retVal = new Resource();
-			return retVal;
+			return new Resource();
 		}
 
 		#endregion //CreateInstance

@@ -129,8 +129,7 @@ namespace Infragistics.WebUI.Data
     /// <returns>an OleDbConnection object</returns>
     protected override IDbConnection CreateConnection(String connectionStr)
     {
-      IDbConnection connection = new System.Data.OleDb.OleDbConnection(connectionStr);
-      return connection;
+      return new System.Data.OleDb.OleDbConnection(connectionStr);
     }
 
     /// <summary>

@@ -67,8 +67,7 @@ namespace Infragistics.WebUI.Data
     /// <returns>an SqlConnection object</returns>
     protected override IDbConnection CreateConnection(String connectionStr)
     {
-      IDbConnection connection = new System.Data.SqlClient.SqlConnection(connectionStr);
-      return connection;
+      return new System.Data.SqlClient.SqlConnection(connectionStr);
     }
 
     /// <summary>
