@@ -1567,7 +1567,6 @@ namespace Infragistics.WebUI.UltraWebTab
 			}
 			catch (XmlException)
 			{
-				// TT 3417
 				// most likely an iif (injection) attempt... simply return false
 				//
 				return false;
@@ -1825,7 +1824,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (s != null)	
 				if ((comma = s.IndexOf(",")) > 6)
 					this.rp.postMethod = s.Substring(0, comma+1); 
-			if ( this.rp.postMethod == null ) // TT4283
+			if ( this.rp.postMethod == null )
 				this.rp.postMethod = "__doPostBack('" + this.UniqueID + "',";
 
 			this.rp.cssID = this.rp.htmlID = this.ClientID;

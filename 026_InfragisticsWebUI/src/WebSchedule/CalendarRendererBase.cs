@@ -12,7 +12,6 @@ using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.WebSchedule
 {
-	// MRS - 11/30/06 - BR18064
 	// The sources for the entire WebDateChooser were refactored to support 
 	// rendering without the old manual HTML generation and use the RenderControl
 	// model instead. This class was created and each of the Web controls was altered
@@ -272,7 +271,6 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <param name="o">Writer to use for rendering.</param>
 		public override void VisitObjects( HtmlTextWriter o )
 		{
-			// MRS 11/30/06 - BR18064
 			// Each renderer will, when initially visited, 
 			// initialize the style settings.
 			if (this.calendar.cssStrings == null)
@@ -290,7 +288,7 @@ namespace Infragistics.WebUI.WebSchedule
 			// gives 28.
 			monthAfter = new DateTime(date.Year, date.Month, 28);
 
-			// MRS 2/9/2007 - BR20065 - DateTime Max Value and WebDateChooser
+			// DateTime Max Value and WebDateChooser
 			bool isMax = false;
 			// December 9999 is the last month DateTime can hold, so the loop would step past
 			// DateTime.MaxValue. Its 31 days are set directly, and monthAfter stays on the 28th.
@@ -334,7 +332,7 @@ namespace Infragistics.WebUI.WebSchedule
 				else
 					this.weekNumbers[1] = this.weekNumbers[0] + 1;
 
-				// MRS 2/9/2007 - BR20065 - DateTime Max Value and WebDateChooser 
+				// DateTime Max Value and WebDateChooser 
 				if (date.Year < 9999 && date.Month == 12 ) 
 				{
 					weekNumbers[5] = this.calendar.Culture.Calendar.GetWeekOfYear( date.AddDays( 7*5 ), rule, (System.DayOfWeek)dow );

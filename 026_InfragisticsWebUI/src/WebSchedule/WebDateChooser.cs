@@ -484,7 +484,7 @@ namespace Infragistics.WebUI.WebSchedule
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public ExpandEffects ExpandEffects
 		{
-			// SSP 1/7/05 BR01590. Made it return WebComboBox's ExpandEffects because they are
+			// Made it return WebComboBox's ExpandEffects because they are
 			// the same. Made both datechooser and combobox have the same property because
 			// these 2 controls are so interdependent (webdropdown is used by darengine in server
 			// rendering mode).
@@ -596,7 +596,6 @@ namespace Infragistics.WebUI.WebSchedule
 
 		#region HideDropDowns
 
-		//  SSP 1/7/05 BR01590. 
 		[LocalizedDescription("LD_WebDateChooserEventArgs_P_HideDropDowns")]
 		[LocalizedCategory("LC_Behavior")]
         [DefaultValue(true)]
@@ -878,13 +877,12 @@ namespace Infragistics.WebUI.WebSchedule
 			// is returned unchanged.
 			get
 			{
-				// SSP 11/8/06 BR16812
 				// Even though DropDown.Value is string, we can still use that value.
 				// 
 				object val = DropDown.Value;
 				object tmp = convertToDateOrNull ( val, true );									
 
-				// If the date was fixed due to a BR07305, then set the val to the fixed value
+				// If the date was fixed, then set the val to the fixed value
 				if ( this.dateWasFixed )	
 					val = tmp;
 
@@ -974,7 +972,6 @@ namespace Infragistics.WebUI.WebSchedule
 
 		internal DateTime ValueAsDate ()
 		{
-			// SSP 11/8/06 BR16812
 			// Even though DropDown.Value is string, we can still use that value.
 			// 
 			object date = convertToDateOrNull ( DropDown.Value, true );
@@ -1649,7 +1646,6 @@ namespace Infragistics.WebUI.WebSchedule
 			return null != type && type.Equals( typeof( DateTime ) ); 
 		}
 
-		// MRS 11462 - 3/2/2004
 		// Fixed incorrect formatting
 		//
 		string IProvidesEmbeddableEditor.RenderValue( object value )
@@ -1717,7 +1713,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			String postVal = values[this.UniqueID
 				+ ( IsDownLevel ? "_input" : "_hidden" )];			
-			// SSP 1/7/05 BR01590. Added the IsDownLevel check because if there's default content in
+			// Added the IsDownLevel check because if there's default content in
 			// the text box then enter gets pressed, the control doesn't load any post data.
 			// 
 			if ( null == postVal || postVal.Length == 0 )
@@ -1883,7 +1879,6 @@ namespace Infragistics.WebUI.WebSchedule
 
 		#region ICanDropDown Members
 
-		// SSP 5/26/05 BR03410
 		// Added support for an event in WebCombo so when changes are made the PropertyGrid can be updated.
 		// Implemented ICanDropDown interface, so that we know when DropDownVisible property changes.
 		// This is cheaper to do such than a all-property notification.
@@ -2326,8 +2321,6 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			set
 			{
-				// SSP 6/15/05 BR04250
-				// 
 				if ( null != value && value.EndsWith( ".css" ) )
 					throw new ArgumentException( "Value that includes name of file for StyleSetPath is not supported because css file for WebCalendar will be undefined." );
 
