@@ -325,8 +325,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 				TBarButton clone1=null;
 				try
 				{
-					ITBarButton clone2=((IButtonFactory)ToolBar).Create();
-					clone1=clone2.Button; 
+					clone1=((IButtonFactory)ToolBar).Create().Button; 
 				}
 				catch(NullReferenceException)	
 				{

@@ -209,8 +209,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
                     {
                         if (value && ! toolBar.Enabled)
                         {
-                            string Mesaj =SR.GetString("LE_V2_EnableItemOnDisabledToolBar");
-                            throw new InvalidOperationException(Mesaj);
+                            throw new InvalidOperationException(SR.GetString("LE_V2_EnableItemOnDisabledToolBar"));
                         }
                     }
                 }

@@ -391,8 +391,7 @@ namespace Infragistics.WebUI.WebSchedule
 				// failing the property display.
 				try
 				{
-					string clientEventNames = SR.GetString("ToString_HasData");
-					value = clientEventNames;
+					value = SR.GetString("ToString_HasData");
 				}catch ( System.Resources.MissingManifestResourceException )
 				{
 				}

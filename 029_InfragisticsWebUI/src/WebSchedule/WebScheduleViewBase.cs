@@ -1585,8 +1585,7 @@ namespace Infragistics.WebUI.WebSchedule
 							url = url.Replace('\\','/');
 
 						// extract the directory which is anything left to the last '/' inclusive
-						string partProperPath = url;
-						string[] propertypathparts = partProperPath.Split('/');
+						string[] propertypathparts = url.Split('/');
 						string propname = propertypathparts[propertypathparts.Length-1];
 						// The directory is the path with the file name removed by Replace. If the
 						// file name text also appears earlier in the path, that occurrence is
