@@ -1125,7 +1125,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 			grp = grp.Replace(tmpClientID, "x");
 			string[] arr = grp.Split(new char[]{'_'});
-			return this.Groups[(short)Int16.Parse(arr[1])];
+			return this.Groups[Int16.Parse(arr[1])];
 		}
 		#endregion //GroupFromAddress(string grp): returns a group from an item address
 
@@ -1139,7 +1139,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 			groupId = groupId.Replace(tmpClientID, "x");
 			string[] arr = groupId.Split(new char[]{'_'});
-			return this.Groups[(short)Int16.Parse(arr[2])];
+			return this.Groups[Int16.Parse(arr[2])];
 		}
 		#endregion //GroupFromId(string groupId): returns a group from its unique id
 		
@@ -1153,8 +1153,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 			}
 			itm = itm.Replace(tmpClientID, "x");
 			string[] arr = itm.Split(new char[]{'_'});
-			Group g = this.Groups[(short)Int16.Parse(arr[1])];
-			return g.Items[(short)Int16.Parse(arr[3])];
+			Group g = this.Groups[Int16.Parse(arr[1])];
+			return g.Items[Int16.Parse(arr[3])];
 		}
 		#endregion //ItemFromAddress(string itm): returns an item from its address
 
