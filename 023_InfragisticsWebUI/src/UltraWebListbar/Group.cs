@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		/// Gets the UserControl associated with the group
 		/// </summary>
 		[
-			DefaultValue((string)null),
+			DefaultValue(null),
 			LocalizedDescription("LD_Group_P_UserControl"),
 			LocalizedCategory("LC_Data"),
 			DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)
@@ -429,7 +429,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		[
 			LocalizedCategory("LC_Data"),
 			LocalizedDescription("LD_Group_P_Tag"),
-			DefaultValue((string) null),
+			DefaultValue(null),
 			TypeConverter(typeof(TagConverter))
 		]
 		public object Tag

@@ -770,7 +770,7 @@ namespace Infragistics.WebUI.UltraWebListbar
                 {
 					
                     // Created with no directory resolver. The URL is kept as given.
-                    this._defaultImage = new SimpleImage((IProvideImageDirectoryResolution)null);
+                    this._defaultImage = new SimpleImage(null);
 
                     // An image created after tracking began has to track too, or its URL would not
                     // be saved.
@@ -800,7 +800,7 @@ namespace Infragistics.WebUI.UltraWebListbar
                 if (this._selectedImage == null)
                 {
 					
-                    this._selectedImage = new SimpleImage((IProvideImageDirectoryResolution)null);
+                    this._selectedImage = new SimpleImage(null);
 
                     if ( ((IStateManager)this).IsTrackingViewState )
                         ((IStateManager)this._selectedImage).TrackViewState();

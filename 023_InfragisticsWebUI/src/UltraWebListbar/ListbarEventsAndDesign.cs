@@ -844,7 +844,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				ListBox editor = CreateListBox(context, value);
 				// This blocks until the drop-down is closed.
-				edSvc.DropDownControl((Control)editor);
+				edSvc.DropDownControl(editor);
 
 				// The value is replaced by the selection only when an item was picked. Otherwise
 				// SelectedItem is null and the existing value is kept.

@@ -216,7 +216,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		private SimpleImage Make()
 		{
-			SimpleImage i = new SimpleImage((IProvideImageDirectoryResolution)null);
+			SimpleImage i = new SimpleImage(null);
 			if (this.tracking)
 				((IStateManager)i).TrackViewState();
 			return i;

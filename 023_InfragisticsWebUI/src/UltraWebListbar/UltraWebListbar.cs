@@ -2768,8 +2768,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		internal string GetCss( int groupIndex, int itemIndex, int flag ) 
 		{
-			Group group = groupIndex < 0 ? null : (Group)this.Groups[ groupIndex ];
-			Item item = itemIndex < 0 || null == group ? null : (Item)group.items[ itemIndex ];
+			Group group = groupIndex < 0 ? null : this.Groups[ groupIndex ];
+			Item item = itemIndex < 0 || null == group ? null : group.items[ itemIndex ];
 
 			StringBuilder css = new StringBuilder();
 
