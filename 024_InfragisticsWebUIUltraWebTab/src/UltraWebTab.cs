@@ -2193,21 +2193,21 @@ namespace Infragistics.WebUI.UltraWebTab
 			Style st;
 			if ( reset )
 			{
-				((System.Web.UI.WebControls.Style)rp.DefaultTabStyle).Reset();
-				((System.Web.UI.WebControls.Style)rp.HoverTabStyle).Reset();
-				((System.Web.UI.WebControls.Style)rp.SelectedTabStyle).Reset();
-				((System.Web.UI.WebControls.Style)rp.DisabledTabStyle).Reset();
-				((System.Web.UI.WebControls.Style)rp.DefaultTabSeparatorStyle).Reset();
+				rp.DefaultTabStyle.Reset();
+				rp.HoverTabStyle.Reset();
+				rp.SelectedTabStyle.Reset();
+				rp.DisabledTabStyle.Reset();
+				rp.DefaultTabSeparatorStyle.Reset();
 				rp.RoundedImage.Reset();
 				rp.ThreeDEffect = false;
 				st = rp.ControlStyle;
 				StyleHelper.ResetFont(st);
 				st.BorderDetails.Reset();
-				((Style)st).BackColor		= Color.Empty;
-				((Style)st).ForeColor		= Color.Empty;
-				((Style)st).BorderColor		= Color.Empty;
-				((Style)st).BorderWidth		= Unit.Empty;
-				((Style)st).BorderStyle		= BorderStyle.NotSet;
+				st.BackColor		= Color.Empty;
+				st.ForeColor		= Color.Empty;
+				st.BorderColor		= Color.Empty;
+				st.BorderWidth		= Unit.Empty;
+				st.BorderStyle		= BorderStyle.NotSet;
 				// Removed preset width/height = Unit.Empty, since all different presets
 				// have a common height and width and we wouldn't want to forces users
 				// to change their widths when they switch presets.
@@ -2279,8 +2279,8 @@ namespace Infragistics.WebUI.UltraWebTab
 				defaultTabStyle.Padding.Top = Unit.Pixel(1);
 				defaultTabStyle.Padding.Bottom = Unit.Pixel(0);
 			}
-			((Style)defaultTabStyle).Height = Unit.Pixel(19);
-			((Style)defaultTabStyle).BackColor	= System.Drawing.Color.FromArgb(0xD2D0CC);
+			defaultTabStyle.Height = Unit.Pixel(19);
+			defaultTabStyle.BackColor	= System.Drawing.Color.FromArgb(0xD2D0CC);
 			
 			Style selectedTabStyle = rp.SelectedTabStyle;
 			if ( orient.Length == 0 )
@@ -2290,10 +2290,10 @@ namespace Infragistics.WebUI.UltraWebTab
 			}
 	
 			Style controlStyle = rp.ControlStyle;
-			((Style)controlStyle).BackColor		= System.Drawing.Color.FromArgb(0xD2D0CC);
-			((Style)controlStyle).BorderStyle	= BorderStyle.Ridge;
-			((Style)controlStyle).BorderWidth	= Unit.Pixel(2);
-			((Style)controlStyle).BorderColor	= System.Drawing.Color.FromArgb(0xA0A0A0);
+			controlStyle.BackColor		= System.Drawing.Color.FromArgb(0xD2D0CC);
+			controlStyle.BorderStyle	= BorderStyle.Ridge;
+			controlStyle.BorderWidth	= Unit.Pixel(2);
+			controlStyle.BorderColor	= System.Drawing.Color.FromArgb(0xA0A0A0);
 			controlStyle.BorderDetails.ColorTop	= System.Drawing.Color.White;
 			controlStyle.BorderDetails.ColorLeft= System.Drawing.Color.White;
 			controlStyle.BorderDetails.WidthLeft	= Unit.Pixel(1);
@@ -2325,13 +2325,13 @@ namespace Infragistics.WebUI.UltraWebTab
 				else
 					color0 = "o".Equals(color) ? 0xFFFFFF : 0xF8F8FF;
 			}
-			((Style)defaultTabStyle).BackColor = System.Drawing.Color.FromArgb(color0);
+			defaultTabStyle.BackColor = System.Drawing.Color.FromArgb(color0);
 			if ( orient.Length == 0 )
 			{
 				defaultTabStyle.Padding.Top = Unit.Pixel(1);
 				defaultTabStyle.Padding.Bottom = Unit.Pixel(0);
 			}
-			((Style)defaultTabStyle).Height = Unit.Pixel(21);
+			defaultTabStyle.Height = Unit.Pixel(21);
 			
 			Style selectedTabStyle = rp.SelectedTabStyle;
 			if ( orient.Length == 0 )
@@ -2341,14 +2341,14 @@ namespace Infragistics.WebUI.UltraWebTab
 			}
 	
 			Style controlStyle = rp.ControlStyle;
-			((Style)controlStyle).BorderStyle	= BorderStyle.Solid;
-			((Style)controlStyle).BorderWidth	= Unit.Pixel(1);
+			controlStyle.BorderStyle	= BorderStyle.Solid;
+			controlStyle.BorderWidth	= Unit.Pixel(1);
 			color0 = 0x949878;
 			if ( color.Length > 0 )
 			{
 				color0 = "o".Equals( color ) ? 0xA0A0A4 : 0x949C9C;
 			}
-			((Style)controlStyle).BorderColor = System.Drawing.Color.FromArgb(color0);
+			controlStyle.BorderColor = System.Drawing.Color.FromArgb(color0);
 
 			StringBuilder buf = new StringBuilder( "ig_tab_winXP" ).Append(color).Append(orient).Append("3.gif");
 			buf.Insert(0,"[").Append("]");
@@ -2378,7 +2378,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				{
 					tab = new TabSeparator(null, false);
 					tab.Tag = "preset";
-					((Style)tab.Style).Width = Unit.Pixel(2);
+					tab.Style.Width = Unit.Pixel(2);
 					if ( nextRow )
 						tab.NextRow = true;
 					rp.Tabs.Insert(i, tab);
@@ -2397,15 +2397,15 @@ namespace Infragistics.WebUI.UltraWebTab
 			this.rp.RoundedImage.NormalImage		= b.ToString();
 			this.rp.RoundedImage.FillStyle		= RoundedImageStyle.LeftMergedWithCenter;
 			Style def = rp.DefaultTabStyle;
-			((Style)def).Height = Unit.Pixel(20);
-			((Style)def).BackColor = back;
+			def.Height = Unit.Pixel(20);
+			def.BackColor = back;
 			Style ctl = rp.ControlStyle;
-			((Style)ctl).BackColor = backControl;
+			ctl.BackColor = backControl;
 			if ( border.IsEmpty == false )
 			{
-				((Style)ctl).BorderStyle= BorderStyle.Solid;
-				((Style)ctl).BorderWidth= Unit.Pixel(1);
-				((Style)ctl).BorderColor= border;
+				ctl.BorderStyle= BorderStyle.Solid;
+				ctl.BorderWidth= Unit.Pixel(1);
+				ctl.BorderColor= border;
 			}
 		}
 		#endregion
@@ -2414,15 +2414,15 @@ namespace Infragistics.WebUI.UltraWebTab
         private void DoDefaultRounded()
 		{
 			Style s = rp.DefaultTabStyle;
-			((Style)s).BackColor = System.Drawing.Color.FromArgb(0x7f, 0x7f, 0x7F);
-			((Style)s).Height = Unit.Pixel(18);
+			s.BackColor = System.Drawing.Color.FromArgb(0x7f, 0x7f, 0x7F);
+			s.Height = Unit.Pixel(18);
 			s = rp.SelectedTabStyle;
-			((Style)s).BackColor = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xC0);
+			s.BackColor = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xC0);
 			s = rp.ControlStyle;
-			((Style)s).BackColor		= System.Drawing.Color.FromArgb(0x80, 0x80, 0x80);
-			((Style)s).BorderStyle		= BorderStyle.Solid;
-			((Style)s).BorderWidth		= Unit.Pixel(1);
-			((Style)s).BorderColor		= System.Drawing.Color.Black;
+			s.BackColor		= System.Drawing.Color.FromArgb(0x80, 0x80, 0x80);
+			s.BorderStyle		= BorderStyle.Solid;
+			s.BorderWidth		= Unit.Pixel(1);
+			s.BorderColor		= System.Drawing.Color.Black;
 			s.BorderDetails.ColorTop	= System.Drawing.Color.White;
 			s.BorderDetails.ColorLeft	= System.Drawing.Color.White;
 			rp.RoundedImage.FillStyle		= RoundedImageStyle.LeftMergedWithCenter;
@@ -2433,8 +2433,8 @@ namespace Infragistics.WebUI.UltraWebTab
         private void DoDefault()
 		{
 			Style style = rp.ControlStyle;
-			((Style)style).BackColor = Color.Empty;
-			((Style)style).ForeColor = Color.Empty;
+			style.BackColor = Color.Empty;
+			style.ForeColor = Color.Empty;
 			StyleHelper.ResetFont(style);
 			rp.ThreeDEffect = true;
 		}
@@ -2447,15 +2447,15 @@ namespace Infragistics.WebUI.UltraWebTab
 			st.Font.Name	 = "Arial";
 			st.Font.Size	 = new FontUnit("9pt");
 			st.Font.Bold	 = true;
-			((Style)st).ForeColor = Color.White;
-			((Style)st).BackColor = Color.Transparent;
+			st.ForeColor = Color.White;
+			st.BackColor = Color.Transparent;
 			
 			st.Padding.Left = Unit.Pixel(20);
 			st.Padding.Right	= Unit.Pixel(3);
-			((Style)st).Height = Unit.Pixel(34);
+			st.Height = Unit.Pixel(34);
 			
 			st.BackgroundImage = "ig_tab_msn" +orient+ "2.gif";
-			((Style)st).BorderStyle = BorderStyle.None;
+			st.BorderStyle = BorderStyle.None;
 			st.CustomRules	 = "background-repeat:no-repeat";
 			if ( orient.Length > 0 )
 				st.CustomRules += ";background-position:left bottom";
@@ -2464,10 +2464,10 @@ namespace Infragistics.WebUI.UltraWebTab
 			st.BackgroundImage		 = "ig_tab_msn" +orient+ "1.gif";
 
 			st = rp.ControlStyle;
-			((Style)st).BackColor	= System.Drawing.Color.FromArgb(0x4A63A5);
-			((Style)st).BorderStyle	= BorderStyle.Solid;
-			((Style)st).BorderWidth	= Unit.Pixel(1);
-			((Style)st).BorderColor	= System.Drawing.Color.FromArgb(0x819FAD);
+			st.BackColor	= System.Drawing.Color.FromArgb(0x4A63A5);
+			st.BorderStyle	= BorderStyle.Solid;
+			st.BorderWidth	= Unit.Pixel(1);
+			st.BorderColor	= System.Drawing.Color.FromArgb(0x819FAD);
 			st.BorderDetails.ColorRight	 = Color.FromArgb(90,120,160);
 			st.BorderDetails.ColorBottom = Color.FromArgb(90,120,160);
 
@@ -2485,7 +2485,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					tab = new TabSeparator(null, false);
 					tab.Tag = "preset";
 					st = tab.Style;
-					((Style)st).Width = Unit.Pixel(20);
+					st.Width = Unit.Pixel(20);
 					rp.Tabs.Insert( 0, tab );
 				}
 			}
@@ -2502,7 +2502,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			st.CustomRules	 = "background-repeat:no-repeat";
 			if ( orient.Length > 0 )
 				st.CustomRules += ";background-position:left bottom";
-				((Style)st).Width = Unit.Pixel(10);
+				st.Width = Unit.Pixel(10);
 		}
 		#endregion
 
@@ -2608,7 +2608,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		internal bool IsCallBackTab( Tab tab )
 		{
 			bool selected = this.Tabs.IndexOf( tab ) == SelectedTabIndex;
-			return IsCallBackTab( -1, selected, !selected, AsyncOptions, (int)AsyncOptions.ResponseContext, tab );
+			return IsCallBackTab( -1, selected, !selected, AsyncOptions, AsyncOptions.ResponseContext, tab );
 		}
 		#endregion // IsCallBackTab_1
 
@@ -2662,7 +2662,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 			int n = this.Tabs.Count;
 
-			int response = (int)options.ResponseContext;
+			int response = options.ResponseContext;
 
 			if ( response >= 4 )
 			{
@@ -2940,7 +2940,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 			this.agent.StyleInfoName = (Infragistics.WebUI.Shared.AppStyling.StyleInfoNames)((int)Infragistics.WebUI.Shared.AppStyling.StyleInfoNames.UltraWebTab + r.orient);
 
-			int selectedOffset = (int)AppStyleIds.Default;
+			int selectedOffset = AppStyleIds.Default;
 			if ( r.rounded != 0 )
 			{
 				selectedOffset = 7;
@@ -2992,7 +2992,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			}
 
 			Style debugStyle = new Style(false);
-			((System.Web.UI.WebControls.Style)debugStyle).CopyFrom( this.ControlStyle );
+			debugStyle.CopyFrom( this.ControlStyle );
 
 			this.agent.InitializeStyleRole( debugStyle, AppStyleRoles.Default );
 			this.agent.InitializeStyleRole( this.DefaultTabStyle, selectedOffset );
@@ -3039,9 +3039,9 @@ namespace Infragistics.WebUI.UltraWebTab
 			{
 				TabItem styledItem = item.Item;
 				if ( styledItem.cssNames == null )
-					styledItem.cssNames = new string[(int)AppStyleIds.Disabled+1];
+					styledItem.cssNames = new string[AppStyleIds.Disabled+1];
 
-				styledItem.cssNames[(int)item.StyleID] = this.agent.GetStyleClassString( item.Style );
+				styledItem.cssNames[item.StyleID] = this.agent.GetStyleClassString( item.Style );
 			}
 		}
 
