@@ -332,7 +332,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 					// The Button property could be null while its being deserialized.
 					clone1 = new TBarButton();
 				}
-				clone			=	(TBarButton)clone1;
+				clone			=	clone1;
 			}
 			else if( this is TBButtonGroup)
 				clone			=	new TBButtonGroup();

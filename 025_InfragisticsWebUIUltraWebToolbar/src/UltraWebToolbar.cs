@@ -148,7 +148,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 		private SimpleImage Make()
 		{
-			SimpleImage i = new SimpleImage((IProvideImageDirectoryResolution)null);
+			SimpleImage i = new SimpleImage(null);
 			if (this.tracking)
 				((IStateManager)i).TrackViewState();
 			return i;
