@@ -160,7 +160,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("0");
-				css = ((Style)calendar.Layout.DayStyle).CssClass;
+				css = calendar.Layout.DayStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -174,7 +174,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("1");
-				css = ((Style)calendar.Layout.WeekendDayStyle).CssClass;
+				css = calendar.Layout.WeekendDayStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -189,7 +189,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("2");
-				css = ((Style)calendar.Layout.OtherMonthDayStyle).CssClass;
+				css = calendar.Layout.OtherMonthDayStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -204,7 +204,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("3");
-				css = ((Style)calendar.Layout.TodayDayStyle).CssClass;
+				css = calendar.Layout.TodayDayStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -219,7 +219,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("4");
-				css = ((Style)calendar.Layout.SelectedDayStyle).CssClass;
+				css = calendar.Layout.SelectedDayStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -234,7 +234,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				str.Append(calendar.cssID).Append("5");
-				css = ((Style)calendar.Layout.WeekNumberStyle).CssClass;
+				css = calendar.Layout.WeekNumberStyle.CssClass;
 				if ( css.Length > 0 ) str.Append(' ').Append( css );
 			}
 			else 
@@ -383,7 +383,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 				w(" style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
-				css = ((Style)titleStyle).CssClass;
+				css = titleStyle.CssClass;
 			}
 			else css = this.calendar.cssStrings[6];
 			WriteCss( css );
@@ -427,7 +427,7 @@ namespace Infragistics.WebUI.WebSchedule
 			StringBuilder rs = new StringBuilder( 
 				"nowrap=\"nowrap\" align=\"center\"" );
 			if ( type == 3 ) rs.Append(" rowspan=\"2\"");
-			Unit width = ((Style)calendar.Layout.NextPrevStyle).Width;
+			Unit width = calendar.Layout.NextPrevStyle.Width;
 			if ( !width.IsEmpty ) rs.Append(" width=\"")
 									 .Append( width.ToString( 
 									 CultureInfo.InvariantCulture ) )
@@ -458,7 +458,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					w(" style=\"");w( WriteStyle( 
 						nextPrevStyle, 4 )); w("\"");
-					cssClass = ((Style)nextPrevStyle).CssClass;
+					cssClass = nextPrevStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[4];
 				WriteCss( cssClass );
@@ -489,7 +489,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if ( this.calendar.cssStrings == null )
 				{
 					w(" style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
-					cssClass = ((Style)titleStyle).CssClass;
+					cssClass = titleStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[6];
 				WriteCss( cssClass ); wl("</td>");
@@ -523,7 +523,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					w("style=\"");w( WriteStyle( 
 						nextPrevStyle, 4 )); w("\"");
-					cssClass = ((Style)nextPrevStyle).CssClass;
+					cssClass = nextPrevStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[4];
 				WriteCss( cssClass );
@@ -564,7 +564,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( this.calendar.cssStrings == null )
 			{
 					w("style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
-					cssClass = ((Style)titleStyle).CssClass;
+					cssClass = titleStyle.CssClass;
 			}
 			else cssClass = this.calendar.cssStrings[6];
 			WriteCss( cssClass );
@@ -594,7 +594,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if ( this.calendar.cssStrings == null )
 				{
 					w("style=\"");w( WriteStyle( dropDownStyle, 7 )); w("\"");
-					cssClass = ((Style)dropDownStyle).CssClass;
+					cssClass = dropDownStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[7];
 				WriteCss( cssClass );
@@ -627,7 +627,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if ( this.calendar.cssStrings == null )
 				{
 					w("style=\"");w( WriteStyle( dropDownStyle, 7 )); w("\"");
-					cssClass = ((Style)dropDownStyle).CssClass;
+					cssClass = dropDownStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[7];
 				WriteCss( cssClass );
@@ -729,7 +729,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			iw("<tr id=\"");w( calendar.htmlID );w("_" + DowID);w("\">");
 
-			string hCss = ((Style)this.calendar.Layout.DayHeaderStyle).CssClass;
+			string hCss = this.calendar.Layout.DayHeaderStyle.CssClass;
 			int pos = weekNumbersOn ? -1 : 0;
 
 			for ( int i = pos; i < 7; ++i )
@@ -780,7 +780,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				w("style=\"");w( WriteStyle( footerStyle, 5 ));
 				w("\"");
-				cssClass = ((Style)footerStyle).CssClass;
+				cssClass = footerStyle.CssClass;
 			}
 			else cssClass = this.calendar.cssStrings[5];
 			WriteCss( cssClass );
@@ -850,11 +850,11 @@ namespace Infragistics.WebUI.WebSchedule
 				else
 				{
 					css2.Append( calendar.cssID ); css2.Append("0");
-					string cssClass = ((Style)this.calendar.Layout.DayStyle).CssClass;
+					string cssClass = this.calendar.Layout.DayStyle.CssClass;
 					if ( cssClass.Length > 0 ) css2.Append(' '); 
 						css2.Append( cssClass );
 					css2.Append(' ');css2.Append( calendar.cssID );css2.Append("5");
-					cssClass = ((Style)this.calendar.Layout.WeekNumberStyle).CssClass;
+					cssClass = this.calendar.Layout.WeekNumberStyle.CssClass;
 					if ( cssClass.Length > 0 ) css2.Append(' '); 
 						css2.Append( cssClass );
 				}
@@ -905,34 +905,34 @@ namespace Infragistics.WebUI.WebSchedule
 				else
 				{
 					css2.Append( calendar.cssID ); css2.Append("0");
-					string cssClass = ((Style)this.calendar.Layout.DayStyle).CssClass;
+					string cssClass = this.calendar.Layout.DayStyle.CssClass;
 					if ( cssClass.Length > 0 ) css2.Append(' '); 
 						css2.Append( cssClass );
 					if ( weekend && day > 0 )
 					{ 
 						css2.Append(' ');css2.Append( calendar.cssID ); css2.Append("1");
-						cssClass = ((Style)this.calendar.Layout.WeekendDayStyle).CssClass;
+						cssClass = this.calendar.Layout.WeekendDayStyle.CssClass;
 						if ( cssClass.Length > 0 ) css2.Append(' '); 
 							css2.Append( cssClass );
 					}
 					if ( other )
 					{ 
 						css2.Append(' ');css2.Append( calendar.cssID ); css2.Append("2");
-						cssClass = ((Style)this.calendar.Layout.OtherMonthDayStyle).CssClass;
+						cssClass = this.calendar.Layout.OtherMonthDayStyle.CssClass;
 						if ( cssClass.Length > 0 ) css2.Append(' '); 
 						css2.Append( cssClass );
 					}
 					if ( today && day > 0 ) 
 					{
 						css2.Append(' ');css2.Append( calendar.cssID ); css2.Append("3");
-						cssClass = ((Style)this.calendar.Layout.TodayDayStyle).CssClass;
+						cssClass = this.calendar.Layout.TodayDayStyle.CssClass;
 						if ( cssClass.Length > 0 ) css2.Append(' '); 
 							css2.Append( cssClass );
 					}
 					if ( selected && day > 0 )
 					{
 						css2.Append(' ');css2.Append( calendar.cssID ); css2.Append("4");
-						cssClass = ((Style)this.calendar.Layout.SelectedDayStyle).CssClass;
+						cssClass = this.calendar.Layout.SelectedDayStyle.CssClass;
 						if ( cssClass.Length > 0 ) css2.Append(' '); 
 							css2.Append( cssClass );
 					}
