@@ -271,7 +271,7 @@ namespace Infragistics.WebUI.WebHtmlEditor {
 				// Moving up removes the entry above and reinserts it just below the selected one.
 				// Example: with the selection at 2, the entry at 1 moves to 2 and the selected
 				// entry ends at 1.
-				ToolbarDropDownItem item = (ToolbarDropDownItem)workingItems[selectedIndex - 1];
+				ToolbarDropDownItem item = workingItems[selectedIndex - 1];
 
 				lstDropDownItems.Items.RemoveAt(selectedIndex - 1);
 				lstDropDownItems.Items.Insert(selectedIndex, item.Text);
@@ -286,7 +286,7 @@ namespace Infragistics.WebUI.WebHtmlEditor {
 				int selectedIndex = lstDropDownItems.SelectedIndex;
 				// Moving down takes the entry below and reinserts it at the selected index, which
 				// pushes the selected entry down by one.
-				ToolbarDropDownItem item = (ToolbarDropDownItem)workingItems[selectedIndex + 1];
+				ToolbarDropDownItem item = workingItems[selectedIndex + 1];
 
 				lstDropDownItems.Items.RemoveAt(selectedIndex + 1);
 				lstDropDownItems.Items.Insert(selectedIndex, item.Text);
