@@ -68,7 +68,7 @@ namespace Infragistics.WebUI.WebDialog
 
 		public static string GetString(System.Globalization.CultureInfo culture, string name)
 		{
-			return GetString(culture, name, (object[])null);
+			return GetString(culture, name, null);
 		}
 
 
@@ -351,7 +351,7 @@ namespace Infragistics.WebUI.WebDialog
         {
             // The default is boxed so the object overload of GetValue is used. The result is cast
             // back, which assumes the stored value is a DialogModality.
-            get { return (DialogModality)base.GetValue(ModalityId, (object)this.defaultModality); }
+            get { return (DialogModality)base.GetValue(ModalityId, this.defaultModality); }
             set { this.SetValue(ModalityId, value); }
         }
         #endregion Modality

@@ -207,7 +207,7 @@ namespace Infragistics.WebUI.WebDialog
         {
             // The default is boxed so the object overload of GetValue is used. The result is cast
             // back to DialogModality.
-            get { return (DialogModality)base.GetValue(ModalityId, (object)this.defaultModality); }
+            get { return (DialogModality)base.GetValue(ModalityId, this.defaultModality); }
             set { this.SetValue(ModalityId, value); }
         }
         #endregion Modality

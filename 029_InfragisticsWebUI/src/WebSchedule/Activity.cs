@@ -169,7 +169,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get 
 			{
-				return (ActivityStatus)GetValue(StatusId, defaultStatus);
+				return GetValue(StatusId, defaultStatus);
 			}
 			set
 			{
@@ -701,7 +701,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-        		return (ActivityKind)this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.StandAlone;
+        		return this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.StandAlone;
 			}
 		}
 
@@ -714,7 +714,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-        		return (ActivityKind)this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.RecurrenceRoot;
+        		return this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.RecurrenceRoot;
 			}
 		}
 
@@ -727,7 +727,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-        		return (ActivityKind)this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.Variance;
+        		return this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.Variance;
 			}
 		}
 
@@ -740,7 +740,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-        		return (ActivityKind)this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.Occurrence;
+        		return this.GetValue(Activity.KindId, ActivityKind.StandAlone) == ActivityKind.Occurrence;
 			}
 		}
 
@@ -750,7 +750,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-        		return (ActivityKind)this.GetValue(Activity.KindId, ActivityKind.StandAlone);
+        		return this.GetValue(Activity.KindId, ActivityKind.StandAlone);
 			}
 			set
 			{
@@ -1019,7 +1019,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-                return (Importance)this.GetValue(Activity.ImportanceId, defaultImportance);
+                return this.GetValue(Activity.ImportanceId, defaultImportance);
 			}
 			set
 			{
@@ -1038,7 +1038,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-                return (ShowTimeAs)this.GetValue(Activity.ShowTimeAsId, defaultShowTimeAs);
+                return this.GetValue(Activity.ShowTimeAsId, defaultShowTimeAs);
 			}
 			set
 			{

@@ -387,7 +387,7 @@ namespace Infragistics.WebUI.WebSchedule
 		// to the default values if those values are already not set.
 		//
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DefaultValue((System.String)null)]
+		[DefaultValue(null)]
 		#endregion 
 		[Browsable(false)]
 		[TemplateContainer(typeof(Infragistics.WebUI.WebSchedule.WebCalendarView))]

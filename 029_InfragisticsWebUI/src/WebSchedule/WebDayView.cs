@@ -341,7 +341,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				// set the control's styles but don't touch the row styles
 
-				this.InitializeStyle("Control", ((WebControl)this).ControlStyle as Style);
+				this.InitializeStyle("Control", this.ControlStyle as Style);
 
 
 				// Initialize sub-styles

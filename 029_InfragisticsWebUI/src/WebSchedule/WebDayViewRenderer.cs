@@ -71,7 +71,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <param name="webAgent">An instance of the WebAgent class</param>
 		protected override void InitializeStyles(WebAgent webAgent)
 		{
-			WebDayView dayView = this.View as WebDayView;
+			WebDayView dayView = this.View;
 
 			// Initialize the control's styles
 			// 
@@ -153,7 +153,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </param>
 		protected override void RenderControlProperties(ArrayList propertyList, StringBuilder buffer)
 		{
-			WebDayView dayView = this.View as WebDayView;
+			WebDayView dayView = this.View;
 
 			// The first value identifies the schedule info control on the page by its client ID.
 			propertyList.Add( dayView.WebScheduleInfo.ClientID ); //webScheduleInfo

@@ -125,7 +125,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </summary>
 		public object DataKey
 		{
-			get { return this.GetValue( DataKeyId, (object)null ); }
+			get { return this.GetValue( DataKeyId, null ); }
 			set { this.SetValue( DataKeyId, value ); }
 		}
 
