@@ -165,7 +165,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[0];
+				css = this.calendar.cssStrings[DayCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -179,7 +179,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[11];
+				css = this.calendar.cssStrings[WeekendDayCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -194,7 +194,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[10];
+				css = this.calendar.cssStrings[OtherDayCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -209,7 +209,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[8];
+				css = this.calendar.cssStrings[TodayDayCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -224,7 +224,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[9];
+				css = this.calendar.cssStrings[SelectedDayCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -239,7 +239,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else 
 			{
-				css = this.calendar.cssStrings[13];
+				css = this.calendar.cssStrings[WeekNumberCss];
 				if ( css != null && css.Length > 0 ) 
 					str.Append( css );
 			}
@@ -336,7 +336,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 
 			string cssClass = this.calendar.cssStrings == null ? css : 
-				this.calendar.cssStrings[3];
+				this.calendar.cssStrings[ControlCss];
 			WriteCss( cssClass );
 
 			System.Web.UI.AttributeCollection ac = this.calendar.Attributes;
@@ -385,7 +385,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(" style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
 				css = titleStyle.CssClass;
 			}
-			else css = this.calendar.cssStrings[6];
+			else css = this.calendar.cssStrings[TitleCss];
 			WriteCss( css );
 			
 			w(">");w(this.title);wl("</td>");
@@ -460,7 +460,7 @@ namespace Infragistics.WebUI.WebSchedule
 						nextPrevStyle, 4 )); w("\"");
 					cssClass = nextPrevStyle.CssClass;
 				}
-				else cssClass = this.calendar.cssStrings[4];
+				else cssClass = this.calendar.cssStrings[PrevNextCss];
 				WriteCss( cssClass );
 				
 				cssClass = this.calendar.layout.PrevMonthAlternateText.Replace("\"","&quot;");
@@ -491,7 +491,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w(" style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
 					cssClass = titleStyle.CssClass;
 				}
-				else cssClass = this.calendar.cssStrings[6];
+				else cssClass = this.calendar.cssStrings[TitleCss];
 				WriteCss( cssClass ); wl("</td>");
 			}
 			else
@@ -525,7 +525,7 @@ namespace Infragistics.WebUI.WebSchedule
 						nextPrevStyle, 4 )); w("\"");
 					cssClass = nextPrevStyle.CssClass;
 				}
-				else cssClass = this.calendar.cssStrings[4];
+				else cssClass = this.calendar.cssStrings[PrevNextCss];
 				WriteCss( cssClass );
 
 				cssClass = this.calendar.layout.NextMonthAlternateText.Replace("\"","&quot;");
@@ -566,7 +566,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w("style=\"");w( WriteStyle( titleStyle, 6 )); w("\"");
 					cssClass = titleStyle.CssClass;
 			}
-			else cssClass = this.calendar.cssStrings[6];
+			else cssClass = this.calendar.cssStrings[TitleCss];
 			WriteCss( cssClass );
 			w(">");
 
@@ -596,7 +596,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w("style=\"");w( WriteStyle( dropDownStyle, 7 )); w("\"");
 					cssClass = dropDownStyle.CssClass;
 				}
-				else cssClass = this.calendar.cssStrings[7];
+				else cssClass = this.calendar.cssStrings[DropDownCss];
 				WriteCss( cssClass );
 
 				w(">");
@@ -629,7 +629,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w("style=\"");w( WriteStyle( dropDownStyle, 7 )); w("\"");
 					cssClass = dropDownStyle.CssClass;
 				}
-				else cssClass = this.calendar.cssStrings[7];
+				else cssClass = this.calendar.cssStrings[DropDownCss];
 				WriteCss( cssClass );
 
 				w(">");
@@ -661,7 +661,7 @@ namespace Infragistics.WebUI.WebSchedule
 				calendar.Layout.CellSpacing.ToString() );
 			w("\" cellpadding=\"");w( calendar.Layout.CellPadding.ToString() );
 			w("\"");
-            string cssClass = this.calendar.cssStrings == null ? css : this.calendar.cssStrings[12];
+            string cssClass = this.calendar.cssStrings == null ? css : this.calendar.cssStrings[CalendarCss];
             WriteCss( cssClass );
 			string rules = "none";
 			string border = "0";
@@ -756,7 +756,7 @@ namespace Infragistics.WebUI.WebSchedule
 				}
 				else
 				{
-					WriteCss( this.calendar.cssStrings[1] );
+					WriteCss( this.calendar.cssStrings[DayHeaderCss] );
 					w( " align=\"center\"" );
 				}
 				w(">");
@@ -782,7 +782,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w("\"");
 				cssClass = footerStyle.CssClass;
 			}
-			else cssClass = this.calendar.cssStrings[5];
+			else cssClass = this.calendar.cssStrings[FooterCss];
 			WriteCss( cssClass );
 
             if ( !chiCon )
@@ -861,9 +861,9 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else
 			{ 
-				string cssClass = this.calendar.cssStrings[0];
+				string cssClass = this.calendar.cssStrings[DayCss];
 				if ( cssClass != null && cssClass.Length > 0 ) css2.Append( cssClass );
-				cssClass = this.calendar.cssStrings[13];
+				cssClass = this.calendar.cssStrings[WeekNumberCss];
 				if ( cssClass != null && cssClass.Length > 0 ) 
 					css2.Append(' ').Append( cssClass );
 				w( " align=\"center\"" );
@@ -940,29 +940,29 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else
 			{ 
-				string cssClass = this.calendar.cssStrings[0];
+				string cssClass = this.calendar.cssStrings[DayCss];
 				if ( cssClass != null && cssClass.Length > 0 ) css2.Append( cssClass );
 				if ( weekend && day > 0 ) 
 				{
-					cssClass = this.calendar.cssStrings[11];
+					cssClass = this.calendar.cssStrings[WeekendDayCss];
 					if ( cssClass != null && cssClass.Length > 0 ) 
 						css2.Append(' ').Append( cssClass );
 				}
 				if ( other )
 				{
-					cssClass = this.calendar.cssStrings[10];
+					cssClass = this.calendar.cssStrings[OtherDayCss];
 					if ( cssClass != null && cssClass.Length > 0 ) 
 						css2.Append(' ').Append( cssClass ); 
 				}
 				if ( today && day > 0 ) 
 				{
-					cssClass = this.calendar.cssStrings[8];
+					cssClass = this.calendar.cssStrings[TodayDayCss];
 					if ( cssClass != null && cssClass.Length > 0 ) 
 						css2.Append(' ').Append( cssClass );
 				}
 				if ( selected && day > 0 ) 
 				{
-					cssClass = this.calendar.cssStrings[9];
+					cssClass = this.calendar.cssStrings[SelectedDayCss];
 					if ( cssClass != null && cssClass.Length > 0 ) 
 						css2.Append(' ').Append( cssClass );
 				}
