@@ -518,7 +518,7 @@ namespace Infragistics.WebUI.UltraWebToolbar
 		public TBCustom()
 		{
 			this.il = InitLifecycle.Unknown;
-			this.parentTxn = 0;
+			this.parentTxn = TBObject.TXN_UNATTACHED;
 			this.proofID = System.Guid.Empty;
 		}
 
