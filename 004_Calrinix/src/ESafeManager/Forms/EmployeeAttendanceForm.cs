@@ -25,7 +25,7 @@ namespace ESafeManager.Forms
     /// <summary>
     /// Backing delegate for GetApplicationData; only the accessors below change it.
     /// </summary>
-    private Calrinix.GetApplicationDataEventHandler ah;
+    private Calrinix.GetApplicationDataEventHandler getApplicationDataHandler;
 
     /// <summary>
     /// Clean up any resources being used.
@@ -89,12 +89,12 @@ namespace ESafeManager.Forms
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        ah += value;
+        getApplicationDataHandler += value;
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        ah -= value;
+        getApplicationDataHandler -= value;
       }
     }
 

@@ -24,10 +24,10 @@ namespace Calrinix.Forms.Controls.Employee
 	{
 		public event UpdateWarningLightEventHandler UpdateWarningLight
 		{
-			add { al += value; }
-			remove { al -= value; }
+			add { updateWarningLightHandler += value; }
+			remove { updateWarningLightHandler -= value; }
 		}
-		UpdateWarningLightEventHandler al;
+		UpdateWarningLightEventHandler updateWarningLightHandler;
 		
 		protected Calrinix.Workflow.Workflow workflow = new Calrinix.Workflow.Workflow();
 		string instanceAdded = string.Empty;
@@ -808,7 +808,7 @@ namespace Calrinix.Forms.Controls.Employee
 					instanceAdded = frmStart.getInstanceAdded();
 					// Raises the warning-light event without a null check, so a subscriber must be
 					// attached before a procedure is started, deleted or reviewed.
-					al(this, new EventArgs()); //update alert column
+					updateWarningLightHandler(this, new EventArgs()); //update alert column
 					showEmployee(id);
 					// showWorkflow acts on the selected active row, which showEmployee has just
 					// moved to the new instance through instanceAdded.
@@ -884,7 +884,7 @@ namespace Calrinix.Forms.Controls.Employee
 					
 					if (inuse)
 					{
-						al(this, new EventArgs()); //update alert column
+						updateWarningLightHandler(this, new EventArgs()); //update alert column
 						grid.DeleteSelectedRows(false);
 						// After a delete the first row is selected again, whatever was selected
 						// before.
@@ -953,7 +953,7 @@ namespace Calrinix.Forms.Controls.Employee
 
 				if (alertStatusChanged)
 				{
-					al(this, new EventArgs()); //update alert column
+					updateWarningLightHandler(this, new EventArgs()); //update alert column
 				}
 				// The grids are reloaded only when the form reports changed data, so a
 				// warning-light change alone leaves the rows as they are.
@@ -1113,7 +1113,7 @@ namespace Calrinix.Forms.Controls.Employee
 					//raise alert event
 					if (frm.updateWarning())
 					{
-						al(this, new EventArgs()); //update alert column
+						updateWarningLightHandler(this, new EventArgs()); //update alert column
 					}
 					Cursor = Cursors.Default;
 				}
