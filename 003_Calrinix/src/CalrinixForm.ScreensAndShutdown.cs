@@ -338,10 +338,10 @@ namespace Calrinix
 		private void setEmployeeNavigationButtons(EmployeeData prev, EmployeeData next) {
 			// The tool's Tag holds the employee to move to when the button is pressed.
 			ultraToolbarsManager.Tools["employeePreviousItem"].SharedProps.Enabled = (prev != null);
-			((ToolBase)ultraToolbarsManager.Tools["employeePreviousItem"]).Tag = prev;
+			ultraToolbarsManager.Tools["employeePreviousItem"].Tag = prev;
 
 			ultraToolbarsManager.Tools["employeeNextItem"].SharedProps.Enabled = (next != null);
-			((ToolBase)ultraToolbarsManager.Tools["employeeNextItem"]).Tag = next;
+			ultraToolbarsManager.Tools["employeeNextItem"].Tag = next;
 		}//setEmployeeNavigationButtons
 
 		private void updateEmployeeScreenList(string item) {

@@ -914,7 +914,7 @@ namespace Calrinix
 		protected override void WndProc(ref Message m)
 		{
 			// Intercept the system close command
-			if (m.Msg == 274 && (int)m.WParam == (int)0xF060)
+			if (m.Msg == 274 && (int)m.WParam == 0xF060)
 			{
 				DoShutdownTasks();
 				base.WndProc (ref m);

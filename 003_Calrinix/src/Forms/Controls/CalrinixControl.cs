@@ -634,7 +634,7 @@ namespace Calrinix.Forms.Controls
 				List<LoginDepartmentLocationData> deplocs = Generics.ConvertToList<LoginDepartmentLocationData>(managerData.getLoginDepartmentLocationList(appData.getUser()));
 				if (deplocs != null && deplocs.Count > 0)
 				{
-					LoginDepartmentLocationData dataManager = deplocs[0] as LoginDepartmentLocationData;
+					LoginDepartmentLocationData dataManager = deplocs[0];
 					if (dataManager != null)
 					{
 						locationId = dataManager.getLocationID();

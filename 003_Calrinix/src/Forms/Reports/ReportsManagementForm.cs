@@ -225,11 +225,11 @@ namespace Calrinix.Forms.Reports
 								arrDataVal[2] = string.Empty;
 								// These values are fetched only while the box is checked. This is
 								// why ticking a box reloads the list.
-								arrDataVal[3] = showBradfordFactor.Checked ? (double) attendanceManager.getEmployeeBradfordFactor(empID) : 0;
+								arrDataVal[3] = showBradfordFactor.Checked ? attendanceManager.getEmployeeBradfordFactor(empID) : 0;
 								// Holidays left is today's entitlement minus days taken in the
 								// current holiday year, for example 25 - 7.5 = 17.5. It is 0 when
 								// the box is unchecked.
-								arrDataVal[4] = showHolidaysLeft.Checked ? (double) employeeHolidayYearManager.getHolidayEntitlement(empID, now) - employeeHolidayYearManager.getDaysHolidayTaken(empID, startDate, endDate) : (double) 0;
+								arrDataVal[4] = showHolidaysLeft.Checked ? employeeHolidayYearManager.getHolidayEntitlement(empID, now) - employeeHolidayYearManager.getDaysHolidayTaken(empID, startDate, endDate) : (double) 0;
 
 								EmployeeJobData job = jobManager.getLatestJob(empID);
 								if (job != null)
@@ -318,7 +318,7 @@ namespace Calrinix.Forms.Reports
 					// Options with an ID of 0 or below are skipped.
 					if (department != null && department.getID() > 0)
 					{
-						arrDataVal = new object[2]{item.DisplayText, (int) 0};
+						arrDataVal = new object[2]{item.DisplayText, 0};
 						// Unlike the main list, this search is given security level 0 and no
 						// department/location codes.
 						employeeList = employeeManager.getEmployeeSearchList(string.Empty, string.Empty, string.Empty, false, department.getID(), 0, 0, 0, null);
@@ -333,7 +333,7 @@ namespace Calrinix.Forms.Reports
 							{
 								if (job.getDepartmentID() == department.getID())
 								{
-									if (!(((EmployeeJobData) job).getEndDate()).Equals(DBNull.Value))
+									if (!(job.getEndDate()).Equals(DBNull.Value))
 									{
 										headCount++;
 										break;
@@ -353,7 +353,7 @@ namespace Calrinix.Forms.Reports
 						}
 						else
 						{
-							arrDataVal[1] = (int) 0;
+							arrDataVal[1] = 0;
 						}
 
 						headcountGrid.addRow(arrDataVal);

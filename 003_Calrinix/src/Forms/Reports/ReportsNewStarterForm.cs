@@ -620,7 +620,7 @@ namespace Calrinix.Forms.Reports
 							// Department, location and position come from the latest job only, so
 							// a starter who has since changed job shows current values, not those
 							// at start.
-							Calrinix.Data.EmployeeJobData job = (Calrinix.Data.EmployeeJobData) jobManager.getLatestJob(employeeID);
+							Calrinix.Data.EmployeeJobData job = jobManager.getLatestJob(employeeID);
 							if (job != null)
 							{
 								if (job.getDepartmentID() > 0)

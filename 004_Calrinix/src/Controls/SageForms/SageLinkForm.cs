@@ -280,7 +280,7 @@ namespace Calrinix.Controls.SageForms
                                 try
                                 {
                                     SageErrorsData sageException = new SageErrorsData();
-                                    sageException.setInformation("Internal error while transferring employees to Sage database: " + (x as Exception).Message + ". Please contact the Employersafe helpdesk.");
+                                    sageException.setInformation("Internal error while transferring employees to Sage database: " + x.Message + ". Please contact the Employersafe helpdesk.");
                                     sageException.setTimeStamp(DateTime.Now);
                                     localSageErrorsManager.save(ref sageException);
 

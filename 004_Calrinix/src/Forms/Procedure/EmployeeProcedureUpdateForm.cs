@@ -522,7 +522,7 @@ namespace Calrinix.Forms.Procedure
 			string notes;
 			int index;
 			// Calculate the height of the font, used later on
-			int requiredHeight = (int)(this.detailsFont.Height + 5)*3;
+			int requiredHeight = (this.detailsFont.Height + 5)*3;
 
 			for (index = startRow; index < this.taskGrid.getRowCount();index++)
 			{

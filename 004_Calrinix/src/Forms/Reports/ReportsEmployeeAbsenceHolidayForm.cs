@@ -907,7 +907,7 @@ namespace Calrinix.Forms.Reports
             int adjustment = summaryLabel.Height + messageHeight + 5;
 
             this.Height += adjustment;
-            this.Top -= (int) (adjustment / 2);
+            this.Top -= (adjustment / 2);
 
             System.Windows.Forms.Label	posterMessage = new System.Windows.Forms.Label();
 

@@ -511,12 +511,12 @@ namespace Calrinix.Forms.Reports
             // dates are not swapped, so the result is "0 years, 0 months, 0 days".
             if (date1 < date2)
             {
-                DateTime startDate = (DateTime)date1;
+                DateTime startDate = date1;
                 int startYear = startDate.Year;
                 int startMonth = startDate.Month;
                 int startDay = startDate.Day;
 
-                DateTime endDate = (DateTime)date2;
+                DateTime endDate = date2;
                 int endYear = endDate.Year;
                 int endMonth = endDate.Month;
                 int endDay = endDate.Day;

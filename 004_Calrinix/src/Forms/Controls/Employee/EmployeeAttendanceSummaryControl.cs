@@ -1120,7 +1120,7 @@ namespace Calrinix.Forms.Controls.Employee
 									{
 										if(h.Tag != null && h.Tag is EmployeeAttendanceData)
 										{
-											if(((EmployeeAttendanceData)(h.Tag as EmployeeAttendanceData)).getID() == currentAttendanceData.getID())
+											if((h.Tag as EmployeeAttendanceData).getID() == currentAttendanceData.getID())
 											{
 												holidaysToRemove.Add(h);
 											}
