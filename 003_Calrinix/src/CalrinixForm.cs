@@ -191,10 +191,10 @@ namespace Calrinix
                 }
 
                 //Start full application
-                Calrinix.SchemaUpgradeEngine.UpgradeStatus sucessful = SchemaUpgradeCheck(ado, true);
+                Calrinix.SchemaUpgradeEngine.UpgradeStatus upgradeStatus = SchemaUpgradeCheck(ado, true);
                 // A completed upgrade is checked again without interaction; a failed one exits the
                 // process inside ProcessSchemaUpgradeResult.
-                if (!ProcessSchemaUpgradeResult(sucessful))
+                if (!ProcessSchemaUpgradeResult(upgradeStatus))
                 {
                     return;
                 }

@@ -634,11 +634,11 @@ namespace Calrinix.Forms.Controls
 				List<LoginDepartmentLocationData> deplocs = Generics.ConvertToList<LoginDepartmentLocationData>(managerData.getLoginDepartmentLocationList(appData.getUser()));
 				if (deplocs != null && deplocs.Count > 0)
 				{
-					LoginDepartmentLocationData dataManager = deplocs[0];
-					if (dataManager != null)
+					LoginDepartmentLocationData departmentLocation = deplocs[0];
+					if (departmentLocation != null)
 					{
-						locationId = dataManager.getLocationID();
-						departmentId = dataManager.getDepartmentID();
+						locationId = departmentLocation.getLocationID();
+						departmentId = departmentLocation.getDepartmentID();
 					}
 				}
 			}
