@@ -464,7 +464,6 @@ namespace Infragistics.Win.UltraWinToolbars
                         {
                             if (phaseInfo.Manager.IsNonOffice2000Style)
                             {
-                                // SSP 5/7/02 UWG1154
                                 // The default for the fore color should still come from the BorderMouseOver constant.
                                 //
                                 if ((((AppearancePropFlags.BackColor) & requestedProps)) != 0)
@@ -478,7 +477,6 @@ namespace Infragistics.Win.UltraWinToolbars
                                 // with no gradient.
                                 if ((((AppearancePropFlags.BackGradientStyle) & requestedProps)) != 0)
                                 {
-                                    // SSP 9/21/04 UWG2477 and UWG2563
                                     // Use solid backcolor instead of gradienting.
                                     //
                                     appearance.BackGradientStyle = GradientStyle.None;
@@ -503,7 +501,6 @@ namespace Infragistics.Win.UltraWinToolbars
                                     }
                                     else
                                     {
-                                        // SSP 9/21/04 UWG2477 and UWG2563
                                         // Use the BorderMouseOver color in all phases.
                                         //
                                         appearance.BorderColor = Infragistics.Shared.XPItemColor.HighlightBorder;
@@ -541,7 +538,6 @@ namespace Infragistics.Win.UltraWinToolbars
                     {
                         #region ToolOwner Settings
 
-                        // SSP 5/24/02 UWG963
                         // MainMenuBar fonts were not resolving to menu fonts. Added OwnerIsToolbarInternal
                         // condition in there.
                         //
@@ -626,7 +622,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         {
                             if (onMenu)
                             {
-                                // Give preference to Office XP colors (UWG3391/UWG3386). JAS.
+                                // Give preference to Office XP colors. JAS.
                                 if (phaseInfo.Manager.StyleResolved == ToolbarStyle.OfficeXP)
                                     appearance.BackColor = Infragistics.Shared.XPItemColor.MenuDroppedBackColor;
                                 else if (null != phaseInfo.Manager.MSColors)
@@ -685,7 +681,6 @@ namespace Infragistics.Win.UltraWinToolbars
                         if ((((AppearancePropFlags.TextHAlign) & requestedProps)) != 0
                             && !appearance.HasPropertyBeenSet(AppearancePropFlags.TextHAlign))
                         {
-                            // JJD 8/5/02 - UWG1595
                             // Added onMenu check so we could be sure we got the
                             // left text alignment for the menu items
                             //
@@ -834,7 +829,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         #region EnsureInstancePropsIsUniqueInParent
 
-        // SSP 6/11/03 UWG1972
         // Added EnsureInstancePropsIsUniqueInParent methdod on the ToolBase takes care of ensuring that the instance
         // propsRecords are unique in the parent collection.
         //
@@ -964,7 +958,6 @@ namespace Infragistics.Win.UltraWinToolbars
                     ref appearance, ref requestedProps, largeImages, false, false, false);
 
             // SSP 2/27/02
-            // UWG1105
             // Since we process large image in the the smallimage loop, process the small image
             // in the large image loop as well. That way the appearance info in the small image
             // gets resolved to large image phases.
@@ -993,7 +986,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
             this.underlyingTool.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
-            // SSP 6/16/03 UWG2338
             // Don't destory instance props specific to this tool when it is being removed.
             //
             if (this.underlyingTool.instanceProps == this.instanceProps)

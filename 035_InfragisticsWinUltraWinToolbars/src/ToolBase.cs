@@ -187,7 +187,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		private bool bumpedFromToolbar;
 
-		// JJD 7/31/02 UWT26
 		// Moved property from PopupTool base class to allow all tool types 
 		// (as well as instances) to expose the property
 		/// <summary>
@@ -215,7 +214,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#region Tool Customization Dialog
 
-		// MRS 12/10/2005 - BR08179
 		/// <summary>
 		/// The AccessibleObject that represents accessibility information for this tool. 
 		/// </summary>
@@ -223,7 +221,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion Tool Customization Dialog
 
-		// MRS 4/23/2008 - BR32321
 		/// <summary>
 		/// Indicates whether this tool was replaced during a merge.
 		/// </summary>
@@ -242,22 +239,18 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		private System.Drawing.Image customizedImage;
 
-		// MBS 9/11/08 - TFS8062
 		// Added a flag to indicate that this tool was a clone
 		/// <summary>
 		/// Indicates whether this tool was cloned as part of a merge.
 		/// </summary>
 		private bool isClonedTool;
 
-		// MBS 11/26/08 - TFS3734
 		private ToolSizeInfo currentToolSizeInfo;
 
-		// MBS 2/18/09 - TFS13928
 		// Keep track of what the text was when we did our last resolution, so we can use this
 		// to determine when we need to recalculate
 		private LargeRibbonButtonTextInfoCache largeRibbonButtonTextInfo;
 
-		// MBS 3/13/09 - TFS8224
 		// Added a flag to indicate when we're in the middle of serializing our tools so we can
 		// check the property value differently
 		private bool isSerializing;
@@ -688,7 +681,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		bool IKeyTipProvider.Activate()
 		{
-			// MBS 2/18/09 - TFS13928
 			if (this.OwnerIsRibbonGroup)
 				this.OwningRibbonGroup.Ribbon.SetNestedItemWithFocus(
 					new RibbonItem(RibbonItemType.RibbonTool, this),
@@ -712,11 +704,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				// MBS 3/9/09 - TFS13928
 				if (this.IsRootTool)
 					return System.Drawing.ContentAlignment.TopLeft;
 
-				// MBS 3/9/09 - TFS13928
 				// On the QAT, we want to display the key tip directly above the item
 				// itself, so we'll use CenterTop
 				if (this.IsOnQat)
@@ -728,7 +718,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				System.Drawing.Point location;
 				System.Drawing.ContentAlignment alignment;
 
-				// MBS 3/9/09 - TFS13928
 				// Call the common method we're using to calculate our KeyTip properties now, so all 
 				// of the information can be calculated at once
 				this.GetKeyTipLocationInfo(out location, out alignment);
@@ -771,12 +760,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			// This lets a key tip be found whichever of the two is currently active.
 			ToolBase instance = (ToolBase)provider;
 
-			// MD 3/10/09 - TFS16077
 			// If the clone is being searched for, return true when the non-clone is active.
 			if (this.isClonedTool && this.ClonedFromTool == instance)
 				return true;
 
-			// MD 3/10/09 - TFS16077
 			// If the non-clone is searched for, return true then the clone is active.
 			if (instance.isClonedTool && instance.ClonedFromTool == this)
 				return true;
@@ -809,11 +796,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				// MBS 3/9/09 - TFS13928
 				if (this.IsRootTool)
 					return System.Drawing.Point.Empty;
 
-				// MBS 3/9/09 - TFS13928
 				// On the QAT, we want to display the key tip directly above the item
 				// itself, so we can just take the center-top of the item's rect
 				UIElement uiElement = this.UIElement;
@@ -829,7 +814,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (this.IsOnQat)
 					return new System.Drawing.Point((rect.Left + rect.Right) / 2, rect.Top + rect.Height * 2 / 3);
 
-				// MBS 3/9/09 - TFS13928
 				System.Drawing.Point location;
 				System.Drawing.ContentAlignment alignment;
 
@@ -841,7 +825,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		char IKeyTipProvider.Mnemonic
 		{
-			// MD 1/6/10 - TFS26163
 			// We should use the caption from the IKeyTipProvider instead of getting it from the UIElement.
 			get { return Infragistics.Win.Utilities.GetFirstMnemonicChar(((IKeyTipProvider)this).Caption); }
 		}
@@ -876,17 +859,14 @@ namespace Infragistics.Win.UltraWinToolbars
 					((QuickAccessToolbar)coll.Owner).ContextMenuTools == coll)
 					return;
 
-				// JJD 7/2/02 UWT1.2 Task 19
 				// added new Owner_IsTextEditorCaptionConfiguration field and check for it
-				// MD 2/17/06 - BR10019
 				// Added support for TaskPaneToolbars owning ToolBase objects.
 				//
 				if ( coll.OwnerIsToolbarsManager ||
 					coll.OwnerIsPopupMenu ||
 					coll.OwnerIsToolbar || 
-					// MRS 9/7/07 - BR26293
 					coll.Owner is RibbonGroup ||
-					// JJD 01/07/09 - TFS12481 - NA 2009 Vol. 1 - ApplicationMenu
+					// JJD 01/07/09 - NA 2009 Vol. 1 - ApplicationMenu
 					coll.Owner is ApplicationMenuArea
 					)
 				{
@@ -948,7 +928,6 @@ namespace Infragistics.Win.UltraWinToolbars
  
 		#region Properties
 
-		// MRS 6/2/2008 - TFS3358
 		/// <summary>
 		/// Indicates whether every item contained by this tool is disabled.
 		/// </summary>
@@ -957,7 +936,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return false; }
 		}
 
-		// MRS 12/10/2005 - BR08179
 		/// <summary>
 		/// Gets the AccessibleObject assigned to the tool. This object is used by accessibility client applications.
 		/// </summary>
@@ -1059,7 +1037,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// JJD 4/18/03 UWT342
 				// Added a try/catch around the call to GetRect to protect against 
 				// callers calling us from some event handlers that could be called on a non-main UI thread 
 				UIElement element = this.UIElement;
@@ -1132,7 +1109,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				// MD 1/5/10 - TFS26006
 				// We need to display the caption without the "..." if it is on a ribbon group
 				// when the Office 2007 resolution is enforced.
 				string caption = this.CaptionResolvedInternal;
@@ -1295,7 +1271,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 					else if ( this.UnderlyingTool.OwnerIsApplicationMenuArea )
 					{
-						// JJD 01/07/09 - TFS12481 - NA 2009 Vol. 1 - ApplicationMenu
+						// JJD 01/07/09 - NA 2009 Vol. 1 - ApplicationMenu
 						return this.UnderlyingTool.OwningApplicationMenuArea.SettingsResolved.ToolDisplayStyleResolved;
 					}
 				}
@@ -1342,7 +1318,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( underlyingTool == null )
 					return false;
 
-				// SSP 2/18/05 BR02310
 				// 
 				if ( this is SystemActionTool )
 				{
@@ -1382,7 +1357,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				     null == this.Control )
 					return false;
 
-				// MRS 7/2/2007 - BR24576
 				if ( null != toolbarsManager && toolbarsManager.Enabled && this.OwnerIsRibbonGroup && customizingToOffice2007 && !this.IsVisible( true, false ) )
 					return false;
 
@@ -1408,7 +1382,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				// MBS 11/18/05 - BR05744
 				// Updated the calculation code to take into account the display
 				// style, but only if we are in a one-line tab
 				return this.CalculateHeightResolved(true);
@@ -1518,7 +1491,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( this.instanceProps == null )
 				return false;
 
-			// MRS 10/10/2006 - BR16181
 			if ( this.clonedFromTool != null && this.clonedFromTool.instanceProps == this.instanceProps )
 				return false;
 
@@ -1563,7 +1535,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// SSP 5/19/04 - UWT509
 				// Added IsActiveTool convenience property.
 				// 
 				UltraToolbarsManager tm = this.ToolbarsManagerInControl;
@@ -1612,7 +1583,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// JJD 8/2/02 UWT24
 				// Return false for the task pane header menu tool when the header label is shown in the toolbar
 				if ( this is TaskPaneToolbarMenuTool &&
 						this.OwningToolbarInternal != null &&
@@ -1643,7 +1613,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
 		public bool IsRootTool 
 		{
-			// AS 12/10/01 UWT647
 			// If the object was removed from the collection, the second parent collection ref
 			// will be null so use that to determine if ths is a root tool.
 			//
@@ -1714,7 +1683,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				//
 				base.Key = value;
 
-				// SSP 3/11/05 BR02697
 				// Added code below which adds the old tool only if it's not the top-level tool.
 				// We need to do this because I added a code insert on setting the key which
 				// adds the top-level tool when the key is changed. That means if we simply
