@@ -1158,7 +1158,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				// Throws if the primary context is set to something other than a ToolBase.
-				return (ToolBase)this.PrimaryContext;
+				return this.PrimaryContext;
 			}
 		}
 		#endregion Tool

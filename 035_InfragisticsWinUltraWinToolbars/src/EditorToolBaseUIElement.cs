@@ -608,7 +608,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
         public ToolBase Tool
         {
-            get { return this.PrimaryContext as ToolBase; }
+            get { return this.PrimaryContext; }
         }
         #endregion
 

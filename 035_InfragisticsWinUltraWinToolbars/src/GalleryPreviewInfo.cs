@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public GalleryPreviewInfo(PopupGalleryTool galleryInstance)
         {
             this.gallery = galleryInstance;
-            PopupGalleryTool rootGallery = this.gallery.SharedProps.RootTool as PopupGalleryTool;
+            PopupGalleryTool rootGallery = this.gallery.SharedProps.RootTool;
             if (rootGallery != null)
             {
                 rootGallery.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.gallery_SubObjectPropChanged);
@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 this.items = null;
             }
 
-            PopupGalleryTool tool = this.gallery.SharedProps.RootTool as PopupGalleryTool;
+            PopupGalleryTool tool = this.gallery.SharedProps.RootTool;
             if (tool != null)
                 tool.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.gallery_SubObjectPropChanged);
 

@@ -418,7 +418,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         #region Exposed Internals
 
-        internal PopupGalleryTool GalleryTool { get { return this.PrimaryContext as PopupGalleryTool; } }
+        internal PopupGalleryTool GalleryTool { get { return this.PrimaryContext; } }
 
         internal bool IgnoreMouseEvents { get { return this.ignoreMouseEvents; } }
 

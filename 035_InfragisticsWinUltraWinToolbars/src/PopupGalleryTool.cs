@@ -2574,12 +2574,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				AppearanceData appearance = new AppearanceData();
 				AppearancePropFlags requestedProps = FILTERBAR_MEASURE_PROPS;
 				this.ResolveFilterBarAppearance( ref appearance, ref requestedProps, this.FilterBarUIRole, false );
-				int normalHeight = this.ToolbarsManager.MeasureString( ref appearance, (Font)null, "Ay", false, HotkeyPrefix.None, (ToolBase)null ).Height;
+				int normalHeight = this.ToolbarsManager.MeasureString( ref appearance, null, "Ay", false, HotkeyPrefix.None, null ).Height;
 
 				appearance = new AppearanceData();
 				requestedProps = FILTERBAR_MEASURE_PROPS;
 				this.ResolveFilterBarAppearance( ref appearance, ref requestedProps, this.FilterBarUIRole, true );
-				int hotTrackHeight = this.ToolbarsManager.MeasureString( ref appearance, (Font)null, "Ay", false, HotkeyPrefix.None, (ToolBase)null ).Height;
+				int hotTrackHeight = this.ToolbarsManager.MeasureString( ref appearance, null, "Ay", false, HotkeyPrefix.None, null ).Height;
 
 				// Both normal and hot-tracked fonts are measured so that hot-tracking never
 				// changes the bar height. The extra pixel is spacing. The sample text spans
@@ -2739,7 +2739,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// This is computed in long because MaxDropDownColumnsResolved is int.MaxValue when
 				// unlimited. The width is then clamped so that adding the scrollbar width cannot
 				// overflow int.
-				long width = (long)itemWidth * (long)this.MaxDropDownColumnsResolved;
+				long width = (long)itemWidth * this.MaxDropDownColumnsResolved;
 				width += this.GroupItemAreaPadding.Width;
 
 				if ( width + SystemInformation.VerticalScrollBarWidth > int.MaxValue )
@@ -3610,12 +3610,12 @@ namespace Infragistics.Win.UltraWinToolbars
             add
             {
                 if ( this.SharedProps != null )
-                    ((ToolBase.ToolSharedProps)this.SharedProps).Events.AddHandler(PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLACTIVEITEMCHANGE, value);
+                    this.SharedProps.Events.AddHandler(PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLACTIVEITEMCHANGE, value);
             }
             remove
             {
                 if ( this.SharedProps != null )
-                    ((ToolBase.ToolSharedProps)this.SharedProps).Events.RemoveHandler(PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLACTIVEITEMCHANGE, value);
+                    this.SharedProps.Events.RemoveHandler(PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLACTIVEITEMCHANGE, value);
             }
 		}
 
@@ -3626,12 +3626,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			add
 			{
 				if ( this.SharedProps != null )
-					((ToolBase.ToolSharedProps)this.SharedProps).Events.AddHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLFILTERCHANGE, value );
+					this.SharedProps.Events.AddHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLFILTERCHANGE, value );
 			}
 			remove
 			{
 				if ( this.SharedProps != null )
-					((ToolBase.ToolSharedProps)this.SharedProps).Events.RemoveHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLFILTERCHANGE, value );
+					this.SharedProps.Events.RemoveHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLFILTERCHANGE, value );
 			}
 		}
 
@@ -3643,12 +3643,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			add
 			{
 				if ( this.SharedProps != null )
-					((ToolBase.ToolSharedProps)this.SharedProps).Events.AddHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLITEMCLICK, value );
+					this.SharedProps.Events.AddHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLITEMCLICK, value );
 			}
 			remove
 			{
 				if ( this.SharedProps != null )
-					((ToolBase.ToolSharedProps)this.SharedProps).Events.RemoveHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLITEMCLICK, value );
+					this.SharedProps.Events.RemoveHandler( PopupGalleryTool.GALLERYTOOLEVENT_GALLERYTOOLITEMCLICK, value );
 			}
 		}
 
@@ -3719,14 +3719,14 @@ namespace Infragistics.Win.UltraWinToolbars
                     GalleryToolExtraSharedProps extraSharedProps;
 
                     if ( this.SharedProps.RootTool != null )
-                        extraSharedProps = new GalleryToolExtraSharedProps( this.SharedProps.RootTool as PopupGalleryTool );
+                        extraSharedProps = new GalleryToolExtraSharedProps( this.SharedProps.RootTool );
                     else
                         extraSharedProps = new GalleryToolExtraSharedProps( this );
 
                     this.SetExtraSharedProps( extraSharedProps, base.ExtraSharedPropsCount );
                 }
 
-                return (GalleryToolExtraSharedProps)this.GetExtraSharedProps( base.ExtraSharedPropsCount );
+                return this.GetExtraSharedProps( base.ExtraSharedPropsCount );
             }
         }
 
@@ -4073,10 +4073,10 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.activationInitialActionDelay = source.activationInitialActionDelay;
 					this.allowResizeDropDown = source.allowResizeDropDown;
                     this.groupFilters = source.groupFilters == null ? null : source.groupFilters.Clone(this.owningTool);
-                    this.groupItemAreaPadding = source.groupItemAreaPadding == null ? null : (Margins)source.groupItemAreaPadding.Clone();
+                    this.groupItemAreaPadding = source.groupItemAreaPadding == null ? null : source.groupItemAreaPadding.Clone();
                     this.groups = source.groups == null ? null : source.groups.Clone(this.owningTool);
 					this.groupSettings = source.groupSettings == null ? null : source.groupSettings.Clone(this.owningTool);
-                    this.itemPadding = source.itemPadding == null ? null : (Margins)source.itemPadding.Clone();
+                    this.itemPadding = source.itemPadding == null ? null : source.itemPadding.Clone();
                     this.items = source.items == null ? null : source.items.Clone(this.owningTool);
 					this.itemSettings = source.itemSettings == null ? null : source.itemSettings.Clone(this.owningTool);
 					this.itemSizeInDropDown = source.itemSizeInDropDown;
@@ -4095,13 +4095,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.useLargeImagesInItems = source.useLargeImagesInItems;
 
                     if ( source.HasFilterBarAppearance )
-                        this.FilterBarAppearance = (AppearanceBase)source.FilterBarAppearance.Clone();
+                        this.FilterBarAppearance = source.FilterBarAppearance.Clone();
                     if ( source.HasHotTrackFilterBarAppearance )
-                        this.HotTrackFilterBarAppearance = (AppearanceBase)source.HotTrackFilterBarAppearance.Clone();
+                        this.HotTrackFilterBarAppearance = source.HotTrackFilterBarAppearance.Clone();
                     if ( source.HasHotTrackPreviewItemAreaAppearance )
-                        this.HotTrackPreviewItemAreaAppearance = (AppearanceBase)source.HotTrackPreviewItemAreaAppearance.Clone();
+                        this.HotTrackPreviewItemAreaAppearance = source.HotTrackPreviewItemAreaAppearance.Clone();
                     if ( source.HasPreviewItemAreaAppearance )
-                        this.PreviewItemAreaAppearance = (AppearanceBase)source.PreviewItemAreaAppearance.Clone();
+                        this.PreviewItemAreaAppearance = source.PreviewItemAreaAppearance.Clone();
                 }
                 finally
                 {
@@ -6052,7 +6052,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     {
                         // Lookup uses the root tool, whose shared collections are authoritative
                         // for every instance.
-                        gallery = (PopupGalleryTool)gallery.SharedProps.RootTool;
+                        gallery = gallery.SharedProps.RootTool;
 
                         if ( gallery != null )
                         {
@@ -6181,7 +6181,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                     if ( gallery != null )
                     {
-                        gallery = (PopupGalleryTool)gallery.SharedProps.RootTool;
+                        gallery = gallery.SharedProps.RootTool;
 
                         if ( gallery != null )
                         {

@@ -262,7 +262,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             // Passes this.DrawAsActive rather than the drawAsActive argument, so the caller's
             // active flag is ignored.
-            this.ToolbarsManager.ResolvePopupItemAppearance((PopupToolBase)null, this.UIRole, ref appearance, ref requestedProps, this.DrawAsActive, this);
+            this.ToolbarsManager.ResolvePopupItemAppearance(null, this.UIRole, ref appearance, ref requestedProps, this.DrawAsActive, this);
         }
         #endregion //ResolveAppearance
         #region Text

@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get
             {
-                return this.PrimaryContext as QuickCustomizeToolBase;
+                return this.PrimaryContext;
             }
         }
 

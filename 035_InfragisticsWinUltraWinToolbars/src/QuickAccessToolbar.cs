@@ -141,7 +141,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				return null != this.ToolbarsManager && 0 != (int)( this.ToolbarsManager.TransitionAreasResolved & ToolbarTransitionAreas.TabbedMdiMenu );
+				return null != this.ToolbarsManager && 0 != ( this.ToolbarsManager.TransitionAreasResolved & ToolbarTransitionAreas.TabbedMdiMenu );
 			}
 		}
 

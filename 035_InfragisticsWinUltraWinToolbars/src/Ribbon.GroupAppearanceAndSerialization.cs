@@ -787,7 +787,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 this.appearances.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                 // Initialize is called after the handler is attached, so any notice it raises is
                 // forwarded.
-                this.appearances.Initialize((AppearancesCollection)null, this.AppearanceManagerPropIds);
+                this.appearances.Initialize(null, this.AppearanceManagerPropIds);
             }
 
             // The virtual hook runs last so overrides see a fully wired object.

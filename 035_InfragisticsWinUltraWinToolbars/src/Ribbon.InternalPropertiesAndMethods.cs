@@ -1101,7 +1101,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Allow hot tracking if a group has dropped down.
 				else if ( ultra.CurrentPopupControl.MenuAgent is RibbonGroupMenuAgent
-					&& ((RibbonGroupMenuAgent)ultra.CurrentPopupControl.MenuAgent).Group == group )
+					&& ultra.CurrentPopupControl.MenuAgent.Group == group )
 					return true;
 
 				return false;

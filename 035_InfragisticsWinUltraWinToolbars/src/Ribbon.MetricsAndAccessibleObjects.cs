@@ -238,7 +238,7 @@ namespace Infragistics.Win.UltraWinToolbars
             internal Rectangle CalculateTabItemRect(RibbonTab tab)
             {
                 // account for the borders.
-                int offsetX = (int)ribbon.ToolbarsManager.RoundedFormBorderWidth;
+                int offsetX = ribbon.ToolbarsManager.RoundedFormBorderWidth;
 
                 // account for the app menu button.
                 if (this.ribbon.IsApplicationMenuVisible)
@@ -267,7 +267,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                     if (currentTab.VisibleResolved)
                     {
-                        offsetX += space.GetTabItemSize(currentTab as ITabItem).Width;
+                        offsetX += space.GetTabItemSize(currentTab).Width;
                         offsetX += interTabSpacing;
                     }
                 }
@@ -278,7 +278,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // subtracted, so it can be negative when scrolled.
                 tabHeight++;
 
-                System.Drawing.Size sz = space.GetTabItemSize(tab as ITabItem);
+                System.Drawing.Size sz = space.GetTabItemSize(tab);
                 offsetX -= this.ribbon.tabItemAreaScrollPos;
                 return new Rectangle(offsetX, tabHeight, sz.Width, sz.Height);
             }
@@ -451,7 +451,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 int lastOffset = Int32.MinValue;
                 RibbonTab lastTab = null;
 
-                int offset = (int)ribbon.ToolbarsManager.RoundedFormBorderWidth;
+                int offset = ribbon.ToolbarsManager.RoundedFormBorderWidth;
 
                 // account for the app menu button.
                 if (this.ribbon.IsApplicationMenuVisible)
@@ -473,7 +473,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 		continue;
 
 					// Get the width and height of the item.
-					System.Drawing.Size sz = space.GetTabItemSize( tab as ITabItem );
+					System.Drawing.Size sz = space.GetTabItemSize( tab );
 
 					//Increment offset by each tab item's width + inter tab spacing,
 					//up to the tab that we are currently interested in.

@@ -475,7 +475,7 @@ namespace Infragistics.Win.UltraWinToolbars
 													group.Layout.CalculateItemPositions();
 
 													RibbonToolLayoutItem toolLayout = 
-														((RibbonContainerLayoutItem)group.Layout).FindClosestToolLayoutItem(
+														group.Layout.FindClosestToolLayoutItem(
 														null, searchBelowRect, RibbonLayoutItemDirection.Above, true);
 
 													if (null != toolLayout)

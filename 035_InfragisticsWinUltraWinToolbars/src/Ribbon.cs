@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			// Use the utility method to get the mdi parent
 			//
-			Form parentMdiForm = form == null ? null : ToolbarsManagerUtilities.GetMdiParent( form ) as Form;
+			Form parentMdiForm = form == null ? null : ToolbarsManagerUtilities.GetMdiParent( form );
 			if (form == null )
 				return buttons;
 

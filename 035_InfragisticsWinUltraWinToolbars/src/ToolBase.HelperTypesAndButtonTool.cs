@@ -64,7 +64,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( this.ownerSettings is RibbonGroupSettings
 							&& this.ownerSettings.Owner is RibbonGroup )
 						{
-							RibbonTab tab = ( (RibbonGroup)this.ownerSettings.Owner ).Tab;
+							RibbonTab tab = this.ownerSettings.Owner.Tab;
 							if ( tab != null && tab.HasGroupSettings )
 								return tab.GroupSettings;
 						}
@@ -89,7 +89,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( this.ownerSettings is RibbonGroupSettings
 							&& this.ownerSettings.Owner is RibbonGroup )
 						{
-							RibbonTab tab = ( (RibbonGroup)this.ownerSettings.Owner ).Tab;
+							RibbonTab tab = this.ownerSettings.Owner.Tab;
 							if ( tab != null && tab.ContextualTabGroup != null && tab.ContextualTabGroup.HasGroupSettings )
 								return tab.ContextualTabGroup.GroupSettings;
 						}

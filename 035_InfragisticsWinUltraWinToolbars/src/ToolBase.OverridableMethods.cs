@@ -259,7 +259,7 @@ namespace Infragistics.Win.UltraWinToolbars
             resolved = resolved & ~(Shortcut)modifierKeys;
 
             // if its the same as the non-modifier key, then its a match
-            return (int)resolved == (int)keyCode;
+            return (int)resolved == keyCode;
         }
 
         internal bool IsVisible( bool considerBumpedStatus )

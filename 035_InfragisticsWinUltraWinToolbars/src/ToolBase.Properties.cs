@@ -891,7 +891,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				// Without a manager in a control, transitions are treated as None and stay off.
-				ToolbarTransitionAreas areas = this.ToolbarsManagerInControl != null ? (ToolbarTransitionAreas)this.ToolbarsManagerInControl.TransitionAreasResolved : ToolbarTransitionAreas.None;
+				ToolbarTransitionAreas areas = this.ToolbarsManagerInControl != null ? this.ToolbarsManagerInControl.TransitionAreasResolved : ToolbarTransitionAreas.None;
 
 				// None and All decide the answer outright. Any other mix is tested per owner, so
 				// quick access and ribbon tab toolbars follow the RibbonTools bit, and the

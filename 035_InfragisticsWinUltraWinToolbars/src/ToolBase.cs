@@ -1702,7 +1702,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 
 				// notify the listeners
-				this.NotifyPropChange( (Enum)PropertyIds.Key );
+				this.NotifyPropChange( PropertyIds.Key );
 			}
 		}
 

@@ -499,7 +499,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         case WM_NCLBUTTONDBLCLK:
 
                             // a double click on the caption of a fixed form is processed as a single click
-                            if ( m.WParam.ToInt32() == (int)NativeWindowMethods.HTCAPTION
+                            if ( m.WParam.ToInt32() == NativeWindowMethods.HTCAPTION
                               && this.toolbarsManager.currentFormDisplayStyle == FormDisplayStyle.RoundedFixed )
                             {
                                 // Rewriting the message makes the default processing treat the
@@ -516,7 +516,7 @@ namespace Infragistics.Win.UltraWinToolbars
                             // caption system menu is dropped at the point packed into lParam.
                             base.WndProc(ref m);
 
-                            if (m.WParam.ToInt32() == (int)NativeWindowMethods.HTCAPTION &&
+                            if (m.WParam.ToInt32() == NativeWindowMethods.HTCAPTION &&
                                 this.toolbarsManager.Ribbon.IsCaptionAreaVisible &&
                                 this.toolbarsManager.CaptionSystemMenu != null)
 							{

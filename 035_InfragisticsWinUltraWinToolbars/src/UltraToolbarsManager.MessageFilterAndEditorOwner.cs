@@ -278,7 +278,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 								// Space with no modifiers is treated as a navigation key, for
 								// example to activate the focused tool.
-								if ( (int)modKeys == 0 && NativeWindowMethods.VK_SPACE == (int)msg.WParam &&
+								if ( modKeys == 0 && NativeWindowMethods.VK_SPACE == (int)msg.WParam &&
 									this.ProcessNavigationKey( (Keys)(int)msg.WParam, true ) )
 									return true;                                
 
@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinToolbars
                                 // Shortcut to show context menu on a toolbar is SHIFT+F10 or simply the
 								// "Content Menu" key.
 								//
-								else if ( (int)modKeys == 0 && NativeWindowMethods.VK_APPS == (int)msg.WParam )
+								else if ( modKeys == 0 && NativeWindowMethods.VK_APPS == (int)msg.WParam )
 									this.contextMenuShiftF10KeyPending = true;
 								else if ( this.ShouldKeyMessageBeEaten() )
 									return true;
@@ -381,12 +381,12 @@ namespace Infragistics.Win.UltraWinToolbars
                         // The high word of wParam is the signed wheel delta; the arithmetic shift
                         // keeps its sign, so scrolling toward the user gives a negative delta.
                         int delta = wParam >> 16;
-                        if ( null != this.CurrentPopupControl && ((System.Windows.Forms.Control)this.CurrentPopupControl).IsHandleCreated )
+                        if ( null != this.CurrentPopupControl && this.CurrentPopupControl.IsHandleCreated )
                         {
                             // The WM_MOUSEWHEEL sent by windows contains the screen position while
                             // we want to convert that to be control relative position.
                             // 
-                            p = ((System.Windows.Forms.Control)this.CurrentPopupControl).PointToClient( p );
+                            p = this.CurrentPopupControl.PointToClient( p );
                             UIElement mainElem = this.CurrentPopupControl.ControlElement;
                             UIElement hoverElem = null != mainElem ? mainElem.ElementFromPoint( p ) : null;
 
