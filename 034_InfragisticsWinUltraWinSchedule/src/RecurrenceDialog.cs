@@ -2398,11 +2398,11 @@ namespace Infragistics.Win.UltraWinSchedule
             int origDialogWidth = RecurrenceDialog.BASE_DIALOG_WIDTH;
             // The width, panel width and panel left are each scaled by the localized percentage.
             // For example, with 0.1: 476 + 47 = 523, 342 + 34 = 376, and 96 + 9 = 105.
-            int newDialogWidth = RecurrenceDialog.BASE_DIALOG_WIDTH + (int)( (double)RecurrenceDialog.BASE_DIALOG_WIDTH * percentage );
+            int newDialogWidth = RecurrenceDialog.BASE_DIALOG_WIDTH + (int)( RecurrenceDialog.BASE_DIALOG_WIDTH * percentage );
             int origPanelWidth = RecurrenceDialog.BASE_PANEL_WIDTH;
-            int newPanelWidth = RecurrenceDialog.BASE_PANEL_WIDTH + (int)( (double)RecurrenceDialog.BASE_PANEL_WIDTH * percentage );
+            int newPanelWidth = RecurrenceDialog.BASE_PANEL_WIDTH + (int)( RecurrenceDialog.BASE_PANEL_WIDTH * percentage );
             int origPanelLeft = RecurrenceDialog.BASE_PANEL_LEFT;
-            int newPanelLeft = RecurrenceDialog.BASE_PANEL_LEFT + (int)( (double)RecurrenceDialog.BASE_PANEL_LEFT * percentage );
+            int newPanelLeft = RecurrenceDialog.BASE_PANEL_LEFT + (int)( RecurrenceDialog.BASE_PANEL_LEFT * percentage );
 
             // These static fields now hold values scaled from the designer values, so later
             // instances in the same process get the same sizes.
@@ -2410,7 +2410,7 @@ namespace Infragistics.Win.UltraWinSchedule
             RecurrenceDialog.PANEL_WIDTH = newPanelWidth;
             RecurrenceDialog.PANEL_LEFT = newPanelLeft;
 
-            this.Width = origDialogWidth + (int)( (double)origDialogWidth * percentage );
+            this.Width = origDialogWidth + (int)( origDialogWidth * percentage );
 
             // Despite its name, this holds the new group box width: the client width minus the
             // left and right margins.

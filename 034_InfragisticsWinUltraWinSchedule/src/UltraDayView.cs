@@ -29,7 +29,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if (allDayEvent is Appointment)
             {
                 IEditableActivity act = allDayEvent as IEditableActivity;
-                IEmbeddableEditorOwner owner = (IEmbeddableEditorOwner)this;
+                IEmbeddableEditorOwner owner = this;
                 // The edit state is read even when includeEditAppearance is false, because it also
                 // picks the selected back colour below.
                 bool editing = owner.IsActivityInEditMode(act);
@@ -957,7 +957,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// </summary>
         internal int TimeSlotsPerDescriptor
         {
-            get { return 60 / (int)this.timeSlotInterval; }
+            get { return 60 / this.timeSlotInterval; }
         }
 
         #endregion Internal Properties
