@@ -1000,8 +1000,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					UIElement uiElement = tool.UIElement;
 					if (uiElement != null)
 					{
-						EmbeddableUIElementBase embeddableElement = uiElement.GetDescendant(typeof(EmbeddableUIElementBase)) as EmbeddableUIElementBase;
-						return embeddableElement;
+						return uiElement.GetDescendant(typeof(EmbeddableUIElementBase)) as EmbeddableUIElementBase;
 					}
 				}
 
