@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal FormCaptionButtons GetCaptionAreaButtons(bool honorMdiChildActivation)
 		{
 			Form form = this.ToolbarsManager.DockWithinContainer as Form;
-			FormCaptionButtons buttons = 0;
+			FormCaptionButtons buttons = FormCaptionButtons.None;
 
 			// Use the utility method to get the mdi parent
 			//
@@ -67,7 +67,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// An inactive MDI child shows no caption buttons when the caller asks for activation
 			// to be honoured.
 			if (honorMdiChildActivation && form.IsMdiChild && parentMdiForm != null && parentMdiForm.ActiveMdiChild != form)
-				return 0;
+				return FormCaptionButtons.None;
 
 			buttons |= FormCaptionButtons.Close;
 			if (form.MaximizeBox || form.MinimizeBox)
