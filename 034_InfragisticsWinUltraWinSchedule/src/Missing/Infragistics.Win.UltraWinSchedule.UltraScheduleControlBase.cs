@@ -5,18 +5,18 @@ namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class UltraScheduleControlBase
 	{
-		/// <summary>Replaces each p0 in the date/time format string that is not inside a quoted literal or escaped.</summary>
-		public static void ReplaceIfNotInsideLiteralString(string p0, string empty, ref string timeString)
+		/// <summary>Replaces each specifier in the date/time format string that is not inside a quoted literal or escaped.</summary>
+		public static void ReplaceIfNotInsideLiteralString(string specifier, string replacement, ref string timeString)
 		{
 			global::System.Text.StringBuilder result = new global::System.Text.StringBuilder();
 			char quote = '\0';
 			for ( int i = 0; i < timeString.Length; i++ )
 			{
 				char c = timeString[ i ];
-				if ( quote == '\0' && string.CompareOrdinal( timeString, i, p0, 0, p0.Length ) == 0 )
+				if ( quote == '\0' && string.CompareOrdinal( timeString, i, specifier, 0, specifier.Length ) == 0 )
 				{
-					result.Append( empty );
-					i += p0.Length - 1;
+					result.Append( replacement );
+					i += specifier.Length - 1;
 					continue;
 				}
 				if ( c == '\\' && i + 1 < timeString.Length )
