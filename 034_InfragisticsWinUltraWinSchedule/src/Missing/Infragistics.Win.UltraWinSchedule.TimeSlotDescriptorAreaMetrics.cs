@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class TimeSlotDescriptorAreaMetrics
 	{
-		public TimeSlotDescriptorAreaMetrics(global::Infragistics.Win.UltraWinSchedule.UltraDayView p0) {  }
+		public TimeSlotDescriptorAreaMetrics(global::Infragistics.Win.UltraWinSchedule.UltraDayView ultraDayView) {  }
 	}
 }

@@ -6,17 +6,17 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon Ribbon { get; set; }
 		public virtual void HookupAllSubObjects() {  }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual bool IsOpen { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		public virtual void MarkInheritedItems() {  }
 		public virtual bool VisibleResolved { get; set; }
 		public virtual void CloseDropDown() {  }
-		public ApplicationMenu(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public ApplicationMenu(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual void Reset() {  }
 		public virtual global::System.Windows.Forms.AccessibleObject ApplicationMenuButtonAccessibilityObject { get; set; }
 		public virtual bool IsMenuAgentCreated { get; set; }
-		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  }
 	}
 }

@@ -6,7 +6,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 	public partial interface IToolbarCustomizer
 	{
 		bool ShouldDisplayNewToolPlaceHolder { get; set; }
-		void OnEnterCustomizeMode(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager p0);
+		void OnEnterCustomizeMode(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager);
 		void OnExitCustomizeMode();
 		/// <summary>Whether toolbars grow to show all their tools while customizing.</summary>
 		bool ExpandToolbarsToDisplayAllTools { get; }

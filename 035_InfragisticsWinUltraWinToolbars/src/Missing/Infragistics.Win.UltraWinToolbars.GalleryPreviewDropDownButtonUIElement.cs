@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class GalleryPreviewDropDownButtonUIElement : global::Infragistics.Win.UltraWinToolbars.GalleryPreviewButtonUIElement
 	{
-		public GalleryPreviewDropDownButtonUIElement(global::Infragistics.Win.UltraWinToolbars.GalleryPreviewUIElement p0) {  }
+		public GalleryPreviewDropDownButtonUIElement(global::Infragistics.Win.UltraWinToolbars.GalleryPreviewUIElement galleryPreviewUIElement) {  }
 	}
 }

@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class GalleryToolFilterListMenuControl : global::Infragistics.Win.UltraWinToolbars.PopupMenuControl
 	{
-		internal GalleryToolFilterListMenuControl(global::Infragistics.Win.UltraWinToolbars.GalleryToolFilterListMenuAgent p0) {  }
+		internal GalleryToolFilterListMenuControl(global::Infragistics.Win.UltraWinToolbars.GalleryToolFilterListMenuAgent galleryToolFilterListMenuAgent) {  }
 	}
 }

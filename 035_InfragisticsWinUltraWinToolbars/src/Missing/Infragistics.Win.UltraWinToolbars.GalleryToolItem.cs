@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		public virtual object GalleryTool { get; set; }
 		public virtual string AccessibleNameResolved { get; set; }
-		public virtual bool IsActive(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  return default(bool); }
+		public virtual bool IsActive(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  return default(bool); }
 		private global::Infragistics.Win.UltraWinToolbars.GalleryToolItemAccessibleObjects accessibleObjects;
 		internal virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemAccessibleObjects AccessibleObjects
 		{
@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryArea ItemLocation { get; set; }
 			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup Group { get; set; }
 			public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItem Item { get; set; }
-			public ItemLocationInfo(object p0, global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p1, object p2, global::Infragistics.Win.UltraWinToolbars.GalleryArea dropDown) {  }
+			public ItemLocationInfo(object p0, global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool, object p2, global::Infragistics.Win.UltraWinToolbars.GalleryArea dropDown) {  }
 			public virtual object GalleryInstance { get; set; }
 		}
 	}

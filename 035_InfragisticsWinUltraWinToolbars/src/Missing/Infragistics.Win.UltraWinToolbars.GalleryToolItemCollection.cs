@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void InternalClear(bool notify) { base.InternalClear(); }
 		public override bool IsReadOnly { get { return default(bool); } }
 		public virtual int Version { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemCollection Clone(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool owningTool) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemCollection); }
 		public GalleryToolItemCollection(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool owningTool) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }

@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class GalleryToolItemEventArgs : System.EventArgs
 	{
-		public GalleryToolItemEventArgs(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  }
+		public GalleryToolItemEventArgs(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool, global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup group, global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item, global::Infragistics.Win.UltraWinToolbars.GalleryArea itemLocation) {  }
 	}
 }

@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual sbyte HeaderHeight { get; set; }
 		public virtual int GetRequiredHeight(int width, bool p1) {  return default(int); }
 		public virtual global::System.Drawing.Point GetVirtualLocation(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem item) {  return default(global::System.Drawing.Point); }
-		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo NavigateFromItem(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo p0, global::Infragistics.Win.UltraWinToolbars.NavigationAction navigationAction, int p2, bool wrapAround) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo NavigateFromItem(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo itemLocationInfo, global::Infragistics.Win.UltraWinToolbars.NavigationAction navigationAction, int p2, bool wrapAround) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo NavigateFromItem(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo startLocation, global::Infragistics.Win.UltraWinToolbars.NavigationAction navigationAction, bool wrapAround) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItem.ItemLocationInfo); }
 		public virtual int VisibleIndex { get; set; }
 		public virtual int GetMaximumItemColumnsForItem() {  return default(int); }

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void InternalClear(bool notify) { base.InternalClear(); }
 		public override bool IsReadOnly { get { return default(bool); } }
 		public virtual int Version { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup FindFirstGroup(bool mustHaveItems) { return this.FindFirstGroup( false, mustHaveItems ); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup FindLastGroup(bool mustHaveItems) { return this.FindLastGroup( false, mustHaveItems ); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroup FindGroup(int startIndex, int increment, bool mustHaveItems) { return this.FindGroup( startIndex, increment, false, mustHaveItems ); }

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void InternalClear(bool notify) { base.InternalClear(); }
 		public override bool IsReadOnly { get { return default(bool); } }
 		public virtual int Version { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool) {  }
 		public global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroupFilter this[int index] { get { return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroupFilter); } }
 		public virtual void HookupAllSubObjects() {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroupFilterCollection Clone(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool owningTool) {  return default(global::Infragistics.Win.UltraWinToolbars.GalleryToolItemGroupFilterCollection); }

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		public virtual global::System.Windows.Forms.AccessibleObject AccessibilityObject { get; set; }
 		public virtual void SetSizeInternal(global::System.Drawing.Size empty) {  }
-		public GalleryToolMenuItem(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public GalleryToolMenuItem(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool) {  }
 		public virtual global::Infragistics.Win.UIElement UIElement { get; set; }
 		public virtual object GetPageUpItem(object p0, int p1) {  return default(object); }
 		public virtual object GetPageDownItem(object p0, int p1) {  return default(object); }

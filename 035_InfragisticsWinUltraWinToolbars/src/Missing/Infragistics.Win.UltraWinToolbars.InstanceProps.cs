@@ -16,8 +16,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool RecentlyUsed { get; set; }
 		public virtual bool ShouldSerializeSpring() {  return default(bool); }
 		public virtual global::Infragistics.Win.DefaultableBoolean Spring { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
-		public virtual global::Infragistics.Win.UltraWinToolbars.InstanceProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.InstanceProps); }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.InstanceProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  return default(global::Infragistics.Win.UltraWinToolbars.InstanceProps); }
 		public virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.InstanceProps instanceProps) {  }
 		public virtual void Reset() {  }
 		public virtual bool ShouldSerializeWidth() {  return default(bool); }
@@ -26,7 +26,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual string Caption { get; set; }
 		public virtual bool ShouldSerializeDisplayStyle() {  return default(bool); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle DisplayStyle { get; set; }
-		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) { this.Tool = p0; }
+		public InstanceProps(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) { this.Tool = toolBase; }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual bool IsFirstInGroup { get; set; }
 		internal virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.ToolBase.AppearanceResolutionPhase phase, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool largeImages, bool onMenu, bool onToolbarItem, bool onRibbonGroup) {  }

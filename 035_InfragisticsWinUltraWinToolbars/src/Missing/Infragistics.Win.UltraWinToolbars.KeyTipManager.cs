@@ -4,7 +4,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class KeyTipManager
 	{
-		public KeyTipManager(global::Infragistics.Win.UltraWinToolbars.Ribbon p0, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager) {  }
+		public KeyTipManager(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager) {  }
 		public virtual bool IsActive { get; set; }
 		public virtual void HideKeyTips() {  }
 		public virtual bool IsShowPending { get; set; }

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				return this.menuItems;
 			}
 		}
-		public virtual global::Infragistics.Win.UltraWinToolbars.MenuItemBase GetMenuItemFromTool(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.MenuItemBase); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.MenuItemBase GetMenuItemFromTool(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  return default(global::Infragistics.Win.UltraWinToolbars.MenuItemBase); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuItemBase ActiveMenuItem { get; set; }
 		public virtual void ReInitialize() {  }
 		public virtual void RecalculateDropdownSize() {  }

@@ -4,7 +4,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class MenuSettings : global::Infragistics.Win.UltraWinToolbars.SettingsBase
 	{
-		public MenuSettings(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager p0) {  }
+		public MenuSettings(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual bool ForceSerialization { get; set; }
 		public virtual void Reset() {  }

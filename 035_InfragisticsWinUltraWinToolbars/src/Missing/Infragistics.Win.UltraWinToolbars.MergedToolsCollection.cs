@@ -6,6 +6,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class MergedToolsCollection : global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase
 	{
 		public global::Infragistics.Win.UltraWinToolbars.ToolBase this[string key, global::Infragistics.Win.UltraWinToolbars.ToolTypeID typeId] { get { return default(global::Infragistics.Win.UltraWinToolbars.ToolBase); } }
-		public MergedToolsCollection(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager p0) : base( p0 ) {  }
+		public MergedToolsCollection(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager) : base( ultraToolbarsManager ) {  }
 	}
 }

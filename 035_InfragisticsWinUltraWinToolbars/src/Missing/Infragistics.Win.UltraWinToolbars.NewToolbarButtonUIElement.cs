@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class NewToolbarButtonUIElement : global::Infragistics.Win.ImageAndTextButtonExUIElement
 	{
-		public NewToolbarButtonUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement p0) {  }
+		public NewToolbarButtonUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement ultraToolbarsDockAreaUIElement) {  }
 	}
 }

@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class PopupGalleryAgent : global::Infragistics.Win.UltraWinToolbars.MenuItemMenuAgentBase
 	{
-		public PopupGalleryAgent(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool p0) {  }
+		public PopupGalleryAgent(global::Infragistics.Win.UltraWinToolbars.PopupGalleryTool popupGalleryTool) {  }
 		public virtual void CloseOpenSubmenuTools(object p0, bool p1) {  }
 	}
 }

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual void PopulateMenuItems(global::Infragistics.Win.UltraWinToolbars.MenuAgentBase menuAgent, global::Infragistics.Win.UltraWinToolbars.MenuItemBase[] oldMenuItems) {  }
 		protected internal virtual global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSizeInfo PreferredRibbonToolSizeInfo { get { return default(global::Infragistics.Win.UltraWinToolbars.ToolBase.ToolSizeInfo); } }
 		internal protected virtual global::Infragistics.Win.UltraWinToolbars.PopupStyle ResolvePopupStyle(global::Infragistics.Win.UltraWinToolbars.PopupStyle popupStyle) {  return default(global::Infragistics.Win.UltraWinToolbars.PopupStyle); }
-		public virtual void OnSetUnderlyingTool(global::Infragistics.Win.UltraWinToolbars.PopupMenuTool p0) {  }
+		public virtual void OnSetUnderlyingTool(global::Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool) {  }
 		public virtual bool HasToolsCollectionBeenCreated { get; set; }
 		public virtual void HookupToolsSharedProps() {  }
 		public virtual bool DisplayDropDownArrowSegmented { get; set; }
@@ -40,6 +40,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved SettingsResolved { get { if ( this.settingsResolved == null ) this.settingsResolved = new global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved( this ); return this.settingsResolved; } }
 		private global::Infragistics.Win.UltraWinToolbars.MenuSettingsResolved settingsResolved;
 		protected PopupMenuTool() { }
-		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public virtual void BringIntoView(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  }
 	}
 }

@@ -25,9 +25,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsMenuAgentCreated { get; set; }
 		public virtual object ArrowSize { get; set; }
 		public virtual bool OverlapMenuBorders { get; set; }
-		public virtual void RepositionDropDown(global::System.Drawing.Point p0, global::System.Drawing.Rectangle rect) {  }
-		public virtual global::System.Windows.Forms.Control GetDropDownOwner(global::Infragistics.Win.UltraWinToolbars.PopupToolUIElement p0) {  return default(global::System.Windows.Forms.Control); }
-		public virtual void DropDown(global::System.Windows.Forms.Control tempControl, global::System.Drawing.Point p1, global::System.Drawing.Rectangle rect, global::Infragistics.Win.DropDownPosition p3, bool delay, bool closeIfAlreadyOpen, object rightAlignedMenusResolved, bool autocloseDropdown, object p8) {  }
+		public virtual void RepositionDropDown(global::System.Drawing.Point point, global::System.Drawing.Rectangle rect) {  }
+		public virtual global::System.Windows.Forms.Control GetDropDownOwner(global::Infragistics.Win.UltraWinToolbars.PopupToolUIElement popupToolUIElement) {  return default(global::System.Windows.Forms.Control); }
+		public virtual void DropDown(global::System.Windows.Forms.Control tempControl, global::System.Drawing.Point point, global::System.Drawing.Rectangle rect, global::Infragistics.Win.DropDownPosition dropDownPosition, bool delay, bool closeIfAlreadyOpen, object rightAlignedMenusResolved, bool autocloseDropdown, object p8) {  }
 		public virtual global::System.Drawing.Point GetDropDownPoint(global::System.Drawing.Rectangle rect) {  return default(global::System.Drawing.Point); }
 	}
 }

@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class PopupToolDropDownButtonUIElement : global::Infragistics.Win.ButtonUIElementBase
 	{
-		public PopupToolDropDownButtonUIElement(global::Infragistics.Win.UltraWinToolbars.PopupToolUIElement p0, object tool) {  }
+		public PopupToolDropDownButtonUIElement(global::Infragistics.Win.UltraWinToolbars.PopupToolUIElement popupToolUIElement, object tool) {  }
 		public virtual void InitializeElement(object tool) {  }
 	}
 }

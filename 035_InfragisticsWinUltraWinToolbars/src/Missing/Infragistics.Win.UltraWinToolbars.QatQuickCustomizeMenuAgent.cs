@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class QatQuickCustomizeMenuAgent : global::Infragistics.Win.UltraWinToolbars.QuickCustomizeAgentBase
 	{
-		internal QatQuickCustomizeMenuAgent(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool p0) {  }
+		internal QatQuickCustomizeMenuAgent(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool qatQuickCustomizeTool) {  }
 	}
 }

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManagerInControl { get; set; }
 		internal virtual int DEFAULT_BORDER_WIDTH { get; set; }
-		internal virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool p0, bool cloneNewInstance) {  }
+		internal virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool qatQuickCustomizeTool, bool cloneNewInstance) {  }
 		public virtual bool IsOpen { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuAgentBase MenuAgent { get; set; }
 		partial class QatQuickCustomizeToolAccessibleObject

@@ -9,6 +9,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase Tool { get; set; }
 		public virtual void InitiateTransition(object defaultTransitionSettings, object @default) {  }
-		internal virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool p0) {  }
+		internal virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.QatQuickCustomizeTool qatQuickCustomizeTool) {  }
 	}
 }

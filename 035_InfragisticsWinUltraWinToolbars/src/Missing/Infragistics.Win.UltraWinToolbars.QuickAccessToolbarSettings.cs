@@ -12,8 +12,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		public virtual void MergeAppearance(AppearanceIds appearanceId, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
 		public virtual void Reset() {  }
-		public QuickAccessToolbarSettings(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar p0) {  }
+		public QuickAccessToolbarSettings(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar quickAccessToolbar) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar quickAccessToolbar) {  }
 	}
 }

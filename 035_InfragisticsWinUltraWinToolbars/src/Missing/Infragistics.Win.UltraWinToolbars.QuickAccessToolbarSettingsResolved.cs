@@ -13,6 +13,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.UltraWinToolbars.ToolDisplayStyle ToolDisplayStyleResolved { get; set; }
 		public virtual int ToolSpacingResolved { get; set; }
 		public virtual bool UseLargeImagesResolved { get; set; }
-		public QuickAccessToolbarSettingsResolved(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar p0) {  }
+		public QuickAccessToolbarSettingsResolved(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar quickAccessToolbar) {  }
 	}
 }

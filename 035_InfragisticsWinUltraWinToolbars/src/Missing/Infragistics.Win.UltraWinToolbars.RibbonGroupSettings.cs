@@ -8,10 +8,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool HasAppearance { get; set; }
 		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
 		public virtual void MergeAppearance(global::Infragistics.Win.UltraWinToolbars.RibbonGroupSettings.AppearanceIds appearanceId, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps) {  }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual bool HasToolAppearance { get; set; }
 		public virtual global::Infragistics.Win.Appearance ToolAppearance { get; set; }
-		public RibbonGroupSettings(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public RibbonGroupSettings(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual void Reset() {  }
 		public enum AppearanceIds

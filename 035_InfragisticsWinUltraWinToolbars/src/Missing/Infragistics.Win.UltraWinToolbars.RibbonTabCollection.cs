@@ -8,9 +8,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		public override bool IsReadOnly { get { return default(bool); } }
 		public virtual global::System.Collections.IList VisibleTabs { get; set; }
 		public global::Infragistics.Win.UltraWinToolbars.RibbonTab this[int index] { get { return default(global::Infragistics.Win.UltraWinToolbars.RibbonTab); } }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual void DirtyVisibleTabs() {  }
-		public RibbonTabCollection(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public RibbonTabCollection(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual void RemoveAt(int i) {  }
 		public virtual void Clear() {  }
 		public virtual int VisibleTabsCount { get; set; }

@@ -6,8 +6,8 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class RibbonTabItemToolbar : global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase
 	{
 		public virtual void HookupTools() {  }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
-		public RibbonTabItemToolbar(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
+		public RibbonTabItemToolbar(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual void CloseOpenSubmenuTools(object p0) {  }
 		public virtual global::System.Windows.Forms.AccessibleObject AccessibilityObject { get; set; }
 		public virtual int Width { get; set; }

@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class RibbonTabItemUIElement : global::Infragistics.Win.UIElement
 	{
-		public RibbonTabItemUIElement(global::Infragistics.Win.UIElement parentElement, global::Infragistics.Win.UltraWinToolbars.RibbonTab p1) {  }
+		public RibbonTabItemUIElement(global::Infragistics.Win.UIElement parentElement, global::Infragistics.Win.UltraWinToolbars.RibbonTab ribbonTab) {  }
 	}
 }

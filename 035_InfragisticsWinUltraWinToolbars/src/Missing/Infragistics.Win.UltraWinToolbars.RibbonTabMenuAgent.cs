@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual global::Infragistics.Win.UltraWinToolbars.RibbonItem ItemWithFocus { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon Ribbon { get; set; }
 		public virtual bool IsOpen { get; set; }
-		public RibbonTabMenuAgent(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public RibbonTabMenuAgent(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual void DropDown(global::System.Windows.Forms.Control container, global::System.Drawing.Point anchor, global::System.Drawing.Rectangle r, object assignBySystem, bool p4, bool p5, bool p6, bool p7, global::Infragistics.Win.SplitMonitorAction pendingDropDownSplitMonitorAction) {  }
 		public virtual bool IsOpening { get; set; }
 		public virtual bool ContainsTool(global::Infragistics.Win.UltraWinToolbars.ToolBase tool) {  return default(bool); }

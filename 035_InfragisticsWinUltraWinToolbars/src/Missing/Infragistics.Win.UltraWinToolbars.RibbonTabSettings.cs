@@ -11,8 +11,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual global::Infragistics.Win.Appearance ClientAreaAppearance { get; set; }
 		public virtual bool HasAppearance { get; set; }
 		public virtual global::Infragistics.Win.Appearance Appearance { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
-		public RibbonTabSettings(global::Infragistics.Win.UltraWinToolbars.Ribbon p0) {  }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
+		public RibbonTabSettings(global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual void Reset() {  }
 	}

@@ -55,8 +55,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			set { if ( this.enabled != value ) { this.enabled = value; this.NotifyPropChange( global::Infragistics.Win.UltraWinToolbars.PropertyIds.Enabled ); } }
 		}
 		public virtual string AccessibleDescription { get; set; }
-		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
-		public virtual global::Infragistics.Win.UltraWinToolbars.SharedProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  return default(global::Infragistics.Win.UltraWinToolbars.SharedProps); }
+		public virtual void Initialize(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  }
+		public virtual global::Infragistics.Win.UltraWinToolbars.SharedProps Clone(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  return default(global::Infragistics.Win.UltraWinToolbars.SharedProps); }
 		public virtual void InitializeFrom(global::Infragistics.Win.UltraWinToolbars.SharedProps sharedProps) {  }
 		public virtual string AccessibleName { get; set; }
 		public virtual bool ShouldSerializeWidth() {  return default(bool); }

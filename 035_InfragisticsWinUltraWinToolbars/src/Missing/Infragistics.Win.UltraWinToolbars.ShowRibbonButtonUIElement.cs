@@ -5,6 +5,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ShowRibbonButtonUIElement : global::Infragistics.Win.ImageAndTextButtonExUIElement
 	{
-		public ShowRibbonButtonUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement p0) {  }
+		public ShowRibbonButtonUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement ultraToolbarsDockAreaUIElement) {  }
 	}
 }

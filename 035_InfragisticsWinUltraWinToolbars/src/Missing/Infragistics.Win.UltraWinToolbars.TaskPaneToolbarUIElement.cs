@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class TaskPaneToolbarUIElement : global::Infragistics.Win.UltraWinToolbars.ToolbarUIElement
 	{
-		public TaskPaneToolbarUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement p0, global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar p1, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea) {  }
-		public virtual void InitializeElement(global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar p0) {  }
+		public TaskPaneToolbarUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement ultraToolbarsDockAreaUIElement, global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar ultraTaskPaneToolbar, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea) {  }
+		public virtual void InitializeElement(global::Infragistics.Win.UltraWinToolbars.UltraTaskPaneToolbar ultraTaskPaneToolbar) {  }
 	}
 }

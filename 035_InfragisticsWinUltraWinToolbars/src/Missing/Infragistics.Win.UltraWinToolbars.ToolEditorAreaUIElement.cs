@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ToolEditorAreaUIElement : global::Infragistics.Win.UIElement
 	{
-		public virtual bool Contains(global::System.Drawing.Point p0) {  return default(bool); }
-		public ToolEditorAreaUIElement(global::Infragistics.Win.UltraWinToolbars.EditorToolBaseUIElement p0) {  }
+		public virtual bool Contains(global::System.Drawing.Point point) {  return default(bool); }
+		public ToolEditorAreaUIElement(global::Infragistics.Win.UltraWinToolbars.EditorToolBaseUIElement editorToolBaseUIElement) {  }
 	}
 }

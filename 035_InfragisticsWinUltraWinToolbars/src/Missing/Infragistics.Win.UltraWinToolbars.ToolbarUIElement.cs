@@ -4,7 +4,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public partial class ToolbarUIElement : global::Infragistics.Win.UIElement
 	{
-		public ToolbarUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement p0, global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase mdiParentMenuBar, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea) {  }
+		public ToolbarUIElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockAreaUIElement ultraToolbarsDockAreaUIElement, global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase mdiParentMenuBar, global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea ultraToolbarsDockArea) {  }
 		public virtual void InitializeElement(global::Infragistics.Win.UltraWinToolbars.UltraToolbarBase toolbar) {  }
 		protected ToolbarUIElement() { }
 	}

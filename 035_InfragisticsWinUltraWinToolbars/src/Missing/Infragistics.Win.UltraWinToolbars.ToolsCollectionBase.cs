@@ -62,7 +62,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			public virtual global::Infragistics.Win.UltraWinToolbars.ToolBase ChildTool { get; set; }
 		}
-		public virtual void AddHelper(global::Infragistics.Win.UltraWinToolbars.ToolBase p0, bool p1, int p2) {  }
+		public virtual void AddHelper(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase, bool p1, int p2) {  }
 		public virtual void BumpVersion() {  }
 		public virtual bool ContainsVisibleTools(bool p0) {  return default(bool); }
 		public virtual void ResetCustomizations() {  }

@@ -263,7 +263,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool DisplayDesignerButtons { get; set; }
 		public virtual bool IgnoreNextMouseClick { get; set; }
 		public virtual void AccessibilityNotifyClientsInternal(global::System.Windows.Forms.AccessibleEvents accEvent, int childID) {  }
-		public virtual global::System.Windows.Forms.AccessibleObject NavigateToolbar(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar p0, global::System.Windows.Forms.AccessibleNavigation navdir) {  return default(global::System.Windows.Forms.AccessibleObject); }
+		public virtual global::System.Windows.Forms.AccessibleObject NavigateToolbar(global::Infragistics.Win.UltraWinToolbars.QuickAccessToolbar quickAccessToolbar, global::System.Windows.Forms.AccessibleNavigation navdir) {  return default(global::System.Windows.Forms.AccessibleObject); }
 		public virtual void RefreshDockAreaSize() {  }
 		public virtual void MakeRoomJustClickedTool(global::Infragistics.Win.UltraWinToolbars.ToolBase ClonedFromTool) {  }
 		public virtual void DirtyChildElements() {  }

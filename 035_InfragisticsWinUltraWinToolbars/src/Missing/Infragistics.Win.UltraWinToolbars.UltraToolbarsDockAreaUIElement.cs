@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	partial class UltraToolbarsDockAreaUIElement
 	{
-		public virtual global::Infragistics.Win.UIElement ElementFromPoint(global::System.Drawing.Point clientPt, bool p1, global::Infragistics.Win.UIElementInputType p2) {  return default(global::Infragistics.Win.UIElement); }
+		public virtual global::Infragistics.Win.UIElement ElementFromPoint(global::System.Drawing.Point clientPt, bool p1, global::Infragistics.Win.UIElementInputType uiElementInputType) {  return default(global::Infragistics.Win.UIElement); }
 		public virtual object childElementsCollection { get; set; }
 		public static object ControlElementWithMouseCapture { get; set; }
 		public virtual void TerminateCapture() {  }

@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual object ToolOwnerWithCapture { get; set; }
 		internal global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingEdited;
 		public virtual bool TryProcessShortcut(int p0, global::System.Windows.Forms.Keys navModKeys) {  return default(bool); }
-		public virtual bool ProcessNavigationKey(global::System.Windows.Forms.Keys p0, bool p1) {  return default(bool); }
+		public virtual bool ProcessNavigationKey(global::System.Windows.Forms.Keys keys, bool p1) {  return default(bool); }
 		internal virtual bool hideKeyTipsOnF10KeyUp { get; set; }
 		public virtual bool ToggleFirstMenuItemFocus() {  return default(bool); }
 		public virtual bool ShouldKeyMessageBeEaten() {  return default(bool); }
@@ -191,7 +191,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual void CheckForFillControl(global::System.Windows.Forms.Control @value) {  }
 		public virtual void CreateDockingAreas(global::System.Windows.Forms.Control @value) {  }
 		public virtual void InitializeDockAreaToolbars() {  }
-		public virtual void CheckIfMdiClientSubclasserNeeded(global::System.Windows.Forms.Form p0) {  }
+		public virtual void CheckIfMdiClientSubclasserNeeded(global::System.Windows.Forms.Form form) {  }
 		public virtual global::Infragistics.Win.UltraWinToolbars.Ribbon ribbon { get; set; }
 		public virtual void AddMessageFilter() {  }
 		public virtual void RemoveMessageFilter() {  }
@@ -262,8 +262,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool ImmediateToolTipDisplayMode { get; set; }
 		internal virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager mdiParentManager { get; set; }
 		public virtual bool Enabled { get; set; }
-		public virtual void ShowToolbarListPopup(global::System.Drawing.Point p0, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingDragged, global::System.Windows.Forms.Control control) {  }
-		internal static bool PointInToolResizeArea(global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges p0, global::System.Drawing.Rectangle rect, global::System.Drawing.Point point) {  return default(bool); }
+		public virtual void ShowToolbarListPopup(global::System.Drawing.Point point, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBeingDragged, global::System.Windows.Forms.Control control) {  }
+		internal static bool PointInToolResizeArea(global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges toolResizeEdges, global::System.Drawing.Rectangle rect, global::System.Drawing.Point point) {  return default(bool); }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ActiveMdiChildManager { get; set; }
 		public virtual global::Infragistics.Win.MenuAnimationStyle menuAnimationStyle { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.MenuSettings menuSettings { get; set; }
@@ -385,13 +385,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges ElementEdgeContainingPoint(global::Infragistics.Win.UIElement element, global::System.Drawing.Point point) {  return default(global::Infragistics.Win.UltraWinToolbars.ToolResizeEdges); }
 		public virtual global::Infragistics.Win.UIElementBorderWidths CalculateBorderWidths(global::Infragistics.Win.UIElementBorderStyle style, global::System.Windows.Forms.Border3DSide sides) {  return default(global::Infragistics.Win.UIElementBorderWidths); }
 		public virtual bool UseFlatModeResolved { get; set; }
-		private static void RegisterToolType(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.ToolProvider p0, object BUTTON_TOOLID, string p2, string p3, bool p4) {  }
+		private static void RegisterToolType(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsManager.ToolProvider toolProvider, object BUTTON_TOOLID, string p2, string p3, bool p4) {  }
 		public virtual global::System.Windows.Forms.AccessibleObject CreateAccessibilityInstance(object p0) {  return default(global::System.Windows.Forms.AccessibleObject); }
 		public virtual bool IsNonOffice2000Style { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea GetToolbarDockArea(object owningToolbarInternal) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea); }
 		public virtual bool LeftButtonDownOnMenuItem { get; set; }
 		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData defaultToolAppearanceData, object p1, string p2, bool p3, global::System.Drawing.Text.HotkeyPrefix none) {  return default(global::System.Drawing.Size); }
-		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData appearance, global::System.Drawing.Font font, string stringToMeasure, object isVertical, global::System.Drawing.Text.HotkeyPrefix hotkeyPrefix, global::Infragistics.Win.UltraWinToolbars.ToolBase p5) {  return default(global::System.Drawing.Size); }
+		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData appearance, global::System.Drawing.Font font, string stringToMeasure, object isVertical, global::System.Drawing.Text.HotkeyPrefix hotkeyPrefix, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  return default(global::System.Drawing.Size); }
 		public virtual bool ThemesActive { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject GetFocusedAccessibleObject() {  return default(global::System.Windows.Forms.AccessibleObject); }
 		public virtual void ResolvePopupItemAppearance(object p0, global::Infragistics.Win.AppStyling.UIRole role, ref global::Infragistics.Win.AppearanceData appearance, ref global::Infragistics.Win.AppearancePropFlags requestedProps, bool drawAsActive, global::Infragistics.Win.UltraWinToolbars.MenuItemBase menuItem) {  }
@@ -409,11 +409,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsInBeforeExitEditMode { get; set; }
 		public virtual bool IsForceExitRequested { get; set; }
 		public virtual bool IsToolExitingEditMode { get; set; }
-		public virtual void HideToolTip(global::Infragistics.Win.UltraWinToolbars.ToolBase p0) {  }
+		public virtual void HideToolTip(global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  }
 		public virtual global::System.Drawing.Imaging.ColorMap[] GetTransparentColorMapTable(object image, bool isOnToolbar) {  return default(global::System.Drawing.Imaging.ColorMap[]); }
 		public virtual bool AlwaysShowMenusExpandedResolved { get; set; }
 		public virtual global::System.Drawing.Color DefaultForeColor { get; set; }
-		public virtual global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase GetFloatingWindow(global::Infragistics.Win.UltraWinToolbars.UltraToolbar p0) {  return default(global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase); }
+		public virtual global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase GetFloatingWindow(global::Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar) {  return default(global::Infragistics.Win.UltraWinToolbars.FloatingToolbarWindowBase); }
 		public virtual bool IsToolbarListMenuAgentOpen { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject GetSelectedAccessibleObject() {  return default(global::System.Windows.Forms.AccessibleObject); }
 		bool global::Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner.AllowDuplicateKeysInCollection(global::Infragistics.Win.UltraWinToolbars.ToolsCollectionBase toolsCollection) {  return default(bool); }

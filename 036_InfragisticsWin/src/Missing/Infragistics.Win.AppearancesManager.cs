@@ -6,7 +6,7 @@ namespace Infragistics.Win
 	{
 		public virtual void Dispose() {  }
 		public event global::Infragistics.Shared.SubObjectPropChangeEventHandler SubObjectPropChanged;
-		public virtual void Initialize(global::Infragistics.Win.AppearancesCollection p0, global::System.Enum[] appearanceManagerPropIds) {  }
+		public virtual void Initialize(global::Infragistics.Win.AppearancesCollection appearancesCollection, global::System.Enum[] appearanceManagerPropIds) {  }
 		public virtual bool ShouldSerialize() {  return default(bool); }
 		public virtual global::Infragistics.Win.AppearancesCollection Appearances { get; set; }
 		public virtual bool ShouldSerializeAppearance(int p0) {  return default(bool); }

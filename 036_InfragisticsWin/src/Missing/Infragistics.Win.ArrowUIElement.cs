@@ -4,7 +4,7 @@ namespace Infragistics.Win
 {
 	public partial class ArrowUIElement : global::Infragistics.Win.UIElement
 	{
-		public ArrowUIElement(global::Infragistics.Win.UIElement p0, object toolbarsManager, global::Infragistics.Win.ArrowUIElement.ArrowOrientation orientation, object arrowSize) {  }
+		public ArrowUIElement(global::Infragistics.Win.UIElement uiElement, object toolbarsManager, global::Infragistics.Win.ArrowUIElement.ArrowOrientation orientation, object arrowSize) {  }
 		public virtual void Initialize(global::Infragistics.Win.ArrowUIElement.ArrowOrientation orientation, object arrowSize) {  }
 		public virtual global::System.Drawing.Image Image { get; set; }
 		public enum ArrowOrientation

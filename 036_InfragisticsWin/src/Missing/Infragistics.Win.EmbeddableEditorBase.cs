@@ -25,7 +25,7 @@ namespace Infragistics.Win
 		public virtual bool IsValid { get; set; }
 		public virtual bool CanEditType(global::System.Type editType) {  return default(bool); }
 		public virtual bool IsInputKey(global::System.Windows.Forms.Keys keyData) {  return default(bool); }
-		public virtual bool EnterEditMode(global::Infragistics.Win.EmbeddableUIElementBase p0) {  return default(bool); }
+		public virtual bool EnterEditMode(global::Infragistics.Win.EmbeddableUIElementBase embeddableUIElementBase) {  return default(bool); }
 		public virtual bool SupportsSelectableText { get; set; }
 		public virtual int SelectionStart { get; set; }
 		public virtual object SelectionLength { get; set; }

@@ -5,7 +5,7 @@ namespace Infragistics.Win
 	public partial class TextUIElement : global::Infragistics.Win.UIElement
 	{
 		public virtual string Text { get; set; }
-		public TextUIElement(global::Infragistics.Win.UIElement p0, object p1) {  }
+		public TextUIElement(global::Infragistics.Win.UIElement uiElement, object p1) {  }
 		public virtual global::System.Drawing.Text.HotkeyPrefix HotkeyPrefix { get; set; }
 		public virtual global::Infragistics.Win.HAlign TextHAlign { get; set; }
 		public virtual bool Vertical { get; set; }

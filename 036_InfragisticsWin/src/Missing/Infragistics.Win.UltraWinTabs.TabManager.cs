@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinTabs
 		public virtual void DirtyFont() {  }
 		public virtual void Dirty(bool invalidate, bool collection, bool metrics) {  }
 		public virtual void DirtyTabItem(global::Infragistics.Win.UltraWinTabs.ITabItem tab, bool invalidate, bool textChanged, bool imageChanged) {  }
-		public virtual void InvalidateTabItem(global::Infragistics.Win.UltraWinTabs.ITabItem p0) {  }
+		public virtual void InvalidateTabItem(global::Infragistics.Win.UltraWinTabs.ITabItem tabItem) {  }
 		public partial class SelectedTabItemChangedEventArgs
 		{
 			public virtual object TabItem { get; set; }
