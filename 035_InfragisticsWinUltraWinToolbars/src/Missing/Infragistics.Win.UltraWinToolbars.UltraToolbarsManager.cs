@@ -390,7 +390,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public virtual bool IsNonOffice2000Style { get; set; }
 		public virtual global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea GetToolbarDockArea(object owningToolbarInternal) {  return default(global::Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea); }
 		public virtual bool LeftButtonDownOnMenuItem { get; set; }
-		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData defaultToolAppearanceData, object p1, string p2, bool p3, global::System.Drawing.Text.HotkeyPrefix none) {  return default(global::System.Drawing.Size); }
+		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData defaultToolAppearanceData, object p1, string p2, bool p3, global::System.Drawing.Text.HotkeyPrefix hotkeyPrefix) {  return default(global::System.Drawing.Size); }
 		public virtual global::System.Drawing.Size MeasureString(ref global::Infragistics.Win.AppearanceData appearance, global::System.Drawing.Font font, string stringToMeasure, object isVertical, global::System.Drawing.Text.HotkeyPrefix hotkeyPrefix, global::Infragistics.Win.UltraWinToolbars.ToolBase toolBase) {  return default(global::System.Drawing.Size); }
 		public virtual bool ThemesActive { get; set; }
 		public virtual global::System.Windows.Forms.AccessibleObject GetFocusedAccessibleObject() {  return default(global::System.Windows.Forms.AccessibleObject); }

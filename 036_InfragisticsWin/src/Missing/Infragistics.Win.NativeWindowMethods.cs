@@ -50,7 +50,7 @@ namespace Infragistics.Win
 		public static void UnhookWindowsHookExApi(global::System.IntPtr hookHandle) {  }
 		public const int WM_NCCALCSIZE = 131;
 		public static int CallNextHookExApi(global::System.IntPtr hookHandle, int ncode, global::System.IntPtr wParam, global::System.IntPtr lParam) {  return default(int); }
-		public static void PostMessageApi(global::System.IntPtr handle, int WM_SYSCOMMAND, global::System.IntPtr intPtr, global::System.IntPtr zero) {  }
+		public static void PostMessageApi(global::System.IntPtr handle, int msg, global::System.IntPtr wParam, global::System.IntPtr lParam) {  }
 		public static global::System.IntPtr GetSystemMenuApi(global::System.IntPtr handle, bool p1) {  return default(global::System.IntPtr); }
 		public static int GetMenuString(global::System.IntPtr hMenu, uint p1, global::System.Text.StringBuilder buff, int capacity, int p4) {  return default(int); }
 		public const int WM_CREATE = 1;
