@@ -30,6 +30,24 @@ namespace WebApp.Tests
         }
 
         [Fact]
+        public void EmailSettingsTheDatabaseRefusesLeaveTheOldSettings()
+        {
+            // the database refuses the new row, as a constraint on the table would
+            _site.Execute("CREATE TRIGGER [refuseServer] BEFORE INSERT ON [SelfServiceEmailSettings] WHEN NEW.[smtpServer] = 'mail.example' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            try
+            {
+                object server = _site.Scalar("SELECT [smtpServer] FROM [SelfServiceEmailSettings]");
+                Browser admin = _site.LogIn("ADMIN", "ADMIN");
+                admin.Post(admin.Get("EmailSettings/EmailSettings.aspx"), "btnSave", new Dictionary<string, string> { { "txtSMTPServer", "mail.example" }, { "txtSMTPPort", "25" } });
+                Assert.Equal(server, _site.Scalar("SELECT [smtpServer] FROM [SelfServiceEmailSettings]"));
+            }
+            finally
+            {
+                _site.Execute("DROP TRIGGER [refuseServer]");
+            }
+        }
+
+        [Fact]
         public void AdminAddsAUserWhoCanThenLogIn()
         {
             Browser admin = _site.LogIn("ADMIN", "ADMIN");

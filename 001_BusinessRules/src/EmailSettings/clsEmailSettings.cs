@@ -95,23 +95,28 @@ namespace BusinessRules.EmailSettings
         public void Update()
         {
             clsBaseDB InContext = null;
+            IDbTransaction transaction = null;
             try 
             {
                 InContext = new clsBaseDB();
+                transaction = InContext.BeginTransaction();
                 // Update replaces rather than edits: every settings row is deleted first, then the
-                // current values are inserted as a new row.
-                this.Delete();
-                // Delete opens and commits on its own context, so if this insert fails the old
-                // settings are already gone.
+                // current values are inserted as a new row, both in one transaction, so if the
+                // insert fails the old settings are kept.
+                if (!InContext.EmailSettings.Delete(string.Empty))
+                    throw new ApplicationException(GetType().Name + "." + MethodBase.GetCurrentMethod().Name);
                 clsEmailSettingsRow row = InContext.EmailSettings.Insert(DataRow);
                 if(row == null)
                     throw new ApplicationException(GetType().Name + "." + MethodBase.GetCurrentMethod().Name);
                 // Keeps the row returned by the insert so later reads see what the database
                 // stored.
                 DataRow = row;
+                InContext.CommitTransaction();
             }
             catch (Exception ex)
             {
+                if (transaction != null)
+                    InContext.RollbackTransaction();
                 throw ex;
             }
             finally
