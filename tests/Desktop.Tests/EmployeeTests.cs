@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using Calrinix.Data;
 using Calrinix.Forms;
@@ -26,9 +27,10 @@ namespace Desktop.Tests
 
         /// <summary>
         /// Fills the new-employee form's required fields as a user would and saves it; picked: the start date is
-        /// picked in the box (its picker keeps the time of day it was made at) rather than set.
+        /// picked in the box (its picker keeps the time of day it was made at) rather than set; department: the job's
+        /// department chosen in its box.
         /// </summary>
-        internal static bool AddEmployee(DesktopDatabase db, string employeeID, string surname, DateTime startDate, bool picked = false)
+        internal static bool AddEmployee(DesktopDatabase db, string employeeID, string surname, DateTime startDate, bool picked = false, long department = 0)
         {
             using (AddEmployeeForm form = new AddEmployeeForm())
             {
@@ -48,6 +50,8 @@ namespace Desktop.Tests
                 else
                     start.Value = startDate;
                 Screen.Field<DataNoticePeriodComboBox>(form, "noticePeriod").SelectedIndex = 0;
+                if (department != 0)
+                    Screen.Field<DataDepartmentComboBox>(form, "department").setSelectedItem(department);
                 Screen.Field<UltraTextEditor>(form, "address1").Text = "1 Mill Lane";
                 Screen.Field<UltraTextEditor>(form, "address2").Text = "Leeds";
 
@@ -83,6 +87,53 @@ namespace Desktop.Tests
                 CalrinixUltraGrid results = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid");
                 Assert.Equal(1, results.getRowCount());
                 Assert.Equal(surname, results.getCellText(0, "Surname"));
+            }
+        }
+
+        /// <summary>
+        /// A user restricted to Administration (46) at any location, as User Maintenance saves one, finds only that
+        /// department's employees: on opening, with all locations chosen, and with no location chosen.
+        /// </summary>
+        [Fact]
+        public void DepartmentUserFindsOnlyTheirDepartment()
+        {
+            LoginManagerData logins = new LoginManagerData();
+            logins.setLoginManagerAdo(db.Ado.getLoginManagerAdo());
+            LoginData clerk = new LoginData();
+            clerk.setUserID(Screen.Unique("CLERK"));
+            clerk.setPassword("Secret5");
+            clerk.setLoginProfileID(1);
+            Assert.True(logins.save(ref clerk));
+            LoginDepartmentLocationData deptLoc = new LoginDepartmentLocationData();
+            deptLoc.setLoginID(clerk.getID());
+            deptLoc.setDepartmentID(46);
+            LoginDepartmentLocationManagerData deptLocations = new LoginDepartmentLocationManagerData();
+            deptLocations.setLoginDepartmentLocationManagerAdo(db.Ado.getLoginDepartmentLocationManagerAdo());
+            Assert.True(deptLocations.save(clerk.getID(), new ArrayList { deptLoc }));
+            string surname = Screen.Unique("Ackroyd");
+            Assert.True(AddEmployee(db, Screen.Unique("E"), surname + "Admin", new DateTime(2023, 5, 2), false, 46));
+            Assert.True(AddEmployee(db, Screen.Unique("E"), surname + "Sales", new DateTime(2023, 5, 2), false, 47));
+
+            using (Form host = new Form())
+            {
+                EmployeeSearchControl search = new EmployeeSearchControl();
+                host.Controls.Add(search);
+                search.setConnectionManager(db.Ado);
+                search.setApplicationData(db.AppData(clerk.getUserID()));
+                host.Show();
+                CalrinixUltraGrid results = Screen.Field<CalrinixUltraGrid>(search, "resultsGrid");
+                Assert.Equal(1, results.getRowCount("Surname", surname + "Admin"));
+                Assert.Equal(0, results.getRowCount("Surname", surname + "Sales"));
+
+                Screen.Field<Control>(search, "surname").Text = surname;
+                DataLocationComboBox location = Screen.Field<DataLocationComboBox>(search, "location");
+                foreach (long choice in new[] { OptionManagerData.GetAllLocationDataOptionID("CALRINIX"), 0 })
+                {
+                    location.setSelectedItem(choice);
+                    search.search();
+                    Assert.Equal(1, results.getRowCount());
+                    Assert.Equal(surname + "Admin", results.getCellText(0, "Surname"));
+                }
             }
         }
 

@@ -499,7 +499,7 @@ namespace Calrinix.Forms.Controls
 
         /// <summary>
         /// This fills the grid with every current employee, with no location, department or position
-        /// filtering, limited by the user's security level.
+        /// filtering, limited by the user's security level and department-location list.
         /// </summary>
         private void ShowAllEmployees()
         {
@@ -511,8 +511,9 @@ namespace Calrinix.Forms.Controls
                 employeeManager.setEmployeeManagerAdo(this.connectionManager.getEmployeeManagerAdo());
 
                 // Every criteria filter is empty or 0 and leavers are excluded, so the combo box selections
-                // have no effect on this first list.
-                System.Collections.ArrayList resultsList = employeeManager.getEmployeeSearchList(string.Empty, string.Empty, string.Empty, false, 0, 0, 0, appData.getSecurityLevel(), null);
+                // have no effect on this first list; the department-location list still applies unless
+                // the user may see every department and location.
+                System.Collections.ArrayList resultsList = employeeManager.getEmployeeSearchList(string.Empty, string.Empty, string.Empty, false, 0, 0, 0, appData.getSecurityLevel(), appData.isAccessGranted(0, 0) ? null : appData.getDepartmentLocationList());
                 Object[] row = new Object[3];
                 if (resultsList != null)
                 {
@@ -715,15 +716,17 @@ namespace Calrinix.Forms.Controls
 				employeeManager.setEmployeeManagerAdo(this.connectionManager.getEmployeeManagerAdo());
 
 				System.Collections.ArrayList resultsList = null;
-                // Choosing the all-locations option sends 0 as the location and no
-                // department-location list, so this branch wins over the two below.
+                // Choosing the all-locations option sends 0 as the location, so this branch wins
+                // over the two below. The department-location list is sent unless the user may see
+                // every department and location (a user of one department at any location counts
+                // as an all-location user, but not as unrestricted).
                 if (this.location.getSelectedItem() == OptionManagerData.GetAllLocationDataOptionID(this.connectionManager.getDSN()))
                 {
-                    resultsList = employeeManager.getEmployeeSearchList(this.surname.Text, this.forename.Text, this.employeeID.Text, this.includeLeavers.Checked, this.department.getSelectedItem(), 0, this.position.getSelectedItem(), appData.getSecurityLevel(), null);
+                    resultsList = employeeManager.getEmployeeSearchList(this.surname.Text, this.forename.Text, this.employeeID.Text, this.includeLeavers.Checked, this.department.getSelectedItem(), 0, this.position.getSelectedItem(), appData.getSecurityLevel(), appData.isAccessGranted(0, 0) ? null : appData.getDepartmentLocationList());
                 }
                 else if (allLocationUser)
                 {
-                    resultsList = employeeManager.getEmployeeSearchList(this.surname.Text, this.forename.Text, this.employeeID.Text, this.includeLeavers.Checked, this.department.getSelectedItem(), this.location.getSelectedItem(), this.position.getSelectedItem(), appData.getSecurityLevel(), null);
+                    resultsList = employeeManager.getEmployeeSearchList(this.surname.Text, this.forename.Text, this.employeeID.Text, this.includeLeavers.Checked, this.department.getSelectedItem(), this.location.getSelectedItem(), this.position.getSelectedItem(), appData.getSecurityLevel(), appData.isAccessGranted(0, 0) ? null : appData.getDepartmentLocationList());
                 }
                 else
                 {
