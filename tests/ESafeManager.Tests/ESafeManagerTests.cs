@@ -11,6 +11,7 @@ using Calrinix.Tests;
 using ESafeManager;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.Win.UltraWinChart;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
@@ -215,6 +216,33 @@ namespace ESafeManager.Tests
 			}
 			// working days, holiday, absent, and the days actually worked
 			Assert.Equal( new[] { "3", "1", "1", "1" }, shown );
+		}
+
+		/// <summary>Month chosen as March: the two earlier charts are February and the whole of January.</summary>
+		[Fact]
+		public void MonthSummaryEarlierPeriodsAreWholeMonths()
+		{
+			DateTime[] starts = null, ends = null;
+			using ( DialogDriver driver = new DialogDriver().Then( f =>
+			{
+				if ( !( f is ManagerForm ) ) return false;
+				ManagerControl view = Field<ManagerControl>( f, "managerControl" );
+				UltraComboEditor month = Field<UltraComboEditor>( view, "monthDate" );
+				foreach ( Infragistics.Win.ValueListItem item in month.Items )
+					if ( (int)item.DataValue == 3 )
+						month.SelectedItem = item;
+				Field<UltraOptionSet>( view, "dateSelection" ).CheckedIndex = 2;
+				starts = Field<DateTime[]>( view, "chartStartDate" );
+				ends = Field<DateTime[]>( view, "chartEndDate" );
+				return Close( f );
+			} ) )
+			{
+				RunProgram( "ADMIN", "ADMIN", "CALRINIX", "0" );
+				Assert.True( driver.Done );
+			}
+			int year = DateTime.Today.Year;
+			Assert.Equal( new[] { new DateTime( year, 3, 1 ), new DateTime( year, 2, 1 ), new DateTime( year, 1, 1 ) }, starts );
+			Assert.Equal( new[] { new DateTime( year, 3, 31 ), new DateTime( year, 3, 1 ).AddDays( -1 ), new DateTime( year, 1, 31 ) }, ends );
 		}
 
 		[Fact]

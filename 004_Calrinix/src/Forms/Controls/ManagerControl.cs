@@ -2113,10 +2113,10 @@ namespace Calrinix.Forms.Controls
 			}
 			else if ( dateSelectionIndex == (int)DateSelection.Month )
 			{
-				// AddMonths clamps to the month's last day, so an end on day 31 moves to day 28 of
-				// a 28-day month.
+				// The end is the earlier month's own last day, taken from its start, so a period after
+				// a shorter month still ends on day 31 where its month has one.
 				startPrev = startDate.AddMonths( -count );
-				endPrev = endDate.AddMonths( -count );
+				endPrev = startPrev.AddMonths( 1 ).AddDays( -1 );
 			}
 			else if ( dateSelectionIndex == (int)DateSelection.Year )
 			{
