@@ -720,11 +720,11 @@ namespace Calrinix.Forms.Controls
 					System.Diagnostics.Process p = new System.Diagnostics.Process();
 					p.StartInfo.FileName = filePath;
 					// Arguments are space-separated, so spaces are stripped from the user ID to
-					// keep it a single argument. A null user or password becomes an empty string
-					// before use, and the password is lower-cased before hashing, so its case does
-					// not change the hash.
-					p.StartInfo.Arguments = String.Format("{0} {1} {2}",
-						"calrinix",
+					// keep it a single argument, and the DSN this program uses is quoted. A null
+					// user or password becomes an empty string before use, and the password is
+					// lower-cased before hashing, so its case does not change the hash.
+					p.StartInfo.Arguments = String.Format("\"{0}\" {1} {2}",
+						adoManager.getDSN(),
 						(appData.getUser()??"").Replace(" ",""),
 						StringUtils.ToMD5((loginData.getPassword()??"").ToLower())
 					);
