@@ -66,6 +66,26 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void NewJobPeriodOverlappingAJobIsFound()
+        {
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Overlap");
+            EmployeeJobManagerData jobs = new EmployeeJobManagerData();
+            jobs.setEmployeeJobManagerAdo(ado.getEmployeeJobManagerAdo());
+            EmployeeJobData job = new EmployeeJobData();
+            job.setCalrinixID(employee.getID());
+            job.setStartDate(new DateTime(2020, 1, 6));
+            job.setEndDate(new DateTime(2020, 6, 30));
+            job.setJobID(10);
+            Assert.True(jobs.save(ref job));
+
+            // starts inside the job and ends after it; starts before it and ends inside; lies inside; follows it
+            Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 3, 2), new DateTime(2020, 12, 31)));
+            Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2019, 6, 3), new DateTime(2020, 3, 2)));
+            Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 3, 2), new DateTime(2020, 4, 30)));
+            Assert.False(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 7, 1), new DateTime(2020, 12, 31)));
+        }
+
+        [Fact]
         public void JobCannotEndBeforeItStarts()
         {
             EmployeeJobManagerData jobs = new EmployeeJobManagerData();

@@ -579,9 +579,10 @@ namespace Calrinix.Ado
                     cmd = getCommand();
                     cmd.CommandText = CHECK_FOR_EXISTING_JOB_SQL;
                     cmd.Parameters.Add("id", OdbcType.Int).Value = employeeID;
-                    cmd.Parameters.Add("startDate", OdbcType.DateTime).Value = startDate;
-                    //This should restrict the query down to only the appropriate job records
+                    // A job overlaps when it starts before the new period ends and ends after it starts.
                     cmd.Parameters.Add("endDate", OdbcType.DateTime).Value = endDate;
+                    //This should restrict the query down to only the appropriate job records
+                    cmd.Parameters.Add("startDate", OdbcType.DateTime).Value = startDate;
                     int count = 0;
                     Object result2 = cmd.ExecuteScalar();
                     // As in checkForFollowUps, only an Int32 scalar is counted.
