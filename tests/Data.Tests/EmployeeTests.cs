@@ -67,6 +67,21 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void CopyOfAnEmployeeWithoutStartDateStillNeedsOne()
+        {
+            EmployeeData data = new EmployeeData();
+            data.setEmployeeID("NOSTART" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            data.setSurname("Nostart");
+            EmployeeData copy = new EmployeeData();
+
+            data.CopyTo(copy);
+
+            Assert.Equal(data, copy);
+            ArgumentException e = Assert.Throws<ArgumentException>(() => manager.save(ref copy));
+            Assert.Equal("Start Date", e.ParamName);
+        }
+
+        [Fact]
         public void SearchLeavesOutLeaversUnlessAsked()
         {
             EmployeeData leaver = NewEmployee(ado, "Leaverton");

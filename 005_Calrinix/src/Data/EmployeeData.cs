@@ -161,7 +161,7 @@ namespace Calrinix.Data
 
         /// <summary>
         /// A null target is ignored. Base fields are copied first, then every field below, going
-        /// through the setters.
+        /// through the setters except the two dates, which are copied as they are.
         /// </summary>
         public void CopyTo(EmployeeData data)
         {
@@ -178,15 +178,15 @@ namespace Calrinix.Data
                 data.setTitleID(getTitleID());
                 data.setGender(getGender());
                 data.setNationalInsuranceNumber(getNationalInsuranceNumber());
-                data.setDateOfBirth(getDateOfBirth());
+                data.dateOfBirth = getDateOfBirth();
                 data.setMaritalStatusID(getMaritalStatusID());
                 data.setRequestGroupID(getRequestGroupID());
                 data.setNationalityID(getNationalityID());
                 data.setEthnicOriginID(getEthnicOriginID());
                 data.setReligionID(getReligionID());
-                // setStartDate swaps a MinValue argument, so the copied value can differ from the
-                // source field when the source still holds its initial MinValue.
-                data.setStartDate(getStartDate());
+                // Copied as it is: setStartDate swaps a MinValue argument, and validateData looks
+                // for the initial MinValue of a start date never set.
+                data.startDate = getStartDate();
                 data.setDisabled(getDisabled());
                 data.setPassportNumber(getPassportNumber());
                 data.setVisaNumber(getVisaNumber());
