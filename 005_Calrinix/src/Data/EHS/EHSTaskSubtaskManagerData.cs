@@ -86,8 +86,7 @@ namespace Calrinix.Data.EHS
 				if(taskList != null)
 				{
 					XmlEHSTaskSubtaskWriter writer = new XmlEHSTaskSubtaskWriter(file);
-					// If the writer fails to open, saved is still set to true below; the result
-					// only tells the caller that a list was read.
+					// If the writer fails to open, nothing is written and saved stays false.
 					if(writer.openWriter())
 					{
 						// The list is untyped, so an element that is not EHSTaskSubtaskData throws
@@ -101,8 +100,8 @@ namespace Calrinix.Data.EHS
 											  );
 						}
 						writer.closeWriter();
+						saved = true;
 					}
-					saved = true;
 				}
 			}
 			catch(Exception e)
