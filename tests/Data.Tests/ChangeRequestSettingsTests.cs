@@ -111,6 +111,15 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void UploadSettingsExportWithoutAFileIsNoSuccess()
+        {
+            FtpSettingsManagerData upload = new FtpSettingsManagerData();
+            upload.setFtpSettingsManagerAdo(ado.getFtpSettingsManagerAdo());
+
+            Assert.False(upload.exportToXml(""));
+        }
+
+        [Fact]
         public void CompanyNameMustBeGiven()
         {
             CompanyManagerData companies = new CompanyManagerData();

@@ -87,8 +87,8 @@ namespace Calrinix.Data
 										  data.getLastUpload(),
 										  data.getAllowUpload());
 						writer.closeWriter();
+						result = true;
 					}
-					result = true;
 				}
 			}
 			catch (Exception e) 
