@@ -125,7 +125,7 @@ namespace Calrinix.Data.EHS
 
 		/// <summary>
 		/// Exports every hazard risk in every assessment, not just one assessment. true means a
-		/// list was fetched, whether or not the writer opened.
+		/// list was fetched and the writer opened to write it.
 		/// </summary>
 		public bool exportToXml(string file)
 		{
@@ -155,9 +155,8 @@ namespace Calrinix.Data.EHS
 						}
 
 						writer.closeWriter();
+						exported = true;
 					}
-
-					exported = true;
 				}
 			} 
 			catch (Exception ex)
