@@ -79,6 +79,12 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void OptionExportWithoutAFileIsNoSuccess()
+        {
+            Assert.False(options.exportToXml(""));
+        }
+
+        [Fact]
         public void OptionNameMustBeNewForItsList()
         {
             OptionData sales = Option(DataOptionType.DEPARTMENT, "Sales");

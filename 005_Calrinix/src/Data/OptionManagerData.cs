@@ -193,7 +193,8 @@ namespace Calrinix.Data
 
         /// <summary>
         /// Writes id, type, name, inUse and canDelete for every option to the file. Returns false
-        /// only when the option list is null; exceptions are rethrown to the caller.
+        /// when the option list is null or the writer does not open; exceptions are rethrown to
+        /// the caller.
         /// </summary>
         public bool exportToXml(String file)
         {
@@ -220,9 +221,8 @@ namespace Calrinix.Data
                         }
 
                         writer.closeWriter();
+                        success = true;
                     }
-
-                    success = true;
                 }
             }
             catch (Exception ex)
