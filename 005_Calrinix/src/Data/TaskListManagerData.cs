@@ -386,9 +386,8 @@ namespace Calrinix.Data
 						}
 
 						writer.closeWriter();
+						retValue = true;
 					}
-
-					retValue = true;
 				}
 			}
 			catch(Exception e)
