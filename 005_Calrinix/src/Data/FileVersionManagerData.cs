@@ -82,9 +82,10 @@ namespace Calrinix.Data
                         }
                     }
                     writer.closeWriter();
+                    return true;
                 }
-                // True is returned even when the writer fails to open.
-                return true;
+                // Nothing is written when the writer fails to open.
+                return false;
             }
 
         }
@@ -126,8 +127,8 @@ namespace Calrinix.Data
                             }
                         }
                         writer.closeWriter();
+                        exported = true;
                     }
-                    exported = true;
                 }
             }
             catch (Exception e)
