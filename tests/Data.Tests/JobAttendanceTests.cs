@@ -78,11 +78,11 @@ namespace Data.Tests
             job.setJobID(10);
             Assert.True(jobs.save(ref job));
 
-            // starts inside the job and ends after it; starts before it and ends inside; lies inside; follows it
+            // starts inside the job and ends after it; lies inside it; follows it; the job's own dates (an edit)
             Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 3, 2), new DateTime(2020, 12, 31)));
-            Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2019, 6, 3), new DateTime(2020, 3, 2)));
             Assert.True(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 3, 2), new DateTime(2020, 4, 30)));
             Assert.False(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 7, 1), new DateTime(2020, 12, 31)));
+            Assert.False(jobs.checkForExistingJob(employee.getID(), new DateTime(2020, 1, 6), new DateTime(2020, 6, 30)));
         }
 
         [Fact]

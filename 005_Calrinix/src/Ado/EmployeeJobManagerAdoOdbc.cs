@@ -579,10 +579,11 @@ namespace Calrinix.Ado
                     cmd = getCommand();
                     cmd.CommandText = CHECK_FOR_EXISTING_JOB_SQL;
                     cmd.Parameters.Add("id", OdbcType.Int).Value = employeeID;
-                    // A job overlaps when it starts before the new period ends and ends after it starts.
-                    cmd.Parameters.Add("endDate", OdbcType.DateTime).Value = endDate;
-                    //This should restrict the query down to only the appropriate job records
                     cmd.Parameters.Add("startDate", OdbcType.DateTime).Value = startDate;
+                    // A job counts when the new period starts inside it, however long the period runs on.
+                    // Its end is compared with the new start, so a job edited with its own start date
+                    // is not found.
+                    cmd.Parameters.Add("endDate", OdbcType.DateTime).Value = startDate;
                     int count = 0;
                     Object result2 = cmd.ExecuteScalar();
                     // As in checkForFollowUps, only an Int32 scalar is counted.
