@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Specialized;
+using System.Web;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebListbar;
 using Xunit;
@@ -47,6 +49,18 @@ namespace WebControls.Tests
 			Assert.NotNull(got);
 			Assert.Equal("Absences", got.Text);
 			Assert.Same(got, bar.SelectedItem);
+		}
+
+		[Fact]
+		public void ListBar_PostedStateSetsTheSelectedGroupButNoOtherProperty()
+		{
+			UltraWebListbar bar = MakeBar();
+			bar.Groups.Add(new Group());
+			NameValueCollection values = new NameValueCollection();
+			values["listBar_hidden"] = HttpUtility.UrlEncode("<UltraWebListbar SelectedGroup=\"1\" JavaScriptFilename=\"ig_other.js\" />");
+			Assert.True(((IPostBackDataHandler)bar).LoadPostData("listBar", values));
+			Assert.Equal(1, bar.SelectedGroup);
+			Assert.Equal("", bar.JavaScriptFilename);
 		}
 	}
 }

@@ -1654,6 +1654,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 		#endregion //Save/Load PostData
 		#endregion //IPostBackDataHandler and ViewState/Request lifecycle methods
 		#region ProcessXmlData
+		// the state the client keeps in the hidden field: the selection, the group order and each group's expansion
+		private static readonly string[] PostedProperties = { "SelectedGroup", "SelectedIndex", "GroupOrder", "Expanded" };
+
 		private static void ProcessXmlData( XmlNode node, object obj )
 		{
 			// Sanity checks
@@ -1706,8 +1709,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				foreach ( XmlAttribute attr in node.Attributes )
 				{
-					// get the node's equal property
-					PropertyDescriptor pi = TypeDescriptor.GetProperties( obj ).Find( attr.Name, false );
+					// get the node's equal property, when it is one of the posted ones
+					PropertyDescriptor pi = Array.IndexOf( PostedProperties, attr.Name ) < 0 ? null : TypeDescriptor.GetProperties( obj ).Find( attr.Name, false );
 
 					// if there was an equal, set the new value
 					if ( pi != null )
