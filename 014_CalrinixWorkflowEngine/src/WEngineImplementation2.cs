@@ -1289,10 +1289,10 @@ namespace Calrinix.WorkflowEngine
                             break;
                         }
 
-                        string queryStr = "UPDATE WFLifeCycle SET ENTITYCLASSIFICATIONKEY = '" + strECKey +
+                        string queryStr = "UPDATE WFLifeCycle SET ENTITYCLASSIFICATIONKEY = '" + Utility.PreProcess(strECKey) +
                             "' WHERE INSTANCEID = '" + instanceID + "'";
 
-                        string queryStrT = string.Format(Queries.SLCFholder, strECKey, instanceID);
+                        string queryStrT = string.Format(Queries.SLCFholder, Utility.PreProcess(strECKey), instanceID);
 
                         TestQuery(queryStr, queryStrT);
 

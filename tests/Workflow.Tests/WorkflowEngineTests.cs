@@ -1,4 +1,5 @@
 using System;
+using System.Data.Odbc;
 using ADODB;
 using Calrinix.WorkflowEngine;
 using Xunit;
@@ -39,6 +40,22 @@ namespace Workflow.Tests
 			Assert.False(next.EOF);
 			Assert.True((int)next.Fields["TaskID"].Value > task);
 			Assert.Equal("INSTAGE", engine.GET_LC("", instanceID).Fields["Status"].Value.ToString());
+		}
+
+		[Fact]
+		public void StartLcfStoresAClassificationKeyThatComparesWithAText()
+		{
+			using(OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
+			{
+				connection.Open();
+				new OdbcCommand("INSERT INTO [WFVALIDLIFECYCLE] VALUES (1, 'DisciplinaryK', 'Disciplinary', " +
+					"'SELECT * FROM [WFVALIDLIFECYCLE] WHERE', '[LifeCycleID] = 1', '', '', '', 0, 1)", connection).ExecuteNonQuery();
+			}
+			IWEngine engine = WEngineFactory.GetWEngineInstance("CALRINIX");
+
+			string instanceID = engine.START_LCF("SYSTEM", "DisciplinaryK", "[SaveName] = 'DisciplinaryK'");
+
+			Assert.Equal("[SaveName] = 'DisciplinaryK'", engine.GET_LC("", instanceID).Fields["EntityClassificationKey"].Value.ToString());
 		}
 	}
 }
