@@ -131,16 +131,18 @@ namespace PelreRia.Common.Classes
 
         protected override void OnLoad(EventArgs e)
         {
-            base.OnLoad(e);
             // Both checks are needed. A user id with no user object, or a zero id, counts as not
             // logged in.
             if (0 == SessionManager.Instance.IUserId || null == SessionManager.Instance.IUsers)
             {
-                // RedirectToLogin ends the response, so the cache headers below are only set for
-                // logged-in requests.
+                // RedirectToLogin ends the response before the page's Load handlers run, so they
+                // and the cache headers below only run for logged-in requests (or on the pages
+                // that override it to show without a login).
                 RedirectToLogin();
+                base.OnLoad(e);
                 return;
             }
+            base.OnLoad(e);
             
             Response.Buffer = true;
             // An expiry date in the past together with no-cache stops browsers and proxies showing
