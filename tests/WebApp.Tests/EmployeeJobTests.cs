@@ -179,6 +179,27 @@ namespace WebApp.Tests
             Assert.Contains(start.AddDays(-1).ToString("dd/MM/yyyy") + " - " + start.AddDays(1).ToString("dd/MM/yyyy") + " overlaps with existing absences.", book(start.AddDays(-1), start.AddDays(1)).Html);
         }
 
+        // a request of someone else named in the details page's Id is neither shown nor deleted for her; her manager,
+        // with her selected, deletes hers
+        [Fact]
+        public void HolidayRequestIsDeletedOnlyForItsEmployee()
+        {
+            _site.Execute("INSERT INTO [SelfServiceEmployeeHolidaysRequest] ([Id], [EmployeeId], [StartDate], [EndDate], [DurationDays], [RequestStatusTypeId], [AuthorizationGroupsId], [ManagerId], [Note]) VALUES (961, 102, '2030-05-06 00:00:00', '2030-05-06 00:00:00', 1, 1, 0, 0, 'His'), (962, 101, '2030-05-07 00:00:00', '2030-05-07 00:00:00', 1, 1, 0, 102, 'Hers')");
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Page his = employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=961");
+            employee.Post(his, "btnDelete", null);
+            Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = 961")));
+            Assert.NotEqual("His", his.Value("txtHolidayNote"));
+
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            Page hers = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=962");
+            Assert.Equal("Hers", hers.Value("txtHolidayNote"));
+            manager.Post(hers, "btnDelete", null);
+            Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = 962")));
+            _site.Execute("DELETE FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = 961");
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {

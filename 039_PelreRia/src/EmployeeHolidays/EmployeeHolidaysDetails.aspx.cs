@@ -317,6 +317,9 @@ namespace PelreRia.EmployeeHolidays
             if (holidayRequestId > 0)
             {
                 holidayRequest = new clsEmployeeHolidaysRequest(holidayRequestId);
+                // another employee's request shows as none
+                if (!IsSelectedOrOwn(holidayRequest.Employee))
+                    holidayRequest = null;
             }
 
             // Restrict dates choice if not a holiday manager
@@ -793,6 +796,10 @@ namespace PelreRia.EmployeeHolidays
             {
                 clsEmployeeHolidaysRequest hol = new clsEmployeeHolidaysRequest(holidayid);
 
+                // another employee's request is not changed
+                if (hol.IsPersisted && !IsSelectedOrOwn(hol.Employee))
+                    return;
+
                 if (hol.IsPersisted)
                 {
                     holidayRequestId = hol.Id;
@@ -1019,7 +1026,8 @@ namespace PelreRia.EmployeeHolidays
             long preId = 0;
             clsEmployeeHolidays holidays = new clsEmployeeHolidays(holidayRequestId);
 
-            if (holidays.IsPersisted)
+            // only the selected employee's (or the user's own) holiday and request are deleted
+            if (holidays.IsPersisted && IsSelectedOrOwn(holidays.Employee))
             {
                 preId = holidays.RequestID;
                 holidays.Delete();
@@ -1035,12 +1043,23 @@ namespace PelreRia.EmployeeHolidays
             // Now delete the holiday request
             clsEmployeeHolidaysRequest holidayRequest = new clsEmployeeHolidaysRequest(preId);
 
-            if (holidayRequest.IsPersisted)
+            if (holidayRequest.IsPersisted && IsSelectedOrOwn(holidayRequest.Employee))
             {
                 holidayRequest.Delete();
             }
 
             ReloadListAndDetails();
+        }
+
+        /// <summary>
+        /// Whether a holiday or request belongs to the selected employee or to the user: the Id in
+        /// the query string can name anyone's.
+        /// </summary>
+        private bool IsSelectedOrOwn(clsEmployee employee)
+        {
+            return employee != null
+                && (employee.Id == PelreRia.Common.Classes.SessionManager.Instance.SelectedEmployeeId
+                || employee.Id == PelreRia.Common.Classes.SessionManager.Instance.EmployeeId);
         }
         #endregion Command events
 
