@@ -200,6 +200,19 @@ namespace WebApp.Tests
             _site.Execute("DELETE FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = 961");
         }
 
+        // a qualification shows for its employee (to her, and to her manager with her selected), not for another
+        [Fact]
+        public void QualificationShowsOnlyForItsEmployee()
+        {
+            _site.Execute("INSERT INTO [employeeQualification] ([id], [calrinixID], [qualification], [subject]) VALUES (971, 101, 'Diploma', 'Typing'), (972, 102, 'Licence', 'Forklift')");
+            Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+            Assert.Equal("Diploma", employee.Get("EmployeeQualifications/EmployeeQualificationsDetails.aspx?Id=971").Text("lblQualification"));
+            Assert.Equal("", employee.Get("EmployeeQualifications/EmployeeQualificationsDetails.aspx?Id=972").Text("lblQualification"));
+            Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+            manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
+            Assert.Equal("Diploma", manager.Get("EmployeeQualifications/EmployeeQualificationsDetails.aspx?Id=971").Text("lblQualification"));
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {

@@ -68,9 +68,12 @@ namespace PelreRia.EmployeeQualifications
         private void LoadDetail()
         {
             long qualificationID = Convert.ToInt64(Request.QueryString["Id"]);
+            // Only a qualification in the list this page opens from (the selected employee's, or the
+            // user's own when none is selected) is shown.
+            long employeeId = SessionManager.Instance.SelectedEmployeeId != 0 ? SessionManager.Instance.SelectedEmployeeId : SessionManager.Instance.EmployeeId;
 
             DataTable userTable = clsEmployeeQualifications.GetQualification(qualificationID);
-            if (userTable.Rows.Count > 0)
+            if (userTable.Rows.Count > 0 && clsEmployeeQualifications.GetEmployeeQualifications(employeeId).Select("Id = " + qualificationID).Length > 0)
             {
                 DataRow row = userTable.Rows[0];
 
