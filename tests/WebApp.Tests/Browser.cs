@@ -52,12 +52,44 @@ namespace WebApp.Tests
                     body.Append('&');
                 body.Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value));
             }
+            return Send(Target(page), body.ToString());
+        }
+
+        // The same postback sending a file as well, as a form with a file box does (multipart/form-data).
+        public Page Post(Page page, string eventTarget, string fileField, string fileName, byte[] file)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>(page.Fields);
+            fields["__EVENTTARGET"] = eventTarget;
+            fields["__EVENTARGUMENT"] = string.Empty;
+            string boundary = "----" + Guid.NewGuid().ToString("N");
+            MemoryStream body = new MemoryStream();
+            foreach (KeyValuePair<string, string> field in fields)
+                if (field.Value != null)
+                    Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
+            Write(body, "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(file, 0, file.Length);
+            Write(body, "\r\n--" + boundary + "--\r\n");
+            return Send(Target(page), body.ToArray(), "multipart/form-data; boundary=" + boundary);
+        }
+
+        private static void Write(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        private static Uri Target(Page page)
+        {
             Match action = Regex.Match(page.Html, "<form[^>]*action=\"([^\"]*)\"");
-            Uri target = action.Success ? new Uri(new Uri(page.Url), HttpUtility.HtmlDecode(action.Groups[1].Value)) : new Uri(page.Url);
-            return Send(target, body.ToString());
+            return action.Success ? new Uri(new Uri(page.Url), HttpUtility.HtmlDecode(action.Groups[1].Value)) : new Uri(page.Url);
         }
 
         private Page Send(Uri uri, string body)
+        {
+            return Send(uri, body == null ? null : Encoding.UTF8.GetBytes(body), "application/x-www-form-urlencoded");
+        }
+
+        private Page Send(Uri uri, byte[] body, string contentType)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
             request.CookieContainer = _cookies;
@@ -66,10 +98,9 @@ namespace WebApp.Tests
             if (body != null)
             {
                 request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded";
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                request.ContentType = contentType;
                 using (Stream stream = request.GetRequestStream())
-                    stream.Write(bytes, 0, bytes.Length);
+                    stream.Write(body, 0, body.Length);
             }
             HttpWebResponse response;
             try

@@ -213,6 +213,35 @@ namespace WebApp.Tests
             Assert.Equal("Diploma", manager.Get("EmployeeQualifications/EmployeeQualificationsDetails.aspx?Id=971").Text("lblQualification"));
         }
 
+        // a photo sent shows as the sender's picture; a file already in the upload folder (web.config PhotoPath) under the
+        // name sent stays as it was, and a name one employee has sent another can send too
+        [Fact]
+        public void PhotoUploadOverwritesNoFileOfTheSameName()
+        {
+            string run = Path.GetDirectoryName(_site.MailFolder);
+            string uploads = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(run, "site", "web.config")), "key=\"PhotoPath\" value=\"([^\"]*)\"").Groups[1].Value;
+            string taken = "taken-" + Guid.NewGuid().ToString("N") + ".png", sent = "sent-" + Guid.NewGuid().ToString("N") + ".png";
+            File.WriteAllText(uploads + taken, "kept");
+            _site.Execute("UPDATE [documentSettings] SET [savedPhotosLocation] = '" + Path.Combine(run, "photos") + "'");
+            try
+            {
+                Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
+                employee.Post(employee.Get("Employee/EmployeeMainDetails.aspx"), "btnPictureSend", "fulPicture", taken, new byte[] { 1, 2, 3 });
+                Assert.Equal("kept", File.ReadAllText(uploads + taken));
+                employee.Post(employee.Get("Employee/EmployeeMainDetails.aspx"), "btnPictureSend", "fulPicture", sent, new byte[] { 4, 5, 6 });
+                Assert.Equal(new byte[] { 4, 5, 6 }, employee.Bytes("Employee/picture.aspx?employeeID=101"));
+                Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
+                manager.Post(manager.Get("Employee/EmployeeMainDetails.aspx"), "btnPictureSend", "fulPicture", sent, new byte[] { 7, 8 });
+                Assert.Equal(new byte[] { 7, 8 }, manager.Bytes("Employee/picture.aspx?employeeID=102"));
+            }
+            finally
+            {
+                _site.Execute("UPDATE [documentSettings] SET [savedPhotosLocation] = 'Photos'");
+                File.Delete(uploads + taken);
+                File.Delete(uploads + sent);
+            }
+        }
+
         [Fact]
         public void ManagerSavesEmergencyContactsAndAContactAddress()
         {

@@ -377,12 +377,19 @@ namespace PelreRia.Employee
                             // Save the picture file location and reload the picture.
                             this.SaveEmployeePhoto(filePath);
                             this.LoadEmployeePhoto(Convert.ToInt32(SessionManager.Instance.EmployeeId));
+                            // the copy saved, the upload leaves the folder so that others can send the same name
+                            File.Delete(filePath);
 
                         }
                         catch (UnauthorizedAccessException)
                         {
                             imgPicture.Src = "picture.aspx?f=" + FormatPath(
                                 "~/ResMgr.aspx?Path=ResourceManager.Images.Misc.&Res=silhouette-permissionsissue.png");
+                        }
+                        catch (IOException ioException)
+                        {
+                            // a file of that name is already in the folder
+                            MsgBox.ShowMessage(string.Format(MSG.EMPLOYEE_PHOTO_SAVE_ERROR, ioException.Message));
                         }
                     }
                 }
@@ -392,8 +399,10 @@ namespace PelreRia.Employee
       
         private void WriteToFile(string strPath, ref byte[] Buffer)
         {
+            // CreateNew: a file already there (another employee's upload of the same name) is not
+            // overwritten.
             FileStream newFile =
-                new FileStream(strPath, FileMode.Create);
+                new FileStream(strPath, FileMode.CreateNew);
 
             newFile.Write(
                 Buffer, 0, Buffer.Length);
