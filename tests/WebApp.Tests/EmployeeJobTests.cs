@@ -322,7 +322,7 @@ namespace WebApp.Tests
         }
 
         // a date picked posts the page back (its box runs __doPostBack), so the days box counts the weekdays picked; on
-        // one of his staff the manager's absence does not stop hers, her own on that day does
+        // one of his staff the manager's absence does not stop hers, her own on that day does, as does one begun before it
         [Fact]
         public void AbsenceDaysFollowTheDatesPicked()
         {
@@ -342,6 +342,7 @@ namespace WebApp.Tests
             for (int i = 0; i < 2; i++)
                 details = manager.Post(manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday) }, { "calDateTo_hidden", Date(monday) }, { "ddlAbsreason", "13" }, { "txtComments", "Ann" } });
             Assert.Contains(monday.ToString("dd/MM/yyyy") + " and " + monday.ToString("dd/MM/yyyy") + " days overlap with existing absences.", details.Html);
+            manager.Post(manager.Get("EmployeeAbsence/EmployeeAbsenceDetails.aspx?Id=0"), "btnSave", new Dictionary<string, string> { { "calDateFrom_hidden", Date(monday.AddDays(-3)) }, { "calDateTo_hidden", Date(monday.AddDays(1)) }, { "ddlAbsreason", "13" }, { "txtComments", "Ann" } });
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [notes] = 'Ann'")));
         }
 

@@ -308,7 +308,7 @@ namespace PelreRia.EmployeeAbsence
                     return false;
                 }
 
-                if (AbsenceExists(Convert.ToDateTime(calDateFrom.Value)))
+                if (AbsenceExists(Convert.ToDateTime(calDateFrom.Value), Convert.ToDateTime(calDateTo.Value)))
                 {
                     _Error_Msg = string.Format(ResourceManager.Messages.ERROR.ABSENCE_EXISTS, Convert.ToDateTime(calDateFrom.Value).ToShortDateString(), Convert.ToDateTime(calDateTo.Value).ToShortDateString());
                     return false;
@@ -317,7 +317,7 @@ namespace PelreRia.EmployeeAbsence
             return true;
         }
 
-        private bool AbsenceExists(DateTime absenceStartDate)
+        private bool AbsenceExists(DateTime absenceStartDate, DateTime absenceEndDate)
         {
             if (employeeAbsenceManager == null) { return false; }
 
@@ -331,7 +331,7 @@ namespace PelreRia.EmployeeAbsence
                     {
                         if (SessionManager.Instance.EmployeeAbsenceId != x.getID())
                         {
-                            if (absenceStartDate >= x.getStartDate() && absenceStartDate <= x.getEndDate())
+                            if (absenceStartDate <= x.getEndDate() && absenceEndDate >= x.getStartDate())
                             {
                                 status = true;
                                 break;
