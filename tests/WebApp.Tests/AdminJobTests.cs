@@ -143,6 +143,15 @@ namespace WebApp.Tests
             Assert.Equal("Second", _site.Scalar("SELECT [subjectText] FROM [EmailTemplates] WHERE [id] = 902"));
         }
 
+        // a template removed since its form was opened is not saved: the form says so
+        [Fact]
+        public void EmailTemplateNoLongerStoredIsNotSaved()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page details = admin.Get("EmailTemplates/EmailTemplatesDetails.aspx?Id=9901");
+            Assert.Contains("The email template does not exist.", admin.Post(details, "btnSave", new Dictionary<string, string> { { "txtSubjectText", "Typed" } }).Html);
+        }
+
         [Fact]
         public void SystemTablesListTheirRows()
         {

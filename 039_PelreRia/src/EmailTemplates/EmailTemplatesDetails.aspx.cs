@@ -205,12 +205,21 @@ namespace PelreRia.EmailTemplates
         }
 
         /// <summary>
-        /// Only the holiday and absence categories need placeholders; any other category always
-        /// passes.
+        /// A template no longer stored fails; otherwise only the holiday and absence categories
+        /// need placeholders, and any other category passes.
         /// </summary>
         private bool ValidateInput()
         {
             _Error_Msg = null;
+
+            // A non-zero id whose template is gone (LoadDetail showed an empty form) has nothing to
+            // update.
+            long emailTemplateId = (long)ViewState["EmailTemplateId"];
+            if (emailTemplateId != 0 && emailTemplateManager.GetEmailTemplate(emailTemplateId) == null)
+            {
+                _Error_Msg = "The email template does not exist.";
+                return false;
+            }
 
             // Compares the name box text, which LoadDetail filled from the category, against the
             // enum description.
