@@ -1603,7 +1603,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// will be called so it can take care of displaying the "Save Changes" (Yes/No/Cancel) dialog, if no
 		/// changes have been made to the item.
 		/// </param>
-		/// <returns>Returns true if an item was saved and the dialog did not close or if closeAfterSave was false and no save took place.</returns>
+		/// <returns>Returns true if an item was saved or the ValidateAppointment handler closed the dialog without saving; otherwise false, as when the save was refused.</returns>
 		private bool SaveItem( bool closeAfterSave )
 		{
 			// Don't save if the owningCalendarInfo has been disposed
@@ -1934,7 +1934,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.InitializeFromAppointment();
 					this.appointment = null;
 				}
-				else
+				else if ( validateArgs.SaveChanges )
 				{
 					this.InitializeFromAppointment();
 				}
@@ -1942,7 +1942,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
      		#endregion // if closeAfterSave is false (indicating that we are not actually closing the dialog)
      
-			return true;
+			return validateArgs.SaveChanges;
 		}
 
 		#endregion // SaveItem

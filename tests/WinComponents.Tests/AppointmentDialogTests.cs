@@ -44,6 +44,40 @@ namespace WinComponents.Tests
 			Assert.Equal( day.AddHours( 14.5 ), appointment.EndDateTime );
 		}
 
+		[Fact]
+		public void ClosingWithYesToSaveKeepsTheDialogAndTheEditsWhenTheSaveIsRefused()
+		{
+			UltraCalendarInfo calendar = new UltraCalendarInfo();
+			DateTime day = DateTime.Today.AddDays( 7 );
+			Appointment appointment = calendar.Appointments.Add( day.AddHours( 9 ), day.AddHours( 10 ), "Review" );
+			calendar.ValidateAppointment += delegate( object sender, ValidateAppointmentEventArgs e ) { e.SaveChanges = false; e.CloseDialog = false; };
+
+			// Answers the "Save changes?" prompt as the user would.
+			DialogResult answer = DialogResult.Yes;
+			using ( AppointmentDialog dialog = new AppointmentDialog( calendar, appointment, true ) )
+			using ( Timer timer = new Timer() )
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					for ( int i = Application.OpenForms.Count - 1; i >= 0; i-- )
+						if ( Application.OpenForms[ i ] != dialog )
+							Application.OpenForms[ i ].DialogResult = answer;
+				};
+				timer.Start();
+				dialog.Show();
+				Field<TextBox>( dialog, "txtSubject" ).Text = "Annual review";
+
+				dialog.Close();
+				Application.DoEvents();
+
+				Assert.True( dialog.Visible );
+				Assert.Equal( "Annual review", Field<TextBox>( dialog, "txtSubject" ).Text );
+				Assert.Equal( "Review", appointment.Subject );
+				answer = DialogResult.No;
+			}
+		}
+
 		[Theory]
 		[InlineData( RecurrencePatternDaysOfWeek.All )]
 		[InlineData( RecurrencePatternDaysOfWeek.AllWeekdays )]
