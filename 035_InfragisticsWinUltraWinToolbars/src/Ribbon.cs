@@ -29,11 +29,11 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             FileOrSystemMenu,       // the File button or the icon in the caption area, which invokes the system menu
             TopQatTool,             // the quick access toolbar tool above the ribbon
-            DialogBoxLauncherInGroup,           // the dialog box launcher that belongs to the last displayed RibbonGroup on the selected RibbonTab
-            GroupOnSelectedTab, // a RibbonGroup on the selected tab
-            RibbonGroupTool, // a tool within a RibbonGroup within the selected tab
             SelectedTab,            // the selected tab
             TabItemTool,          // the TabItemToolbar that is beside the Tabs
+            GroupOnSelectedTab, // a RibbonGroup on the selected tab
+            RibbonGroupTool, // a tool within a RibbonGroup within the selected tab
+            DialogBoxLauncherInGroup,           // the dialog box launcher that belongs to the last displayed RibbonGroup on the selected RibbonTab
             BottomQatTool            // the quick access toolbar tool below the ribbon
         } 
 		#endregion // RibbonTabOperation

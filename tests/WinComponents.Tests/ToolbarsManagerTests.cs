@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -101,6 +102,34 @@ namespace WinComponents.Tests
 				UltraToolbarsManager parent = new UltraToolbarsManager( components );
 				manager.MdiParentManager = parent;
 				Assert.Same( parent, manager.MdiParentManager );
+			}
+		}
+
+		[Fact]
+		public void TabFromTheLastToolOfARibbonGroupGoesToTheGroupsDialogBoxLauncher()
+		{
+			using ( Container components = new Container() )
+			{
+				BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
+				UltraToolbarsManager manager = new UltraToolbarsManager( components );
+				Ribbon ribbon = (Ribbon)Activator.CreateInstance( typeof( Ribbon ), internals, null, new object[] { manager }, null );
+				manager.Ribbon = ribbon;
+				RibbonTab tab = new RibbonTab( "home" );
+				tab.Ribbon = ribbon;
+				ribbon.SelectedTab = tab;
+				RibbonGroup group = new RibbonGroup();
+				group.Tab = tab;
+				group.Layout = new RibbonGroupLayoutItem();
+				group.IsDialogBoxLauncherActivatable = true;
+				ButtonTool tool = new ButtonTool( "addAbsence" );
+				tool.ParentCollectionOwner = group;
+
+				Type itemType = typeof( Ribbon ).Assembly.GetType( "Infragistics.Win.UltraWinToolbars.RibbonItem" );
+				object focused = Activator.CreateInstance( itemType, internals, null, new object[] { RibbonItemType.RibbonTool, tool }, null );
+				object next = typeof( Ribbon ).GetMethod( "ProcessTabKey", internals ).Invoke( ribbon, new object[] { focused, ribbon } );
+
+				Assert.Equal( RibbonItemType.RibbonGroupDialogBoxLauncher, itemType.GetProperty( "ItemType", internals ).GetValue( next ) );
+				Assert.Same( group, itemType.GetProperty( "Context", internals ).GetValue( next ) );
 			}
 		}
 
