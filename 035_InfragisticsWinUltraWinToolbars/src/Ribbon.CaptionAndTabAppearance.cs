@@ -353,11 +353,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				tabPageRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Normal);
 
 			// Specifies whether the draw layer of a control is drawn with an increased/decreased transparency.	
-			if ((requestedProps & AppearancePropFlags.AlphaLevel) != 0)
+			if ((requestedProps & AppearancePropFlags.ThemedElementAlpha) != 0)
 			{
-				// This is set only if nothing earlier resolved AlphaLevel.
+				// This is set only if nothing earlier resolved ThemedElementAlpha.
 				appearance.ThemedElementAlpha = Alpha.Transparent;
-				requestedProps ^= AppearancePropFlags.AlphaLevel;
+				requestedProps ^= AppearancePropFlags.ThemedElementAlpha;
 			}
 
 			switch (this.ToolbarsManager.StyleResolved)

@@ -10,6 +10,15 @@ namespace WinComponents.Tests
 {
 	public class ToolbarsManagerTests
 	{
+		// A role that resolves from the control's own settings only.
+		private class ControlInfoRole : Infragistics.Win.AppStyling.ComponentRole
+		{
+			public override Infragistics.Win.AppStyling.ResolutionOrderInfo GetResolutionOrderInfo()
+			{
+				return new Infragistics.Win.AppStyling.ResolutionOrderInfo( null ) { UseControlInfo = true };
+			}
+		}
+
 		// Builds a form the way the desktop's designer code does: instance tools on a main menu bar,
 		// root tools (with the captions) in the manager, a top dock area.
 		private static UltraToolbarsManager BuildForm( Form form, IContainer components, out UltraToolbarsDockArea top )
@@ -130,6 +139,27 @@ namespace WinComponents.Tests
 
 				Assert.Equal( RibbonItemType.RibbonGroupDialogBoxLauncher, itemType.GetProperty( "ItemType", internals ).GetValue( next ) );
 				Assert.Same( group, itemType.GetProperty( "Context", internals ).GetValue( next ) );
+			}
+		}
+
+		[Fact]
+		public void RibbonTabClientAreaGivesARequestedThemedElementAlphaItsDefault()
+		{
+			using ( Container components = new Container() )
+			{
+				BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
+				UltraToolbarsManager manager = new UltraToolbarsManager( components );
+				manager.ComponentRole = new ControlInfoRole();
+				Ribbon ribbon = (Ribbon)Activator.CreateInstance( typeof( Ribbon ), internals, null, new object[] { manager }, null );
+				AppearanceData appearance = new AppearanceData();
+				appearance.ThemedElementAlpha = Alpha.Default;
+				object[] args = { null, appearance, AppearancePropFlags.ThemedElementAlpha };
+
+				typeof( Ribbon ).GetMethod( "ResolveTabClientAreaAppearance", internals, null,
+					new Type[] { typeof( RibbonTab ), typeof( AppearanceData ).MakeByRefType(), typeof( AppearancePropFlags ).MakeByRefType() }, null ).Invoke( ribbon, args );
+
+				Assert.Equal( Alpha.Transparent, ( (AppearanceData)args[ 1 ] ).ThemedElementAlpha );
+				Assert.Equal( (AppearancePropFlags)0, (AppearancePropFlags)args[ 2 ] );
 			}
 		}
 
