@@ -152,6 +152,20 @@ namespace WebApp.Tests
             Assert.Contains("The email template does not exist.", admin.Post(details, "btnSave", new Dictionary<string, string> { { "txtSubjectText", "Typed" } }).Html);
         }
 
+        // an absence reason's text is its key: an edited text renames the reason of the form saved (not the one opened
+        // last), keeping its settings; the form of a reason no longer stored says so
+        [Fact]
+        public void AdminRenamesTheAbsenceReasonOnHisForm()
+        {
+            Browser admin = _site.LogIn("ADMIN", "ADMIN");
+            Page unauthorised = admin.Get("WebSimplyPersonnel/ValidAbsenceReasonDetails.aspx?Id=Unauthorised");
+            admin.Get("WebSimplyPersonnel/ValidAbsenceReasonDetails.aspx?Id=Sickness");
+            admin.Post(unauthorised, "btnSave", new Dictionary<string, string> { { "txtReason", "Unpaid" } });
+            Assert.Equal(8421504L, Convert.ToInt64(_site.Scalar("SELECT [Colour] FROM [validAbsenceReason] WHERE [Reason] = 'Unpaid'")));
+            Assert.Equal("Sickness", _site.Scalar("SELECT [Reason] FROM [validAbsenceReason] WHERE [Colour] = 255"));
+            Assert.Contains("Unauthorised does not exist", admin.Post(unauthorised, "btnSave", null).Html);
+        }
+
         [Fact]
         public void SystemTablesListTheirRows()
         {

@@ -45,6 +45,9 @@ namespace WebSimplyPersonnel
                 if (!String.IsNullOrEmpty(Request.QueryString["Id"]))
                 {
                     SessionManager.Instance.SelectedAbsenceReason = Request.QueryString["Id"].ToString();
+                    // Kept in the view state too, so that Save and Delete act on this form's reason
+                    // when another reason was opened since.
+                    ViewState["SelectedAbsenceReason"] = SessionManager.Instance.SelectedAbsenceReason;
                 }
                 else
                 {
@@ -141,13 +144,19 @@ namespace WebSimplyPersonnel
                 {
                     _IS_NEW = true;
                     ar = new BusinessRules.SystemTables.clsValidAbsenceReason();
-                    // The reason text is set only for new rows; existing rows keep their stored
-                    // text.
                     ar.Reason = txtReason.Text;
                 }
                 else
                 {
                     ar = new BusinessRules.SystemTables.clsValidAbsenceReason(SessionManager.Instance.SelectedAbsenceReason);
+                    // The reason text is the key, which an update never writes: an edited text
+                    // replaces the stored row with a new one.
+                    if (ar.Reason != txtReason.Text)
+                    {
+                        ar.Delete();
+                        ar.Reason = txtReason.Text;
+                        _IS_NEW = true;
+                    }
                 }
 
                 ar.InUse = chkInUse.Checked;
@@ -166,6 +175,13 @@ namespace WebSimplyPersonnel
         {
             _Error_Msg = null;
 
+            // A reason removed since the form was opened has no row left to save.
+            if (SessionManager.Instance.SelectedAbsenceReason != "0" && !new BusinessRules.SystemTables.clsValidAbsenceReason(SessionManager.Instance.SelectedAbsenceReason).IsPersisted)
+            {
+                _Error_Msg += string.Format(ResourceManager.Messages.ERROR.SMTH_SMTH_DOES_NOT_EXIST, lblReason.Text, SessionManager.Instance.SelectedAbsenceReason);
+                return false;
+            }
+
             txtReason.Text = txtReason.Text.Trim();
             if (txtReason.Text.Length == 0)
             {
@@ -173,7 +189,7 @@ namespace WebSimplyPersonnel
                 return false;
             }
 
-            if (SessionManager.Instance.SelectedAbsenceReason == "0")
+            if (SessionManager.Instance.SelectedAbsenceReason == "0" || !SessionManager.Instance.SelectedAbsenceReason.Equals(txtReason.Text, StringComparison.OrdinalIgnoreCase))
             {
                 // Looks up the typed text as a reason key to detect a duplicate before insert.
                 BusinessRules.SystemTables.clsValidAbsenceReason ar = new BusinessRules.SystemTables.clsValidAbsenceReason(txtReason.Text);
@@ -189,6 +205,7 @@ namespace WebSimplyPersonnel
 
         private void SaveClick(Object sender, ButtonEventArgs e)
         {
+            SessionManager.Instance.SelectedAbsenceReason = (string)ViewState["SelectedAbsenceReason"];
             if (!ValidateInput())
             {
                 MsgBox.ShowMessage(_Error_Msg);
@@ -207,6 +224,7 @@ namespace WebSimplyPersonnel
         /// </summary>
         private void DeleteClick(Object sender, ButtonEventArgs e)
         {
+            SessionManager.Instance.SelectedAbsenceReason = (string)ViewState["SelectedAbsenceReason"];
             try
             {
                 BusinessRules.SystemTables.clsValidAbsenceReason ar = new BusinessRules.SystemTables.clsValidAbsenceReason(SessionManager.Instance.SelectedAbsenceReason);
