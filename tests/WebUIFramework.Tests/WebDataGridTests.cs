@@ -63,12 +63,21 @@ namespace WebUIFramework.Tests
 			}
 
 			public bool ClearSort;
+			public string LateSort;
 
 			protected override void OnLoad(EventArgs e)
 			{
 				base.OnLoad(e);
 				if (this.ClearSort)
 					this.Grid.Behaviors.Sorting.SortedColumns.Clear();
+			}
+
+			// Runs after the grid's own Load, as a button's Click handler would.
+			protected override void OnLoadComplete(EventArgs e)
+			{
+				base.OnLoadComplete(e);
+				if (this.LateSort != null)
+					this.Grid.Behaviors.Sorting.Sort = this.LateSort;
 			}
 		}
 
@@ -108,6 +117,16 @@ namespace WebUIFramework.Tests
 			html = PageHost.Run(new GridPage(false, ageKey) { ClearSort = true }, Browser.PostBackFields(html));
 			html = PageHost.Run(new GridPage(false, ageKey), Browser.PostBackFields(html));
 			Assert.Contains(">Anna<", html);
+			Assert.DoesNotContain(">Dora<", html);
+		}
+
+		[Fact]
+		public void SortSetAfterTheGridLoadedShowsTheRowsInThatOrder()
+		{
+			string html = PageHost.Run(new GridPage { LateSort = "Name" }, null);
+			int anna = html.IndexOf(">Anna<", StringComparison.Ordinal);
+			int bert = html.IndexOf(">Bert<", StringComparison.Ordinal);
+			Assert.True(anna > 0 && bert > anna, "Anna then Bert on the first page");
 			Assert.DoesNotContain(">Dora<", html);
 		}
 

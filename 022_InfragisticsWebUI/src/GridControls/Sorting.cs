@@ -240,8 +240,7 @@ namespace Infragistics.Web.UI.GridControls
             {
                 object[] values = value as object[];
                 // A Sort action from the client replaces the whole sort state. If the payload is
-                // empty or not an array, every sort is removed and no rebind happens in this
-                // branch.
+                // empty or not an array, every sort is removed and a rebind is requested.
                 SortedColumns.Clear();
 
                 if (values != null && values.Length > 0)
@@ -1144,9 +1143,7 @@ namespace Infragistics.Web.UI.GridControls
         protected override void OnClear()
         {
             base.OnClear();
-            // Clearing passes false to RequireDataBinding, unlike the other changes, which pass
-            // true.
-            _grid.RequireDataBinding(false);
+            _grid.RequireDataBinding(true);
         }
 
         /// <summary>
