@@ -46,5 +46,29 @@ namespace WebControls.Tests
 			Assert.Equal(new DateTime(2024, 2, 15), Convert.ToDateTime(c.Value));
 			Assert.True(changed);
 		}
+
+		private static WebCalendar Calendar()
+		{
+			WebCalendar c = Render.OnPage(new WebCalendar());
+			c.ID = "cal";
+			return c;
+		}
+
+		[Fact]
+		public void Calendar_HeaderSitsInARowOfTheCalendarTable()
+		{
+			string html = Render.Html(Calendar());
+			Assert.Matches("id=\"igcalcal\"[^>]*>\\s*<tr><td>\\s*<table width=\"100%\" height=\"100%\"", html);
+		}
+
+		[Fact]
+		public void Calendar_HeaderWithOnlyTheMonthLinksClosesEachTag()
+		{
+			WebCalendar c = Calendar();
+			c.Layout.ShowTitle = false;
+			c.Layout.ShowMonthDropDown = false;
+			c.Layout.ShowYearDropDown = false;
+			Assert.DoesNotContain("\"</td>", Render.Html(c));
+		}
 	}
 }

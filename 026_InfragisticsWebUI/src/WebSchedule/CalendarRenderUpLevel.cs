@@ -402,7 +402,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( type == 0 && !this.calendar.Layout.ShowTitle && 
 					!this.calendar.Layout.ShowNextPrevMonth ) return;
 
-			iwl("");
+			iwl("<tr><td>");
 			indent();iw("<table width=\"100%\" height=\"100%\" cellspacing=\"0\""
 				); w(" cellpadding=\"");w(calendar.Layout.CellPadding.ToString());
 				w("\"");
@@ -492,7 +492,7 @@ namespace Infragistics.WebUI.WebSchedule
 					cssClass = titleStyle.CssClass;
 				}
 				else cssClass = this.calendar.cssStrings[TitleCss];
-				WriteCss( cssClass ); wl("</td>");
+				WriteCss( cssClass ); w(">"); wl("</td>");
 			}
 			else
 			{
