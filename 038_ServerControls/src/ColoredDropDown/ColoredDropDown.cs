@@ -550,10 +550,9 @@ namespace ServerControls.ColoredDropDown
             // This version does not cover custom control that generates multiple
             // input element instance (e.g. multi-item listbox, checkbox list, radiobutton list)
 
-            string selectedBefore = this.SelectedColorHexValue;
+            string selectedBefore = this.SelectedColorName;
             // The posted value is the option value, which is a colour name for known colours and
-            // hex otherwise. selectedBefore is always hex, so a named selection compares unequal
-            // on every postback and is reported as changed.
+            // hex otherwise, the same form as SelectedColorName.
             string selectedAfter = postCollection[postDataKey];
 
             if (selectedBefore == null || selectedBefore.Equals(selectedAfter) == false)
