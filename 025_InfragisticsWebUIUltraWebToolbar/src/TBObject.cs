@@ -637,9 +637,9 @@ namespace Infragistics.WebUI.UltraWebToolbar
 
 				// Only a real change of the loaded Selected value updates the group. If the value
 				// is the same as before the load, the group's SelectedButton is left alone. A
-				// false value clears SelectedButton, even when the group had picked a different
-				// button.
-				if (val is bool && !val.Equals(selectedBefore))
+				// false value clears SelectedButton only when this button was selected before the
+				// load, so a button of the group restored as selected before it stays selected.
+				if (val is bool && !val.Equals(selectedBefore) && ((bool)val || true.Equals(selectedBefore)))
 					((TBButtonGroup)this.Parent).SelectedButton = ((bool)val) ? (TBarButton)this : null;
 			}
 		}

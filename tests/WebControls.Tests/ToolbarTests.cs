@@ -1,4 +1,5 @@
 using System;
+using System.Web.UI;
 using Infragistics.WebUI.UltraWebToolbar;
 using Xunit;
 
@@ -29,6 +30,33 @@ namespace WebControls.Tests
 			Assert.Contains("window.open(&#39;../Login/Logout.aspx&#39;,&#39;_top&#39;)", html);
 			Assert.Contains("InfragisticsMenu_DefaultStyle", html);
 			Assert.Contains("src=\"Divider.gif\"", html);
+		}
+
+		private static TBButtonGroup Group(params TBarButton[] buttons)
+		{
+			UltraWebToolbar tb = Render.OnPage(new UltraWebToolbar());
+			TBButtonGroup group = new TBButtonGroup();
+			tb.Items.Add(group);
+			foreach (TBarButton b in buttons)
+				group.Buttons.Add(b);
+			return group;
+		}
+
+		[Fact]
+		public void Toolbar_GroupKeepsItsSelectedButtonWhenAnUnselectedOneLoads()
+		{
+			// the page selects Week in its markup and sets Day unselected in code
+			TBarButton week = new TBarButton("Week"), day = new TBarButton("Day");
+			week.Selected = true;
+			Group(week, day);
+			day.Selected = false;
+
+			TBarButton week2 = new TBarButton("Week"), day2 = new TBarButton("Day");
+			week2.Selected = true;
+			TBButtonGroup group = Group(week2, day2);
+			((IStateManager)week2).LoadViewState(((IStateManager)week).SaveViewState());
+			((IStateManager)day2).LoadViewState(((IStateManager)day).SaveViewState());
+			Assert.Same(week2, group.SelectedButton);
 		}
 	}
 }
