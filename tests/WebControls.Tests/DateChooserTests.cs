@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Web.UI;
+using Infragistics.WebUI.WebDropDown;
 using Infragistics.WebUI.WebSchedule;
 using Xunit;
 
@@ -45,6 +46,19 @@ namespace WebControls.Tests
 
 			Assert.Equal(new DateTime(2024, 2, 15), Convert.ToDateTime(c.Value));
 			Assert.True(changed);
+		}
+
+		[Fact]
+		public void DropButton_KeepsAStyleChangedAfterTrackingStarts()
+		{
+			DropButton a = new WebDateChooser().DropButton;
+			a.Style.CssClass = "button";
+			((IStateManager)a).TrackViewState();
+			a.Style.CssClass = "pressed";
+
+			DropButton b = new WebDateChooser().DropButton;
+			((IStateManager)b).LoadViewState(((IStateManager)a).SaveViewState());
+			Assert.Equal("pressed", b.Style.CssClass);
 		}
 
 		private static WebCalendar Calendar()

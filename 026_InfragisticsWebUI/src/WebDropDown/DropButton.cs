@@ -441,14 +441,14 @@ namespace Infragistics.WebUI.WebDropDown
 			if (this.viewState != null)
 			{
 				((IStateManager)this.viewState).TrackViewState();
-				if(null != this.style)
-				{
-					((IStateManager)this.Style).TrackViewState();
-				}
-				if(null != this.hoverStyle)
-				{
-					((IStateManager)this.HoverStyle).TrackViewState();
-				}
+			}
+			if(null != this.style)
+			{
+				((IStateManager)this.Style).TrackViewState();
+			}
+			if(null != this.hoverStyle)
+			{
+				((IStateManager)this.HoverStyle).TrackViewState();
 			}
 		}
 
