@@ -52,10 +52,14 @@ namespace Infragistics.WebUI.WebNavBar
 					urls[j] = sb.Append(coreNames[i]).Append('_').Append(imageUrlSuffixes[j]).ToString();
 				}
 			
-				new ImageSettings(urls[0], urls[1], urls[2], urls[3]);
+				ImageSettings images = new ImageSettings(urls[0], urls[1], urls[2], urls[3]);
 
 				curr = new TBarButton();
 				curr.Key = coreNames[i];
+				curr.Image = images.Default;
+				curr.SelectedImage = images.Down;
+				curr.HoverImage = images.Hover;
+				curr.DisabledImage = images.Disabled;
 				// Tab indexes start at 1, so the three buttons get 1, 2 and 3.
 				curr.TabIndex = i+1;
 				curr.AutoPostBack = false;

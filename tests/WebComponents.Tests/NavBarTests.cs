@@ -53,5 +53,23 @@ namespace WebComponents.Tests
 			Assert.Equal(1, step.Step);
 			Assert.Equal(NavUnit.Rows, step.Unit);
 		}
+
+		// A disabled insert button whose page set only its own up image still shows the theme's
+		// disabled image.
+		[Fact]
+		public void DisabledInsertButtonWithItsOwnImageShowsTheThemesDisabledImage()
+		{
+			WebNavBar bar = new WebNavBar();
+			bar.ID = "nav";
+			new Page().Controls.Add(bar);
+			bar.Extension.Insert.Image = "insert.gif";
+			bar.Extension.Insert.Enabled = false;
+			bar.FindControl("tb");
+
+			StringWriter sw = new StringWriter();
+			bar.RenderControl(new HtmlTextWriter(sw));
+
+			Assert.Contains("src=\"/ig_common/images/NavBar/add_disabled.gif\"", sw.ToString());
+		}
 	}
 }
