@@ -1984,7 +1984,7 @@ namespace Infragistics.WebUI.UltraWebListbar
             {
 				string browserName = this.Page.Request.Browser.Browser;
 				string versionString = this.Page.Request.Browser.Version;
-				int major = Convert.ToInt32(versionString.Substring(0,1));
+				int major = Convert.ToInt32(versionString.Split('.')[0]);
 				int minor = (int)(this.Page.Request.Browser.MinorVersion * 10);
 				if (browserName == "IE" || browserName == "Netscape")
 				{
