@@ -165,6 +165,23 @@ namespace SageLink.Tests
         }
 
         [Fact]
+        public void AllowedMachineUpdatedWithItsOwnNameIsSaved()
+        {
+            SageAllowedMachinesManagerData machines = new SageAllowedMachinesManagerData();
+            machines.setSageAllowedMachinesManagerAdo(ado.getSageAllowedMachinesManagerAdo());
+            SageAllowedMachinesData machine = new SageAllowedMachinesData();
+            machine.setMachineName("PAYROLL-PC");
+            Assert.True(machines.save(ref machine));
+            SageAllowedMachinesData other = new SageAllowedMachinesData();
+            other.setMachineName("OFFICE-PC");
+            Assert.True(machines.save(ref other));
+
+            Assert.True(machines.update(machine));
+            other.setMachineName("PAYROLL-PC");
+            Assert.Throws<ArgumentException>(() => machines.update(other));
+        }
+
+        [Fact]
         public void LinkFailureIsLoggedForTheUser()
         {
             SageErrorsManagerData.LogError("Employee not found in Sage Payroll", ado, "ADMIN");

@@ -86,7 +86,7 @@ namespace Calrinix.Data
 				{
 					// Validation throws rather than returning false, so any rule failure reaches
 					// the caller as an ArgumentException before anything is stored.
-					this.validateData(data);
+					this.validateData(data, false);
 					saved = this.getSageAllowedMachinesManagerAdo().save(ref data);
 				}
 				catch(Exception e)
@@ -111,9 +111,9 @@ namespace Calrinix.Data
 			{
 				try
 				{
-					// Uniqueness is checked here as well, so an update that keeps the record's
-					// existing name is rejected if the store already counts that name.
-					this.validateData(data);
+					// Uniqueness is checked here as well, but a record that keeps its stored
+					// name is not counted against itself.
+					this.validateData(data, true);
 					saved = this.getSageAllowedMachinesManagerAdo().update(data);
 				}
 				catch(Exception e)
@@ -167,15 +167,18 @@ namespace Calrinix.Data
 		/// Validate the data object before saving or updating.
 		/// </summary>
 		/// <param name="data">SageAllowedMachinesData</param>
+		/// <param name="update">true when data is an existing record</param>
 		/// <returns>bool</returns>
-		private bool validateData(SageAllowedMachinesData data)
+		private bool validateData(SageAllowedMachinesData data, bool update)
 		{
 			if(data != null)
 			{
+				SageAllowedMachinesData stored = update ? getSageAllowedMachine(data.getID()) : null;
 				// The uniqueness check runs before the blank check, so a blank name that already
 				// exists reports "must be unique". A null name passes this check and then throws
 				// NullReferenceException on Length.
-				if(isUniqueMachineName(data.getMachineName()) == false)
+				if((stored == null || stored.getMachineName() != data.getMachineName())
+					&& isUniqueMachineName(data.getMachineName()) == false)
 				{
 					throw new ArgumentException("The machine name must be unique.", "Machine Name");
 				}
