@@ -53,6 +53,27 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void StarterBeforeTheMonthsFirstRuleTakesTheEarlierMonthsRule()
+        {
+            EntitlementsData may = Rule(5, 15, 8);
+            EntitlementsData june = Rule(6, 20, 6);
+            Assert.True(rules.save(ref may));
+            Assert.True(rules.save(ref june));
+            EmployeeData employee = EmployeeTests.NewEmployee(ado, "Junestart");
+            EmployeeEntitlementManagerData entitlements = new EmployeeEntitlementManagerData();
+            entitlements.setEmployeeEntitlementManagerAdo(ado.getEmployeeEntitlementManagerAdo());
+            EmployeeHolidayYearManagerData years = new EmployeeHolidayYearManagerData();
+            years.setEmployeeHolidayYearManagerAdo(ado.getEmployeeHolidayYearManagerAdo());
+            DateTime start = new DateTime(DateTime.Today.Year, 6, 3);    // seed: holiday year of the current calendar year
+
+            Assert.True(entitlements.createHolidayEntitlement(employee.getID(), start));
+            Assert.True(years.createHolidayYear(employee.getID(), start));
+
+            Assert.Equal(8, entitlements.getEntitlement(employee.getID(), "Holiday").getEntitlement());
+            Assert.Equal(8, years.getHolidayEntitlement(employee.getID(), start));
+        }
+
+        [Fact]
         public void RuleDateMustExistAndBeUnique()
         {
             EntitlementsData first = Rule(7, 1, 10);

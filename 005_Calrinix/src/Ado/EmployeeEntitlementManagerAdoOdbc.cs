@@ -287,20 +287,23 @@ namespace Calrinix.Ado
 				// to give this person. It goes by month and day - Starting from the highest month and day of
 				// start end work backwards until we match or exceed the start date.
 
-				// select the entitlement based on the beginning of the month until the day we fall into
-				string sQuery =	"SELECT [normalEntitlement] FROM [entitlements] WHERE [month] = ? AND [day] <= ? ORDER BY [day] DESC";
+				// select the entitlement based on the beginning of the month until the day we fall into,
+				// else on the latest row of an earlier month
+				string sQuery =	"SELECT [normalEntitlement] FROM [entitlements] WHERE ([month] = ? AND [day] <= ?) OR [month] < ? ORDER BY [month] DESC, [day] DESC";
 				// Example: a start date of 20 March binds month 3 and day 20, taking the
-				// normalEntitlement of the March row with the latest day from 1 to 20.
+				// normalEntitlement of the March row with the latest day from 1 to 20, or with
+				// none of those the latest row of January or February.
 				cmd = this.getCommand();
 				cmd.CommandText = sQuery;
 				cmd.Parameters.Add("month", OdbcType.Int).Value = startDate.Month;
 				cmd.Parameters.Add("day", OdbcType.Int).Value = startDate.Day;
+				cmd.Parameters.Add("earlierMonth", OdbcType.Int).Value = startDate.Month;
 
 				double dEntitlement = 0f;
 				object obj = cmd.ExecuteScalar();
 
-				// No matching rows returns no value, e.g. a 1 March start when the first
-				// March row is day 15. The entitlement then stays 0 and a row is still inserted.
+				// No matching rows returns no value, e.g. a 1 January start when the first
+				// January row is day 15. The entitlement then stays 0 and a row is still inserted.
 				if (obj != null && obj != System.DBNull.Value)
 					dEntitlement = double.Parse(obj.ToString());
 

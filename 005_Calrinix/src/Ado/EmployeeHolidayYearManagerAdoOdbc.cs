@@ -508,11 +508,11 @@ namespace Calrinix.Ado
 			{
 				// This gives the pro-rata entitlement for a year starting on this date. It is the
 				// smallest value among rows for the start month whose day is on or before the
-				// start day. Month and day are integers, so they are formatted straight into the
-				// text.
+				// start day and rows of earlier months. Month and day are integers, so they are
+				// formatted straight into the text.
 				string sql = string.Format(
 					"SELECT MIN([proRataEntitlement]) FROM [entitlements] " +
-					"WHERE [month] = {0} AND [day] <= {1}",
+					"WHERE ([month] = {0} AND [day] <= {1}) OR [month] < {0}",
 					startDate.Month, startDate.Day);
 
 				cmd = this.getCommand();
