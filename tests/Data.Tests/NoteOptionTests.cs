@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using Calrinix.Ado;
 using Calrinix.Data;
@@ -82,6 +83,17 @@ namespace Data.Tests
         public void OptionExportWithoutAFileIsNoSuccess()
         {
             Assert.False(options.exportToXml(""));
+        }
+
+        [Fact]
+        public void ExportedOptionsReadBackWithTheirType()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            Assert.True(options.exportToXml(file));
+
+            OptionData holiday = options.readFromXml(file).Cast<OptionData>().Single(o => o.getID() == 68);    // seed: Holiday
+            File.Delete(file);
+            Assert.Equal(options.getOption(68).getTypeID(), holiday.getTypeID());
         }
 
         [Fact]

@@ -234,8 +234,8 @@ namespace Calrinix.Data
         }
 
         /// <summary>
-        /// A missing file gives an empty list rather than an error. Each element's id must parse as
-        /// Int64, and inUse and canDelete as Boolean ("True" or "False" in any case). A bad value
+        /// A missing file gives an empty list rather than an error. Each element's id and typeID must
+        /// parse as Int64, and inUse and canDelete as Boolean ("True" or "False" in any case). A bad value
         /// throws FormatException and stops the whole read.
         /// </summary>
         public ArrayList readFromXml(String file)
@@ -259,6 +259,7 @@ namespace Calrinix.Data
                             option = new OptionData();
 
                             option.setID(Int64.Parse(parser.getID(element)));
+                            option.setTypeID(Int64.Parse(parser.getTypeID(element)));
                             option.setName(parser.getName(element));
                             option.setInUse(Boolean.Parse(parser.getInUse(element)));
                             option.setCanDelete(Boolean.Parse(parser.getCanDelete(element)));
