@@ -198,6 +198,36 @@ namespace Desktop.Tests
             }
             Assert.Equal(employee.getEmployeeID(), employees.getEmployee(employee.getID()).getEmployeeID());
         }
+
+        /// <summary>
+        /// The employee shown was deleted meanwhile (by another user), so Main Details comes up blank: what is typed
+        /// there is saved as one new employee, with the address under that employee, and saving again updates it.
+        /// </summary>
+        [Fact]
+        public void MainDetailsTypedForADeletedEmployeeAreOneNewEmployee()
+        {
+            EmployeeData gone = NewEmployee(Screen.Unique("Gone"));
+            Assert.True(employees.delete(gone.getID()));
+            string employeeID = Screen.Unique("E");
+
+            using (new MessageBoxAnswerer())
+            using (EmployeeScreen screen = new EmployeeScreen(db, gone, "employeeMainDetailsItem"))
+            {
+                screen.Field<UltraTextEditor>("employeeMainDetails", "employeeID").Text = employeeID;
+                screen.Field<Control>("employeeMainDetails", "surname").Text = "Newman";
+                screen.Field<UltraTextEditor>("employeeMainDetails", "address1").Text = "1 Mill Lane";
+                Assert.True(screen.Control.saveEmployee(false));
+                screen.Field<Control>("employeeMainDetails", "surname").Text = "Newmann";
+                Assert.True(screen.Control.saveEmployee(false));
+            }
+
+            EmployeeData saved = employees.getEmployee(employeeID);
+            Assert.Equal("Newmann", saved.getSurname());
+            EmployeeContactDetailsManagerData contacts = new EmployeeContactDetailsManagerData();
+            contacts.setEmployeeContactDetailsManagerAdo(db.Ado.getEmployeeContactDetailsManagerAdo());
+            Assert.Equal("1 Mill Lane", contacts.getMainContactDetails(saved.getID()).getAddress1());
+        }
+
         [Fact]
         public void BenefitAddedOnItsPanelIsSaved()
         {

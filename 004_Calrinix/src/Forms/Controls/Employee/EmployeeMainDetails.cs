@@ -1490,6 +1490,9 @@ namespace Calrinix.Forms.Controls.Employee
                     else
                     {
                         changed = manager.save(ref data);
+                        // The new record's key is kept, so the media and contact details below and
+                        // later saves belong to it.
+                        Tag = employeeKey = data.getID();
                     }
 
                     // A failed save leaves the flag set. The media and contact sections are then
@@ -1521,7 +1524,7 @@ namespace Calrinix.Forms.Controls.Employee
                 {
                     isUpdate = false;
                     data = new EmployeeMediaData();
-                    // For a record not yet loaded, Tag is null or 0L, so employeeKey is 0 here.
+                    // For a new employee, employeeKey is the key the main details were just saved under.
                     data.setCalrinixID(employeeKey);
                 }
                 else
