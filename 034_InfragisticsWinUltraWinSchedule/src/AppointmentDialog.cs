@@ -2068,9 +2068,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 				}
 
-				// The user is asked only when this form has focus, where reloading could discard
-				// edits. Otherwise the dialog reloads silently.
-				if ( Focused == true )
+				// The user is asked only when the focus is within this form, where reloading could
+				// discard edits. Otherwise the dialog reloads silently.
+				if ( ContainsFocus == true )
 				{
 					if ( isDeleting == false )
 					{

@@ -78,6 +78,43 @@ namespace WinComponents.Tests
 			}
 		}
 
+		[Fact]
+		public void AChangeElsewhereWhileTypingInTheDialogAsksAndKeepsTheEditsOnNo()
+		{
+			UltraCalendarInfo calendar = new UltraCalendarInfo();
+			DateTime day = DateTime.Today.AddDays( 7 );
+			Appointment appointment = calendar.Appointments.Add( day.AddHours( 9 ), day.AddHours( 10 ), "Review" );
+
+			// Answers the "contents have changed" prompt with No, as the user would, and notes that it came.
+			bool asked = false;
+			using ( AppointmentDialog dialog = new AppointmentDialog( calendar, appointment, true ) )
+			using ( Timer timer = new Timer() )
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					for ( int i = Application.OpenForms.Count - 1; i >= 0; i-- )
+						if ( Application.OpenForms[ i ] != dialog )
+						{
+							asked = true;
+							Application.OpenForms[ i ].DialogResult = DialogResult.No;
+						}
+				};
+				timer.Start();
+				dialog.Show();
+				TextBox subject = Field<TextBox>( dialog, "txtSubject" );
+				subject.Focus();
+				Application.DoEvents();
+				subject.Text = "Annual review";
+
+				appointment.Location = "Room 2";
+				Application.DoEvents();
+
+				Assert.True( asked );
+				Assert.Equal( "Annual review", subject.Text );
+			}
+		}
+
 		[Theory]
 		[InlineData( RecurrencePatternDaysOfWeek.All )]
 		[InlineData( RecurrencePatternDaysOfWeek.AllWeekdays )]
