@@ -21,5 +21,22 @@ namespace WebLibraries.Tests
             Assert.True(((IPostBackDataHandler)list).LoadPostData("ddlColour", post));
             Assert.Equal("Red", list.SelectedColorName);
         }
+
+        [Fact]
+        public void SelectedColourDeclaredBeforeItsUserDefinedColoursIsKept()
+        {
+            // As the page parser builds the markup: the tag's properties first, then its <Color> children.
+            ColoredDropDown list = new ColoredDropDown();
+            list.Palette = HtmlColorDropDownPalette.UserDefined;
+            list.SelectedColorName = "Red";
+            foreach (string value in new[] { "Blue", "Red" })
+            {
+                ColorItemHelper child = new ColorItemHelper();
+                child.Value = value;
+                ((IParserAccessor)list).AddParsedSubObject(child);
+            }
+            Assert.Equal("Red", list.SelectedColorName);
+        }
+
     }
 }

@@ -75,14 +75,15 @@ namespace ServerControls.ColoredDropDown
         {
             // Only colours found in the current palette are stored; any other value, including a
             // valid colour outside the palette, becomes Color.Empty. Equality is Color equality,
-            // so a named colour and an unnamed colour with the same RGB may not match.
+            // so a named colour and an unnamed colour with the same RGB may not match. A palette with
+            // no colours yet keeps the value: markup sets it before its <Color> children are added.
             set
             {
                 // check if the color specified is in the collection of available colors
                 ColorCollection colors = GetColorPalette();
-                if (colors.Contains(value) == true)
+                if (colors.Contains(value) == true || colors.Count == 0)
                 {
-                    // its found, set the color
+                    // its found (or there is nothing yet to check against), set the color
                     ViewState["SelectedColor"] = value;
                 }
                 else
