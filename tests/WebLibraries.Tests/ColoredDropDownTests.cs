@@ -38,5 +38,21 @@ namespace WebLibraries.Tests
             Assert.Equal("Red", list.SelectedColorName);
         }
 
+        [Fact]
+        public void AutoPostBackOfAChangedColourRaisesColorChangedOnce()
+        {
+            ColoredDropDown list = new ColoredDropDown();
+            list.AutoPostBack = true;
+            list.SelectedColor = Color.Blue;
+            int raised = 0;
+            list.ColorChanged += delegate { raised++; };
+            NameValueCollection post = new NameValueCollection();
+            post["ddlColour"] = "Red";
+            // The page's order: post data, its changed event, then the post back event.
+            if (((IPostBackDataHandler)list).LoadPostData("ddlColour", post))
+                ((IPostBackDataHandler)list).RaisePostDataChangedEvent();
+            ((IPostBackEventHandler)list).RaisePostBackEvent("colorChanged");
+            Assert.Equal(1, raised);
+        }
     }
 }

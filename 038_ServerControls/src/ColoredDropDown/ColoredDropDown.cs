@@ -40,6 +40,9 @@ namespace ServerControls.ColoredDropDown
 
         protected System.Collections.Specialized.StringDictionary _customAttributes;
 
+        // set once ColorChanged has been raised from changed post data in this request
+        private bool _colorChangedFromPostData;
+
         public delegate void HtmlDropDownEventHandler(object sender, HtmlColorDropDownEventArgs e);
 
 
@@ -580,6 +583,7 @@ namespace ServerControls.ColoredDropDown
         {
             // This gets called if the postback data was different from the previous, even if this control
             // did not cause the invokation
+            _colorChangedFromPostData = true;
             OnColorChanged(EventArgs.Empty);
 
         }
@@ -595,9 +599,9 @@ namespace ServerControls.ColoredDropDown
         /// <param name="eventArgument">eventArgument to indicate that the color was changed</param> 
         public void RaisePostBackEvent(string eventArgument)
         {
-            // With AutoPostBack on, ColorChanged can fire twice in one request: once from this
-            // call and once from changed post data.
-            if (eventArgument == "colorChanged")
+            // With AutoPostBack on, the changed post data has already raised ColorChanged, so it is
+            // raised here only when it has not been.
+            if (eventArgument == "colorChanged" && !_colorChangedFromPostData)
             {
                 OnColorChanged(EventArgs.Empty);
             }
