@@ -1412,11 +1412,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 			object webComponentState = null;
 			object styleState = null;
 			object customState = null;
+			object comboStyleState = null;
 
 			webComponentState = base.SaveViewState();
 
 			if ( this.HasStyle )
 				styleState = ((IStateManager)this.PagerStyle).SaveViewState();
+
+			if ( this.HasComboStyle )
+				comboStyleState = ((IStateManager)this.ComboStyle).SaveViewState();
 
 			if ( this.CustomLabels != null )
 			{
@@ -1439,8 +1443,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 					customState = null;
 			}
 				
-			if ( webComponentState != null || styleState != null || customState != null )
-				return new object[] {webComponentState, styleState, customState};
+			if ( webComponentState != null || styleState != null || customState != null || comboStyleState != null )
+				return new object[] {webComponentState, styleState, customState, comboStyleState};
 
 			return null;
 		}
@@ -1456,7 +1460,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			arrState = (object[])savedState;
 
-			if (arrState.Length != 3)
+			if (arrState.Length != 4)
 				throw new ArgumentException ( SR.GetString("LE_InvalidViewstate") );
 			
 			if (arrState[0] != null)
@@ -1467,6 +1471,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 			if (arrState[2] != null)
 				this.customLabels = (ArrayList)arrState[2];
+
+			if (arrState[3] != null)
+				((IStateManager)this.ComboStyle).LoadViewState(arrState[3]);
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -1476,6 +1483,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 			base.TrackViewState();
 			if ( this.HasStyle )
 				((IStateManager)this.PagerStyle).TrackViewState();
+			if ( this.HasComboStyle )
+				((IStateManager)this.ComboStyle).TrackViewState();
 			if ( this.CustomLabels != null && this.CustomLabels is IStateManager )
 				((IStateManager)this.CustomLabels).TrackViewState();
 		}

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
 
@@ -56,5 +58,18 @@ namespace WebControls.Tests
 			Assert.Contains(">2026-06-01</td>", html);
 			Assert.Contains("igtbl_initGrid('webGrid',['Id','Username','Expires'],'getDetails'", html);
 		}
+
+		[Fact]
+		public void Pager_ComboStyleSetInCode_ComesBackOnPostBack()
+		{
+			UltraWebGrid a = Render.OnPage(new UltraWebGrid());
+			Render.Track(a);
+			a.DisplayLayout.Pager.ComboStyle.BackColor = Color.Red;
+			UltraWebGrid b = Render.OnPage(new UltraWebGrid());
+			Render.Track(b);
+			Render.MoveViewState(a, b);
+			Assert.Equal(Color.Red, b.DisplayLayout.Pager.ComboStyle.BackColor);
+		}
+
 	}
 }
