@@ -1427,7 +1427,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 				customState = new ArrayList();
 
 				IEnumerator it = this.CustomLabels.GetEnumerator();
-				it.Reset();
+				// a fresh enumerator already stands before the first label; iterator methods do not support Reset
+				try
+				{
+					it.Reset();
+				}
+				catch ( System.NotSupportedException )
+				{
+				}
 				while ( it.MoveNext() )
 				{
 					if ( it.Current is string )

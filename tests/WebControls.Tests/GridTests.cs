@@ -71,5 +71,22 @@ namespace WebControls.Tests
 			Assert.Equal(Color.Red, b.DisplayLayout.Pager.ComboStyle.BackColor);
 		}
 
+		private static IEnumerable PageLabels()
+		{
+			yield return "A-M";
+			yield return "N-Z";
+		}
+
+		[Fact]
+		public void Pager_CustomLabelsFromAnIterator_AreSavedAndComeBack()
+		{
+			UltraWebGrid a = Render.OnPage(new UltraWebGrid());
+			Render.Track(a);
+			a.DisplayLayout.Pager.CustomLabels = PageLabels();
+			UltraWebGrid b = Render.OnPage(new UltraWebGrid());
+			Render.Track(b);
+			Render.MoveViewState(a, b);
+			Assert.Equal(new ArrayList { "A-M", "N-Z" }, (ArrayList)b.DisplayLayout.Pager.CustomLabels);
+		}
 	}
 }
