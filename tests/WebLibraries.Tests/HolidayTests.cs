@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Odbc;
 using BusinessRules.Common;
 using BusinessRules.Employee;
 using BusinessRules.SystemTables;
@@ -69,6 +70,51 @@ namespace WebLibraries.Tests
             Assert.Equal(TestDatabase.Employee, read.Employee.Id);
             Assert.Equal(new DateTime(2031, 3, 4), read.DateTo);
             Assert.Equal("Recorded by test", read.Comments);
+        }
+
+        // a job saved as new is written where jobs are read (employeeJob) and read back as the employee's current job
+        [Fact]
+        public void JobIsWrittenAndReadBack()
+        {
+            clsEmployeeJob job = new clsEmployeeJob();
+            job.Employee = new clsEmployee(TestDatabase.Employee);
+            job.DateFrom = new DateTime(2031, 4, 1);
+            job.Position = "12";
+            job.Update(true);
+
+            clsEmployeeJob read = new clsEmployeeJob(TestDatabase.Employee);
+
+            Assert.True(read.IsPersisted);
+            Assert.Equal(new DateTime(2031, 4, 1), read.DateFrom);
+            Assert.Equal("12", read.Position);
+        }
+
+        // a job read, changed and saved keeps the change, and the columns the web does not read (pay) stay as stored
+        [Fact]
+        public void JobChangeIsSavedAndKeepsThePay()
+        {
+            using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
+            {
+                connection.Open();
+                new OdbcCommand("INSERT INTO [employeeJob] ([id], [calrinixID], [startDate], [jobID], [reasonID], [normalHours], [basicPay], [payPeriodID], [reportsTo], [departmentID], [locationID], [absenceCostPerDay]) "
+                    + "VALUES (902, 102, '2030-01-01 00:00:00', 12, 0, 37.5, 21000, 39, 0, 46, 44, 80)", connection).ExecuteNonQuery();
+            }
+            clsEmployeeJob job = new clsEmployeeJob(TestDatabase.Manager);
+            job.Position = "14";
+            job.Update(false);
+
+            using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
+            {
+                connection.Open();
+                using (OdbcDataReader stored = new OdbcCommand("SELECT [jobID], [basicPay], [payPeriodID], [absenceCostPerDay] FROM [employeeJob] WHERE [id] = 902", connection).ExecuteReader())
+                {
+                    Assert.True(stored.Read());
+                    Assert.Equal(14, Convert.ToInt32(stored[0]));
+                    Assert.Equal(21000.0, Convert.ToDouble(stored[1]));
+                    Assert.Equal(39, Convert.ToInt32(stored[2]));
+                    Assert.Equal(80.0, Convert.ToDouble(stored[3]));
+                }
+            }
         }
 
         // 002 writes holiday years to EmployeeHolidayYears and reads them from employeeHolidayYear under both column

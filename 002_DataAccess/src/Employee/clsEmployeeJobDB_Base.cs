@@ -219,37 +219,18 @@ namespace DataAccess.Employee
                     id = createdEmployeeJob.Id + 1;
                 }
             
-                string sql = "INSERT INTO [EmployeeJobs] (" + 
+                string sql = "INSERT INTO [" + _TableName + "] (" + 
                     "[id], " + 
-                    "[empid], " + 
-                    "[datefrom], " + 
-                    "[dateto], " + 
-                    "[position], " + 
+                    "[calrinixID], " + 
+                    "[startDate], " + 
+                    "[endDate], " + 
+                    "[jobID], " + 
                     "[notes], " + 
-                    "[changereason], " + 
-                    "[SalaryBand], " + 
-                    "[Shift], " + 
-                    "[HoursPerWeek], " + 
-                    "[Department], " + 
-                    "[Location], " + 
-                    "[ReportsTo], " + 
-                    "[UserDefChar1], " + 
-                    "[UserDefChar2], " + 
-                    "[UserDefChar3], " + 
-                    "[UserDefChar4], " + 
-                    "[UserDefChar5], " + 
-                    "[UserDefChar6], " + 
-                    "[UserDefChar7], " + 
-                    "[UserDefChar8], " + 
-                    "[UserDefChar9], " + 
-                    "[UserDefChar10], " + 
-                    "[UserDefNumber1], " + 
-                    "[UserDefNumber2], " + 
-                    "[UserDefNumber3], " + 
-                    "[UserDefNumber4], " + 
-                    "[UserDefNumber5]," +
-                    "[FTEValue]," +
-                    "[Division]) VALUES (" + 
+                    "[reasonID], " + 
+                    "[normalHours], " + 
+                    "[departmentID], " + 
+                    "[locationID], " + 
+                    "[ReportsTo]) VALUES (" + 
                     _db.CreateSqlParameterName(IdColumnName) + ", " + 
                     _db.CreateSqlParameterName("Empid") + ", " + 
                     _db.CreateSqlParameterName("Datefrom") + ", " + 
@@ -257,29 +238,10 @@ namespace DataAccess.Employee
                     _db.CreateSqlParameterName("Position") + ", " + 
                     _db.CreateSqlParameterName("Notes") + ", " + 
                     _db.CreateSqlParameterName("Changereason") + ", " + 
-                    _db.CreateSqlParameterName("SalaryBand") + ", " + 
-                    _db.CreateSqlParameterName("Shift") + ", " + 
                     _db.CreateSqlParameterName("HoursPerWeek") + ", " + 
                     _db.CreateSqlParameterName("Department") + ", " + 
                     _db.CreateSqlParameterName("Location") + ", " + 
-                    _db.CreateSqlParameterName(ReportsToColumnName) + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar1") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar2") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar3") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar4") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar5") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar6") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar7") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar8") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar9") + ", " + 
-                    _db.CreateSqlParameterName("UserDefChar10") + ", " + 
-                    _db.CreateSqlParameterName("UserDefNumber1") + ", " + 
-                    _db.CreateSqlParameterName("UserDefNumber2") + ", " + 
-                    _db.CreateSqlParameterName("UserDefNumber3") + ", " + 
-                    _db.CreateSqlParameterName("UserDefNumber4") + ", " + 
-                    _db.CreateSqlParameterName("UserDefNumber5") + ", " +
-                    _db.CreateSqlParameterName("FTEValue") + ", " +
-                    _db.CreateSqlParameterName("Division") + ")";
+                    _db.CreateSqlParameterName(ReportsToColumnName) + ")";
                 IDbCommand cmd = _db.CreateCommand(sql);
 
                 AddParameter(cmd, IdColumnName, id);
@@ -289,29 +251,10 @@ namespace DataAccess.Employee
                 AddParameter(cmd, "Position", value.Position);
                 AddParameter(cmd, "Notes", value.Notes);
                 AddParameter(cmd, "Changereason", value.Changereason);
-                AddParameter(cmd, "SalaryBand", value.SalaryBand);
-                AddParameter(cmd, "Shift", value.Shift);
                 AddParameter(cmd, "HoursPerWeek", value.IsHoursPerWeekNull ? DBNull.Value : (object)value.HoursPerWeek);
                 AddParameter(cmd, "Department", value.Department);
                 AddParameter(cmd, "Location", value.Location);
                 AddParameter(cmd, ReportsToColumnName, value.ReportsTo);
-                AddParameter(cmd, "UserDefChar1", value.UserDefChar1);
-                AddParameter(cmd, "UserDefChar2", value.UserDefChar2);
-                AddParameter(cmd, "UserDefChar3", value.UserDefChar3);
-                AddParameter(cmd, "UserDefChar4", value.UserDefChar4);
-                AddParameter(cmd, "UserDefChar5", value.UserDefChar5);
-                AddParameter(cmd, "UserDefChar6", value.UserDefChar6);
-                AddParameter(cmd, "UserDefChar7", value.UserDefChar7);
-                AddParameter(cmd, "UserDefChar8", value.UserDefChar8);
-                AddParameter(cmd, "UserDefChar9", value.UserDefChar9);
-                AddParameter(cmd, "UserDefChar10", value.UserDefChar10);
-                AddParameter(cmd, "UserDefNumber1", value.IsUserDefNumber1Null ? DBNull.Value : (object)value.UserDefNumber1);
-                AddParameter(cmd, "UserDefNumber2", value.IsUserDefNumber2Null ? DBNull.Value : (object)value.UserDefNumber2);
-                AddParameter(cmd, "UserDefNumber3", value.IsUserDefNumber3Null ? DBNull.Value : (object)value.UserDefNumber3);
-                AddParameter(cmd, "UserDefNumber4", value.IsUserDefNumber4Null ? DBNull.Value : (object)value.UserDefNumber4);
-                AddParameter(cmd, "UserDefNumber5", value.IsUserDefNumber5Null ? DBNull.Value : (object)value.UserDefNumber5);
-                AddParameter(cmd, "FTEValue", value.FTEValue);
-                AddParameter(cmd, "Division", value.Division);
 
                 cmd.ExecuteNonQuery();
 
@@ -333,36 +276,17 @@ namespace DataAccess.Employee
         {
             try
             {
-                string sql = "UPDATE [EmployeeJobs] SET " + 
-                    "[empid]=" + _db.CreateSqlParameterName("Empid") + ", " +
-                    "[Datefrom]=" + _db.CreateSqlParameterName("Datefrom") + ", " +
-                    "[dateto]=" + _db.CreateSqlParameterName("Dateto") + ", " +
-                    "[position]=" + _db.CreateSqlParameterName("Position") + ", " +
+                string sql = "UPDATE [" + _TableName + "] SET " + 
+                    "[calrinixID]=" + _db.CreateSqlParameterName("Empid") + ", " +
+                    "[startDate]=" + _db.CreateSqlParameterName("Datefrom") + ", " +
+                    "[endDate]=" + _db.CreateSqlParameterName("Dateto") + ", " +
+                    "[jobID]=" + _db.CreateSqlParameterName("Position") + ", " +
                     "[notes]=" + _db.CreateSqlParameterName("Notes") + ", " +
-                    "[changereason]=" + _db.CreateSqlParameterName("Changereason") + ", " +
-                    "[SalaryBand]=" + _db.CreateSqlParameterName("SalaryBand") + ", " +
-                    "[Shift]=" + _db.CreateSqlParameterName("Shift") + ", " +
-                    "[HoursPerWeek]=" + _db.CreateSqlParameterName("HoursPerWeek") + ", " +
-                    "[Department]=" + _db.CreateSqlParameterName("Department") + ", " +
-                    "[Location]=" + _db.CreateSqlParameterName("Location") + ", " +
-                    "[ReportsTo]=" + _db.CreateSqlParameterName(ReportsToColumnName) + ", " +
-                    "[UserDefChar1]=" + _db.CreateSqlParameterName("UserDefChar1") + ", " +
-                    "[UserDefChar2]=" + _db.CreateSqlParameterName("UserDefChar2") + ", " +
-                    "[UserDefChar3]=" + _db.CreateSqlParameterName("UserDefChar3") + ", " +
-                    "[UserDefChar4]=" + _db.CreateSqlParameterName("UserDefChar4") + ", " +
-                    "[UserDefChar5]=" + _db.CreateSqlParameterName("UserDefChar5") + ", " +
-                    "[UserDefChar6]=" + _db.CreateSqlParameterName("UserDefChar6") + ", " +
-                    "[UserDefChar7]=" + _db.CreateSqlParameterName("UserDefChar7") + ", " +
-                    "[UserDefChar8]=" + _db.CreateSqlParameterName("UserDefChar8") + ", " +
-                    "[UserDefChar9]=" + _db.CreateSqlParameterName("UserDefChar9") + ", " +
-                    "[UserDefChar10]=" + _db.CreateSqlParameterName("UserDefChar10") + ", " +
-                    "[UserDefNumber1]=" + _db.CreateSqlParameterName("UserDefNumber1") + ", " +
-                    "[UserDefNumber2]=" + _db.CreateSqlParameterName("UserDefNumber2") + ", " +
-                    "[UserDefNumber3]=" + _db.CreateSqlParameterName("UserDefNumber3") + ", " +
-                    "[UserDefNumber4]=" + _db.CreateSqlParameterName("UserDefNumber4") + ", " +
-                    "[UserDefNumber5]=" + _db.CreateSqlParameterName("UserDefNumber5") + ", " +
-                    "[FTEValue]=" + _db.CreateSqlParameterName("FTEValue") + ", " +
-                    "[Division]=" + _db.CreateSqlParameterName("Division") + " WHERE [id]=" + _db.CreateSqlParameterName(IdColumnName);
+                    "[reasonID]=" + _db.CreateSqlParameterName("Changereason") + ", " +
+                    "[normalHours]=" + _db.CreateSqlParameterName("HoursPerWeek") + ", " +
+                    "[departmentID]=" + _db.CreateSqlParameterName("Department") + ", " +
+                    "[locationID]=" + _db.CreateSqlParameterName("Location") + ", " +
+                    "[ReportsTo]=" + _db.CreateSqlParameterName(ReportsToColumnName) + " WHERE [id]=" + _db.CreateSqlParameterName(IdColumnName);
                 IDbCommand cmd = _db.CreateCommand(sql);
 
                 AddParameter(cmd, "Empid", value.Empid);
@@ -371,29 +295,10 @@ namespace DataAccess.Employee
                 AddParameter(cmd, "Position", value.Position);
                 AddParameter(cmd, "Notes", value.Notes);
                 AddParameter(cmd, "Changereason", value.Changereason);
-                AddParameter(cmd, "SalaryBand", value.SalaryBand);
-                AddParameter(cmd, "Shift", value.Shift);
                 AddParameter(cmd, "HoursPerWeek", value.IsHoursPerWeekNull ? DBNull.Value : (object)value.HoursPerWeek);
                 AddParameter(cmd, "Department", value.Department);
                 AddParameter(cmd, "Location", value.Location);
                 AddParameter(cmd, ReportsToColumnName, value.ReportsTo);
-                AddParameter(cmd, "UserDefChar1", value.UserDefChar1);
-                AddParameter(cmd, "UserDefChar2", value.UserDefChar2);
-                AddParameter(cmd, "UserDefChar3", value.UserDefChar3);
-                AddParameter(cmd, "UserDefChar4", value.UserDefChar4);
-                AddParameter(cmd, "UserDefChar5", value.UserDefChar5);
-                AddParameter(cmd, "UserDefChar6", value.UserDefChar6);
-                AddParameter(cmd, "UserDefChar7", value.UserDefChar7);
-                AddParameter(cmd, "UserDefChar8", value.UserDefChar8);
-                AddParameter(cmd, "UserDefChar9", value.UserDefChar9);
-                AddParameter(cmd, "UserDefChar10", value.UserDefChar10);
-                AddParameter(cmd, "UserDefNumber1", value.IsUserDefNumber1Null ? DBNull.Value : (object)value.UserDefNumber1);
-                AddParameter(cmd, "UserDefNumber2", value.IsUserDefNumber2Null ? DBNull.Value : (object)value.UserDefNumber2);
-                AddParameter(cmd, "UserDefNumber3", value.IsUserDefNumber3Null ? DBNull.Value : (object)value.UserDefNumber3);
-                AddParameter(cmd, "UserDefNumber4", value.IsUserDefNumber4Null ? DBNull.Value : (object)value.UserDefNumber4);
-                AddParameter(cmd, "UserDefNumber5", value.IsUserDefNumber5Null ? DBNull.Value : (object)value.UserDefNumber5);
-                AddParameter(cmd, "FTEValue", value.FTEValue);
-                AddParameter(cmd, "Division", value.Division);
                 AddParameter(cmd, IdColumnName, value.Id);
 
                 cmd.ExecuteNonQuery();
