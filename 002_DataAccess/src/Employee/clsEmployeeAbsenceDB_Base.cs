@@ -114,7 +114,7 @@ namespace DataAccess.Employee
 				public DataTable GetAsDataTable(string whereSql, string orderBySql)
 				{
 						int tmp = -1;
-						return GetAsDataTable(false, 0, String.Empty, whereSql, orderBySql, 0, Int32.MaxValue, ref tmp);
+						return GetAsDataTable(false, 0, AbsenceIDColumnName + ", " + EmpidColumnName + ", " + DatefromColumnName + ", " + DatetoColumnName + ", " + NoofdaysColumnName + ", " + CategoryColumnName + ", " + AbsreasonColumnName + ", " + CommentsColumnName + ", requestid", whereSql, orderBySql, 0, Int32.MaxValue, ref tmp);
 				}
 
 				public DataTable GetAsDataTable(bool distinct, int top, string select, string whereSql, string orderBySql)
