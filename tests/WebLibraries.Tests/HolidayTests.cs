@@ -72,6 +72,33 @@ namespace WebLibraries.Tests
             Assert.Equal("Recorded by test", read.Comments);
         }
 
+        // the absences listed are those of the period set (start on or after FromDate, end on or before ToDate)
+        [Fact]
+        public void AbsenceSetListsThePeriodSet()
+        {
+            foreach (int year in new[] { 2034, 2035 })
+            {
+                clsEmployeeAbsence absence = new clsEmployeeAbsence();
+                absence.Employee = new clsEmployee(TestDatabase.Manager);
+                absence.DateFrom = new DateTime(year, 2, 6);
+                absence.DateTo = new DateTime(year, 2, 7);
+                absence.Noofdays = 2;
+                absence.CategoryID = 69;
+                absence.AbsReason = 13;
+                absence.Comments = "In " + year;
+                absence.Update(true);
+            }
+            clsEmployeeAbsenceSet absences = new clsEmployeeAbsenceSet();
+            absences.EmployeeId = TestDatabase.Manager;
+            absences.FromDate = new DateTime(2034, 1, 1);
+            absences.ToDate = new DateTime(2034, 12, 31);
+
+            DataTable period = absences.CreateTable();
+
+            Assert.Single(period.Rows);
+            Assert.Equal("In 2034", period.Rows[0]["notes"]);
+        }
+
         // a job saved as new is written where jobs are read (employeeJob) and read back as the employee's current job
         [Fact]
         public void JobIsWrittenAndReadBack()

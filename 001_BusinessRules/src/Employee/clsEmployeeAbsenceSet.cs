@@ -79,6 +79,27 @@ namespace BusinessRules.Employee
 				lWhere = lWhere + "reasonid=" + _AbsenceReason;
 			}
 
+			// The period, as the absence list reads it: starting on or after FromDate, ending on or
+			// before ToDate or not ended. GetAsDataTable takes no parameters, so the dates are
+			// written as the other date filters write them.
+			if(_FromDate != DateTime.MinValue)
+			{
+				if(lWhere.Length > 0)
+				{
+					lWhere = lWhere + " AND ";
+				}
+				lWhere = lWhere + "startdate>=" + SystemSettings.clsAppConfig.DateTimeSqlCharacter + SystemSettings.clsTools.ConvertDate(_FromDate) + SystemSettings.clsAppConfig.DateTimeSqlCharacter;
+			}
+
+			if(_ToDate != DateTime.MinValue)
+			{
+				if(lWhere.Length > 0)
+				{
+					lWhere = lWhere + " AND ";
+				}
+				lWhere = lWhere + "(enddate<=" + SystemSettings.clsAppConfig.DateTimeSqlCharacter + SystemSettings.clsTools.ConvertDate(_ToDate) + SystemSettings.clsAppConfig.DateTimeSqlCharacter + " OR enddate IS NULL)";
+			}
+
 			db.Close();
 			db.Dispose();
 			return lWhere;
