@@ -116,6 +116,29 @@ namespace WebLibraries.Tests
             Assert.Equal("12", read.Position);
         }
 
+        // a job starting on the first of a month is read back after saving under a day-first culture too
+        [Fact]
+        public void JobSavedUnderADayFirstCultureIsReadBack()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                clsEmployeeJob job = new clsEmployeeJob();
+                job.Employee = new clsEmployee(TestDatabase.Manager);
+                job.DateFrom = new DateTime(2032, 4, 1);
+                job.DateTo = new DateTime(2032, 4, 30);
+                job.Position = "15";
+                job.Update(true);
+
+                Assert.Equal(new DateTime(2032, 4, 1), job.DateFrom);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // a job read, changed and saved keeps the change, and the columns the web does not read (pay) stay as stored
         [Fact]
         public void JobChangeIsSavedAndKeepsThePay()

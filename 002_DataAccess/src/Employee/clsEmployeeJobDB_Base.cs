@@ -259,7 +259,7 @@ namespace DataAccess.Employee
                 cmd.ExecuteNonQuery();
 
                 return this.GetRow("calrinixID=" + value.Empid + " AND startDate=" 
-                    + clsAppConfig.DateTimeSqlCharacter +value.Datefrom + clsAppConfig.DateTimeSqlCharacter );
+                    + clsAppConfig.DateTimeSqlCharacter + clsTools.ConvertDate(value.Datefrom) + clsAppConfig.DateTimeSqlCharacter );
             }
             catch(ApplicationException e)
             {
@@ -304,7 +304,7 @@ namespace DataAccess.Employee
                 cmd.ExecuteNonQuery();
 
                 return this.GetRow("calrinixID=" + value.Empid + " AND startDate=" 
-                    + clsAppConfig.DateTimeSqlCharacter +value.Datefrom + clsAppConfig.DateTimeSqlCharacter );
+                    + clsAppConfig.DateTimeSqlCharacter + clsTools.ConvertDate(value.Datefrom) + clsAppConfig.DateTimeSqlCharacter );
             }
             catch(ApplicationException e)
             {
