@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 using Calrinix;
@@ -129,6 +130,44 @@ namespace Desktop.Tests
             Assert.Equal(Path.Combine(folder, "picture.png"), media.getEmployeeMedia(calrinixID).getPictureFilename());
             Assert.Equal("picture", File.ReadAllText(Path.Combine(settings.getSavedPhotosLocation(), folder, "picture.png")));
             Directory.Delete(old, true);
+        }
+
+        /// <summary>
+        /// The last step names each workflow task's document by the folder between its brackets and its file name: a
+        /// path it cannot rewrite (a bracket left open) is an error, so the migration does not report success, and the
+        /// tasks after it are still taken.
+        /// </summary>
+        [Fact]
+        public void TaskPathThatCannotBeRewrittenFailsTheMigrationNotTheOtherTasks()
+        {
+            string instance = Screen.Unique("T");
+            string[] paths = { Path.Combine(Path.GetTempPath(), "Smith (Jo", "a.doc"), Path.Combine(Path.GetTempPath(), "Jones (Al", "b.doc") };
+            using (OdbcConnection connection = new OdbcConnection("DSN=CALRINIX"))
+            {
+                connection.Open();
+                for (int task = 0; task < paths.Length; task++)
+                {
+                    OdbcCommand insert = new OdbcCommand("INSERT INTO [WFTask] ([InstanceID], [LifeCycleID], [StageID], [TaskID], [ParentID], [GUID], [Modified], [Rerun], [RerunDropsOut], [StoresNotes], [Offset], [DeleteDiary], [FormPage], [WaitTime], [Auto], [RepeatStage], [RepeatTask], [RepeatMax], [Repeated], [ShowHelpInDialog], [CompleteInDays], [CompleteInDaysWorkingDays], [MultipleParentTask]) " +
+                        "VALUES (?, 1, 1, ?, 0, ?, ?, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", connection);
+                    insert.Parameters.Add("instance", OdbcType.VarChar).Value = instance;
+                    insert.Parameters.Add("task", OdbcType.Int).Value = task + 1;
+                    insert.Parameters.Add("guid", OdbcType.VarChar).Value = paths[task];
+                    insert.Parameters.Add("modified", OdbcType.DateTime).Value = DateTime.Today;
+                    insert.ExecuteNonQuery();
+                }
+
+                MigrationHelper migrator = new MigrationHelper(db.Ado);
+                bool done = (bool)typeof(MigrationHelper).GetMethod("MigrateWorkflowDocuments", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(migrator, null);
+
+                // the tasks go, so the wizard of the test above meets no path it cannot rewrite
+                OdbcCommand delete = new OdbcCommand("DELETE FROM [WFTask] WHERE [InstanceID] = ?", connection);
+                delete.Parameters.Add("instance", OdbcType.VarChar).Value = instance;
+                delete.ExecuteNonQuery();
+
+                Assert.False(done);
+                // one error for each of the two tasks
+                Assert.Equal(2, migrator.MigrationErrors.Count);
+            }
         }
     }
 }

@@ -207,12 +207,12 @@ namespace Calrinix.Controls
             ArrayList taskList = workflowManager.getWorkflowTaskList();
             if (taskList != null && taskList.Count > 0)
             {
-                // The try surrounds the whole loop, so one ArgumentException ends processing of
-                // all remaining tasks.
-                try
+                string oldPath = string.Empty, newPath = string.Empty;
+                foreach (WFTaskData task in taskList)
                 {
-                    string oldPath = string.Empty, newPath = string.Empty;
-                    foreach (WFTaskData task in taskList)
+                    // A path that cannot be rewritten marks only this task; the next one is still
+                    // rewritten.
+                    try
                     {
                         if (!string.IsNullOrEmpty(task.GUID))
                         {
@@ -239,16 +239,15 @@ namespace Calrinix.Controls
                             we.SET_GUID("", task.InstanceID, task.StageID, task.TaskID, newPath);
                         }
                     }
-                }
-                catch (ArgumentException argEx)
-                {
-                    MigrationErrors.Add(argEx.Message);
+                    catch (ArgumentException argEx)
+                    {
+                        MigrationErrors.Add(argEx.Message);
+                        workDone = false;
+                    }
                 }
             }
 
 
-            // Errors here are recorded but never clear workDone, so this step alone does not make
-            // the migration report failure.
             return workDone;
         }
 
