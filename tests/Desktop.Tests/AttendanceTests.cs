@@ -189,5 +189,24 @@ namespace Desktop.Tests
             }
             Assert.Equal(new[] { 1, 1, 0 }, counts);
         }
+
+        /// <summary>
+        /// The absence gauge (CalrinixLinearGauge) labels its needle with the cost given to it, also when the cost is
+        /// given before the gauge is told to show it.
+        /// </summary>
+        [Fact]
+        public void AbsenceGaugeShowsTheCostGivenBeforeTurningCostOn()
+        {
+            using (CalrinixLinearGauge gauge = new CalrinixLinearGauge())
+            {
+                gauge.CostToShow = "£250";
+                gauge.ShowCostOnGauge = true;
+                gauge.Value = 3;
+
+                Infragistics.UltraGauge.Resources.BoxAnnotation label = (Infragistics.UltraGauge.Resources.BoxAnnotation)
+                    Screen.Field<Infragistics.Win.UltraWinGauge.UltraGauge>(gauge, "ultraGauge1").Annotations[0];
+                Assert.Equal("3 employees absent. Cost: £250", label.Label.FormatString);
+            }
+        }
     }
 }

@@ -277,9 +277,9 @@ namespace Calrinix.Forms.Controls
             get { return _costToShow; }
             set
             {
+                _costToShow = value;
                 if (ShowCostOnGauge)
                 {
-                    _costToShow = value;
                     SetNeedlePosition(this.Value);
                 }
             }
