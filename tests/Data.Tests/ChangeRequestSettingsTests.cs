@@ -111,6 +111,14 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void DsnGivenLastInTheConnectionStringIsFound()
+        {
+            // as the web app's setting gives it, with nothing after the DSN; the desktop's has its user after it
+            Assert.Equal("CALRINIX", new AdoConnectionManager("DSN=CALRINIX").getDSN());
+            Assert.Equal("CALRINIX", new AdoConnectionManager("CALRINIX", 0).getDSN());
+        }
+
+        [Fact]
         public void UploadSettingsExportWithoutAFileIsNoSuccess()
         {
             FtpSettingsManagerData upload = new FtpSettingsManagerData();

@@ -183,9 +183,9 @@ namespace Calrinix.Ado
         }
 
         /// <summary>
-        /// Returns the text between "DSN=" and the next ';'. When there is no DSN key, no
-        /// connection, or no ';' after the key, an empty string is returned. For "Dsn=HR;Uid=x" the
-        /// result is "HR", with its original casing.
+        /// Returns the text between "DSN=" and the next ';', or the end of the string when the DSN
+        /// comes last. When there is no DSN key or no connection, an empty string is returned. For
+        /// "Dsn=HR;Uid=x" the result is "HR", with its original casing.
         /// </summary>
         public string getDSN()
         {
@@ -200,9 +200,11 @@ namespace Calrinix.Ado
                 if (indexOfDSN >= 0)
                 {
                     // The search starts at the key itself, so the first ';' after "DSN=" ends the
-                    // value. A DSN given last, without a trailing ';', yields an empty string.
+                    // value. A DSN given last, without a trailing ';', runs to the end.
                     int indexOfSemiColon = cs.IndexOf(";",indexOfDSN);
-                    if (indexOfSemiColon >= 0 && indexOfSemiColon < cs.Length)
+                    if (indexOfSemiColon < 0)
+                        indexOfSemiColon = cs.Length;
+                    if (indexOfSemiColon >= 0 && indexOfSemiColon <= cs.Length)
                     {
                         // The offset 4 skips the four characters of "DSN=".
                         DSN = odbcConnection.ConnectionString.Substring(indexOfDSN + 4, indexOfSemiColon - (indexOfDSN + 4));
