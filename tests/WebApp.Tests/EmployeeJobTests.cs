@@ -247,8 +247,13 @@ namespace WebApp.Tests
         {
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page emergency = manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx");
-            manager.Post(emergency, "btnSave", new Dictionary<string, string> { { "txtnok1name", "Jane Jones" }, { "ddlNok1rel", "28" }, { "txtNok1homeph", "0123" } });
-            Assert.Equal("Jane Jones", manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx").Value("txtnok1name"));
+            manager.Post(emergency, "btnSave", new Dictionary<string, string> { { "txtnok1name", "Jane Jones" }, { "ddlNok1rel", "28" }, { "txtNok1homeph", "0123" }, { "txtNok1workph", "0456" }, { "txtNok1mobileph", "07700" } });
+            emergency = manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx");
+            Assert.Equal("Jane Jones", emergency.Value("txtnok1name"));
+            Assert.Equal("0456", emergency.Value("txtNok1workph"));
+            Assert.Equal("07700", emergency.Value("txtNok1mobileph"));
+            manager.Post(emergency, "btnSave", new Dictionary<string, string> { { "txtNok1mobileph", "07711" } });
+            Assert.Equal("07711", _site.Scalar("SELECT [mobilePhone] FROM [employeeEmergencyContact] WHERE [calrinixID] = 102"));
 
             Page contact = manager.Get("EmployeeContacts/EmployeeContactsDetails.aspx?Id=0");
             manager.Post(contact, "btnSave", new Dictionary<string, string>

@@ -25,6 +25,7 @@ namespace BusinessRules.Employee
 		string l_Postcode = "";
 		string l_Telephone1 = "";
 		string l_Telephone2 = "";
+		string l_MobilePhone = "";
 		string l_Notes = "";
 
 		#endregion
@@ -162,6 +163,17 @@ namespace BusinessRules.Employee
 				l_Telephone2 = value;
 			}
 		}
+		public string MobilePhone
+		{
+			get
+			{
+				return l_MobilePhone;
+			}
+			set
+			{
+				l_MobilePhone = value;
+			}
+		}
 		public string Notes
 		{
 			get
@@ -222,14 +234,18 @@ namespace BusinessRules.Employee
 			{
 				l_Postcode = dr.GetString(dr.GetOrdinal("Postcode"));
 			}
-			// The Telephone and MobilePhone columns fill Telephone1 and Telephone2.
+			// The Telephone and WorkPhone columns fill Telephone1 and Telephone2.
 			if (!dr.IsDBNull(dr.GetOrdinal("Telephone")))
 			{
 				l_Telephone1 = dr.GetString(dr.GetOrdinal("Telephone"));
 			}
+			if (!dr.IsDBNull(dr.GetOrdinal("WorkPhone")))
+			{
+				l_Telephone2 = dr.GetString(dr.GetOrdinal("WorkPhone"));
+			}
 			if (!dr.IsDBNull(dr.GetOrdinal("MobilePhone")))
 			{
-				l_Telephone2 = dr.GetString(dr.GetOrdinal("MobilePhone"));
+				l_MobilePhone = dr.GetString(dr.GetOrdinal("MobilePhone"));
 			}
 		}
 
@@ -264,7 +280,7 @@ namespace BusinessRules.Employee
 			// Type and Notes are not passed here, so they are only stored by Update.
 			pcon.Add(new_Id, this.l_Empid, this.l_Name, l_Relationship,
 				this.l_Address1, this.l_Address2, this.l_Address3, this.l_Address4,
-				this.l_Postcode, this.l_Telephone1, l_Telephone2);
+				this.l_Postcode, this.l_Telephone1, l_Telephone2, l_MobilePhone);
 
 		}
 		/// <summary>
@@ -276,7 +292,7 @@ namespace BusinessRules.Employee
 			DataAccess.Employee.clsEmployeeEmergencyContactDB pcon = new clsEmployeeEmergencyContactDB();
 			pcon.Update(contactId, this.l_Empid, this.l_Type, this.l_Name, l_Relationship,
 				this.l_Address1, this.l_Address2, this.l_Address3, this.l_Address4,
-				this.l_Postcode, this.l_Telephone1, l_Telephone2, l_Notes);
+				this.l_Postcode, this.l_Telephone1, l_Telephone2, l_MobilePhone, l_Notes);
 		}
 
 		/// <summary>

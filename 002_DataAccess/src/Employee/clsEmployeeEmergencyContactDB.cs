@@ -8,14 +8,14 @@ namespace DataAccess.Employee
 	{
 		public const string _TableName = "EmployeeEmergencyContact";
 
-        public void Add(Int64 id, Int64 empid, string name, Int64 relationship, string address1, string address2, string address3, string address4, string postcode, string telephone1, string telephone2)
+        public void Add(Int64 id, Int64 empid, string name, Int64 relationship, string address1, string address2, string address3, string address4, string postcode, string telephone1, string telephone2, string mobilePhone)
 		{
 			// The ? placeholders are positional, so values bind by the order they are added, not
 			// by their names.
-			string sql = "INSERT INTO EmployeeEmergencyContact([id], [calrinixID], [name], [relationID], [address1], [address2], [address3], [address4], [postcode], [telephone], [mobilePhone], [mainContact])\r\n\t\t\t\tVALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)" ;
+			string sql = "INSERT INTO EmployeeEmergencyContact([id], [calrinixID], [name], [relationID], [address1], [address2], [address3], [address4], [postcode], [telephone], [workPhone], [mobilePhone], [mainContact])\r\n\t\t\t\tVALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)" ;
 
 			IDbCommand dbcom = CreateCommand(sql) ;
-			// Keep these calls in the same order as the column list, one per placeholder, twelve
+			// Keep these calls in the same order as the column list, one per placeholder, thirteen
 			// in all.
 			AddParameter(dbcom,"id",DbType.Int32, id);
 			AddParameter(dbcom,"calrinixID",DbType.Int32, empid);
@@ -28,6 +28,7 @@ namespace DataAccess.Employee
 			AddParameter(dbcom,"postcode",DbType.String, postcode);
 			AddParameter(dbcom,"telephone1",DbType.String, telephone1);
 			AddParameter(dbcom,"telephone2",DbType.String, telephone2);
+			AddParameter(dbcom,"mobilePhone",DbType.String, mobilePhone);
 			// Every new contact is written as the main contact; no caller value changes this.
 			AddParameter(dbcom,"mainContact",DbType.Int32, true);
 			
@@ -42,11 +43,11 @@ namespace DataAccess.Employee
 			}
 		}
 
-        public void Update(Int64 id, Int64 empid, string type, string name, Int64 relationship, string address1, string address2, string address3, string address4, string postcode, string telephone1, string telephone2, string notes)
+        public void Update(Int64 id, Int64 empid, string type, string name, Int64 relationship, string address1, string address2, string address3, string address4, string postcode, string telephone1, string telephone2, string mobilePhone, string notes)
 		{
 			// Only the contact row matched by id changes; calrinixID and mainContact keep their stored
 			// values.
-			string sql =	"UPDATE EmployeeEmergencyContact \r\n                SET [name]=?, \r\n                    [relationID]=?,\r\n                    [address1]=?,\r\n                    [address2]=?,\r\n                    [address3]=?,\r\n                    [address4]=?,\r\n                    [postcode]=?,\r\n                    [telephone]=?,\r\n                    [mobilePhone]=?\r\n                WHERE\r\n                    [id]=? ";
+			string sql =	"UPDATE EmployeeEmergencyContact \r\n                SET [name]=?, \r\n                    [relationID]=?,\r\n                    [address1]=?,\r\n                    [address2]=?,\r\n                    [address3]=?,\r\n                    [address4]=?,\r\n                    [postcode]=?,\r\n                    [telephone]=?,\r\n                    [workPhone]=?,\r\n                    [mobilePhone]=?\r\n                WHERE\r\n                    [id]=? ";
 
 			
 	
@@ -63,6 +64,7 @@ namespace DataAccess.Employee
 			AddParameter(dbcom,"postcode",DbType.String, postcode);
 			AddParameter(dbcom,"telephone1",DbType.String, telephone1);
 			AddParameter(dbcom,"telephone2",DbType.String, telephone2);
+			AddParameter(dbcom,"mobilePhone",DbType.String, mobilePhone);
 			AddParameter(dbcom,"id",DbType.Int32, id);
 
 			try

@@ -288,8 +288,7 @@ namespace PelreRia.EmployeeEmergencyContacts
 
         /// <summary>
         /// Either argument may be null, and only the non-null contact's fields are filled. The
-        /// mobile phone is not on clsEmployeeEmergencyContact, so it is read from a second record
-        /// fetched by the contact's Id.
+        /// mobile phone is read from a second record fetched by the contact's Id.
         /// </summary>
         private void ShowEmergencyContacts(clsEmployeeEmergencyContact firstContact, clsEmployeeEmergencyContact secondContact)
         {
@@ -454,6 +453,7 @@ namespace PelreRia.EmployeeEmergencyContacts
             nok1.Postcode = txtNok1post.Text.Trim();
             nok1.Telephone1 = txtNok1homeph.Text.Trim();
             nok1.Telephone2 = txtNok1workph.Text.Trim();
+            nok1.MobilePhone = txtNok1mobileph.Text.Trim();
 
             // With no stored contact, a record or request is created only when a name was entered.
             // An all-blank first contact adds nothing.
@@ -470,8 +470,6 @@ namespace PelreRia.EmployeeEmergencyContacts
                     }
                     else
                     {
-                        // The mobile phone is carried only in the request data. The immediate path
-                        // does not save it here.
                         edcrd.EmployeeEmergencyContact1 = MapContact(nok1, txtNok1mobileph.Text);
                         sResult += GetChangeRequestDetails(edcrd.EmployeeEmergencyContact1, currentContact1);
                     }
@@ -504,6 +502,7 @@ namespace PelreRia.EmployeeEmergencyContacts
             nok2.Postcode = txtNok2post.Text.Trim();
             nok2.Telephone1 = txtNok2homeph.Text.Trim();
             nok2.Telephone2 = txtNok2workph.Text.Trim();
+            nok2.MobilePhone = txtNok2mobileph.Text.Trim();
 
             if (currentContact2 == null)
             {
