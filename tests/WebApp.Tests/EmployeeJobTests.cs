@@ -55,10 +55,12 @@ namespace WebApp.Tests
             Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeDetailsChangeRequest] WHERE [elasid] = 101")));
         }
 
+        // booked before she had a request group, the request has no manager; the group found at the answer gives it one
         [Fact]
         public void HolidayRequestedByTheEmployeeIsAuthorisedByTheManager()
         {
             int year = DateTime.Today.Year;
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 0 WHERE [id] = 101");
             Browser employee = Workspace(WebSite.EmployeeUser, WebSite.EmployeePassword);
             Assert.Equal(200, employee.Get("EmployeeHolidaysRequest/EmployeeHolidayRequestSecondFrame.aspx?book=1").Status);
             Page booking = employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysDetails.aspx?Id=0");
@@ -73,11 +75,15 @@ namespace WebApp.Tests
             object id = _site.Scalar("SELECT [Id] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [EmployeeId] = 101 AND [Note] = 'Christmas'");
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT [RequestStatusTypeId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = " + id)));
 
+            _site.Execute("INSERT INTO [selfServiceRequestGroup] ([id], [groupName], [groupOwnerEmail], [authoriserID]) VALUES (193, 'Annexe', 'annexe@localhost', 102)");
+            _site.Execute("UPDATE [employee] SET [requestGroupID] = 193 WHERE [id] = 101");
+
             Browser manager = Workspace(WebSite.ManagerUser, WebSite.ManagerPassword);
             Page request = manager.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id);
             manager.Post(request, "btnSave", new Dictionary<string, string> { { "ddlRequestStatus", "3" }, { "txtNote", "Enjoy" } });
 
             Assert.Equal("3", employee.Get("EmployeeHolidaysRequest/EmployeeHolidaysRequestDetails.aspx?Id=" + id).Value("ddlRequestStatus"));
+            Assert.Equal(102L, Convert.ToInt64(_site.Scalar("SELECT [ManagerId] FROM [SelfServiceEmployeeHolidaysRequest] WHERE [Id] = " + id)));
             Assert.Equal(1L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeAttendance] WHERE [calrinixID] = 101 AND [requestID] = " + id)));
         }
 

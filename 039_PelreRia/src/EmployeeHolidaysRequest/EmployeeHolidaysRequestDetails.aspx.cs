@@ -399,7 +399,7 @@ namespace PelreRia.EmployeeHolidaysRequest
                 if (requestGroup != null)
                 {
                     request.AuthorisationGroupsId = requestGroup.getID();
-                    request.Manager.Id = requestGroup.authoriserID;
+                    request.Manager = new clsEmployee(requestGroup.authoriserID);
                 }
 
                 if (txtNote.Text.Length > 255)
