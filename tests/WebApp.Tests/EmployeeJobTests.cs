@@ -269,8 +269,9 @@ namespace WebApp.Tests
             Assert.Equal("AB1 2CD", _site.Scalar("SELECT [postcode] FROM [employeeContactDetails] WHERE [calrinixID] = 102 AND [address1] = '1 High Street'"));
 
             manager.Get("Employee/EmployeeMainFrame.aspx?Id=101");
-            manager.Post(manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx"), "btnSave", new Dictionary<string, string> { { "txtnok1name", "Sam Smith" }, { "ddlNok1rel", "28" } });
+            manager.Post(manager.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx"), "btnSave", new Dictionary<string, string> { { "txtnok1name", "Sam Smith" }, { "ddlNok1rel", "28" }, { "txtDoctorsName", "Dr Green" } });
             Assert.Equal("Jane Jones", _site.Scalar("SELECT [name] FROM [employeeEmergencyContact] WHERE [calrinixID] = 102"));
+            Assert.Equal("Dr Green", _site.Scalar("SELECT [name] FROM [employeeMedicalContact] WHERE [calrinixID] = 101"));
         }
 
         [Fact]

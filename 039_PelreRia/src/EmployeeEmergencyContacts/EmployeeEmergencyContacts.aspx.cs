@@ -227,8 +227,7 @@ namespace PelreRia.EmployeeEmergencyContacts
         }
 
         /// <summary>
-        /// Fills the form for SelectedEmployeeId. The medical record is read for the signed-in
-        /// EmployeeId.
+        /// Fills the form for SelectedEmployeeId, the medical record included.
         /// </summary>
         private void LoadEmployee()
         {
@@ -239,7 +238,7 @@ namespace PelreRia.EmployeeEmergencyContacts
             // ignored on this page.
             List<clsEmployeeEmergencyContact> eec = clsEmployeeEmergencyContact.GetAllEmergencyContacts(employeeId);
 
-            ArrayList medicalContactList = medicalContactManager.getEmployeeMedicalContactsList(SessionManager.Instance.EmployeeId);
+            ArrayList medicalContactList = medicalContactManager.getEmployeeMedicalContactsList(employeeId);
             // vts is built from the Relationship table but is not read later in this method.
             clsValidTableSet vts = new clsValidTableSet(clsValidTableName.Values.Relationship.ToString());
 
@@ -536,9 +535,9 @@ namespace PelreRia.EmployeeEmergencyContacts
 
             
            
-            // The medical record is re-read for the signed-in EmployeeId. Item 0 holds the stored
+            // The medical record is re-read for the selected employee. Item 0 holds the stored
             // values that the change summary compares against.
-            ArrayList medicalContactList = medicalContactManager.getEmployeeMedicalContactsList(SessionManager.Instance.EmployeeId);
+            ArrayList medicalContactList = medicalContactManager.getEmployeeMedicalContactsList(empId);
             EmployeeMedicalContactsData currentMedical = null;
             if (medicalContactList != null && medicalContactList.Count > 0)
             {
@@ -642,12 +641,12 @@ namespace PelreRia.EmployeeEmergencyContacts
 
         /// <summary>
         /// Fills medicalContact in place from the form and returns the same object. Text is not
-        /// trimmed, and the record is owned by the signed-in EmployeeId.
+        /// trimmed, and the record is owned by the selected employee.
         /// </summary>
         private EmployeeMedicalContactsData PopulateObject(EmployeeMedicalContactsData medicalContact, long id)
         {
             medicalContact.setID(id);
-            medicalContact.setCalrinixID(SessionManager.Instance.EmployeeId);
+            medicalContact.setCalrinixID(SessionManager.Instance.SelectedEmployeeId);
             medicalContact.setName(txtDoctorsName.Text);
             medicalContact.setAddress1(txtSurgeryAddress1.Text);
             medicalContact.setAddress2(txtSurgeryAddress2.Text);
