@@ -53,6 +53,11 @@ namespace WebApp.Tests
             manager.Post(request, "btnApprove", null);
             Assert.Equal("Annie", _site.Scalar("SELECT [knownAs] FROM [employee] WHERE [id] = 101"));
             Assert.Equal(0L, Convert.ToInt64(_site.Scalar("SELECT COUNT(*) FROM [employeeDetailsChangeRequest] WHERE [elasid] = 101")));
+
+            // with no emergency contact she asks for a new doctor: the request is hers, for her manager to see
+            _site.Execute("DELETE FROM [employeeEmergencyContact] WHERE [calrinixID] = 101");
+            employee.Post(employee.Get("EmployeeEmergencyContacts/EmployeeEmergencyContacts.aspx"), "btnSave", new Dictionary<string, string> { { "txtDoctorsName", "Dr White" } });
+            Assert.Equal(101L, Convert.ToInt64(_site.Scalar("SELECT [elasid] FROM [employeeEmergencyContactChangeRequest] WHERE [name_dr] = 'Dr White'")));
         }
 
         // booked before she had a request group, the request has no manager; the group found at the answer gives it one

@@ -435,6 +435,7 @@ namespace PelreRia.EmployeeEmergencyContacts
             if (!ApplicableProfile.AllowEmergencyUpdate)
             {
                 edcrd = new EmergencyDetailsChangeRequestData();
+                edcrd.EmployeeEmergencyContact1.setCalrinixID(empId);
             }
 
             clsEmployeeEmergencyContact nok1 = new clsEmployeeEmergencyContact();
